@@ -1,0 +1,391 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace App
+{
+	public sealed partial class EntryEditor : UserControl
+	{
+		private bool confirmed;
+
+		private bool textEdited;
+
+		public EntryEditor()
+		{
+			InitializeComponent();
+			// Edits in the content pane's inner text box also count as edits, not only the name
+			// and value boxes.
+			Source.GetTextBox().TextChanged += OnValueChanged;
+			if (AppHost.Current != null)
+			{
+				AppHost.Current.GetMainForm().AddThemeChanged(OnThemeChanged);
+			}
+			ApplyTheme();
+		}
+
+		private void OnThemeChanged(object sender, EventArgs e)
+		{
+			ApplyTheme();
+		}
+
+		private void ApplyTheme()
+		{
+			try
+			{
+				// The colour setting holds an ARGB integer as text, defaulting to DarkSlateGray;
+				// any failure leaves the current border brush unchanged.
+				System.Windows.Media.Color color = ColorConverter2.ToMediaColor(System.Drawing.Color.FromArgb(AppHost.ToInt32(EnvironmentHelper.GetValue(StringTable.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+				FrameBorder.BorderBrush = new System.Windows.Media.SolidColorBrush(color);
+			}
+			catch
+			{
+			}
+		}
+
+		private void OnCancelClick(object sender, RoutedEventArgs e)
+		{
+			GetOwnerForm().DialogResult = System.Windows.Forms.DialogResult.Cancel;
+		}
+
+		private void OnOkClick(object sender, RoutedEventArgs e)
+		{
+			// Set before DialogResult so the flag is already true when the modal form returns.
+			confirmed = true;
+			GetOwnerForm().DialogResult = System.Windows.Forms.DialogResult.OK;
+		}
+
+		internal System.Windows.Forms.Form GetOwnerForm()
+		{
+			// Resolves the WinForms form hosting this control through its ElementHost; if there is
+			// no HWND source or no ElementHost, the main form is used instead.
+			if (!(PresentationSource.FromVisual(this) is System.Windows.Interop.HwndSource hwndSource))
+			{
+				return AppHost.Current.GetMainForm();
+			}
+			if (!(System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) is System.Windows.Forms.Integration.ElementHost elementHost))
+			{
+				return AppHost.Current.GetMainForm();
+			}
+			return elementHost.FindForm();
+		}
+
+		internal ExportRecord BuildRecord()
+		{
+			return new ExportRecord
+			{
+				Title = NameBox.Text,
+				Description = Source.GetContent(),
+				Category = ValueBox.Text,
+				Source = PathLabel.Text
+			};
+		}
+
+		internal bool IsTextEdited()
+		{
+			return textEdited;
+		}
+
+		internal bool WasConfirmed()
+		{
+			return confirmed;
+		}
+
+		internal void LoadRecord(ExportRecord record)
+		{
+			ValueBox.Text = record.Category;
+			NameBox.Text = record.Title;
+			PathLabel.Text = record.Source;
+			// A null description leaves the pane's current content in place.
+			if (record.Description != null)
+			{
+				Source.SetContent(record.Description);
+			}
+			// Setting the texts above raises TextChanged, which sets this flag, so it must be
+			// cleared last or every loaded record would count as edited.
+			textEdited = false;
+		}
+
+		private void OnNameChanged(object sender, TextChangedEventArgs e)
+		{
+			textEdited = true;
+		}
+
+		private void OnValueChanged(object sender, TextChangedEventArgs e)
+		{
+			textEdited = true;
+		}
+	}
+
+	public sealed partial class ExportDialog : UserControl
+	{
+		private EventHandler confirmedHandler;
+
+		private EventHandler exportedHandler;
+
+		internal ExportRecord Record;
+
+		public ExportDialog()
+		{
+			InitializeComponent();
+			LocalizeTexts();
+			StatusPanel.ShowMessage(ResourceText.Translate(StringTable.Get(1635221975)), ToolbarControl.IconKind.READING_ICON);
+			DataObject.AddPastingHandler(FileNameBox, OnFileNamePasting);
+			ConfirmButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringTable.Get(1635229488))));
+			ExportButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringTable.Get(1635229542))));
+			if (AppHost.Current != null)
+			{
+				AppHost.Current.GetMainForm().AddThemeChanged(OnThemeChanged);
+			}
+			ApplyTheme();
+		}
+
+		internal void AddConfirmed(EventHandler handler)
+		{
+			// Lock-free add: retries until no other thread has swapped the delegate between the
+			// read and the CompareExchange.
+			EventHandler eventHandler = confirmedHandler;
+			EventHandler eventHandler2;
+			do
+			{
+				eventHandler2 = eventHandler;
+				EventHandler value = (EventHandler)Delegate.Combine(eventHandler2, handler);
+				eventHandler = Interlocked.CompareExchange(ref confirmedHandler, value, eventHandler2);
+			}
+			while ((object)eventHandler != eventHandler2);
+		}
+
+		internal void RemoveConfirmed(EventHandler handler)
+		{
+			EventHandler eventHandler = confirmedHandler;
+			EventHandler eventHandler2;
+			do
+			{
+				eventHandler2 = eventHandler;
+				EventHandler value = (EventHandler)Delegate.Remove(eventHandler2, handler);
+				eventHandler = Interlocked.CompareExchange(ref confirmedHandler, value, eventHandler2);
+			}
+			while ((object)eventHandler != eventHandler2);
+		}
+
+		internal void AddExported(EventHandler handler)
+		{
+			EventHandler eventHandler = exportedHandler;
+			EventHandler eventHandler2;
+			do
+			{
+				eventHandler2 = eventHandler;
+				EventHandler value = (EventHandler)Delegate.Combine(eventHandler2, handler);
+				eventHandler = Interlocked.CompareExchange(ref exportedHandler, value, eventHandler2);
+			}
+			while ((object)eventHandler != eventHandler2);
+		}
+
+		internal void RemoveExported(EventHandler handler)
+		{
+			EventHandler eventHandler = exportedHandler;
+			EventHandler eventHandler2;
+			do
+			{
+				eventHandler2 = eventHandler;
+				EventHandler value = (EventHandler)Delegate.Remove(eventHandler2, handler);
+				eventHandler = Interlocked.CompareExchange(ref exportedHandler, value, eventHandler2);
+			}
+			while ((object)eventHandler != eventHandler2);
+		}
+
+		private void OnThemeChanged(object sender, EventArgs e)
+		{
+			ApplyTheme();
+		}
+
+		private void ApplyTheme()
+		{
+			try
+			{
+				System.Windows.Media.Color color = ColorConverter2.ToMediaColor(System.Drawing.Color.FromArgb(AppHost.ToInt32(EnvironmentHelper.GetValue(StringTable.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+				FrameBorder.BorderBrush = new System.Windows.Media.SolidColorBrush(color);
+			}
+			catch
+			{
+			}
+		}
+
+		private void OnBrowseClick(object sender, RoutedEventArgs e)
+		{
+			System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+			// Falls back to the data folder when the folder box does not name an existing
+			// directory.
+			saveFileDialog.InitialDirectory = ((!Directory.Exists(FolderBox.Text)) ? AppHost.GetDataFolder() : FolderBox.Text);
+			saveFileDialog.DefaultExt = StringTable.Get(1635221865);
+			saveFileDialog.Filter = StringTable.Get(1635247359);
+			saveFileDialog.AddExtension = true;
+			string fileNamePrefix = StringTable.Get(1635254124);
+			DateTime now = DateTime.Now;
+			// Suggests the prefix followed by the current time in the table's format, the same
+			// default that OnLoaded uses.
+			saveFileDialog.FileName = fileNamePrefix + now.ToString(StringTable.Get(1635247109));
+			if (saveFileDialog.ShowDialog(GetOwnerForm()) == System.Windows.Forms.DialogResult.Cancel)
+			{
+				return;
+			}
+			// DirectoryInfo is used only to get the chosen file's containing folder through
+			// Parent.
+			DirectoryInfo directoryInfo = new DirectoryInfo(saveFileDialog.FileName);
+			FolderBox.Text = directoryInfo.Parent.FullName;
+			FileNameBox.Text = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
+		}
+
+		private void OnExportClick(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				// The user, project and note are saved before the overwrite prompt, so they are
+				// remembered even if the export is then declined.
+				EnvironmentHelper.SetValue(StringTable.Get(1635246919), UserBox.Text);
+				EnvironmentHelper.SetValue(StringTable.Get(1635246974), ProjectBox.Text);
+				EnvironmentHelper.SetValue(StringTable.Get(1635246956), NoteBox.Text);
+				string text = FolderBox.Text;
+				System.Windows.Controls.TextBox textBox = FileNameBox;
+				char directorySeparatorChar = Path.DirectorySeparatorChar;
+				// For example, folder "C:\Out" and name "a" give "C:\Out\a" followed by the
+				// default extension string.
+				string path = text + directorySeparatorChar + textBox.Text + StringTable.Get(1635221865);
+				// An existing file is replaced only when the user answers Yes; the placeholder in
+				// the prompt is replaced by the file name.
+				if (File.Exists(path) && AppHost.AskYesNo(GetOwnerForm(), ResourceText.Translate(StringTable.Get(1635247167)).Replace(StringTable.Get(1635226022), FileNameBox.Text)) != System.Windows.Forms.DialogResult.Yes)
+				{
+					return;
+				}
+				Record = new ExportRecord();
+				Record.Source = path;
+				// With no date selected, Value throws; the catch below shows the error and
+				// Exported is not raised.
+				Record.CreatedAt = DateBox.SelectedDate.Value;
+				Record.Location = UserBox.Text;
+				Record.Reference = ProjectBox.Text;
+				Record.Tag = NoteBox.Text;
+				string text2 = AppHost.GetDataFolder();
+				char directorySeparatorChar2 = Path.DirectorySeparatorChar;
+				string text3 = text2 + directorySeparatorChar2 + StringTable.Get(1635228264);
+				if (File.Exists(text3))
+				{
+					DataFileReader reader = new DataFileReader();
+					reader.Load(text3);
+					System.Data.DataView dataView = reader.CreateView();
+					// Only the first row of the data file is read; a file with no rows throws here
+					// and ends in the error message.
+					Record.Name = dataView[0][StringTable.Get(1635252316)].ToString();
+					Record.Status = dataView[0][StringTable.Get(1635252332)].ToString();
+				}
+				else
+				{
+					Record.Name = ResourceText.Translate(StringTable.Get(1635252301));
+					Record.Status = ResourceText.Translate(StringTable.Get(1635252637));
+				}
+				// Raised only after Record has been fully filled, so listeners can read every
+				// field.
+				if (exportedHandler != null)
+				{
+					exportedHandler(this, new EventArgs());
+				}
+			}
+			catch (Exception ex)
+			{
+				AppHost.ShowError(GetOwnerForm(), StringTable.Get(1635247188) + ex.Message);
+			}
+		}
+
+		private void OnConfirmClick(object sender, RoutedEventArgs e)
+		{
+			if (confirmedHandler != null)
+			{
+				confirmedHandler(this, new EventArgs());
+			}
+		}
+
+		internal System.Windows.Forms.Form GetOwnerForm()
+		{
+			if (!(PresentationSource.FromVisual(this) is System.Windows.Interop.HwndSource hwndSource))
+			{
+				return AppHost.Current.GetMainForm();
+			}
+			if (!(System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) is System.Windows.Forms.Integration.ElementHost elementHost))
+			{
+				return AppHost.Current.GetMainForm();
+			}
+			return elementHost.FindForm();
+		}
+
+		internal void ResetState()
+		{
+		}
+
+		private void LocalizeTexts()
+		{
+			// This text is replaced by the data folder path when the control loads.
+			FolderBox.Text = ResourceText.Translate(StringTable.Get(1635247229));
+			FileLabel.Text = ResourceText.Translate(StringTable.Get(1635247212));
+			HeaderLabel.Text = ResourceText.Translate(StringTable.Get(1635223421));
+			DateLabel.Text = ResourceText.Translate(StringTable.Get(1635223377));
+			UserLabel.Text = ResourceText.Translate(StringTable.Get(1635223362));
+			ProjectLabel.Text = ResourceText.Translate(StringTable.Get(1635247239));
+			BrowseButton.Content = StringTable.Get(1635247515);
+			ConfirmButton.Content = ResourceText.Translate(StringTable.Get(1635227000));
+			ExportButton.Content = ResourceText.Translate(StringTable.Get(1635221895));
+		}
+
+		private void OnFileNameLostFocus(object sender, RoutedEventArgs e)
+		{
+		}
+
+		private void OnFileNamePreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+		{
+		}
+
+		private void OnFileNamePreviewTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e)
+		{
+			// Typed text that contains any character invalid in a file name is swallowed.
+			if (!IsValidFileName(e.Text))
+			{
+				e.Handled = true;
+			}
+		}
+
+		private void OnFileNamePasting(object sender, DataObjectPastingEventArgs e)
+		{
+			// A paste without text data gives null, which IsValidFileName rejects, so the paste is
+			// cancelled.
+			string text = e.DataObject.GetData(DataFormats.Text) as string;
+			if (!IsValidFileName(text))
+			{
+				e.CancelCommand();
+			}
+		}
+
+		private bool IsValidFileName(string text)
+		{
+			if (text == null)
+			{
+				return false;
+			}
+			return text.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+		}
+
+		private void OnLoaded(object sender, RoutedEventArgs e)
+		{
+			// Fields are refilled on every load from the saved settings, and the user defaults to
+			// the Windows account name.
+			DateBox.SelectedDate = DateTime.Now.Date;
+			UserBox.Text = (string)EnvironmentHelper.GetValue(StringTable.Get(1635246919), Environment.UserName);
+			ProjectBox.Text = (string)EnvironmentHelper.GetValue(StringTable.Get(1635246974), string.Empty);
+			NoteBox.Text = (string)EnvironmentHelper.GetValue(StringTable.Get(1635246956), string.Empty);
+			System.Windows.Controls.TextBox textBox = FolderBox;
+			string path = AppHost.GetDataFolder();
+			char directorySeparatorChar = Path.DirectorySeparatorChar;
+			textBox.Text = path + directorySeparatorChar;
+			FileNameBox.Text = StringTable.Get(1635254124) + DateTime.Now.ToString(StringTable.Get(1635247109));
+		}
+	}
+}

@@ -1,0 +1,1421 @@
+using System;
+using System.Collections;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Controls;
+using System.Windows;
+using System.Windows.Forms.Integration;
+using System.Windows.Input;
+using System.Windows.Interop;
+using System.Windows.Markup;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using TarotNamespace;
+using System.Data;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace App
+{
+
+    public sealed partial class StartPanel : UserControl, IComponentConnector
+    {
+        private ArrayList allowedItems;
+        private bool updateAvailable;
+        private bool isLayingOut;
+        internal Border backgroundBorder;
+        internal Grid opacityGrid;
+        internal Border toolsBorder;
+        internal Grid toolsGrid;
+        internal Border alertBorder;
+        internal TextBlock alertText;
+        internal Button infoButton;
+        internal Border folderBorder;
+        internal Grid folderGrid;
+        internal Button themeButton;
+        internal Button reportButton;
+        internal Button printButton;
+        internal Button saveButton;
+        internal Button exitButton;
+        internal Border recentBorder;
+        internal Grid recentGrid;
+        internal Button syncButton;
+        internal TextBlock titleText;
+        internal TextBlock progressLabel;
+        internal ProgressBar progressBar;
+        internal Border progressBorder;
+        internal Grid progressGrid;
+        internal Button browseButton;
+        internal TextBlock nameText;
+        internal TextBlock pathText;
+        internal TextBlock recentCountText;
+        internal TextBlock totalCountText;
+        internal Button moveUpButton;
+        internal Button moveDownButton;
+        internal Button removeButton;
+        internal ListBox recentList;
+        internal Border listBorder;
+        internal Grid listGrid;
+        internal Button openFolderButton;
+        internal Button copyButton;
+        internal Button deleteButton;
+        internal Button exportButton;
+        internal Button refreshButton;
+        internal Border tipsBorder;
+        internal Grid tipsGrid;
+        internal Button aboutButton;
+        internal Button updateButton;
+        internal Button checkButton;
+        internal Button configButton;
+        internal ComboBox privacyCombo;
+        internal ComboBoxItem lwbItem;
+        internal ComboBoxItem personalItem;
+        internal ComboBoxItem universalItem;
+        internal ComboBoxItem suppressItem;
+        internal Border privacyBorder;
+        internal Grid privacyGrid;
+        internal Button diagnoseButton;
+        internal TextBlock labelText;
+        internal TextBlock infoText;
+        internal TextBlock noteText;
+        internal TextBlock widthText;
+        internal TextBlock heightText;
+        internal TextBlock depthText;
+        internal Border reportBorder;
+        internal Grid reportGrid;
+        internal Button imageButton;
+        internal Button layoutButton;
+        internal Border secondaryBorder;
+        internal Grid secondaryGrid;
+        internal TextBlock statusText;
+        internal TextBlock fileNameText;
+        internal TextBlock filePathText;
+        internal TextBlock summaryText;
+        internal TextBlock createdLabel;
+        internal TextBlock sizeLabel;
+        internal TextBlock ownerLabel;
+        internal TextBlock modifiedLabel;
+        internal TextBlock warningText;
+        internal Border primaryBorder;
+        internal TextBlock hintText;
+        internal ComboBox viewModeCombo;
+        internal ComboBoxItem gridViewItem;
+        internal ComboBoxItem listViewItem;
+        internal ComboBoxItem detailViewItem;
+        internal Button columnsButton;
+        internal Button closeWindowButton;
+        internal TextBlock footerText;
+        internal Slider opacitySlider;
+        private bool contentLoaded;
+        private ViewMode viewMode = ViewMode.UnderTray;
+        private string summaryFormat = string.Empty;
+        private string alertMessage = string.Empty;
+        private bool isLoadingOpacity = true;
+
+        public StartPanel()
+        {
+            this.InitializeComponent();
+            int num = Convert.ToInt32(SettingsStore.bkb(StringLookup.aav(1635237926), StringLookup.aav(1635231128)));
+            this.viewMode = (ViewMode)num;
+            this.viewModeCombo.SelectedIndex = (int)this.viewMode;
+            this.infoButton.SetValue(clsButtonProperties.ImageProperty, this.FindResource(StringLookup.aav(1635193747)) as DrawingImage);
+            if (Operators.CompareString(Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635193734), StringLookup.aav(1635227605))), StringLookup.aav(1635227585), false) == 0)
+            {
+                this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635227303))));
+            }
+            else
+            {
+                this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635193783))));
+            }
+            this.reportButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635193834))));
+            this.printButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635193664))));
+            this.saveButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194039))));
+            this.exitButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194093))));
+            this.removeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635193925))));
+            this.moveUpButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194297))));
+            this.moveDownButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194345))));
+            this.browseButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194201))));
+            this.exportButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194510))));
+            this.deleteButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194623))));
+            this.refreshButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194415))));
+            this.aboutButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194756))));
+            this.updateButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194877))));
+            this.checkButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194710))));
+            this.configButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635195022))));
+            this.diagnoseButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635226415))));
+            this.syncButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635195104))));
+            this.layoutButton.SetValue(clsButtonProperties.ImageProperty, this.FindResource(StringLookup.aav(1635194965)) as DrawingImage);
+            BitmapImage bitmap = WpfInteropHelper.ToBitmapImage(AppHelper.dbi.fwj(StringLookup.aav(1635239248)));
+            this.openFolderButton.SetValue(clsButtonProperties.ImageProperty, bitmap);
+            BitmapImage bitmap2 = WpfInteropHelper.ToBitmapImage(AppHelper.dbi.fwj(StringLookup.aav(1635239261)));
+            this.copyButton.SetValue(clsButtonProperties.ImageProperty, bitmap2);
+            BitmapImage bitmap3 = WpfInteropHelper.ToBitmapImage(AppHelper.dbi.fwj(StringLookup.aav(1635194949)));
+            this.imageButton.SetValue(clsButtonProperties.ImageProperty, bitmap3);
+            if (!AppHelper.ghf())
+            {
+                this.allowedItems = AppHelper.dbi.fwm(string.Empty);
+            }
+            this.ApplyLocalizedText();
+            this.LoadRecentFiles();
+            this.SyncPrivacyCombo();
+            this.ApplyBorderColors();
+        }
+
+        internal void ApplyBorderColors()
+        {
+            try
+            {
+                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ghx(SettingsStore.bkb(StringLookup.aav(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+                this.toolsBorder.BorderBrush = new SolidColorBrush(color);
+                this.folderBorder.BorderBrush = new SolidColorBrush(color);
+                this.recentBorder.BorderBrush = new SolidColorBrush(color);
+                this.progressBorder.BorderBrush = new SolidColorBrush(color);
+                this.listBorder.BorderBrush = new SolidColorBrush(color);
+                this.tipsBorder.BorderBrush = new SolidColorBrush(color);
+                this.privacyBorder.BorderBrush = new SolidColorBrush(color);
+                this.reportBorder.BorderBrush = new SolidColorBrush(color);
+                this.secondaryBorder.BorderBrush = new SolidColorBrush(color);
+                this.primaryBorder.BorderBrush = new SolidColorBrush(color);
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void AboutButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                AppHelper.dbi.apd();
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void DiagnoseButton_Click(object sender, RoutedEventArgs e)
+        {
+            MenuFactory.ShowBookmarkMenu(this.diagnoseButton);
+        }
+
+        private void ImageButton_Click(object sender, RoutedEventArgs e)
+        {
+            MenuFactory.ShowDisplayMenu(this.imageButton);
+        }
+
+        private void LayoutButton_Click(object sender, RoutedEventArgs e)
+        {
+            MenuFactory.ShowHelpMenu(this.layoutButton);
+        }
+
+        private void RefreshButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                this.GetHostWindow().Cursor = System.Windows.Forms.Cursors.WaitCursor;
+                System.Windows.Forms.Application.DoEvents();
+                AppHelper.dbi.ank(MainForm.CloseReason2.Windows7);
+                AppHelper.dbi.ank(MainForm.CloseReason2.Windows11);
+                AppHelper.dbi.ank(MainForm.CloseReason2.Windows8);
+                AppHelper.dbi.ank(MainForm.CloseReason2.Windows10);
+                AppHelper.dbi.ank(MainForm.CloseReason2.Windows2025);
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+            finally
+            {
+                this.GetHostWindow().Cursor = System.Windows.Forms.Cursors.Default;
+            }
+        }
+
+        private void CheckButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                AppHelper.dbi.anx();
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void ConfigButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                AppHelper.dbi.apm();
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void ExportButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                MenuFactory.ShowFileMenu(this.exportButton);
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void ColumnsButton_Click(object sender, RoutedEventArgs e)
+        {
+            Border[] array = new Border[] { this.toolsBorder, this.folderBorder, this.recentBorder, this.progressBorder, this.listBorder, this.tipsBorder, this.privacyBorder, this.reportBorder, this.secondaryBorder, this.primaryBorder };
+            ContextMenu contextMenu = new ContextMenu();
+            Border[] array2 = array;
+            for (int i = 0; i < array2.Length; i++)
+            {
+                Border border = array2[i];
+                if (object.ReferenceEquals(border, this.primaryBorder))
+                {
+                    break;
+                }
+                MenuItem menuItem = new MenuItem();
+                menuItem.Name = StringLookup.aav(1635194997) + border.Name.Substring(3);
+                menuItem.Header = Localizer.afp(border.Name);
+                menuItem.IsChecked = border.Visibility == Visibility.Visible;
+                menuItem.Click += this.eki;
+                contextMenu.Items.Add(menuItem);
+            }
+            contextMenu.Placement = System.Windows.Controls.Primitives.PlacementMode.Bottom;
+            contextMenu.PlacementTarget = this.columnsButton;
+            contextMenu.IsOpen = true;
+        }
+
+        private void MoveUpButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                AppHelper.dbi.api();
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void MoveDownButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                AppHelper.dbi.aps();
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void RemoveButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                AppHelper.dbi.aom();
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void ReportButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ((SpreadForm)this.GetHostWindow()).GetPrimaryCard().aqe();
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(this.GetHostWindow(), ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void ThemeButton_Click(object sender, RoutedEventArgs e)
+        {
+            if (AppHelper.dbi.fxs())
+            {
+                this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635227303))));
+            }
+            else
+            {
+                this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635193783))));
+            }
+        }
+
+        private void BrowseButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                TreeForm treeForm = AppHelper.dbm(TreeForm.TreeViewMode.Intuitive);
+                treeForm.ShowDialog();
+                if (Operators.CompareString(treeForm.fym(), string.Empty, false) != 0)
+                {
+                    AppHelper.dbi.fwk(treeForm.fym());
+                }
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void ExitButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                MenuFactory.ShowPageMenu(this.exitButton);
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void CloseWindowButton_Click(object sender, RoutedEventArgs e)
+        {
+            this.GetHostWindow().Close();
+        }
+
+        private void OpenFolderButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                MenuFactory.ShowLibraryMenu(this.openFolderButton);
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void DeleteButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                MenuFactory.ShowOverflowMenu(this.deleteButton);
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void CopyButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                MenuFactory.ShowToolsMenu(this.copyButton);
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void SyncButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                AppHelper.dbi.ank(AppHelper.dbi);
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void InfoButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                AppHelper.dbi.apw();
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(this.GetHostWindow(), ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void ViewModeCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            this.viewMode = (ViewMode)this.viewModeCombo.SelectedIndex;
+            SettingsStore.gar(StringLookup.aav(1635237926), Convert.ToString((int)this.viewMode));
+            if (AppHelper.dbi.fwd() != null)
+            {
+                AppHelper.dbi.fwd().gfd().gku().SelectedIndex = this.viewModeCombo.SelectedIndex;
+            }
+        }
+
+        private void PrintButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                MenuFactory.ShowAnnotationMenu(this.printButton);
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(this.GetHostWindow(), ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void SaveButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                MenuFactory.ShowZoomMenu(this.saveButton);
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(this.GetHostWindow(), ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void UpdateButton_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                AppHelper.dbi.any();
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void PrivacyCombo_DropDownClosed(object sender, EventArgs e)
+        {
+            ColorProfile flag = ColorProfile.Lwb;
+            int num = 0;
+            switch (this.privacyCombo.SelectedIndex)
+            {
+                case 1:
+                    flag = ColorProfile.Personal;
+                    num = 1;
+                    break;
+                case 2:
+                    flag = ColorProfile.Universal;
+                    num = 3;
+                    break;
+                case 3:
+                    flag = ColorProfile.SuppressAll;
+                    num = 2;
+                    break;
+            }
+            SettingsStore.gar(StringLookup.aav(1635195319), num);
+            AppHelper.dbi.ank(flag);
+            AppHelper.dbi.fwd().gfe();
+            ComboBoxItem comboBoxItem = (ComboBoxItem)this.privacyCombo.SelectedItem;
+            this.privacyCombo.Background = comboBoxItem.Background;
+        }
+
+        internal System.Windows.Forms.Form GetHostWindow()
+        {
+            HwndSource hwndSource = PresentationSource.FromVisual(this) as HwndSource;
+            if (hwndSource == null)
+            {
+                return AppHelper.dbi.fvq();
+            }
+            ElementHost elementHost = System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) as ElementHost;
+            if (elementHost == null)
+            {
+                return AppHelper.dbi.fvq();
+            }
+            return elementHost.FindForm();
+        }
+
+        private void RecentList_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            if (this.recentList.SelectedItem != null)
+            {
+                string text = Convert.ToString((this.recentList.SelectedItem as TextBlock).Tag);
+                AppHelper.dbi.fwk(text);
+            }
+        }
+
+        internal void LoadRecentFiles()
+        {
+            this.recentList.Items.Clear();
+            RecentItemList recentItems = new RecentItemList();
+            string listFile = AppHelper.dcj() + Conversions.ToString(Path.DirectorySeparatorChar) + StringLookup.aav(1635195303);
+            if (!File.Exists(listFile))
+            {
+                return;
+            }
+            recentItems.fzo(listFile);
+            DataView dataView = recentItems.GetView();
+            for (int i = 0; i < dataView.Count; i++)
+            {
+                string text = Convert.ToString(dataView[i][StringLookup.aav(1635247212)]);
+                if (Operators.CompareString(text, string.Empty, false) != 0 && (AppHelper.ghf() || this.allowedItems.Contains(text)))
+                {
+                    TextBlock textBlock = new TextBlock();
+                    textBlock.Tag = text;
+                    if (text.IndexOf(Path.DirectorySeparatorChar) != -1)
+                    {
+                        textBlock.Text = text.Substring(text.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                    }
+                    else
+                    {
+                        textBlock.Text = text;
+                    }
+                    bool flag = false;
+                    int j = 0;
+                    while (j < this.recentList.Items.Count)
+                    {
+                        if (object.Equals(((TextBlock)this.recentList.Items[j]).Tag, textBlock.Tag))
+                        {
+                            flag = true;
+                            break;
+                        }
+                        else
+                        {
+                            j++;
+                        }
+                    }
+                    if (!flag)
+                    {
+                        string text2 = AppHelper.dbn();
+                        char directorySeparatorChar = Path.DirectorySeparatorChar;
+                        string text3 = text2 + Conversions.ToString(directorySeparatorChar) + Conversions.ToString(textBlock.Tag);
+                        if (Directory.Exists(text3))
+                        {
+                            textBlock.Foreground = Brushes.Black;
+                        }
+                        else
+                        {
+                            textBlock.Foreground = Brushes.Red;
+                        }
+                        this.recentList.Items.Add(textBlock);
+                    }
+                }
+            }
+        }
+
+        internal void ApplyLocalizedText()
+        {
+            this.summaryFormat = Localizer.afp(StringLookup.aav(1635195353));
+            this.infoButton.ToolTip = Localizer.afp(StringLookup.aav(1635240496));
+            this.themeButton.Content = Localizer.afp(StringLookup.aav(1635193734));
+            this.reportButton.Content = Localizer.afp(StringLookup.aav(1635241145));
+            this.printButton.Content = Localizer.afp(StringLookup.aav(1635239533));
+            this.saveButton.Content = Localizer.afp(StringLookup.aav(1635195336));
+            this.exitButton.Content = Localizer.afp(StringLookup.aav(1635195383));
+            this.syncButton.Content = Localizer.afp(StringLookup.aav(1635195365));
+            this.titleText.Text = Localizer.afp(StringLookup.aav(1635195157));
+            this.browseButton.Content = Localizer.afp(StringLookup.aav(1635195145));
+            this.nameText.Text = Localizer.afp(StringLookup.aav(1635195198));
+            this.moveUpButton.Content = Localizer.afp(StringLookup.aav(1635195180));
+            this.moveDownButton.Content = Localizer.afp(StringLookup.aav(1635195227));
+            this.removeButton.Content = Localizer.afp(StringLookup.aav(1635195208));
+            this.openFolderButton.Content = Localizer.afp(StringLookup.aav(1635195256));
+            this.deleteButton.Content = Localizer.afp(StringLookup.aav(1635195241));
+            this.copyButton.Content = Localizer.afp(StringLookup.aav(1635195551));
+            this.exportButton.Content = Localizer.afp(StringLookup.aav(1635195532));
+            this.refreshButton.Content = Localizer.afp(StringLookup.aav(1635222957));
+            this.aboutButton.Content = Localizer.afp(StringLookup.aav(1635195558));
+            this.updateButton.Content = Localizer.afp(StringLookup.aav(1635195605));
+            this.checkButton.Content = Localizer.afp(StringLookup.aav(1635195584));
+            this.configButton.Content = Localizer.afp(StringLookup.aav(1635195638));
+            this.lwbItem.Content = Localizer.afp(StringLookup.aav(1635195626));
+            this.personalItem.Content = Localizer.afp(StringLookup.aav(1635195422));
+            this.universalItem.Content = Localizer.afp(StringLookup.aav(1635195447));
+            this.suppressItem.Content = Localizer.afp(StringLookup.aav(1635195437));
+            this.diagnoseButton.Content = Localizer.afp(StringLookup.aav(1635195462));
+            this.labelText.Text = Localizer.afp(StringLookup.aav(1635195198));
+            this.infoText.Text = Localizer.afp(StringLookup.aav(1635222507));
+            this.noteText.Text = Localizer.afp(StringLookup.aav(1635195509));
+            this.imageButton.Content = Localizer.afp(StringLookup.aav(1635194949));
+            this.layoutButton.ToolTip = Localizer.afp(StringLookup.aav(1635195493));
+            this.statusText.Text = Localizer.afp(StringLookup.aav(1635195792));
+            this.createdLabel.Text = Localizer.afp(StringLookup.aav(1635195783));
+            this.hintText.Text = Localizer.afp(StringLookup.aav(1635241437));
+            this.gridViewItem.Content = Localizer.afp(StringLookup.aav(1635250218));
+            this.listViewItem.Content = Localizer.afp(StringLookup.aav(1635250260));
+            this.detailViewItem.Content = Localizer.afp(StringLookup.aav(1635250247));
+            this.columnsButton.Content = Localizer.afp(StringLookup.aav(1635195832));
+            this.closeWindowButton.Content = Localizer.afp(StringLookup.aav(1635195816));
+            this.footerText.Text = Localizer.afp(StringLookup.aav(1635241871));
+            this.opacitySlider.ToolTip = Localizer.afp(StringLookup.aav(1635241871));
+            this.LoadOpacity();
+            StartPanel.AddShortcutToolTip(this.infoButton, StringLookup.aav(1635195863));
+            StartPanel.AddShortcutToolTip(this.reportButton, StringLookup.aav(1635195844));
+            StartPanel.AddShortcutToolTip(this.syncButton, StringLookup.aav(1635195903));
+            StartPanel.AddShortcutToolTip(this.moveUpButton, StringLookup.aav(1635195665));
+            StartPanel.AddShortcutToolTip(this.moveDownButton, StringLookup.aav(1635195652));
+            StartPanel.AddShortcutToolTip(this.removeButton, StringLookup.aav(1635195705));
+            StartPanel.AddShortcutToolTip(this.aboutButton, StringLookup.aav(1635195730));
+            StartPanel.AddShortcutToolTip(this.updateButton, StringLookup.aav(1635195716));
+            StartPanel.AddShortcutToolTip(this.checkButton, StringLookup.aav(1635195771));
+            StartPanel.AddShortcutToolTip(this.configButton, StringLookup.aav(1635196049));
+            this.LayoutToolbar();
+            if (Operators.CompareString(this.alertMessage, string.Empty, false) != 0)
+            {
+                this.UpdateAlert();
+            }
+        }
+
+        internal void SetProgress(int percent)
+        {
+            this.progressBar.Value = percent;
+            this.progressLabel.Text = Conversions.ToString(percent) + StringLookup.aav(1635236589);
+        }
+
+        internal void SetCounts(int recentCount, int totalCount)
+        {
+            this.recentCountText.Text = Conversions.ToString(recentCount);
+            this.totalCountText.Text = Conversions.ToString(totalCount);
+        }
+
+        internal void ShowFileInfo(string fileName, string filePath, string summary, MainForm mainForm)
+        {
+            this.fileNameText.Text = fileName;
+            this.filePathText.Text = filePath;
+            this.summaryText.Text = this.summaryFormat.Replace(StringLookup.aav(1635226022), summary);
+            if (mainForm.fxk())
+            {
+                this.statusText.Foreground = Brushes.LightGreen;
+                this.fileNameText.Foreground = Brushes.LightGreen;
+                this.filePathText.Foreground = Brushes.LightGreen;
+                this.summaryText.Foreground = Brushes.LightGreen;
+            }
+            else
+            {
+                this.statusText.Foreground = Brushes.Gray;
+                this.fileNameText.Foreground = Brushes.Gray;
+                this.filePathText.Foreground = Brushes.Gray;
+                this.summaryText.Foreground = Brushes.Gray;
+            }
+        }
+
+        private double MeasureWidth(Border border)
+        {
+            border.Measure(new System.Windows.Size(double.PositiveInfinity, double.PositiveInfinity));
+            return border.DesiredSize.Width;
+        }
+
+        internal void LayoutToolbar()
+        {
+            if (this.isLayingOut)
+            {
+                return;
+            }
+            try
+            {
+                this.isLayingOut = true;
+                double num = this.ActualWidth;
+                if (num <= 0.0)
+                {
+                    return;
+                }
+                this.primaryBorder.Visibility = Visibility.Visible;
+                double num2 = this.MeasureWidth(this.primaryBorder);
+                this.secondaryBorder.Visibility = Visibility.Visible;
+                double num3 = this.MeasureWidth(this.secondaryBorder);
+                if (num2 + num3 > num)
+                {
+                    this.secondaryBorder.Visibility = Visibility.Collapsed;
+                }
+                else
+                {
+                    num2 += num3;
+                }
+                Border[] array = new Border[] { this.toolsBorder, this.folderBorder, this.recentBorder, this.progressBorder, this.listBorder, this.tipsBorder, this.privacyBorder, this.reportBorder };
+                bool flag = false;
+                foreach (Border border in array)
+                {
+                    if (Operators.CompareString(Convert.ToString(SettingsStore.bkb(border.Name + StringLookup.aav(1635194985), StringLookup.aav(1635250218))), StringLookup.aav(1635196046), false) == 0 || flag)
+                    {
+                        border.Visibility = Visibility.Collapsed;
+                    }
+                    else
+                    {
+                        border.Visibility = Visibility.Visible;
+                        double num4 = this.MeasureWidth(border);
+                        if (num2 + num4 > num)
+                        {
+                            border.Visibility = Visibility.Collapsed;
+                            flag = true;
+                        }
+                        else
+                        {
+                            num2 += num4;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                ErrorReporter.bih(StringLookup.aav(1635196094) + ex.Message);
+                ProjectData.ClearProjectError();
+            }
+            finally
+            {
+                this.isLayingOut = false;
+            }
+        }
+
+        internal void ShowWarning(string message)
+        {
+            if (message != string.Empty)
+            {
+                this.warningText.Visibility = Visibility.Visible;
+                this.warningText.Text = Localizer.afp(StringLookup.aav(1635239261)) + StringLookup.aav(1635228204) + message;
+                return;
+            }
+            this.warningText.Visibility = Visibility.Collapsed;
+            this.warningText.Text = Localizer.afp(StringLookup.aav(1635239261)) + StringLookup.aav(1635228204);
+        }
+
+        internal void ShowDates(string size, string owner, DateTime modified)
+        {
+            if (size != string.Empty)
+            {
+                this.createdLabel.Visibility = Visibility.Visible;
+                this.sizeLabel.Visibility = Visibility.Visible;
+                this.ownerLabel.Visibility = Visibility.Visible;
+                this.modifiedLabel.Visibility = Visibility.Visible;
+                this.sizeLabel.Text = Localizer.afp(StringLookup.aav(1635223377)) + StringLookup.aav(1635228204) + size;
+                this.ownerLabel.Text = Localizer.afp(StringLookup.aav(1635223362)) + StringLookup.aav(1635228204) + owner;
+                this.modifiedLabel.Text = Localizer.afp(StringLookup.aav(1635223421)) + StringLookup.aav(1635228204) + modified.ToShortDateString();
+                return;
+            }
+            this.createdLabel.Visibility = Visibility.Collapsed;
+            this.sizeLabel.Visibility = Visibility.Collapsed;
+            this.ownerLabel.Visibility = Visibility.Collapsed;
+            this.modifiedLabel.Visibility = Visibility.Collapsed;
+            this.sizeLabel.Text = Localizer.afp(StringLookup.aav(1635223377)) + StringLookup.aav(1635228204);
+            this.ownerLabel.Text = Localizer.afp(StringLookup.aav(1635223362)) + StringLookup.aav(1635228204);
+            this.modifiedLabel.Text = Localizer.afp(StringLookup.aav(1635223421)) + StringLookup.aav(1635228204);
+        }
+
+        internal void SetDimensions(int width, int height, int depth)
+        {
+            this.widthText.Text = Conversions.ToString(width);
+            this.heightText.Text = Conversions.ToString(height);
+            this.depthText.Text = Conversions.ToString(depth);
+        }
+
+        internal void SetAlert(bool isUpdate, string message)
+        {
+            this.updateAvailable = isUpdate;
+            this.alertMessage = message;
+            this.UpdateAlert();
+        }
+
+        private void UpdateAlert()
+        {
+            string text = string.Empty;
+            if (this.updateAvailable)
+            {
+                this.alertText.MouseDown -= this.AlertText_MouseDown;
+                this.alertText.MouseDown += this.AlertText_MouseDown;
+                this.alertText.Cursor = System.Windows.Input.Cursors.Hand;
+                text = Localizer.afp(StringLookup.aav(1635196118));
+                this.alertBorder.BorderBrush = Brushes.Black;
+                this.alertBorder.Background = Brushes.Yellow;
+                this.alertText.Background = Brushes.Yellow;
+                this.alertText.Foreground = Brushes.Black;
+                this.alertText.ToolTip = Localizer.afp(StringLookup.aav(1635196105)).Replace(StringLookup.aav(1635226022), System.Windows.Forms.Application.ProductVersion).Replace(StringLookup.aav(1635227107), this.alertMessage);
+            }
+            else
+            {
+                text = Localizer.afp(StringLookup.aav(1635196138)).Replace(StringLookup.aav(1635226022), this.alertMessage);
+                this.alertBorder.BorderBrush = Brushes.LightBlue;
+                this.alertText.Background = Brushes.Black;
+                this.alertText.Foreground = Brushes.White;
+            }
+            this.alertText.Text = text;
+        }
+
+        internal ComboBox GetViewModeCombo()
+        {
+            return this.viewModeCombo;
+        }
+
+        public ViewMode GetViewMode()
+        {
+            return this.viewMode;
+        }
+
+        public void SetViewMode(ViewMode mode)
+        {
+            this.viewMode = mode;
+        }
+
+        private void AlertText_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                string text = Localizer.afp(StringLookup.aav(1635195935));
+                if (AppHelper.ghq(this.GetHostWindow(), text) == System.Windows.Forms.DialogResult.Yes)
+                {
+                    Process.Start(StringLookup.aav(1635226365));
+                    System.Windows.Forms.Application.Exit();
+                }
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                ErrorReporter.big(AppHelper.dbi, ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        internal void SyncPrivacyCombo()
+        {
+            ColorProfile flag = (ColorProfile)Convert.ToInt32(SettingsStore.bkb(StringLookup.aav(1635195319), StringLookup.aav(1635229709)));
+            switch (flag)
+            {
+                case ColorProfile.Lwb:
+                    this.privacyCombo.SelectedIndex = 0;
+                    return;
+                case ColorProfile.Personal:
+                    this.privacyCombo.SelectedIndex = 1;
+                    return;
+                case ColorProfile.Universal:
+                    this.privacyCombo.SelectedIndex = 2;
+                    return;
+                case ColorProfile.SuppressAll:
+                    this.privacyCombo.SelectedIndex = 3;
+                    return;
+                default:
+                    return;
+            }
+        }
+
+        internal void SetBackgroundImage(System.Drawing.Image image)
+        {
+            try
+            {
+                if (image == null)
+                {
+                    this.backgroundBorder.Background = SystemColors.ControlLightBrush;
+                    return;
+                }
+                BitmapImage bitmapImage = WpfInteropHelper.ToBitmapImage(image);
+                if (bitmapImage == null)
+                {
+                    return;
+                }
+                ImageBrush imageBrush = new ImageBrush(bitmapImage);
+                imageBrush.Stretch = Stretch.Fill;
+                this.backgroundBorder.Background = imageBrush;
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                ErrorReporter.bih(StringLookup.aav(1635195957) + ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void OpacitySlider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        {
+            try
+            {
+                if (this.isLoadingOpacity)
+                {
+                    return;
+                }
+                int num = (int)this.opacitySlider.Value;
+                SettingsStore.gar(StringLookup.aav(1635195984), Conversions.ToString(num));
+                this.ApplyOpacity(num);
+                if (AppHelper.dbi != null && AppHelper.dbi.fvq() != null)
+                {
+                    AppHelper.dbi.fvq().CapturePreviewRegion();
+                }
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                ErrorReporter.bih(StringLookup.aav(1635195972) + ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void ApplyOpacity(int percent)
+        {
+            this.opacityGrid.Opacity = (double)percent / 100.0;
+        }
+
+        private void LoadOpacity()
+        {
+            try
+            {
+                int num = AppHelper.ghx(SettingsStore.bkb(StringLookup.aav(1635195984), 100.ToString()));
+                if (num < this.opacitySlider.Minimum || num > this.opacitySlider.Maximum)
+                {
+                    num = 100;
+                }
+                this.opacitySlider.Value = num;
+                this.ApplyOpacity(num);
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                ErrorReporter.bih(StringLookup.aav(1635196014) + ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+            finally
+            {
+                this.isLoadingOpacity = false;
+            }
+        }
+
+        private static void AddShortcutToolTip(FrameworkElement element, string resourceName)
+        {
+            try
+            {
+                if (element == null || AppHelper.dbi == null)
+                {
+                    return;
+                }
+                string text = AppHelper.dbi.fwi(resourceName);
+                if (Operators.CompareString(text, string.Empty, false) == 0)
+                {
+                    return;
+                }
+                string str = string.Empty;
+                ContentControl contentControl = element as ContentControl;
+                if (contentControl != null && contentControl.Content != null)
+                {
+                    str = Convert.ToString(contentControl.Content);
+                }
+                if (Operators.CompareString(str, string.Empty, false) == 0 && element.ToolTip != null)
+                {
+                    str = Convert.ToString(element.ToolTip);
+                }
+                if (Operators.CompareString(str, string.Empty, false) == 0)
+                {
+                    element.ToolTip = text;
+                }
+                else
+                {
+                    element.ToolTip = str + StringLookup.aav(1635250987) + text + StringLookup.aav(1635251024);
+                }
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                Exception ex2 = ex;
+                ErrorReporter.bih(StringLookup.aav(1635196292) + ex2.Message);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        private void StartPanel_Loaded(object sender, RoutedEventArgs e)
+        {
+            this.LayoutToolbar();
+        }
+
+        private void StartPanel_SizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            this.LayoutToolbar();
+        }
+
+        private void HostKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            MainForm dbi = AppHelper.dbi;
+            if (e.KeyCode == System.Windows.Forms.Keys.Space)
+            {
+                dbi.anr();
+                dbi.Focus();
+            }
+            else
+            {
+                AppHelper.dbm(dbi, this.GetHostWindow(), e, true);
+            }
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        public void InitializeComponent()
+        {
+            if (this.contentLoaded)
+            {
+                return;
+            }
+            this.contentLoaded = true;
+            System.Uri resourceLocator = new System.Uri(StringLookup.aav(1635196323), UriKind.Relative);
+            System.Windows.Application.LoadComponent(this, resourceLocator);
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        void IComponentConnector.Connect(int connectionId, object target)
+        {
+            switch (connectionId)
+            {
+                case 1:
+                    ((StartPanel)target).Loaded += this.StartPanel_Loaded;
+                    ((StartPanel)target).SizeChanged += this.StartPanel_SizeChanged;
+                    break;
+                case 2:
+                    this.backgroundBorder = (Border)target;
+                    break;
+                case 3:
+                    this.opacityGrid = (Grid)target;
+                    break;
+                case 4:
+                    this.toolsBorder = (Border)target;
+                    break;
+                case 5:
+                    this.toolsGrid = (Grid)target;
+                    break;
+                case 6:
+                    this.alertBorder = (Border)target;
+                    break;
+                case 7:
+                    this.alertText = (TextBlock)target;
+                    break;
+                case 8:
+                    this.infoButton = (Button)target;
+                    this.infoButton.Click += this.InfoButton_Click;
+                    break;
+                case 9:
+                    this.folderBorder = (Border)target;
+                    break;
+                case 10:
+                    this.folderGrid = (Grid)target;
+                    break;
+                case 11:
+                    this.themeButton = (Button)target;
+                    this.themeButton.Click += this.ThemeButton_Click;
+                    break;
+                case 12:
+                    this.reportButton = (Button)target;
+                    this.reportButton.Click += this.ReportButton_Click;
+                    break;
+                case 13:
+                    this.printButton = (Button)target;
+                    this.printButton.Click += this.PrintButton_Click;
+                    break;
+                case 14:
+                    this.saveButton = (Button)target;
+                    this.saveButton.Click += this.SaveButton_Click;
+                    break;
+                case 15:
+                    this.exitButton = (Button)target;
+                    this.exitButton.Click += this.ExitButton_Click;
+                    break;
+                case 16:
+                    this.recentBorder = (Border)target;
+                    break;
+                case 17:
+                    this.recentGrid = (Grid)target;
+                    break;
+                case 18:
+                    this.syncButton = (Button)target;
+                    this.syncButton.Click += this.SyncButton_Click;
+                    break;
+                case 19:
+                    this.titleText = (TextBlock)target;
+                    break;
+                case 20:
+                    this.progressLabel = (TextBlock)target;
+                    break;
+                case 21:
+                    this.progressBar = (ProgressBar)target;
+                    break;
+                case 22:
+                    this.progressBorder = (Border)target;
+                    break;
+                case 23:
+                    this.progressGrid = (Grid)target;
+                    break;
+                case 24:
+                    this.browseButton = (Button)target;
+                    this.browseButton.Click += this.BrowseButton_Click;
+                    break;
+                case 25:
+                    this.nameText = (TextBlock)target;
+                    break;
+                case 26:
+                    this.pathText = (TextBlock)target;
+                    break;
+                case 27:
+                    this.recentCountText = (TextBlock)target;
+                    break;
+                case 28:
+                    this.totalCountText = (TextBlock)target;
+                    break;
+                case 29:
+                    this.moveUpButton = (Button)target;
+                    this.moveUpButton.Click += this.MoveUpButton_Click;
+                    break;
+                case 30:
+                    this.moveDownButton = (Button)target;
+                    this.moveDownButton.Click += this.MoveDownButton_Click;
+                    break;
+                case 31:
+                    this.removeButton = (Button)target;
+                    this.removeButton.Click += this.RemoveButton_Click;
+                    break;
+                case 32:
+                    this.recentList = (ListBox)target;
+                    this.recentList.MouseDoubleClick += this.RecentList_MouseDoubleClick;
+                    break;
+                case 33:
+                    this.listBorder = (Border)target;
+                    break;
+                case 34:
+                    this.listGrid = (Grid)target;
+                    break;
+                case 35:
+                    this.openFolderButton = (Button)target;
+                    this.openFolderButton.Click += this.OpenFolderButton_Click;
+                    break;
+                case 36:
+                    this.copyButton = (Button)target;
+                    this.copyButton.Click += this.CopyButton_Click;
+                    break;
+                case 37:
+                    this.deleteButton = (Button)target;
+                    this.deleteButton.Click += this.DeleteButton_Click;
+                    break;
+                case 38:
+                    this.exportButton = (Button)target;
+                    this.exportButton.Click += this.ExportButton_Click;
+                    break;
+                case 39:
+                    this.refreshButton = (Button)target;
+                    this.refreshButton.Click += this.RefreshButton_Click;
+                    break;
+                case 40:
+                    this.tipsBorder = (Border)target;
+                    break;
+                case 41:
+                    this.tipsGrid = (Grid)target;
+                    break;
+                case 42:
+                    this.aboutButton = (Button)target;
+                    this.aboutButton.Click += this.AboutButton_Click;
+                    break;
+                case 43:
+                    this.updateButton = (Button)target;
+                    this.updateButton.Click += this.UpdateButton_Click;
+                    break;
+                case 44:
+                    this.checkButton = (Button)target;
+                    this.checkButton.Click += this.CheckButton_Click;
+                    break;
+                case 45:
+                    this.configButton = (Button)target;
+                    this.configButton.Click += this.ConfigButton_Click;
+                    break;
+                case 46:
+                    this.privacyCombo = (ComboBox)target;
+                    this.privacyCombo.DropDownClosed += this.PrivacyCombo_DropDownClosed;
+                    break;
+                case 47:
+                    this.lwbItem = (ComboBoxItem)target;
+                    break;
+                case 48:
+                    this.personalItem = (ComboBoxItem)target;
+                    break;
+                case 49:
+                    this.universalItem = (ComboBoxItem)target;
+                    break;
+                case 50:
+                    this.suppressItem = (ComboBoxItem)target;
+                    break;
+                case 51:
+                    this.privacyBorder = (Border)target;
+                    break;
+                case 52:
+                    this.privacyGrid = (Grid)target;
+                    break;
+                case 53:
+                    this.diagnoseButton = (Button)target;
+                    this.diagnoseButton.Click += this.DiagnoseButton_Click;
+                    break;
+                case 54:
+                    this.labelText = (TextBlock)target;
+                    break;
+                case 55:
+                    this.infoText = (TextBlock)target;
+                    break;
+                case 56:
+                    this.noteText = (TextBlock)target;
+                    break;
+                case 57:
+                    this.widthText = (TextBlock)target;
+                    break;
+                case 58:
+                    this.heightText = (TextBlock)target;
+                    break;
+                case 59:
+                    this.depthText = (TextBlock)target;
+                    break;
+                case 60:
+                    this.reportBorder = (Border)target;
+                    break;
+                case 61:
+                    this.reportGrid = (Grid)target;
+                    break;
+                case 62:
+                    this.imageButton = (Button)target;
+                    this.imageButton.Click += this.ImageButton_Click;
+                    break;
+                case 63:
+                    this.layoutButton = (Button)target;
+                    this.layoutButton.Click += this.LayoutButton_Click;
+                    break;
+                case 64:
+                    this.secondaryBorder = (Border)target;
+                    break;
+                case 65:
+                    this.secondaryGrid = (Grid)target;
+                    break;
+                case 66:
+                    this.statusText = (TextBlock)target;
+                    break;
+                case 67:
+                    this.fileNameText = (TextBlock)target;
+                    break;
+                case 68:
+                    this.filePathText = (TextBlock)target;
+                    break;
+                case 69:
+                    this.summaryText = (TextBlock)target;
+                    break;
+                case 70:
+                    this.createdLabel = (TextBlock)target;
+                    break;
+                case 71:
+                    this.sizeLabel = (TextBlock)target;
+                    break;
+                case 72:
+                    this.ownerLabel = (TextBlock)target;
+                    break;
+                case 73:
+                    this.modifiedLabel = (TextBlock)target;
+                    break;
+                case 74:
+                    this.warningText = (TextBlock)target;
+                    break;
+                case 75:
+                    this.primaryBorder = (Border)target;
+                    break;
+                case 76:
+                    this.hintText = (TextBlock)target;
+                    break;
+                case 77:
+                    this.viewModeCombo = (ComboBox)target;
+                    this.viewModeCombo.SelectionChanged += this.ViewModeCombo_SelectionChanged;
+                    break;
+                case 78:
+                    this.gridViewItem = (ComboBoxItem)target;
+                    break;
+                case 79:
+                    this.listViewItem = (ComboBoxItem)target;
+                    break;
+                case 80:
+                    this.detailViewItem = (ComboBoxItem)target;
+                    break;
+                case 81:
+                    this.columnsButton = (Button)target;
+                    this.columnsButton.Click += this.ColumnsButton_Click;
+                    break;
+                case 82:
+                    this.closeWindowButton = (Button)target;
+                    this.closeWindowButton.Click += this.CloseWindowButton_Click;
+                    break;
+                case 83:
+                    this.footerText = (TextBlock)target;
+                    break;
+                case 84:
+                    this.opacitySlider = (Slider)target;
+                    this.opacitySlider.ValueChanged += this.OpacitySlider_ValueChanged;
+                    break;
+                default:
+                    this.contentLoaded = true;
+                    break;
+            }
+        }
+
+        public enum ViewMode
+        {
+            None,
+            UnderTray,
+            UnderForm,
+            UnderMouse
+        }
+    }
+
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Only one WPF Application may exist per AppDomain, so this is created at most once.
+/// </summary>
+public sealed class App2 : System.Windows.Application {
+}

@@ -1,0 +1,20 @@
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
+[global::System.Diagnostics.DebuggerStepThroughAttribute()]
+public sealed class DataSetCompletedEventArgs : global::System.ComponentModel.AsyncCompletedEventArgs {
+    
+    private object[] results;
+    
+    internal DataSetCompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) : 
+            base(exception, cancelled, userState) {
+        this.results = results;
+    }
+    
+    /// <summary>
+    /// Throws if the call failed or was cancelled, so results[0] is read only after a successful
+    /// call, and is cast to DataSet.
+    /// </summary>
+    public global::System.Data.DataSet GetDataSet() {
+        this.RaiseExceptionIfNecessary();
+        return ((global::System.Data.DataSet)(this.results[0]));
+    }
+}

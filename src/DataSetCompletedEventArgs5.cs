@@ -1,0 +1,24 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+
+[GeneratedCode("System.Web.Services", "4.8.9221.0")]
+[DebuggerStepThrough]
+public sealed class DataSetCompletedEventArgs5 : AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal DataSetCompletedEventArgs5(object[] results, Exception exception, bool cancelled, object userState)
+		: base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public DataSet GetDataSet()
+	{
+		base.RaiseExceptionIfNecessary();
+		return (DataSet)this.results[0];
+	}
+}

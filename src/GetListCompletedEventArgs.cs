@@ -1,0 +1,19 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+
+[GeneratedCode("System.Web.Services", "4.8.9221.0"), DebuggerStepThrough]
+public sealed class GetListCompletedEventArgs : AsyncCompletedEventArgs {
+    private object[] results;
+
+    internal GetListCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+        this.results = results;
+    }
+
+    public DataSet Result() {
+        base.RaiseExceptionIfNecessary();
+        return (DataSet) results[0];
+    }
+}

@@ -1,0 +1,438 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+
+/// <summary>
+/// Lists shared decks from the web service. Results arrive in async completion callbacks, and grid
+/// updates are marshalled to the UI thread.
+/// </summary>
+public sealed class ItemBrowserForm : RoundedBackgroundForm {
+    private ShareHelperClient shareClient;
+    private DataTable deckTable;
+    private IContainer components;
+    private ImageList imageList;
+    private Button deleteButton;
+    private Button shareButton;
+    private IItemOpener itemOpener;
+    private string firstHeaderText;
+    private string secondHeaderText;
+    private string thirdHeaderText;
+    private string fourthHeaderText;
+    private ResultsGrid resultsGrid;
+    private Button openButton;
+
+    public ItemBrowserForm() {
+        this.InitializeComponent();
+    }
+
+    public ItemBrowserForm(IItemOpener opener) {
+        this.InitializeComponent();
+        itemOpener = opener;
+        shareClient = new ShareHelperClient();
+        shareClient.AddDeleteDeckCompleted(new DataLoadedHandler(this.OnDataLoaded));
+        shareClient.AddGetSharedDecks2016Completed(new DeleteCompletedHandler(this.OnDeleteCompleted));
+        shareButton.Enabled = true;
+        // Delete stays disabled until a row is selected; OnGridSelectionChanged keeps it in step.
+        deleteButton.Enabled = false;
+        ApplyLocalization();
+        AppHelper.dbi.fvq().awp(new EventHandler(this.OnLanguageChanged));
+        // OnFormClosed removes the language handler added above, so the main form's event no
+        // longer references this closed window.
+        FormClosed += new FormClosedEventHandler(this.OnFormClosed);
+        // Each request gets a fresh GUID as its user state, so every async call on the shared
+        // client is distinct.
+        shareClient.GetSharedDecks2016Async(AppHelper.ggr(), AppHelper.dcm(), Guid.NewGuid().ToString());
+        this.resultsGrid.AddCellBackgroundPainting(new DataGridViewCellPaintingEventHandler(this.OnGridCellPainting));
+    }
+
+    private void OnOpenClick(object sender, EventArgs e) {
+        try {
+            if (this.resultsGrid.SelectedRows.Count == 0) {
+                return;
+            }
+            DataGridViewRow row = this.resultsGrid.SelectedRows[0];
+            int deckId = Convert.ToInt32(((row.Cells[StringLookup.aav(1635159321)].Value)));
+            string deckName = Convert.ToString(row.Cells[StringLookup.aav(1635200623)].Value);
+            string deckDetail = Convert.ToString(row.Cells[StringLookup.aav(1635190657)].Value);
+            int deckValue = Convert.ToInt32(row.Cells[StringLookup.aav(1635159306)].Value);
+            int deckCount = Convert.ToInt32(row.Cells[StringLookup.aav(1635159356)].Value);
+            // The size is read as Int32 and then widened, so a stored value outside the int range
+            // throws and is shown as an error.
+            long deckSize = (long) Convert.ToInt32(row.Cells[StringLookup.aav(1635159383)].Value);
+            // If a local deck matches the shared name, the first local name is passed on instead.
+            System.Collections.ArrayList localNames = AppHelper.dbi.fwh(deckName);
+            if (localNames.Count != 0) {
+                deckName = Convert.ToString(localNames[0]);
+            }
+            this.itemOpener.bhi(deckId, deckName, deckDetail, deckValue, deckCount, deckSize);
+        } catch(Exception ex) {
+            AppHelper.ght(this, ex.Message);
+        }
+    }
+
+    private void OnShareClick(object sender, EventArgs e) {
+        try {
+            TreeForm treeForm = AppHelper.dbm(TreeForm.TreeViewMode.gap);
+            treeForm.ShowDialog();
+            // Lets pending messages run after the dialog closes, before the editor opens.
+            Application.DoEvents();
+            if (treeForm.fym() != string.Empty) {
+                this.OpenEditor(treeForm.fym());
+            }
+        } catch (Exception ex) {
+            AppHelper.ght(this, ex.Message);
+        }
+    }
+
+    private void OnDeleteClick(object sender, EventArgs e) {
+        try {
+            DeleteSelected();
+        } catch (Exception ex) {
+            AppHelper.ght(this, ex.Message);
+        }
+    }
+
+    /// <summary>
+    /// Alternates the fill of columns after the first: odd rows white, even rows khaki. Handled
+    /// stops the grid painting those cells itself.
+    /// </summary>
+    private void OnGridCellPainting(object sender, DataGridViewCellPaintingEventArgs e) {
+        Graphics graphics = e.Graphics;
+        if (e.ColumnIndex > 0) {
+            if ((e.RowIndex % 2 == 1)) {
+                graphics.FillRectangle(Brushes.White, e.CellBounds);
+            } else {
+                graphics.FillRectangle(Brushes.Khaki, e.CellBounds);
+            }
+            e.Handled = true;
+        }
+    }
+
+    private void OnGridSelectionChanged(object sender, EventArgs e) {
+        this.deleteButton.Enabled = (this.resultsGrid.SelectedRows.Count > 0);
+    }
+
+    private void OnEditorCompleted(object sender, EventArgs e) {
+        try {
+            RecordEditorDialog editor = (RecordEditorDialog) sender;
+            editor.gbl();
+            string message = Localizer.afp(StringLookup.aav(1635200522));
+            AppHelper.dbo(this, message);
+            // The handler is removed before Close so the closing editor does not raise this again,
+            // then the list is reloaded to include the new share.
+            editor.bqg(new EventHandler(this.OnEditorCompleted));
+            editor.Close();
+            shareClient.GetSharedDecks2016Async(AppHelper.ggr(), AppHelper.dcm(), Guid.NewGuid().ToString());
+        } catch (Exception ex) {
+            AppHelper.ght(this, ex.Message);
+        }
+    }
+
+    private void OnFormClosed(object sender, FormClosedEventArgs e) {
+        if (AppHelper.dbi != null && AppHelper.dbi.fvq() != null) {
+            AppHelper.dbi.fvq().awq(new EventHandler(OnLanguageChanged));
+        }
+    }
+
+    private void OnFormLoad(object sender, EventArgs e) {
+        try {
+            AppHelper.dbm(this);
+        } catch (Exception ex) {
+            AppHelper.ght(this, ex.Message);
+        }
+    }
+
+    private void OnFormMoveOrResize(object sender, EventArgs e) {
+        AppHelper.dbo(this);
+    }
+
+    private void OnDeleteCompleted(object sender, StringCompletedEventArgs3 e) {
+        // Completion can arrive after the window closed, and touching a disposed form would throw.
+        if (this == null || IsDisposed || Disposing || IsHandleCreated == false) {
+            return;
+        }
+        if (e.Error != null) {
+            AppHelper.ght(this, e.Error.Message);
+            return;
+        }
+        // Refresh and local cleanup run only when the service returns this exact text.
+        if (e.ResultText() == StringLookup.aav(1635200541)) {
+            try {
+                this.shareClient.GetSharedDecks2016Async(AppHelper.ggr(), AppHelper.dcm(), Guid.NewGuid().ToString());
+                AppHelper.dbo(this, Localizer.afp(StringLookup.aav(1635200327)));
+                MainForm mainForm = AppHelper.dbi;
+                string deckName = Convert.ToString(e.UserState);
+                // The user state is GUID + separator + name, built in DeleteSelected. Everything
+                // after the first separator is kept; if none is found, IndexOf gives -1 and the
+                // whole string stays.
+                deckName = deckName.Substring(deckName.IndexOf(StringLookup.aav(1635159366)) + 1);
+                System.Collections.ArrayList localNames = mainForm.fwh(deckName);
+                for (int index = 0; index < localNames.Count; index++) {
+                    string localName = Convert.ToString(localNames[index]);
+                    string folder = AppHelper.dbn() + localName;
+                    DirectoryInfo directory = new DirectoryInfo(folder);
+                    // Only folders whose last segment equals the deck name lose their marker file.
+                    // The folder itself is kept.
+                    if (directory.Name == deckName) {
+                        string markerFile = System.Convert.ToString(string.Concat(folder + Path.DirectorySeparatorChar.ToString(), StringLookup.aav(1635158664)));
+                        if (File.Exists(markerFile)) {
+                            File.Delete(markerFile);
+                        }
+                    }
+                }
+            } catch(Exception ex) {
+                AppHelper.ght(this, ex.Message);
+            }
+        }
+    }
+
+    private void OnDataLoaded(object sender, DataLoadedEventArgs2 e) {
+        try {
+            DataSet dataSet = e.cxj();
+            this.deckTable = dataSet.Tables[0];
+            // Completion may run off the UI thread, so binding is posted with BeginInvoke.
+            BeginInvoke(new BindGridCallback(this.BindGrid));
+        } catch (Exception ex) {
+            object[] args = new object[]
+            {
+                ex
+            };
+            BeginInvoke(new ErrorCallback(this.ShowError), args);
+        }
+    }
+
+    private void OnLanguageChanged(object sender, EventArgs e) {
+        ApplyLocalization();
+    }
+
+    /// <summary>
+    /// The key goes to the shared handler first, and base processing still runs, so normal
+    /// shortcuts keep working.
+    /// </summary>
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
+        if (msg.Msg == 256 || msg.Msg == 260) {
+            KeyEventArgs keyArgs = new KeyEventArgs(keyData);
+            AppHelper.dbm(AppHelper.dbi, this, keyArgs, true);
+        }
+        return base.ProcessCmdKey(ref msg, keyData);
+    }
+
+    private void BindGrid() {
+        try {
+            this.resultsGrid.DataSource = this.deckTable;
+
+            this.resultsGrid.Columns[StringLookup.aav(1635159321)].Visible = false;
+            this.resultsGrid.Columns[StringLookup.aav(1635200623)].HeaderText = this.firstHeaderText;
+            this.resultsGrid.Columns[StringLookup.aav(1635190657)].HeaderText = this.secondHeaderText;
+            this.resultsGrid.Columns[StringLookup.aav(1635159374)].HeaderText = this.thirdHeaderText;
+            this.resultsGrid.Columns[StringLookup.aav(1635159356)].HeaderText = this.fourthHeaderText;
+
+            this.resultsGrid.Columns[StringLookup.aav(1635200623)].Width = 200;
+            this.resultsGrid.Columns[StringLookup.aav(1635190657)].Width = 200;
+            this.resultsGrid.Columns[StringLookup.aav(1635159374)].Width = 200;
+            this.resultsGrid.Columns[StringLookup.aav(1635159356)].Width = 100;
+            this.resultsGrid.Columns[StringLookup.aav(1635159306)].Width = 100;
+            this.resultsGrid.Columns[StringLookup.aav(1635159383)].Width = 100;
+            // Overrides the 200 set above; this column ends up 100 wide.
+            this.resultsGrid.Columns[StringLookup.aav(1635159374)].Width = 100;
+
+            this.resultsGrid.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            this.resultsGrid.Columns[StringLookup.aav(1635159356)].DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.resultsGrid.Columns[StringLookup.aav(1635159306)].DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.resultsGrid.Columns[StringLookup.aav(1635159383)].DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+
+            // These two headers are localized only here, so they follow a language change only at
+            // the next bind.
+            this.resultsGrid.Columns[StringLookup.aav(1635159306)].HeaderText = Localizer.afp(StringLookup.aav(1635159306));
+            this.resultsGrid.Columns[StringLookup.aav(1635159383)].HeaderText = Localizer.afp(StringLookup.aav(1635159383));
+        } catch (EncoderFallbackException ex) {
+            this.InvokeShowError(ex.Message);
+        }
+    }
+
+    /// <summary>
+    /// Header texts are stored in fields and reach the grid only when BindGrid next runs.
+    /// </summary>
+    private void ApplyLocalization() {
+        if (Program.IsRightToLeftCulture()) {
+            RightToLeft = RightToLeft.Yes;
+        } else {
+            RightToLeft = RightToLeft.No;
+        }
+        this.shareButton.Text = Localizer.afp(StringLookup.aav(1635159420));
+        this.deleteButton.Text = Localizer.afp(StringLookup.aav(1635159696));
+        this.firstHeaderText = Localizer.afp(StringLookup.aav(1635192972));
+        this.secondHeaderText = Localizer.afp(StringLookup.aav(1635190657));
+        this.fourthHeaderText = Localizer.afp(StringLookup.aav(1635159690));
+        this.thirdHeaderText = Localizer.afp(StringLookup.aav(1635159374));
+        this.Text = Localizer.afp(StringLookup.aav(1635159740));
+    }
+
+    private void OpenEditor(string deckName) {
+        try {
+            RecordEditorDialog editor;
+            editor = new RecordEditorDialog(AppHelper.dbn() + Path.DirectorySeparatorChar.ToString() + deckName, string.Empty, 0, false);
+            editor.StartPosition = FormStartPosition.WindowsDefaultLocation;
+            // Owned so the editor minimizes and closes with this window.
+            AddOwnedForm(editor);
+            editor.bqf(new EventHandler(this.OnEditorCompleted));
+            editor.Show();
+        } catch (Exception exception) {
+            AppHelper.ght(this, exception.Message);
+        }
+    }
+
+    private void ShowError(string message) {
+        AppHelper.ght(this, message);
+    }
+
+    private void InvokeShowError(string message) {
+        object[] args = new object[]
+        {
+            message
+        };
+        ErrorCallback callback = new ErrorCallback(this.ShowError);
+        // Synchronous Invoke: the caller waits until the message has been shown on the UI thread.
+        Invoke(callback, args);
+    }
+
+    private void DeleteSelected() {
+        try {
+            if (this.resultsGrid.SelectedRows.Count == 0) {
+                return;
+            }
+            string deckName = Convert.ToString(this.resultsGrid.SelectedRows[0].Cells[StringLookup.aav(1635200623)].Value);
+            string question = Localizer.afp(StringLookup.aav(1635158766));
+            // The placeholder in the localized question is replaced by the deck name.
+            question = question.Replace(StringLookup.aav(1635226022), deckName);
+            if (AppHelper.ghq(this, question) == System.Windows.Forms.DialogResult.Yes) {
+                // The deck name rides in the user state so OnDeleteCompleted knows which local
+                // folders to clean up.
+                this.shareClient.DeleteDeckAsync(AppHelper.ggr(), AppHelper.dcm(), deckName, Guid.NewGuid().ToString() + StringLookup.aav(1635159366) + deckName);
+            }
+        } catch(Exception exception) {
+            AppHelper.ght(this, exception.Message);
+        }
+    }
+
+    protected override void Dispose(bool disposing) {
+        if (disposing && this.components != null) {
+            this.components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent() {
+        this.components = new Container();
+        ComponentResourceManager resources = new ComponentResourceManager(typeof(ItemBrowserForm));
+        DataGridViewCellStyle headerStyle = new DataGridViewCellStyle();
+        DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
+        this.imageList = new ImageList(this.components);
+        this.deleteButton = new Button();
+        this.shareButton = new Button();
+        this.openButton = new Button();
+        this.resultsGrid = new ResultsGrid();
+        ((ISupportInitialize) this.resultsGrid).BeginInit();
+        this.SuspendLayout();
+
+        this.imageList.ImageStream = (ImageListStreamer) resources.GetObject(StringLookup.aav(1635224787));
+        this.imageList.TransparentColor = System.Drawing.Color.Transparent;
+        this.imageList.Images.SetKeyName(0, StringLookup.aav(1635224818));
+        this.imageList.Images.SetKeyName(1, StringLookup.aav(1635224805));
+        this.imageList.Images.SetKeyName(2, StringLookup.aav(1635159760));
+        this.imageList.Images.SetKeyName(3, StringLookup.aav(1635159749));
+        this.imageList.Images.SetKeyName(4, StringLookup.aav(1635159798));
+        this.imageList.Images.SetKeyName(5, StringLookup.aav(1635209070));
+
+        this.deleteButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+        this.deleteButton.Image = (Image) resources.GetObject(StringLookup.aav(1635159777));
+        this.deleteButton.ImageAlign = ContentAlignment.MiddleLeft;
+        this.deleteButton.Location = new Point(600, 104);
+        this.deleteButton.Name = StringLookup.aav(1635159580);
+        this.deleteButton.Size = new Size(161, 35);
+        this.deleteButton.TabIndex = 2;
+        this.deleteButton.Text = StringLookup.aav(1635159601);
+        this.deleteButton.UseVisualStyleBackColor = true;
+        this.deleteButton.Click += new EventHandler(this.OnDeleteClick);
+
+        this.shareButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+        this.shareButton.Image = (Image) resources.GetObject(StringLookup.aav(1635159588));
+        this.shareButton.ImageAlign = ContentAlignment.MiddleLeft;
+        this.shareButton.Location = new Point(600, 24);
+        this.shareButton.Name = StringLookup.aav(1635159645);
+        this.shareButton.Size = new Size(161, 35);
+        this.shareButton.TabIndex = 3;
+        this.shareButton.Text = StringLookup.aav(1635159664);
+        this.shareButton.UseVisualStyleBackColor = true;
+        this.shareButton.Click += new EventHandler(this.OnShareClick);
+
+        this.openButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+        this.openButton.Image = (Image) resources.GetObject(StringLookup.aav(1635159652));
+        this.openButton.ImageAlign = ContentAlignment.MiddleLeft;
+        this.openButton.Location = new Point(600, 64);
+        this.openButton.Name = StringLookup.aav(1635159967);
+        this.openButton.Size = new Size(161, 35);
+        this.openButton.TabIndex = 5;
+        this.openButton.Text = StringLookup.aav(1635159948);
+        this.openButton.UseVisualStyleBackColor = true;
+        this.openButton.Click += new EventHandler(this.OnOpenClick);
+
+        this.resultsGrid.AllowUserToAddRows = false;
+        this.resultsGrid.AllowUserToDeleteRows = false;
+        this.resultsGrid.AllowUserToResizeRows = false;
+        this.resultsGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+        headerStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+        headerStyle.BackColor = SystemColors.Control;
+        headerStyle.Font = new System.Drawing.Font(StringLookup.aav(1635209487), 8.25f, FontStyle.Bold);
+        headerStyle.ForeColor = SystemColors.WindowText;
+        headerStyle.SelectionBackColor = SystemColors.Highlight;
+        headerStyle.SelectionForeColor = SystemColors.HighlightText;
+        headerStyle.WrapMode = DataGridViewTriState.False;
+        this.resultsGrid.ColumnHeadersDefaultCellStyle = headerStyle;
+        this.resultsGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+        cellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+        cellStyle.BackColor = SystemColors.Window;
+        cellStyle.Font = new System.Drawing.Font(StringLookup.aav(1635209487), 8.25f, FontStyle.Bold);
+        cellStyle.ForeColor = SystemColors.ControlText;
+        cellStyle.SelectionBackColor = SystemColors.Highlight;
+        cellStyle.SelectionForeColor = SystemColors.HighlightText;
+        cellStyle.WrapMode = DataGridViewTriState.False;
+        this.resultsGrid.DefaultCellStyle = cellStyle;
+        this.resultsGrid.Location = new Point(25, 23);
+        this.resultsGrid.MultiSelect = false;
+        this.resultsGrid.Name = StringLookup.aav(1635159975);
+        this.resultsGrid.ReadOnly = true;
+        this.resultsGrid.RowHeadersWidth = 20;
+        this.resultsGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+        this.resultsGrid.ShowCellToolTips = false;
+        this.resultsGrid.Size = new Size(565, 413);
+        this.resultsGrid.TabIndex = 4;
+        this.resultsGrid.SelectionChanged += new EventHandler(this.OnGridSelectionChanged);
+
+        this.AutoScaleMode = AutoScaleMode.None;
+        this.ClientSize = new Size(784, 461);
+        this.Controls.Add(this.openButton);
+        this.Controls.Add(this.resultsGrid);
+        this.Controls.Add(this.shareButton);
+        this.Controls.Add(this.deleteButton);
+        this.Icon = (Icon) resources.GetObject(StringLookup.aav(1635197655));
+        this.MinimumSize = new Size(800, 500);
+        this.Name = StringLookup.aav(1635160024);
+        this.StartPosition = FormStartPosition.Manual;
+        this.Text = StringLookup.aav(1635160059);
+        this.Load += new EventHandler(this.OnFormLoad);
+        this.Move += new EventHandler(this.OnFormMoveOrResize);
+        this.Resize += new EventHandler(this.OnFormMoveOrResize);
+        ((ISupportInitialize) this.resultsGrid).EndInit();
+        this.ResumeLayout(false);
+    }
+
+    private delegate void BindGridCallback();
+
+    private delegate void ErrorCallback(string p0);
+}

@@ -1,0 +1,16 @@
+[System.CodeDom.Compiler.GeneratedCode("System.Web.Services", "4.8.9037.0")]
+[System.Diagnostics.DebuggerStepThrough()]
+public sealed class LegacyDataSetCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+
+    private object[] results;
+
+    internal LegacyDataSetCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+            base(exception, cancelled, userState) {
+        this.results = results;
+    }
+
+    public System.Data.DataSet GetDataSet() {
+        this.RaiseExceptionIfNecessary();
+        return ((System.Data.DataSet)(this.results[0]));
+    }
+}

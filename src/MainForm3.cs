@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Windows.Interop;
+using App;
+
+public sealed partial class MainForm3 : Form
+{
+	private FileRecord mPdfDoc;
+	private List<WorkspaceItem> mPdfPages;
+	private string mPdfDocPath;
+	private EditorView mVisualizationWindow;
+
+	public MainForm3()
+	{
+		InitializeComponent();
+
+		if (DesignMode)
+			return;
+
+		mVisualizationWindow = new EditorView();
+		mVisualizationHost.Child = mVisualizationWindow;
+	}
+
+
+	void AnalyzeCopyForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+	{
+		// The hosted view decides first. If it cancels, closing stops and the window state is not
+		// saved.
+		if (mVisualizationWindow.CloseWindow() == DialogResult.Cancel)
+		{
+			e.Cancel = true;
+			return;
+		}
+
+		AppHelper.MainUserInterface.SaveStateWhenActivated(MainForm.CloseReason2.CopyCat);
+	}
+
+	internal void LoadDocument(FileRecord pdfDoc, List<WorkspaceItem> pdfPages)
+	{
+		mPdfDoc = pdfDoc;
+		mPdfPages = pdfPages;
+		mVisualizationWindow.Initialize(mPdfDoc, mPdfPages);
+	}
+
+	internal void SetTitle(string pdfDocPath)
+	{
+		mPdfDocPath = pdfDocPath;
+		// This initializes the view from the path, not just the caption.
+		mVisualizationWindow.Initialize(mPdfDocPath);
+	}
+
+	private void AnalyzeCopyForm_Load(object sender, System.EventArgs e)
+	{
+		AppHelper.ApplyKeyboardShortcuts(this, "Application");
+	}
+
+	private void AnalyzeCopyForm_Shown(object sender, System.EventArgs e)
+	{
+	}
+
+	/// <summary>
+	/// This handler is also wired to Resize, so both position and size changes are saved.
+	/// </summary>
+	private void AnalyzeCopyForm_Move(object sender, System.EventArgs e)
+	{
+		AppHelper.SaveStateWhenMovedOrResized(this);
+	}
+
+	protected override bool ProcessCmdKey(ref Message message, Keys keys)
+	{
+		// Keyboard shortcut handling
+
+		if (message.Msg == 0x100 || message.Msg == 0x104)
+		{
+			KeyEventArgs args = new KeyEventArgs(keys);
+			// Key presses are forwarded to the main window's handler, but its outcome is ignored
+			// and base processing always runs afterwards.
+			AppHelper.MainForm_KeyDown(AppHelper.MainUserInterface, this, args, true);
+		}
+
+		return base.ProcessCmdKey(ref message, keys);
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && (components != null))
+		{
+			components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+
+[GeneratedCode("System.Web.Services", "4.8.9037.0")]
+[DebuggerStepThrough]
+public sealed class StringLoadCompletedEventArgs : AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal StringLoadCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+		: base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public string GetString()
+	{
+		RaiseExceptionIfNecessary();
+		return (string)results[0];
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using System.ComponentModel;
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+public sealed class StringResultCompletedArgs : AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal StringResultCompletedArgs(object[] results, Exception exception, bool cancelled, object userState) :
+			base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public string GetValue()
+	{
+		this.RaiseExceptionIfNecessary();
+		return ((string)(this.results[0]));
+	}
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+public sealed class StringResultCompletedArgsAlt : AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal StringResultCompletedArgsAlt(object[] results, Exception exception, bool cancelled, object userState) :
+			base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public string GetValue()
+	{
+		this.RaiseExceptionIfNecessary();
+		return ((string)(this.results[0]));
+	}
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+public sealed class StringResultCompletedArgsExtra : AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal StringResultCompletedArgsExtra(object[] results, Exception exception, bool cancelled, object userState) :
+			base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public string GetValue()
+	{
+		this.RaiseExceptionIfNecessary();
+		return ((string)(this.results[0]));
+	}
+}

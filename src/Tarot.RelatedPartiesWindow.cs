@@ -1,0 +1,37 @@
+using System.ComponentModel;
+using System.Diagnostics;
+using System.ServiceModel;
+using System.Web.Services;
+using System.Xml.Serialization;
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+public sealed class DataSetResultEventArgs3 : System.ComponentModel.AsyncCompletedEventArgs {
+    
+    private object[] results;
+    
+    internal DataSetResultEventArgs3(object[] results, System.Exception exception, bool cancelled, object userState) : 
+            base(exception, cancelled, userState) {
+        this.results = results;
+    }
+    
+    public System.Data.DataSet GetDataSet() {
+        this.RaiseExceptionIfNecessary();
+        return ((System.Data.DataSet)(this.results[0]));
+    }
+}
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+public sealed class DataSetResultEventArgsV2 : System.ComponentModel.AsyncCompletedEventArgs {
+    
+    private object[] results;
+    
+    internal DataSetResultEventArgsV2(object[] results, System.Exception exception, bool cancelled, object userState) : 
+            base(exception, cancelled, userState) {
+        this.results = results;
+    }
+    
+    public System.Data.DataSet GetDataSet() {
+        this.RaiseExceptionIfNecessary();
+        return ((System.Data.DataSet)(this.results[0]));
+    }
+}

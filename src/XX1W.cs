@@ -1,0 +1,758 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Web.Services;
+
+internal class ShellForm : Form
+{
+	private Container components = null;
+
+	internal ShellForm()
+	{
+		InitializeComponent();
+	}
+
+	private void InitializeComponent()
+	{
+		var resources = new System.ComponentModel.ComponentResourceManager(typeof(ShellForm));
+		this.SuspendLayout();
+		this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+		this.ClientSize = new System.Drawing.Size(400, 269);
+		this.Icon = (System.Drawing.Icon) (resources.GetObject("$this.Icon"));
+		this.Name = "frmFilterListManual";
+		this.Text = "Favorites Configuration Manual";
+		this.ResumeLayout(false);
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			if (components != null)
+			{
+				components.Dispose();
+			}
+		}
+		base.Dispose(disposing);
+	}
+}
+
+[GeneratedCode("System.Web.Services", "4.8.9221.0"), DebuggerStepThrough]
+public sealed class DataSetResultEventArgs4 : AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal DataSetResultEventArgs4(object[] results, Exception e, bool cancelled, object userState) : base(e, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public DataSet GetResult()
+	{
+		base.RaiseExceptionIfNecessary();
+		return (DataSet) this.results[0];
+	}
+}
+
+[GeneratedCode("System.Web.Services", "4.8.9037.0"), DebuggerStepThrough]
+public sealed class DataSetOperationEventArgs : AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal DataSetOperationEventArgs(object[] results, Exception e, bool cancelled, object userState) : base(e, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public DataSet GetResult()
+	{
+		base.RaiseExceptionIfNecessary();
+		return (DataSet) this.results[0];
+	}
+}
+
+internal sealed class Crc32Calculator
+{
+	public Crc32Calculator()
+	{
+	}
+
+	private static int[] crcTable = new int[256];
+
+	private static int UpdateCrc(string data, int crc)
+	{
+		foreach (byte i in new System.Text.ASCIIEncoding().GetBytes(data))
+		{
+			var shifted = crc >> 8 & 0x00FFFFFF;
+			var index = crc & 0xFF;
+			index = index ^ i;
+			var tableValue = crcTable[index];
+			crc = shifted ^ tableValue;
+		}
+		return crc;
+	}
+
+	internal static string ComputeFileCrc(string path)
+	{
+		var reader = System.IO.File.OpenText(path);
+		string data = reader.ReadToEnd();
+		reader.Close();
+		data = data.PadRight(32000, '\0');
+		var crc = InitializeTable();
+		crc = UpdateCrc(data, crc);
+		return Convert.ToString(InvertBits(crc), 16);
+	}
+
+	private static int InvertBits(int value)
+	{
+		return (int) (value ^ 0xFFFFFFFF);
+	}
+
+	//Fills in the table with computations
+	private static int BuildTable(uint polynomial, uint initialValue)
+	{
+		int i;
+		var seed = (int) polynomial;
+		int rc = (int) initialValue;
+		for (i = 0; i <= 255; i++)
+		{
+			var entry = i;
+			int j;
+			for (j = 0; j <= 7; j++)
+			{
+				var shifted = entry >> 1;
+				shifted &= 0x7FFFFFFF;
+				if ((entry & 1) != 0)
+				{
+					entry = shifted ^ seed;
+				}
+				else
+				{
+					entry = shifted;
+				}
+			}
+			crcTable[i] = entry;
+		}
+
+		return rc;
+	}
+
+	private static int InitializeTable()
+	{
+		return BuildTable(0xEDB88320u, 0xFFFFFFFFU);
+	}
+}
+
+internal sealed class MainWindow2 : RoundedBackgroundForm
+{
+	private System.ComponentModel.Container components = null;
+	private ExplorerControl trvGnosis_XPF_Tarot_Topics;
+	private System.Windows.Forms.Integration.ElementHost elementHost;
+	private App.ToolbarControl TarotTopicView1;
+	private MainForm mainForm;
+
+	internal MainWindow2()
+	{
+		this.ResizeRedraw = true;
+		InitializeComponent();
+		mainForm = AppHelper.foundationController;
+		mainForm.actionRemoteControlInterfaceChanged().addHandler(new EventHandler(OnInterfaceChanged));
+		mainForm.IFoundationCommandExecutor_Settings().CoordinatingFormSettingsChange().addHandler(new EventHandler(OnSettingsChanged));
+	}
+
+	private void InitializeComponent()
+	{
+		var resources = new System.ComponentModel.ComponentResourceManager(typeof(MainWindow2));
+		this.trvGnosis_XPF_Tarot_Topics = new ExplorerControl();
+		this.elementHost = new System.Windows.Forms.Integration.ElementHost();
+		this.TarotTopicView1 = new App.ToolbarControl();
+		this.SuspendLayout();
+		// 
+		// trvGnosis_XPF_Tarot_Topics
+		// 
+		this.trvGnosis_XPF_Tarot_Topics.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right;
+		this.trvGnosis_XPF_Tarot_Topics.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+		this.trvGnosis_XPF_Tarot_Topics.Location = new System.Drawing.Point(130, 22);
+		this.trvGnosis_XPF_Tarot_Topics.Name = "trvGnosis_XPF_Tarot_Topics";
+		this.trvGnosis_XPF_Tarot_Topics.Size = new System.Drawing.Size(731, 572);
+		this.trvGnosis_XPF_Tarot_Topics.TabIndex = 530;
+		// 
+		// TarotTopicView1
+		// 
+		this.elementHost.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left);
+		this.elementHost.Location = new System.Drawing.Point(22, 22);
+		this.elementHost.Name = "TarotTopicView1";
+		this.elementHost.Size = new System.Drawing.Size(100, 572);
+		this.elementHost.TabIndex = 531;
+		this.elementHost.Text = "TarotTopicView1";
+		this.elementHost.Child = this.TarotTopicView1;
+		// 
+		// frmFilterListManual
+		// 
+		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+		this.ClientSize = new System.Drawing.Size(885, 617);
+		this.Controls.Add(this.trvGnosis_XPF_Tarot_Topics);
+		this.Controls.Add(this.elementHost);
+		this.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+		this.Icon = (System.Drawing.Icon) resources.GetObject("$this.Icon");
+		this.KeyPreview = true;
+		this.MinimumSize = new System.Drawing.Size(800, 600);
+		this.Name = "frmFilterListManual";
+		this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+		this.Text = "AudioNotes OCP Basic Menu";
+		this.Closing += new CancelEventHandler(HandleClosing);
+		this.Load += new System.EventHandler(HandleLoad);
+		this.KeyDown += new System.Windows.Forms.KeyEventHandler(HandleKeyDown);
+		this.Move += new System.EventHandler(HandleMoveOrResize);
+		this.Resize += new System.EventHandler(HandleMoveOrResize);
+		this.ResumeLayout(false);
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			if (components != null)
+			{
+				components.Dispose();
+			}
+		}
+		base.Dispose(disposing);
+	}
+
+	private void OpenSelectedPath(object sender, EventArgs e)
+	{
+		if (trvGnosis_XPF_Tarot_Topics.GetSelectedPath() != string.Empty)
+		{
+			mainForm.viewOpenReferenceFilePath(trvGnosis_XPF_Tarot_Topics.GetSelectedPath());
+		}
+	}
+
+	private void HandleKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+	{
+		AppHelper.HandleFormKeyDown(mainForm, this, e);
+	}
+
+	private void HandleLoad(object sender, EventArgs e)
+	{
+		try
+		{
+			AppHelper.windowSizePositionPlacement(this);
+			RefreshInterface();
+			trvGnosis_XPF_Tarot_Topics.SetDoubleClickHandler(new EventHandler(OpenSelectedPath));
+			trvGnosis_XPF_Tarot_Topics.SetDragState(ExplorerControl.DragState.Enabled);
+			trvGnosis_XPF_Tarot_Topics.LoadItems();
+		}
+		catch (Exception x)
+		{
+			AppHelper.ShowError(this, x.Message);
+		}
+	}
+
+	private void HandleMoveOrResize(object sender, EventArgs e)
+	{
+		AppHelper.SaveWindowPlacement(this);
+	}
+
+	private void HandleClosing(object sender, CancelEventArgs e)
+	{
+		if (this.Visible)
+		{
+			mainForm.closeCurrentForm(MainForm.CloseReason2.FormClosed);
+		}
+	}
+
+	private void OnInterfaceChanged(object sender, EventArgs e)
+	{
+		RefreshInterface();
+	}
+
+
+	private void OnSettingsChanged(object sender, EventArgs e)
+	{
+		trvGnosis_XPF_Tarot_Topics.ApplySettings();
+		trvGnosis_XPF_Tarot_Topics.LoadItems();
+	}
+
+	private void RefreshInterface()
+	{
+
+		if (Program.IsRightToLeftCulture())
+		{
+			this.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
+		}
+		else
+		{
+			this.RightToLeft = System.Windows.Forms.RightToLeft.No;
+		}
+		this.Text = Localizer.Translate(System.Windows.Forms.Application.ProductName);
+		this.TarotTopicView1.SetTitle(this.Text, App.ToolbarControl.IconKind.READING_ICON);
+		trvGnosis_XPF_Tarot_Topics.RefreshTexts();
+	}
+
+	protected override void WndProc(ref Message m)
+	{
+		if (m.Msg == 0x0112)
+		{
+			if ((int) m.WParam == 0xF030 || (int) m.WParam == 0xF032)
+			{
+				if (Convert.ToString(SettingsStore.GetValue("app_args", "MaxmZed")) == "Maxm")
+				{
+					var scrn = Screen.FromControl(this);
+					this.SetBounds(0, 0, scrn.Bounds.Width, scrn.Bounds.Height, System.Windows.Forms.BoundsSpecified.All);
+					return;
+				}
+			}
+		}
+		base.WndProc(ref m);
+	}
+
+	private delegate void RefreshAction();
+}
+
+internal sealed class OwnerDrawMenuItem : System.Windows.Forms.MenuItem
+{
+	private static int itemHeight;
+	private Bitmap icon;
+	private bool rightToLeft;
+	private string shortcutText = string.Empty;
+
+	internal OwnerDrawMenuItem()
+	{
+		OwnerDraw = true;
+	}
+	internal OwnerDrawMenuItem(string text) : base(text)
+	{
+		OwnerDraw = true;
+	}
+	internal OwnerDrawMenuItem(string text, EventHandler onClick) : base(text, onClick)
+	{
+		OwnerDraw = true;
+	}
+	internal OwnerDrawMenuItem(string text, EventHandler onClick, Shortcut shortcut) : base(text, onClick, shortcut)
+	{
+		OwnerDraw = true;
+	}
+	internal OwnerDrawMenuItem(string text, EventHandler onClick, Bitmap bitmapShortcut, Shortcut shortcut, bool enabled, bool visible) : base(text, onClick, shortcut)
+	{
+		OwnerDraw = true;
+		icon = bitmapShortcut;
+	}
+
+	private static ColorScheme colorScheme = ColorScheme.GetCurrent();
+	private static Color menuBackColor = colorScheme.GetMenuBackColor();
+	private static Color marginColor = colorScheme.GetMarginColor();
+	private static Color selectionColor = colorScheme.GetSelectionColor();
+	private static Color borderColor = colorScheme.GetBorderColor();
+	private static int iconWidth = System.Windows.Forms.SystemInformation.SmallIconSize.Width + 5;
+	private static bool colorsDirty = false;
+	private static int glyphSize = 16;
+	private static int marginWidth = iconWidth + 5;
+
+	internal Bitmap GetIcon()
+	{
+		return icon;
+	}
+
+	internal void SetIcon(Bitmap value)
+	{
+		icon = value;
+	}
+
+	internal bool GetRightToLeft()
+	{
+		return rightToLeft;
+	}
+
+	internal void SetRightToLeft(bool value)
+	{
+		rightToLeft = value;
+	}
+
+	internal string GetShortcutText()
+	{
+		return shortcutText;
+	}
+
+	internal void SetShortcutText(string value)
+	{
+		shortcutText = value;
+	}
+
+	private void RefreshColors()
+	{
+		var scheme = ColorScheme.GetCurrent();
+		menuBackColor = scheme.GetMenuBackColor();
+		marginColor = scheme.GetMarginColor();
+		selectionColor = scheme.GetSelectionColor();
+		borderColor = scheme.GetBorderColor();
+		colorsDirty = false;
+	}
+
+	private void DrawBackground(System.Drawing.Graphics graphics, Rectangle bounds, DrawItemState state, bool isMainMenu, bool isIconChecked)
+	{
+		bool isSelected = ((state & DrawItemState.Selected) > 0);
+		Brush marginBrush = new SolidBrush(marginColor);
+		try
+		{
+			Brush selectionBrush = new SolidBrush(selectionColor);
+			try
+			{
+				Brush backBrush = new SolidBrush(menuBackColor);
+				try
+				{
+					if (isSelected || (state & DrawItemState.HotLight) > 0)
+					{
+						if (isMainMenu && isSelected)
+						{
+							bounds.Inflate(-1, 0);
+							graphics.FillRectangle(marginBrush, bounds);
+							ControlPaint.DrawBorder3D(graphics, bounds.Left, bounds.Top, bounds.Width, bounds.Height, Border3DStyle.Flat, Border3DSide.Left | Border3DSide.Top | Border3DSide.Right);
+						}
+						else if (Enabled)
+						{
+							graphics.FillRectangle(selectionBrush, bounds);
+							graphics.DrawRectangle(new Pen(borderColor), bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+						}
+						else
+						{
+							if (!rightToLeft)
+							{
+								graphics.FillRectangle(marginBrush, bounds);
+								bounds.X += marginWidth;
+								bounds.Width -= marginWidth;
+								graphics.FillRectangle(backBrush, bounds);
+							}
+							else
+							{
+								graphics.FillRectangle(backBrush, bounds);
+								bounds.X = bounds.Width - marginWidth;
+								bounds.Width = marginWidth;
+								graphics.FillRectangle(marginBrush, bounds);
+							}
+						}
+					}
+					else
+					{
+						if (!isMainMenu)
+						{
+							if (!rightToLeft)
+							{
+								graphics.FillRectangle(marginBrush, bounds);
+								bounds.X += marginWidth;
+								bounds.Width -= marginWidth;
+								graphics.FillRectangle(backBrush, bounds);
+							}
+							else
+							{
+								graphics.FillRectangle(backBrush, bounds);
+								bounds.X = bounds.Width - marginWidth;
+								bounds.Width = marginWidth;
+								graphics.FillRectangle(marginBrush, bounds);
+							}
+						}
+						else
+						{
+							graphics.FillRectangle(SystemBrushes.Control, bounds);
+						}
+					}
+				}
+				finally
+				{
+					((IDisposable) backBrush).Dispose();
+				}
+			}
+			finally
+			{
+				((IDisposable) selectionBrush).Dispose();
+			}
+		}
+		finally
+		{
+			((IDisposable) marginBrush).Dispose();
+		}
+	}
+
+	private void DrawCheckMark(Graphics graphics, Rectangle bounds, bool state)
+	{
+		int top = 0;
+		int left = 0;
+		if (!rightToLeft)
+		{
+			top = bounds.Top + (itemHeight - glyphSize) / 2;
+			left = bounds.Left + (marginWidth - glyphSize) / 2;
+		}
+		else
+		{
+			top = bounds.Top + (itemHeight - glyphSize) / 2;
+			left = bounds.Width - marginWidth + (marginWidth - glyphSize) / 2;
+		}
+		ControlPaint.DrawMenuGlyph(graphics, new Rectangle(left, top, glyphSize, glyphSize), MenuGlyph.Checkmark);
+		graphics.DrawRectangle(new Pen(borderColor), left - 1, top - 1, glyphSize + 1, glyphSize + 1);
+	}
+
+	private void DrawIcon(Graphics graphics, Rectangle bounds, bool state)
+	{
+		Color transparentColor = Color.FromArgb(0, 128, 128);
+		icon.MakeTransparent(transparentColor);
+		int top = 0;
+		int left = 0;
+		if (!rightToLeft)
+		{
+			top = bounds.Top + (itemHeight - glyphSize) / 2;
+			left = bounds.Left + (marginWidth - glyphSize) / 2;
+		}
+		else
+		{
+			top = bounds.Top + (itemHeight - glyphSize) / 2;
+			left = bounds.Width - marginWidth + (marginWidth - glyphSize) / 2;
+		}
+		if (Enabled)
+		{
+			if (state)
+			{
+				ControlPaint.DrawImageDisabled(graphics, icon, left + 1, top, Color.Black);
+				graphics.DrawImage(icon, left, top - 1);
+			}
+			else
+			{
+				graphics.DrawImage(icon, left + 1, top);
+			}
+		}
+		else
+		{
+			ControlPaint.DrawImageDisabled(graphics, icon, left + 1, top, SystemColors.HighlightText);
+		}
+	}
+
+	private void DrawSeparator(Graphics graphics, Rectangle bounds)
+	{
+		int y = bounds.Y + (bounds.Height / 2);
+		graphics.DrawLine(new Pen(SystemColors.ControlDark), bounds.X + iconWidth + 7, y, bounds.X + bounds.Width - 2, y);
+	}
+
+	private void DrawText(Graphics graphics, Rectangle bounds, string shortcut, bool topLevel, DrawItemState state)
+	{
+		string text;
+		Brush brush;
+		StringFormat format = new StringFormat();
+		text = Text;
+		int x;
+		int y;
+		Color color;
+		bool white;
+		bool black;
+		int start;
+		int top;
+		bool noAccelerator = ((state & DrawItemState.NoAccelerator) > 0);
+		format.HotkeyPrefix = (noAccelerator ? System.Drawing.Text.HotkeyPrefix.Hide : System.Drawing.Text.HotkeyPrefix.Show);
+		black = false;
+		white = false;
+		color = SystemColors.Control;
+		int controlArgb = color.ToArgb();
+		color = Color.FromArgb(255, 0, 0, 0);
+		if (controlArgb == color.ToArgb())
+		{
+			black = true;
+		}
+		color = SystemColors.Control;
+		int controlArgbWhite = color.ToArgb();
+		color = Color.FromArgb(255, 255, 255, 255);
+		if (controlArgbWhite == color.ToArgb())
+		{
+			white = true;
+		}
+		string originalText = text;
+		if (topLevel)
+		{
+			start = text.IndexOf("&");
+			if (start != -1)
+			{
+				text = text.Remove(start, 1);
+			}
+		}
+		int textWidth = (int) graphics.MeasureString(text, System.Windows.Forms.SystemInformation.MenuFont).Width;
+		if (!rightToLeft)
+		{
+			if (topLevel)
+			{
+				x = bounds.Left + ((bounds.Width - textWidth) / 2);
+			}
+			else
+			{
+				x = bounds.Left + (iconWidth + 10);
+			}
+		}
+		else if (topLevel)
+		{
+			x = bounds.Width - iconWidth - 10;
+		}
+		else
+		{
+			x = bounds.Width - iconWidth - 10;
+		}
+		if (topLevel)
+		{
+			y = 2;
+		}
+		else
+		{
+			y = 4;
+		}
+		top = bounds.Top + y;
+		brush = null;
+		if (!Enabled)
+		{
+			brush = new SolidBrush(Color.FromArgb(120, System.Drawing.SystemColors.MenuText));
+		}
+		else if (black)
+		{
+			brush = new SolidBrush(Color.FromArgb(255, System.Drawing.SystemColors.MenuText));
+		}
+		else
+		{
+			brush = new SolidBrush(Color.Black);
+		}
+		if (white)
+		{
+			if (((state & DrawItemState.HotLight) > 0) || (((state & DrawItemState.Selected) > 0) && !topLevel))
+			{
+				brush = new SolidBrush(Color.FromArgb(255, Color.White));
+			}
+		}
+		if (topLevel)
+		{
+			text = originalText;
+		}
+		if (!rightToLeft)
+		{
+			graphics.DrawString(text, SystemInformation.MenuFont, brush, x, top, format);
+		}
+		else
+		{
+			format.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
+			graphics.DrawString(text, System.Windows.Forms.SystemInformation.MenuFont, brush, x, top, format);
+		}
+		if (!topLevel)
+		{
+			if (!rightToLeft)
+			{
+				format.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
+				graphics.DrawString(shortcut, System.Windows.Forms.SystemInformation.MenuFont, brush, bounds.Width - 10, bounds.Top + y, format);
+			}
+			else
+			{
+				graphics.DrawString(shortcut, System.Windows.Forms.SystemInformation.MenuFont, brush, 10, bounds.Top + y);
+			}
+		}
+	}
+
+	internal static void MarkColorsDirty()
+	{
+		colorsDirty = true;
+	}
+
+
+	protected override void OnMeasureItem(System.Windows.Forms.MeasureItemEventArgs e)
+	{
+		base.OnMeasureItem(e);
+
+		if (Shortcut != Shortcut.None)
+		{
+			string keyText = string.Empty;
+			int shortVal = (int) Shortcut;
+			int shortKey = shortVal & 0xFF;
+			if ((0x20000 & shortVal) > 0)
+			{
+				keyText += "Shift+";
+			}
+			if ((0x10000 & shortVal) > 0)
+			{
+				keyText += "Ctrl+";
+			}
+			if ((0x40000 & shortVal) > 0)
+			{
+				keyText += "Alt+";
+			}
+			if (shortKey >= 0x70 && shortKey <= 0x7B) // F1-F12
+			{
+				keyText += "F" + (shortKey - 0x70 + 1);
+			}
+			else if (Shortcut == Shortcut.Del)
+			{
+				keyText += "Del";
+			}
+			else
+			{
+				keyText += (char) shortKey;
+			}
+
+			shortcutText = keyText;
+		}
+
+		if (Text == "-")
+		{
+			e.ItemHeight = 8;
+			e.ItemWidth = 4;
+			return;
+		}
+
+		bool isMainMenu = (Parent == Parent.GetMainMenu());
+		string str = shortcutText;
+		if (isMainMenu)
+		{
+			str = string.Empty;
+		}
+
+		int width = (int) e.Graphics.MeasureString(Text + str, SystemInformation.MenuFont).Width;
+
+		e.ItemHeight = System.Windows.Forms.SystemInformation.MenuHeight + 4;
+		if (isMainMenu)
+		{
+			e.ItemWidth = width - 5;
+		}
+		else
+		{
+			e.ItemWidth = Math.Max(160, width + 50);
+		}
+
+		itemHeight = e.ItemHeight;
+	}
+
+	protected override void OnDrawItem(System.Windows.Forms.DrawItemEventArgs e)
+	{
+		if (colorsDirty)
+		{
+			RefreshColors();
+		}
+
+		base.OnDrawItem(e);
+		System.Drawing.Graphics graphics = e.Graphics;
+		System.Drawing.Rectangle bounds = e.Bounds;
+		bool isSelected = ((e.State & DrawItemState.Selected) > 0);
+		bool isMainMenu= (Parent == Parent.GetMainMenu());
+		bool hasIcon = icon != null;
+		DrawBackground(graphics, bounds, e.State, isMainMenu, hasIcon);
+
+		if (hasIcon)
+		{
+			DrawIcon(graphics, bounds, isSelected);
+		}
+		else if (Checked)
+		{
+			DrawCheckMark(graphics, bounds, isSelected);
+		}
+
+		if (Text == "-")
+		{
+			DrawSeparator(graphics, bounds);
+			return;
+		}
+
+		DrawText(graphics, bounds, shortcutText, isMainMenu, e.State);
+	}
+}

@@ -1,0 +1,338 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Windows.Forms.Integration;
+using App;
+
+[GeneratedCode("System.Web.Services", "4.8.9221.0")]
+[DebuggerStepThrough]
+public sealed class BoolCompletedEventArgs3 : AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal BoolCompletedEventArgs3(object[] results, Exception exception, bool cancelled, object userState)
+		: base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public bool GetBoolResult()
+	{
+		RaiseExceptionIfNecessary();
+		return (bool)results[0];
+	}
+}
+
+internal sealed partial class ExplorerForm : RoundedBackgroundForm
+{
+	private MainForm mainForm;
+
+	private Label infoLabel;
+
+	private bool isInitializing;
+
+	private bool isRefreshing;
+
+	internal ExplorerForm.NavigationState navigationState;
+
+	private ArrayList items;
+
+	private IContainer components;
+
+	private TreeView treeView1;
+
+	private PictureBox dropPictureBox;
+
+	private Panel panel1;
+
+	private Button button1;
+
+	private GroupBox groupBox1;
+
+	private PictureBox pictureBox1;
+
+	private PictureBox pictureBox2;
+
+	private ImageList imageList;
+
+	private Button button2;
+
+	private PictureBox pictureBox3;
+
+	private Button button3;
+
+	private Button button4;
+
+	private Button button5;
+
+	private ToolTip toolTip;
+
+	private SplitContainer splitContainer;
+
+	private TreeView treeView2;
+
+	private ComboBox filterComboBox;
+
+	private Label label2;
+
+	private PictureBox pictureBox4;
+
+	private Label label3;
+
+	private Label label4;
+
+	private Button button6;
+
+	private ElementHost elementHost;
+
+	private ToolbarControl toolbar;
+
+	private string currentText = string.Empty;
+
+	public ExplorerForm()
+	{
+		this.InitializeComponent();
+		this.mainForm = AppHelper.MainWindow;
+		this.treeView1.ImageList = this.imageList;
+		this.treeView2.ImageList = this.imageList;
+		this.dropPictureBox.AllowDrop = true;
+		this.LoadTree();
+		try
+		{
+			this.isInitializing = true;
+			this.filterComboBox.Items.Add(Localizer.Translate(StringLookup.Get(1635210899)));
+			this.filterComboBox.Items.Add(Localizer.Translate(StringLookup.Get(1635210894)));
+			this.filterComboBox.SelectedIndex = 0;
+		}
+		finally
+		{
+			this.isInitializing = false;
+		}
+		if (!AppHelper.IsOfflineMode())
+		{
+			this.items = this.mainForm.GetItems(string.Empty);
+		}
+	}
+
+	protected override bool ProcessCmdKey(ref Message msg, Keys key)
+	{
+		if (msg.Msg == 256 || msg.Msg == 260)
+		{
+			KeyEventArgs e = new KeyEventArgs(key);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
+		}
+		return base.ProcessCmdKey(ref msg, key);
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && this.components != null)
+		{
+			this.components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
+	private sealed class ItemInfo
+	{
+		internal int itemId;
+
+		internal string itemName;
+
+		internal string itemPath;
+
+		internal string itemType;
+
+		internal int itemSize;
+
+		public ItemInfo()
+		{
+		}
+	}
+}
+
+public sealed partial class DocumentForm : RoundedBackgroundForm
+{
+	public DocumentForm()
+	{
+		this.initializeComponent();
+	}
+
+	public DocumentForm(IItemOpener itemOpener)
+	{
+		this.initializeComponent();
+		this.itemOpener = itemOpener;
+		this.InitializeState();
+		this.shareClient = new ShareHelperClient();
+		this.shareClient.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler2(this.changecard));
+		this.shareClient.AddInsertCommentCompleted(new InsertCommentCompletedEventHandler(this.changecard));
+		this.commentTextBox.Enabled = false;
+		this.sendCommentButton.Enabled = false;
+	}
+
+	protected override bool ProcessCmdKey(ref Message msg, Keys key)
+	{
+		if (msg.Msg == 256 || msg.Msg == 260)
+		{
+			KeyEventArgs e = new KeyEventArgs(key);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
+		}
+		return base.ProcessCmdKey(ref msg, key);
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && this.components != null)
+		{
+			this.components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
+	[DllImport("user32.dll", EntryPoint = "HideCaret")]
+	public static extern long HideCaret(IntPtr hWnd);
+
+	private int currentIndex;
+
+	private int previousIndex;
+
+	private long documentId;
+
+	private IItemOpener itemOpener;
+
+	private int rowIndex;
+
+	private int columnIndex;
+
+	private int rowCount;
+
+	private int columnCount;
+
+	private ArrayList entries;
+
+	private int selectedPosition;
+
+	private int[] positions;
+
+	private Bitmap image;
+
+	private DataSet data;
+
+	private ConfigDataStore config;
+
+	private byte[] buffer;
+
+	private DocumentForm.LoadCallback callback;
+
+	private int retryCount;
+
+	private ResultsForm resultsForm;
+
+	private string currentText;
+
+	private ShareHelperClient shareClient;
+
+	private string text1 = string.Empty;
+
+	private string text2 = string.Empty;
+
+	private string text3 = string.Empty;
+
+	private string text4 = string.Empty;
+
+	private string text5 = string.Empty;
+
+	private string text6 = string.Empty;
+
+	private string text7 = string.Empty;
+
+	private string text8 = string.Empty;
+
+	private string text9 = string.Empty;
+
+	private string text10 = string.Empty;
+
+	private string text11 = string.Empty;
+
+	private string text12 = string.Empty;
+
+	private string text13 = string.Empty;
+
+	private string text14 = string.Empty;
+
+	private string text15 = string.Empty;
+
+	private string text16 = string.Empty;
+
+	private string text17 = string.Empty;
+
+	private string text18 = string.Empty;
+
+	private string text19 = string.Empty;
+
+	private string text20 = string.Empty;
+
+	private string text21 = string.Empty;
+
+	private DateTime lastUpdate = DateTime.MinValue;
+
+	private IContainer components;
+
+	private PictureBox pictureBox1;
+
+	private PictureBox pictureBox2;
+
+	private Timer timer;
+
+	private Panel panel1;
+
+	private Label titleLabel;
+
+	private KeyAwarePictureBox pictureBox3;
+
+	private Button button1;
+
+	private Button button2;
+
+	private RichTextBox richTextBox;
+
+	private TextBox commentTextBox;
+
+	private Button sendCommentButton;
+
+	private Panel panel2;
+
+	private Button button3;
+
+	private Label label2;
+
+	private sealed class NodeItem
+	{
+		internal string nodeText;
+
+		internal int nodeIndex;
+
+		internal bool isExpanded;
+
+		internal byte[] nodeData;
+
+		public NodeItem()
+		{
+		}
+
+		public override string ToString()
+		{
+			return this.nodeText;
+		}
+	}
+
+	private delegate void TableCallback(DataTable table);
+
+	private delegate void TextCallback(string text);
+}
