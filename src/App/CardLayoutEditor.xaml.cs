@@ -83,18 +83,18 @@ namespace App
       System.Drawing.Color liteWizColor = System.Drawing.Color.FromArgb(0xA0, 0xFF, 0xA0);
       System.Drawing.Color wizColor = System.Drawing.Color.FromArgb(0x80, 0xFF, 0x80);
 
-      AccentBorder.BorderBrush = new SolidColorBrush(ColorConverter2.ToMediaColor(liteWizColor));
-      LeftBorder.BorderBrush = new SolidColorBrush(ColorConverter2.ToMediaColor(wizColor));
-      AccentBorder.Background = new SolidColorBrush(ColorConverter2.ToMediaColor(darkWizColor));
+      AccentBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(liteWizColor));
+      LeftBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(wizColor));
+      AccentBorder.Background = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(darkWizColor));
 
-      ReloadButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringTable.Get(1635229542))));
+      ReloadButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635229542))));
       // This must run before the populate methods in OnLoaded, which read the fields it fills.
       ApplyLocalizedText();
-      if (AppHost.Instance != null)
+      if (AppHelper.Instance != null)
       {
         // EventHandler binds to the (object, EventArgs) overload of ParagraphCallback, which only
         // refreshes the border colour, not to the bool overload that writes preview text.
-        AppHost.Instance.GetMainForm().AddSettingsChangedHandler(new EventHandler(ParagraphCallback));
+        AppHelper.Instance.GetMainForm().AddSettingsChangedHandler(new EventHandler(ParagraphCallback));
       }
 
       LoadEditorColors();
@@ -155,7 +155,7 @@ namespace App
           System.Windows.Documents.Paragraph promptParagraph = new System.Windows.Documents.Paragraph();
           TextBlock promptText = new TextBlock();
           promptText.TextWrapping = TextWrapping.Wrap;
-          promptText.Text = StringTable.Get(1635252476);
+          promptText.Text = StringLookup.Get(1635252476);
           promptParagraph.Inlines.Add(promptText);
           PreviewBox.Document.Blocks.Add(promptParagraph);
         }
@@ -176,7 +176,7 @@ namespace App
     {
       try
       {
-        Color clr = ColorConverter2.ToMediaColor(System.Drawing.Color.FromArgb(AppHost.ParseInt(EnvironmentHelper.GetSetting(StringTable.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+        Color clr = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ParseInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
         ContainerBorder.BorderBrush = new SolidColorBrush(clr);
       }
       catch { }
@@ -204,7 +204,7 @@ namespace App
       NotesBox.Document.Blocks.Clear();
       NotesBox.Focus();
 
-      System.Drawing.Font promptFont = AppHost.GetCurrentFont();
+      System.Drawing.Font promptFont = AppHelper.GetCurrentFont();
 
       TextBlock promptText = new TextBlock();
       promptText.Text = string.Empty;
@@ -219,9 +219,9 @@ namespace App
       NotesBox.FontWeight = promptFont.Bold ? FontWeights.Bold : FontWeights.Regular;
       NotesBox.FontStyle = promptFont.Italic ? FontStyles.Italic : FontStyles.Normal;
 
-      string charTop = StringTable.Get(1635252476);
+      string charTop = StringLookup.Get(1635252476);
       // The card-name suffix is a fixed prefix, the localized card name and a fixed suffix.
-      string cardName = StringTable.Get(1635250987) + _cardNameText + StringTable.Get(1635252232);
+      string cardName = StringLookup.Get(1635250987) + _cardNameText + StringLookup.Get(1635252232);
       TextBlock charTopText;
       System.Windows.Documents.Paragraph charTopParagraph;
       // Slots are walked 0 to 3 and each page is matched by its stored position, so the notes
@@ -325,7 +325,7 @@ namespace App
       PreviewBox.Document.ColumnWidth = LayoutPreset.Default.GetContentWidth();
       PreviewBox.Document.ColumnGap = 0;
 
-      System.Drawing.Font previewFont = AppHost.GetCurrentFont();
+      System.Drawing.Font previewFont = AppHelper.GetCurrentFont();
       PreviewBox.FontFamily = new FontFamily(previewFont.FontFamily.Name);
       PreviewBox.FontSize = previewFont.Size;
       PreviewBox.FontWeight = previewFont.Bold ? FontWeights.Bold : FontWeights.Regular;
@@ -367,12 +367,12 @@ namespace App
       HwndSource src = PresentationSource.FromVisual(this) as HwndSource;
       if (src == null)
       {
-        return AppHost.Instance.GetMainForm();
+        return AppHelper.Instance.GetMainForm();
       }
       var host = System.Windows.Forms.Control.FromChildHandle(src.Handle) as System.Windows.Forms.Integration.ElementHost;
       if (host == null)
       {
-        return AppHost.Instance.GetMainForm();
+        return AppHelper.Instance.GetMainForm();
       }
       return host.FindForm();
     }
@@ -381,7 +381,7 @@ namespace App
     /// Returns one block with the placeholder replaced by the enum name of readingType, or an empty
     /// list when showComments is false.
     /// </summary>
-    private List<System.Windows.Documents.Block> GetQuickStartHeader(bool showComments, bool yesBranch, NoteScope readingType)
+    private List<System.Windows.Documents.Block> GetQuickStartHeader(bool showComments, bool yesBranch, ColorProfile readingType)
     {
       List<System.Windows.Documents.Block> quickStartHeaderBlocks = new List<System.Windows.Documents.Block>();
       if (showComments)
@@ -391,13 +391,13 @@ namespace App
         if (yesBranch)
         {
           nextString = _quickStartYesFormat;
-          nextString = nextString.Replace(StringTable.Get(1635226022), readingType.ToString());
+          nextString = nextString.Replace(StringLookup.Get(1635226022), readingType.ToString());
           quickStartHeaderBlocks.Add(XamlTextHelper.ParseBlock(nextString));
         }
         else
         {
           nextString = _quickStartNoFormat;
-          nextString = nextString.Replace(StringTable.Get(1635226022), readingType.ToString());
+          nextString = nextString.Replace(StringLookup.Get(1635226022), readingType.ToString());
           quickStartHeaderBlocks.Add(XamlTextHelper.ParseBlock(nextString));
         }
       }
@@ -428,9 +428,9 @@ namespace App
       bool created;
 
       List<ChoicePage> wizardItems = new List<ChoicePage>();
-      string appPath = AppHost.GetAppPath();
+      string appPath = AppHelper.GetAppPath();
       char sep = System.IO.Path.DirectorySeparatorChar;
-      wizFname = appPath + sep.ToString() + StringTable.Get(1635228264);
+      wizFname = appPath + sep.ToString() + StringLookup.Get(1635228264);
 
       created = false;
       try
@@ -440,8 +440,8 @@ namespace App
 
         if (System.IO.File.Exists(wizFname))
         {
-          string[] logMessageChunks = { StringTable.Get(1635252273), DateTime.Now.ToShortDateString(), StringTable.Get(1635225698), DateTime.Now.ToShortTimeString(), StringTable.Get(1635252264), wizFname };
-          LogWriter.Write(string.Concat(logMessageChunks));
+          string[] logMessageChunks = { StringLookup.Get(1635252273), DateTime.Now.ToShortDateString(), StringLookup.Get(1635225698), DateTime.Now.ToShortTimeString(), StringLookup.Get(1635252264), wizFname };
+          ErrorReporter.Report(string.Concat(logMessageChunks));
 
           configFileInfo.Load(wizFname);
           settingsDataView = configFileInfo.CreateView();
@@ -449,7 +449,7 @@ namespace App
           // Only the first row of the settings view is read. An empty file makes this index throw,
           // which lands in the catch below and leaves every field not yet assigned at its previous
           // value.
-          _charPromptSequence = AppHost.DecodeText(settingsDataView[0][StringTable.Get(1635252316)]);
+          _charPromptSequence = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635252316)]);
           List<System.Windows.Documents.Block> charPromptBlocks = XamlTextHelper.ParseBlocks(_charPromptSequence);
           // Stored text with no content falls back to the resource default, so a blank stored text
           // shows the default instead.
@@ -459,11 +459,11 @@ namespace App
           }
           else
           {
-            charPromptBlocks = XamlTextHelper.ParseBlocks(ResourceText.Get(StringTable.Get(1635252301)));
+            charPromptBlocks = XamlTextHelper.ParseBlocks(Localizer.Translate(StringLookup.Get(1635252301)));
             LeftPane.SetDocument(XamlTextHelper.ToFlowDocument(charPromptBlocks));
           }
 
-          _contPromptSequence = AppHost.DecodeText(settingsDataView[0][StringTable.Get(1635252332)]);
+          _contPromptSequence = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635252332)]);
           List<System.Windows.Documents.Block> contPromptBlocks = XamlTextHelper.ParseBlocks(_contPromptSequence);
           if (XamlConverter.HasContent(contPromptBlocks))
           {
@@ -471,27 +471,27 @@ namespace App
           }
           else
           {
-            contPromptBlocks = XamlTextHelper.ParseBlocks(ResourceText.Get(StringTable.Get(1635252637)));
+            contPromptBlocks = XamlTextHelper.ParseBlocks(Localizer.Translate(StringLookup.Get(1635252637)));
             RightPane.SetDocument(XamlTextHelper.ToFlowDocument(contPromptBlocks));
           }
 
-          _qsPresFormat = AppHost.DecodeText(settingsDataView[0][StringTable.Get(1635228578)]);
-          _qsContFormat = AppHost.DecodeText(settingsDataView[0][StringTable.Get(1635228650)]);
-          _qsResFormat = AppHost.DecodeText(settingsDataView[0][StringTable.Get(1635228510)]);
-          _qsCharFormat = AppHost.DecodeText(settingsDataView[0][StringTable.Get(1635228851)]);
-          _resultPromptSequence = AppHost.DecodeText(settingsDataView[0][StringTable.Get(1635252668)]);
+          _qsPresFormat = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635228578)]);
+          _qsContFormat = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635228650)]);
+          _qsResFormat = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635228510)]);
+          _qsCharFormat = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635228851)]);
+          _resultPromptSequence = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635252668)]);
 
-          _wizPres = AppHost.ToInt(settingsDataView[0][StringTable.Get(1635228550)], -1);
-          _qsPresEnabled = BoolParser.Parse(settingsDataView[0][StringTable.Get(1635228593)]);
-          _qsPresFormatEnabled = BoolParser.Parse(settingsDataView[0][StringTable.Get(1635228626)]);
-          _wizCont = AppHost.ToInt(settingsDataView[0][StringTable.Get(1635228608)], -1);
-          _qsContEnabled = BoolParser.Parse(settingsDataView[0][StringTable.Get(1635228660)]);
-          _qsContFormatEnabled = BoolParser.Parse(settingsDataView[0][StringTable.Get(1635228447)]);
-          _wizRes = AppHost.ToInt(settingsDataView[0][StringTable.Get(1635228470)], -1);
-          _qsResEnabled = BoolParser.Parse(settingsDataView[0][StringTable.Get(1635228459)]);
-          _qsResFormatEnabled = BoolParser.Parse(settingsDataView[0][StringTable.Get(1635228517)]);
-          _wizChar = AppHost.ToInt(settingsDataView[0][StringTable.Get(1635228829)], -1);
-          _qsCharEnabled = BoolParser.Parse(settingsDataView[0][StringTable.Get(1635228838)]);
+          _wizPres = AppHelper.ToInt(settingsDataView[0][StringLookup.Get(1635228550)], -1);
+          _qsPresEnabled = BoolParser.Parse(settingsDataView[0][StringLookup.Get(1635228593)]);
+          _qsPresFormatEnabled = BoolParser.Parse(settingsDataView[0][StringLookup.Get(1635228626)]);
+          _wizCont = AppHelper.ToInt(settingsDataView[0][StringLookup.Get(1635228608)], -1);
+          _qsContEnabled = BoolParser.Parse(settingsDataView[0][StringLookup.Get(1635228660)]);
+          _qsContFormatEnabled = BoolParser.Parse(settingsDataView[0][StringLookup.Get(1635228447)]);
+          _wizRes = AppHelper.ToInt(settingsDataView[0][StringLookup.Get(1635228470)], -1);
+          _qsResEnabled = BoolParser.Parse(settingsDataView[0][StringLookup.Get(1635228459)]);
+          _qsResFormatEnabled = BoolParser.Parse(settingsDataView[0][StringLookup.Get(1635228517)]);
+          _wizChar = AppHelper.ToInt(settingsDataView[0][StringLookup.Get(1635228829)], -1);
+          _qsCharEnabled = BoolParser.Parse(settingsDataView[0][StringLookup.Get(1635228838)]);
 
           // A position that ToInt cannot supply comes back as -1. Any one of them resets all four
           // to the default order 0,1,2,3, so the pages keep distinct slots. Other values are taken
@@ -506,32 +506,32 @@ namespace App
         }
         else
         {
-          string[] createLogMessageChunks = { StringTable.Get(1635252273), DateTime.Now.ToShortDateString(), StringTable.Get(1635225698), DateTime.Now.ToShortTimeString(), StringTable.Get(1635252698), wizFname };
-          LogWriter.Write(string.Concat(createLogMessageChunks));
+          string[] createLogMessageChunks = { StringLookup.Get(1635252273), DateTime.Now.ToShortDateString(), StringLookup.Get(1635225698), DateTime.Now.ToShortTimeString(), StringLookup.Get(1635252698), wizFname };
+          ErrorReporter.Report(string.Concat(createLogMessageChunks));
 
-          List<System.Windows.Documents.Block> charPromptBlocks = XamlTextHelper.ParseBlocks(ResourceText.Get(StringTable.Get(1635252301)));
+          List<System.Windows.Documents.Block> charPromptBlocks = XamlTextHelper.ParseBlocks(Localizer.Translate(StringLookup.Get(1635252301)));
           LeftPane.SetDocument(XamlTextHelper.ToFlowDocument(charPromptBlocks));
 
-          List<System.Windows.Documents.Block> contPromptBlocks = XamlTextHelper.ParseBlocks(ResourceText.Get(StringTable.Get(1635252637)));
+          List<System.Windows.Documents.Block> contPromptBlocks = XamlTextHelper.ParseBlocks(Localizer.Translate(StringLookup.Get(1635252637)));
           RightPane.SetDocument(XamlTextHelper.ToFlowDocument(contPromptBlocks));
 
           _wizChar = 0;
-          _qsCharFormat = ResourceText.Get(StringTable.Get(1635228886));
-          _resultPromptSequence = ResourceText.Get(StringTable.Get(1635252722));
+          _qsCharFormat = Localizer.Translate(StringLookup.Get(1635228886));
+          _resultPromptSequence = Localizer.Translate(StringLookup.Get(1635252722));
           _qsCharEnabled = true;
 
           _wizPres = 1;
-          _qsPresFormat = ResourceText.Get(StringTable.Get(1635228876));
+          _qsPresFormat = Localizer.Translate(StringLookup.Get(1635228876));
           _qsPresEnabled = true;
           _qsPresFormatEnabled = false;
 
           _wizCont = 2;
-          _qsContFormat = ResourceText.Get(StringTable.Get(1635228903));
+          _qsContFormat = Localizer.Translate(StringLookup.Get(1635228903));
           _qsContEnabled = false;
           _qsContFormatEnabled = false;
 
           _wizRes = 3;
-          _qsResFormat = ResourceText.Get(StringTable.Get(1635228675));
+          _qsResFormat = Localizer.Translate(StringLookup.Get(1635228675));
           _qsResEnabled = false;
           _qsResFormatEnabled = false;
 
@@ -542,7 +542,7 @@ namespace App
       {
         // The error is shown, but loading continues below with whatever the fields hold. created
         // stays false, so nothing is regenerated.
-        AppHost.ShowError(FindOwnerForm(), StringTable.Get(1635228732) + exc.Message);
+        AppHelper.ShowError(FindOwnerForm(), StringLookup.Get(1635228732) + exc.Message);
       }
 
       // DetailEditor carries the result text. It is fixed to the Result state and is not part of
@@ -745,8 +745,8 @@ namespace App
         PreviewBox.Document.Blocks.Add(promptSection);
       }
 
-      string charTop = StringTable.Get(1635252476);
-      string cardName = StringTable.Get(1635250987) + _cardNameText + StringTable.Get(1635252232);
+      string charTop = StringLookup.Get(1635252476);
+      string cardName = StringLookup.Get(1635250987) + _cardNameText + StringLookup.Get(1635252232);
       // Same slot walk as PopulateResultBox, writing to the preview instead of the notes tab.
       for (jj = 0; jj < 4; jj++)
       {
@@ -840,10 +840,10 @@ namespace App
       {
         Mouse.OverrideCursor = Cursors.Wait;
 
-        if (e.Data.GetDataPresent(StringTable.Get(1635252499)))
+        if (e.Data.GetDataPresent(StringLookup.Get(1635252499)))
         {
-          System.Console.WriteLine(StringTable.Get(1635252482));
-          ChoicePage promptWizArg = e.Data.GetData(StringTable.Get(1635252499)) as ChoicePage;
+          System.Console.WriteLine(StringLookup.Get(1635252482));
+          ChoicePage promptWizArg = e.Data.GetData(StringLookup.Get(1635252499)) as ChoicePage;
           ChoicePage target_item;
 
           System.Windows.Media.HitTestResult htr = System.Windows.Media.VisualTreeHelper.HitTest(ItemList, e.GetPosition(ItemList));
@@ -947,9 +947,9 @@ namespace App
             }
 
             string iniFname;
-            string appPath = AppHost.GetAppPath();
+            string appPath = AppHelper.GetAppPath();
             char sep = System.IO.Path.DirectorySeparatorChar;
-            iniFname = appPath + sep.ToString() + StringTable.Get(1635228264);
+            iniFname = appPath + sep.ToString() + StringLookup.Get(1635228264);
 
             SettingsDataSetProvider configFileInfo = new SettingsDataSetProvider();
             configFileInfo.SetFileName(iniFname);
@@ -968,7 +968,7 @@ namespace App
       }
       catch (Exception exc)
       {
-        LogWriter.Write(FindOwnerForm(), exc.Message);
+        ErrorReporter.Report(FindOwnerForm(), exc.Message);
       }
       finally
       {
@@ -982,7 +982,7 @@ namespace App
     /// </summary>
     private void WizDragEnter(object sender, DragEventArgs e)
     {
-      if (!e.Data.GetDataPresent(StringTable.Get(1635252499)) || sender == e.Source)
+      if (!e.Data.GetDataPresent(StringLookup.Get(1635252499)) || sender == e.Source)
       {
         e.Effects = DragDropEffects.None;
       }
@@ -1039,7 +1039,7 @@ namespace App
       }
       catch (Exception exc)
       {
-        AppHost.ShowError(FindOwnerForm(), exc.Message);
+        AppHelper.ShowError(FindOwnerForm(), exc.Message);
       }
     }
 
@@ -1049,16 +1049,16 @@ namespace App
     /// </summary>
     internal void ApplyLocalizedText()
     {
-      FirstTabHeader.Text = ResourceText.Get(StringTable.Get(1635252530));
-      SecondTabHeader.Text = ResourceText.Get(StringTable.Get(1635252524));
-      ReloadButton.Content = ResourceText.Get(StringTable.Get(1635221895));
-      _quickStartNoParameter = ResourceText.Get(StringTable.Get(1635252552));
-      _quickStartYesFormat = ResourceText.Get(StringTable.Get(1635252590));
-      _quickStartNoFormat = ResourceText.Get(StringTable.Get(1635252874));
-      _quickStartDefaultCommentFormat = ResourceText.Get(StringTable.Get(1635252907));
-      _cardNameText = ResourceText.Get(StringTable.Get(1635252939));
-      _formatRequest = StringTable.Get(1635252960);
-      _quickStartYesParameter = StringTable.Get(1635252756);
+      FirstTabHeader.Text = Localizer.Translate(StringLookup.Get(1635252530));
+      SecondTabHeader.Text = Localizer.Translate(StringLookup.Get(1635252524));
+      ReloadButton.Content = Localizer.Translate(StringLookup.Get(1635221895));
+      _quickStartNoParameter = Localizer.Translate(StringLookup.Get(1635252552));
+      _quickStartYesFormat = Localizer.Translate(StringLookup.Get(1635252590));
+      _quickStartNoFormat = Localizer.Translate(StringLookup.Get(1635252874));
+      _quickStartDefaultCommentFormat = Localizer.Translate(StringLookup.Get(1635252907));
+      _cardNameText = Localizer.Translate(StringLookup.Get(1635252939));
+      _formatRequest = StringLookup.Get(1635252960);
+      _quickStartYesParameter = StringLookup.Get(1635252756);
     }
 
     /// <summary>
@@ -1070,13 +1070,13 @@ namespace App
       try
       {
         SettingsDataSetProvider configFileInfo = new SettingsDataSetProvider();
-        string appPath = AppHost.GetAppPath();
+        string appPath = AppHelper.GetAppPath();
         char sep = System.IO.Path.DirectorySeparatorChar;
-        string settingsFile = appPath + sep.ToString() + StringTable.Get(1635228264);
+        string settingsFile = appPath + sep.ToString() + StringLookup.Get(1635228264);
         configFileInfo.SetFileName(settingsFile);
 
-        string[] logMessageChunks = { StringTable.Get(1635252751), DateTime.Now.ToShortDateString(), StringTable.Get(1635225698), DateTime.Now.ToShortTimeString(), StringTable.Get(1635252780), settingsFile };
-        LogWriter.Write(string.Concat(logMessageChunks));
+        string[] logMessageChunks = { StringLookup.Get(1635252751), DateTime.Now.ToShortDateString(), StringLookup.Get(1635225698), DateTime.Now.ToShortTimeString(), StringLookup.Get(1635252780), settingsFile };
+        ErrorReporter.Report(string.Concat(logMessageChunks));
 
         ChoicePage presentPage = null;
         ChoicePage controlPage = null;
@@ -1131,7 +1131,7 @@ namespace App
       }
       catch (Exception exc)
       {
-        LogWriter.Write(FindOwnerForm(), exc.Message);
+        ErrorReporter.Report(FindOwnerForm(), exc.Message);
       }
     }
 
@@ -1157,7 +1157,7 @@ namespace App
       }
       catch (Exception exc)
       {
-        LogWriter.Write(FindOwnerForm(), exc.Message);
+        ErrorReporter.Report(FindOwnerForm(), exc.Message);
       }
       finally
       {

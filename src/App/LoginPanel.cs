@@ -62,7 +62,7 @@ namespace App
         {
             try
             {
-                System.Windows.Media.Color background_color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.Store(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+                System.Windows.Media.Color background_color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
                 this.AccentBorder.BorderBrush = new System.Windows.Media.SolidColorBrush(background_color);
             }
             catch
@@ -121,9 +121,9 @@ namespace App
 
                 System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
 
-                SettingsStore.Store(StringLookup.Get(1635247552), this.NameBox.Text);
-                SettingsStore.Store(StringLookup.Get(1635247603), password_string);
-                SettingsStore.Store(StringLookup.Get(1635247584), this.EmailBox.Text);
+                SettingsStore.SetValue(StringLookup.Get(1635247552), this.NameBox.Text);
+                SettingsStore.SetValue(StringLookup.Get(1635247603), password_string);
+                SettingsStore.SetValue(StringLookup.Get(1635247584), this.EmailBox.Text);
 
                 this.submit_registration_attempt();
                 return;          
@@ -318,9 +318,9 @@ namespace App
             if ( just_displayed_error == false)
             {   
                 // success
-                SettingsStore.Store(StringLookup.Get(1635247653), registration_status.ToString());
-                SettingsStore.Store(StringLookup.Get(1635247417), this.DaysRemaining.ToString());
-                SettingsStore.Store(StringLookup.Get(1635247772), registration_key);
+                SettingsStore.SetValue(StringLookup.Get(1635247653), registration_status.ToString());
+                SettingsStore.SetValue(StringLookup.Get(1635247417), this.DaysRemaining.ToString());
+                SettingsStore.SetValue(StringLookup.Get(1635247772), registration_key);
 
                 this.GetOwnerForm().BeginInvoke(new ResetCallback(this.set_display_status_OK));
                 return;

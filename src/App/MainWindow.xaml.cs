@@ -18,9 +18,9 @@ namespace App
 			// Edits in the content pane's inner text box also count as edits, not only the name
 			// and value boxes.
 			Source.GetTextBox().TextChanged += OnValueChanged;
-			if (AppHost.Current != null)
+			if (AppHelper.Current != null)
 			{
-				AppHost.Current.GetMainForm().AddThemeChanged(OnThemeChanged);
+				AppHelper.Current.GetMainForm().AddThemeChanged(OnThemeChanged);
 			}
 			ApplyTheme();
 		}
@@ -36,7 +36,7 @@ namespace App
 			{
 				// The colour setting holds an ARGB integer as text, defaulting to DarkSlateGray;
 				// any failure leaves the current border brush unchanged.
-				System.Windows.Media.Color color = ColorConverter2.ToMediaColor(System.Drawing.Color.FromArgb(AppHost.ToInt32(EnvironmentHelper.GetValue(StringTable.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+				System.Windows.Media.Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt32(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
 				FrameBorder.BorderBrush = new System.Windows.Media.SolidColorBrush(color);
 			}
 			catch
@@ -62,18 +62,18 @@ namespace App
 			// no HWND source or no ElementHost, the main form is used instead.
 			if (!(PresentationSource.FromVisual(this) is System.Windows.Interop.HwndSource hwndSource))
 			{
-				return AppHost.Current.GetMainForm();
+				return AppHelper.Current.GetMainForm();
 			}
 			if (!(System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) is System.Windows.Forms.Integration.ElementHost elementHost))
 			{
-				return AppHost.Current.GetMainForm();
+				return AppHelper.Current.GetMainForm();
 			}
 			return elementHost.FindForm();
 		}
 
-		internal ExportRecord BuildRecord()
+		internal FileRecord BuildRecord()
 		{
-			return new ExportRecord
+			return new FileRecord
 			{
 				Title = NameBox.Text,
 				Description = Source.GetContent(),
@@ -92,7 +92,7 @@ namespace App
 			return confirmed;
 		}
 
-		internal void LoadRecord(ExportRecord record)
+		internal void LoadRecord(FileRecord record)
 		{
 			ValueBox.Text = record.Category;
 			NameBox.Text = record.Title;
@@ -124,19 +124,19 @@ namespace App
 
 		private EventHandler exportedHandler;
 
-		internal ExportRecord Record;
+		internal FileRecord Record;
 
 		public ExportDialog()
 		{
 			InitializeComponent();
 			LocalizeTexts();
-			StatusPanel.ShowMessage(ResourceText.Translate(StringTable.Get(1635221975)), ToolbarControl.IconKind.READING_ICON);
+			StatusPanel.ShowMessage(Localizer.Translate(StringLookup.Get(1635221975)), ToolbarControl.IconKind.READING_ICON);
 			DataObject.AddPastingHandler(FileNameBox, OnFileNamePasting);
-			ConfirmButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringTable.Get(1635229488))));
-			ExportButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringTable.Get(1635229542))));
-			if (AppHost.Current != null)
+			ConfirmButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringLookup.Get(1635229488))));
+			ExportButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringLookup.Get(1635229542))));
+			if (AppHelper.Current != null)
 			{
-				AppHost.Current.GetMainForm().AddThemeChanged(OnThemeChanged);
+				AppHelper.Current.GetMainForm().AddThemeChanged(OnThemeChanged);
 			}
 			ApplyTheme();
 		}
@@ -204,7 +204,7 @@ namespace App
 		{
 			try
 			{
-				System.Windows.Media.Color color = ColorConverter2.ToMediaColor(System.Drawing.Color.FromArgb(AppHost.ToInt32(EnvironmentHelper.GetValue(StringTable.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+				System.Windows.Media.Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt32(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
 				FrameBorder.BorderBrush = new System.Windows.Media.SolidColorBrush(color);
 			}
 			catch
@@ -217,15 +217,15 @@ namespace App
 			System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
 			// Falls back to the data folder when the folder box does not name an existing
 			// directory.
-			saveFileDialog.InitialDirectory = ((!Directory.Exists(FolderBox.Text)) ? AppHost.GetDataFolder() : FolderBox.Text);
-			saveFileDialog.DefaultExt = StringTable.Get(1635221865);
-			saveFileDialog.Filter = StringTable.Get(1635247359);
+			saveFileDialog.InitialDirectory = ((!Directory.Exists(FolderBox.Text)) ? AppHelper.GetDataFolder() : FolderBox.Text);
+			saveFileDialog.DefaultExt = StringLookup.Get(1635221865);
+			saveFileDialog.Filter = StringLookup.Get(1635247359);
 			saveFileDialog.AddExtension = true;
-			string fileNamePrefix = StringTable.Get(1635254124);
+			string fileNamePrefix = StringLookup.Get(1635254124);
 			DateTime now = DateTime.Now;
 			// Suggests the prefix followed by the current time in the table's format, the same
 			// default that OnLoaded uses.
-			saveFileDialog.FileName = fileNamePrefix + now.ToString(StringTable.Get(1635247109));
+			saveFileDialog.FileName = fileNamePrefix + now.ToString(StringLookup.Get(1635247109));
 			if (saveFileDialog.ShowDialog(GetOwnerForm()) == System.Windows.Forms.DialogResult.Cancel)
 			{
 				return;
@@ -243,22 +243,22 @@ namespace App
 			{
 				// The user, project and note are saved before the overwrite prompt, so they are
 				// remembered even if the export is then declined.
-				EnvironmentHelper.SetValue(StringTable.Get(1635246919), UserBox.Text);
-				EnvironmentHelper.SetValue(StringTable.Get(1635246974), ProjectBox.Text);
-				EnvironmentHelper.SetValue(StringTable.Get(1635246956), NoteBox.Text);
+				SettingsStore.SetValue(StringLookup.Get(1635246919), UserBox.Text);
+				SettingsStore.SetValue(StringLookup.Get(1635246974), ProjectBox.Text);
+				SettingsStore.SetValue(StringLookup.Get(1635246956), NoteBox.Text);
 				string text = FolderBox.Text;
 				System.Windows.Controls.TextBox textBox = FileNameBox;
 				char directorySeparatorChar = Path.DirectorySeparatorChar;
 				// For example, folder "C:\Out" and name "a" give "C:\Out\a" followed by the
 				// default extension string.
-				string path = text + directorySeparatorChar + textBox.Text + StringTable.Get(1635221865);
+				string path = text + directorySeparatorChar + textBox.Text + StringLookup.Get(1635221865);
 				// An existing file is replaced only when the user answers Yes; the placeholder in
 				// the prompt is replaced by the file name.
-				if (File.Exists(path) && AppHost.AskYesNo(GetOwnerForm(), ResourceText.Translate(StringTable.Get(1635247167)).Replace(StringTable.Get(1635226022), FileNameBox.Text)) != System.Windows.Forms.DialogResult.Yes)
+				if (File.Exists(path) && AppHelper.AskYesNo(GetOwnerForm(), Localizer.Translate(StringLookup.Get(1635247167)).Replace(StringLookup.Get(1635226022), FileNameBox.Text)) != System.Windows.Forms.DialogResult.Yes)
 				{
 					return;
 				}
-				Record = new ExportRecord();
+				Record = new FileRecord();
 				Record.Source = path;
 				// With no date selected, Value throws; the catch below shows the error and
 				// Exported is not raised.
@@ -266,23 +266,23 @@ namespace App
 				Record.Location = UserBox.Text;
 				Record.Reference = ProjectBox.Text;
 				Record.Tag = NoteBox.Text;
-				string text2 = AppHost.GetDataFolder();
+				string text2 = AppHelper.GetDataFolder();
 				char directorySeparatorChar2 = Path.DirectorySeparatorChar;
-				string text3 = text2 + directorySeparatorChar2 + StringTable.Get(1635228264);
+				string text3 = text2 + directorySeparatorChar2 + StringLookup.Get(1635228264);
 				if (File.Exists(text3))
 				{
-					DataFileReader reader = new DataFileReader();
+					SettingsDataSetProvider reader = new SettingsDataSetProvider();
 					reader.Load(text3);
 					System.Data.DataView dataView = reader.CreateView();
 					// Only the first row of the data file is read; a file with no rows throws here
 					// and ends in the error message.
-					Record.Name = dataView[0][StringTable.Get(1635252316)].ToString();
-					Record.Status = dataView[0][StringTable.Get(1635252332)].ToString();
+					Record.Name = dataView[0][StringLookup.Get(1635252316)].ToString();
+					Record.Status = dataView[0][StringLookup.Get(1635252332)].ToString();
 				}
 				else
 				{
-					Record.Name = ResourceText.Translate(StringTable.Get(1635252301));
-					Record.Status = ResourceText.Translate(StringTable.Get(1635252637));
+					Record.Name = Localizer.Translate(StringLookup.Get(1635252301));
+					Record.Status = Localizer.Translate(StringLookup.Get(1635252637));
 				}
 				// Raised only after Record has been fully filled, so listeners can read every
 				// field.
@@ -293,7 +293,7 @@ namespace App
 			}
 			catch (Exception ex)
 			{
-				AppHost.ShowError(GetOwnerForm(), StringTable.Get(1635247188) + ex.Message);
+				AppHelper.ShowError(GetOwnerForm(), StringLookup.Get(1635247188) + ex.Message);
 			}
 		}
 
@@ -309,11 +309,11 @@ namespace App
 		{
 			if (!(PresentationSource.FromVisual(this) is System.Windows.Interop.HwndSource hwndSource))
 			{
-				return AppHost.Current.GetMainForm();
+				return AppHelper.Current.GetMainForm();
 			}
 			if (!(System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) is System.Windows.Forms.Integration.ElementHost elementHost))
 			{
-				return AppHost.Current.GetMainForm();
+				return AppHelper.Current.GetMainForm();
 			}
 			return elementHost.FindForm();
 		}
@@ -325,15 +325,15 @@ namespace App
 		private void LocalizeTexts()
 		{
 			// This text is replaced by the data folder path when the control loads.
-			FolderBox.Text = ResourceText.Translate(StringTable.Get(1635247229));
-			FileLabel.Text = ResourceText.Translate(StringTable.Get(1635247212));
-			HeaderLabel.Text = ResourceText.Translate(StringTable.Get(1635223421));
-			DateLabel.Text = ResourceText.Translate(StringTable.Get(1635223377));
-			UserLabel.Text = ResourceText.Translate(StringTable.Get(1635223362));
-			ProjectLabel.Text = ResourceText.Translate(StringTable.Get(1635247239));
-			BrowseButton.Content = StringTable.Get(1635247515);
-			ConfirmButton.Content = ResourceText.Translate(StringTable.Get(1635227000));
-			ExportButton.Content = ResourceText.Translate(StringTable.Get(1635221895));
+			FolderBox.Text = Localizer.Translate(StringLookup.Get(1635247229));
+			FileLabel.Text = Localizer.Translate(StringLookup.Get(1635247212));
+			HeaderLabel.Text = Localizer.Translate(StringLookup.Get(1635223421));
+			DateLabel.Text = Localizer.Translate(StringLookup.Get(1635223377));
+			UserLabel.Text = Localizer.Translate(StringLookup.Get(1635223362));
+			ProjectLabel.Text = Localizer.Translate(StringLookup.Get(1635247239));
+			BrowseButton.Content = StringLookup.Get(1635247515);
+			ConfirmButton.Content = Localizer.Translate(StringLookup.Get(1635227000));
+			ExportButton.Content = Localizer.Translate(StringLookup.Get(1635221895));
 		}
 
 		private void OnFileNameLostFocus(object sender, RoutedEventArgs e)
@@ -378,14 +378,14 @@ namespace App
 			// Fields are refilled on every load from the saved settings, and the user defaults to
 			// the Windows account name.
 			DateBox.SelectedDate = DateTime.Now.Date;
-			UserBox.Text = (string)EnvironmentHelper.GetValue(StringTable.Get(1635246919), Environment.UserName);
-			ProjectBox.Text = (string)EnvironmentHelper.GetValue(StringTable.Get(1635246974), string.Empty);
-			NoteBox.Text = (string)EnvironmentHelper.GetValue(StringTable.Get(1635246956), string.Empty);
+			UserBox.Text = (string)SettingsStore.GetValue(StringLookup.Get(1635246919), Environment.UserName);
+			ProjectBox.Text = (string)SettingsStore.GetValue(StringLookup.Get(1635246974), string.Empty);
+			NoteBox.Text = (string)SettingsStore.GetValue(StringLookup.Get(1635246956), string.Empty);
 			System.Windows.Controls.TextBox textBox = FolderBox;
-			string path = AppHost.GetDataFolder();
+			string path = AppHelper.GetDataFolder();
 			char directorySeparatorChar = Path.DirectorySeparatorChar;
 			textBox.Text = path + directorySeparatorChar;
-			FileNameBox.Text = StringTable.Get(1635254124) + DateTime.Now.ToString(StringTable.Get(1635247109));
+			FileNameBox.Text = StringLookup.Get(1635254124) + DateTime.Now.ToString(StringLookup.Get(1635247109));
 		}
 	}
 }

@@ -29,7 +29,7 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 
 	private string notesPath = string.Empty;
 
-	private NotesPopup notesPopup;
+	private StartupForm notesPopup;
 
 	private int offsetX;
 
@@ -272,7 +272,7 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 		{
 			if (position == lwbOrder)
 			{
-				text += BuildScopeText(showLwb, lwbBoth, lwbTitle, noteWindow, NoteScope.Lwb);
+				text += BuildScopeText(showLwb, lwbBoth, lwbTitle, noteWindow, ColorProfile.Lwb);
 				if (showLwb)
 				{
 					text += StringLookup.Get(1635228756);
@@ -280,7 +280,7 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 			}
 			if (position == personalOrder)
 			{
-				text += BuildScopeText(showPersonal, personalBoth, personalTitle, noteWindow, NoteScope.Personal);
+				text += BuildScopeText(showPersonal, personalBoth, personalTitle, noteWindow, ColorProfile.Personal);
 				if (showPersonal)
 				{
 					text += StringLookup.Get(1635228756);
@@ -288,7 +288,7 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 			}
 			if (position == universalOrder)
 			{
-				text += BuildScopeText(showUniversal, universalBoth, universalTitle, noteWindow, NoteScope.Universal);
+				text += BuildScopeText(showUniversal, universalBoth, universalTitle, noteWindow, ColorProfile.Universal);
 				if (showUniversal)
 				{
 					text += StringLookup.Get(1635228756);
@@ -306,7 +306,7 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 		return text;
 	}
 
-	private string BuildScopeText(bool show, bool both, string title, NoteWindow noteWindow, NoteScope scope)
+	private string BuildScopeText(bool show, bool both, string title, NoteWindow noteWindow, ColorProfile scope)
 	{
 		string id = string.Empty;
 		// noteWindow must be non-null even when show is false, since GetHost is called first.
@@ -463,7 +463,7 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 		{
 			if (notesPopup == null)
 			{
-				notesPopup = new NotesPopup(AppHelper.Main.GetForm());
+				notesPopup = new StartupForm(AppHelper.Main.GetForm());
 			}
 			// notesPath holds the text built by BuildNotesText. With nothing visible the popup is
 			// hidden whether show is true or false.
