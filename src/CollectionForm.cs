@@ -21,18 +21,18 @@ public sealed class CollectionForm : RoundedBackgroundForm
         mainForm.fvq().awp(OnLanguageChanged);
         mainForm.fwd().gfd().ebo(OnDataChanged);
         ApplyLanguage();
-        explorer.cca(ExplorerControl.DragState.RELATED_PARTIES);
-        explorer.ccc(OnExplorerItemActivated);
-        explorer.ccn();
+        explorer.SetDragState(ExplorerControl.DragState.RELATED_PARTIES);
+        explorer.SetDoubleClickHandler(OnExplorerItemActivated);
+        explorer.LoadItems();
     }
 
     private void OnExplorerItemActivated(object x, EventArgs y)
     {
         try
         {
-            if(explorer.gcw() != String.Empty)
+            if(explorer.GetSelectedPath() != String.Empty)
             {
-                mainForm.ank(explorer.gcw());
+                mainForm.ank(explorer.GetSelectedPath());
             }
         }
         catch(Exception exc)
@@ -71,8 +71,8 @@ public sealed class CollectionForm : RoundedBackgroundForm
 
 private void OnDataChanged(object x, EventArgs y)
 {
-    explorer.gck();
-    explorer.ccn();
+    explorer.ApplySettings();
+    explorer.LoadItems();
 }
 
 protected override bool ProcessCmdKey(ref Message x, Keys y)
@@ -107,7 +107,7 @@ protected override bool ProcessCmdKey(ref Message x, Keys y)
         // text.
         this.Text = Localizer.afp(StringLookup.aav(1635210533));
         toolbar.eqj(this.Text, ToolbarControl.IconKind.COLLECTION_ICON);
-        explorer.cco();
+        explorer.RefreshTexts();
     }
 
 

@@ -90,7 +90,7 @@ internal sealed class FileHelper {
         int i;
         ICSharpCode.SharpZipLib.Zip.ZipEntry entry;
         byte[] bff;
-        ICSharpCode.SharpZipLib.Checksums.Crc32 c = new ICSharpCode.SharpZipLib.Checksums.Crc32();
+        ICSharpCode.SharpZipLib.Checksum.Crc32 c = new ICSharpCode.SharpZipLib.Checksum.Crc32();
         fontIncluded = false;
         System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(dir);
         string zipFileName = (System.IO.Path.GetTempPath() + (nam + StringLookup.aav(1635189115)));

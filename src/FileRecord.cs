@@ -24,5 +24,7 @@ internal sealed class FileRecord
 
     internal string Tag = string.Empty;
 
+    internal string Name = string.Empty;
+
     internal System.DateTime CreatedAt = System.DateTime.MinValue;
 }

@@ -93,11 +93,6 @@ internal sealed class FormHelpLinks
 			}
 			else
 			{
-				if (type == typeof(he))
-				{
-					result = StringLookup.aav(1635201069);
-				}
-				else
 				{
 					if (type == typeof(SpreadForm))
 					{
@@ -178,11 +173,6 @@ internal sealed class FormHelpLinks
 																}
 																else
 																{
-																	if (type == typeof(mb))
-																	{
-																		result = StringLookup.aav(1635201756);
-																	}
-																	else
 																	{
 																		if (type == typeof(RecentItemsForm))
 																		{
@@ -316,11 +306,6 @@ internal sealed class FormHelpLinks
 																																							}
 																																							else
 																																							{
-																																								if (type == typeof(en))
-																																								{
-																																									result = StringLookup.aav(1635202501);
-																																								}
-																																								else
 																																								{
 																																									if (type == typeof(MainForm6))
 																																									{

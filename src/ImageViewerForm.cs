@@ -776,7 +776,7 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 	{
 		try
 		{
-			if (this.currentImage != null || this.imageBounds != Rectangle.Empty)
+			if (this.currentImage != null && this.imageBounds != Rectangle.Empty)
 			{
 				string str = (string)SettingsStore.GetValue(StringLookup.Get(1635166157), AppHelper.GetPicturesFolder());
 				System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();

@@ -34,8 +34,8 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         this.InitializeComponent();
         itemOpener = opener;
         shareClient = new ShareHelperClient();
-        shareClient.AddDeleteDeckCompleted(new DataLoadedHandler(this.OnDataLoaded));
-        shareClient.AddGetSharedDecks2016Completed(new DeleteCompletedHandler(this.OnDeleteCompleted));
+        shareClient.AddDeleteDeckCompleted(new DeleteDeckCompletedEventHandler(this.OnDeleteCompleted));
+        shareClient.AddGetSharedDecks2016Completed(new GetSharedDecks2016CompletedEventHandler(this.OnDataLoaded));
         shareButton.Enabled = true;
         // Delete stays disabled until a row is selected; OnGridSelectionChanged keeps it in step.
         deleteButton.Enabled = false;
@@ -200,7 +200,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         } catch (Exception ex) {
             object[] args = new object[]
             {
-                ex
+                ex.Message
             };
             BeginInvoke(new ErrorCallback(this.ShowError), args);
         }
@@ -280,7 +280,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
             editor.StartPosition = FormStartPosition.WindowsDefaultLocation;
             // Owned so the editor minimizes and closes with this window.
             AddOwnedForm(editor);
-            editor.bqf(new EventHandler(this.OnEditorCompleted));
+            editor.AddClosedHandler(new EventHandler(this.OnEditorCompleted));
             editor.Show();
         } catch (Exception exception) {
             AppHelper.ght(this, exception.Message);

@@ -41,13 +41,13 @@ public sealed class ItemListDialog : RoundedBackgroundForm
 				// Convert.ToString turns DBNull into an empty string. For example, an empty first
 				// column with a filled second column shows the second column. If both are empty, a
 				// localized placeholder is used.
-				item.cxb = ((displayText != string.Empty) ? displayText : fallbackText);
-				if (item.cxb == string.Empty)
+				item.DisplayName = ((displayText != string.Empty) ? displayText : fallbackText);
+				if (item.DisplayName == string.Empty)
 				{
-					item.cxb = Localizer.afp(StringLookup.aav(1635226942));
+					item.DisplayName = Localizer.afp(StringLookup.aav(1635226942));
 				}
 				// The flag is true when the third column is empty or DBNull.
-				item.cxc = Convert.ToString(row[StringLookup.aav(1635204960)]) == string.Empty;
+				item.Exists = Convert.ToString(row[StringLookup.aav(1635204960)]) == string.Empty;
 				itemListBox.Items.Add(item);
 			}
 		}

@@ -501,8 +501,8 @@ internal sealed partial class MainForm : Form
 		try
 		{
 			// The spread form owns this window and the overlay, so both stay above it and minimise
-			// with it.
-			this.spreadForm = new SpreadForm();
+			// with it. It exists already when the card editor made above asked for it.
+			this.spreadForm = this.GetSpreadForm();
 
 			this.spreadForm.AddOwnedForm(this);
 			this.spreadForm.Text = AppHelper.GetAppTitle();

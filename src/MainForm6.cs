@@ -390,6 +390,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
         if (this == null || this.IsDisposed || this.Disposing || !this.IsHandleCreated) return;
         try
         {
+            if (e.Error != null) { throw e.Error; }
             object[] parameters = new object[1];
             parameters[0] = Localizer.Translate(strings.OutOfTime);
             ShowMessageDelegate messageDelegate = new ShowMessageDelegate(showMessage);
@@ -438,7 +439,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
         }
     }
 
-    private void CompletedSpRequest(object sender, DataLoadedEventArgs e)
+    private void CompletedSpRequest(object sender, ExportCompletedEventArgs e)
     {
         if (this == null || this.IsDisposed || this.Disposing || !this.IsHandleCreated) return;
         try

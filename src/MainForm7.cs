@@ -389,7 +389,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             }
 
             var explorerForm = (ExplorerForm)(object)this._app.ank(typeof(ExplorerForm), StringLookup.aav(1635191857));
-            explorerForm.gep(string.Empty);
+            explorerForm.ShowFolder(string.Empty);
             explorerForm.cpv(array);
         }
         catch (Exception exception)
@@ -673,7 +673,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 this._app.fwk(a);
                 // _selectedIndex is the deckLayout selection the grid was last built for, not the
                 // cell under the mouse.
-                this._app.fvt().vx(this._selectedIndex);
+                this._app.fvt().ShowPage(this._selectedIndex);
             }
         }
         catch (Exception exception)
@@ -757,13 +757,13 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     System.Drawing.Rectangle boundsRectangle = new System.Drawing.Rectangle(this.PointToScreen(location2), a.Size);
                     filename = AppHelper.dbo() + this.statusArea.GetResult() + System.IO.Path.DirectorySeparatorChar;
                     // Here 0 and Personal read a notes file inside the deck folder. Every other
-                    // profile reads one shared file under dbo().
+                    // profile reads one shared file under dbn(), where the card-text editor keeps it.
                     if (helperType == 0)
                         filename += StringLookup.aav(1635226753);
                     else if (helperType == ColorProfile.Personal)
                         filename += StringLookup.aav(1635211838);
                     else
-                        filename = AppHelper.dbo() + System.IO.Path.DirectorySeparatorChar + StringLookup.aav(1635199937);
+                        filename = AppHelper.dbn() + System.IO.Path.DirectorySeparatorChar + StringLookup.aav(1635199937);
                     flag = System.IO.File.Exists(filename);
                     if (flag)
                     {

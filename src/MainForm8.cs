@@ -1452,7 +1452,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 					translatedText = Convert.ToString(row[StringLookup.aav(1635227688)]);
 					translatedNotes = Convert.ToString(row[StringLookup.aav(1635196165)]);
 					lwbStore.afb(i, translatedText, text);
-					lwbStore.afc(i, translatedNotes, translatedText);
+					lwbStore.afc(i, translatedNotes, text);
 				}
 			}
 			ShowPage(currentPage);

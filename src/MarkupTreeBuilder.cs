@@ -36,14 +36,14 @@ internal sealed class MarkupTreeBuilder
 	// Extract the content between the body markers written by WrapHtml
 	internal static string ExtractFragment(string sHTML)
 	{
-		int nBodyStart = sHTML.IndexOf("<body", StringComparison.Ordinal);
+		int nBodyStart = sHTML.IndexOf("<_htmlbodystart>", StringComparison.Ordinal);
 		// Missing markers or an out-of-range start give an empty string; an end past the text is
 		// clamped to its length.
 		if (nBodyStart < 0)
 		{
 			return "";
 		}
-		int nBodyOpenTagEnd = int.Parse(sHTML.Substring(nBodyStart + 10, 10));
+		int nBodyOpenTagEnd = int.Parse(sHTML.Substring(nBodyStart + 16, 10));
 		if (nBodyOpenTagEnd < 0 || nBodyOpenTagEnd > sHTML.Length)
 		{
 			return "";
@@ -53,7 +53,7 @@ internal sealed class MarkupTreeBuilder
 		{
 			return "";
 		}
-		nBodyEnd = int.Parse(sHTML.Substring(nBodyEnd + 8, 10));
+		nBodyEnd = int.Parse(sHTML.Substring(nBodyEnd + 14, 10));
 		if (nBodyEnd > sHTML.Length)
 		{
 			nBodyEnd = sHTML.Length;
@@ -70,8 +70,8 @@ internal sealed class MarkupTreeBuilder
 		int nBodyOpenTagEnd;
 		int nBodyEnd;
 
-		// Set the start of the body
-		nBodyStart = 157;
+		// Set the start of the body: the header below is 288 characters long
+		nBodyStart = 288;
 
 		// Where does the body begin now?
 		int nContentStart = nBodyStart + sHTML.Length;
@@ -80,7 +80,7 @@ internal sealed class MarkupTreeBuilder
 		nBodyOpenTagEnd = sHTML.IndexOf("<body", 0, StringComparison.Ordinal);
 		if (nBodyOpenTagEnd >= 0)
 		{
-			nBodyOpenTagEnd = nBodyStart + nBodyOpenTagEnd + 20;
+			nBodyOpenTagEnd = nBodyStart + sHTML.IndexOf('>', nBodyOpenTagEnd) + 1;
 		}
 		else
 		{
@@ -90,8 +90,8 @@ internal sealed class MarkupTreeBuilder
 		nBodyEnd = sHTML.IndexOf("</body>", 0, StringComparison.Ordinal);
 		if (nBodyEnd >= 0)
 		{
-			// For example, a "</body>" at index 40 gives 157 + 40 = 197; without one, the end is
-			// 157 + sHTML.Length.
+			// For example, a "</body>" at index 40 gives 288 + 40 = 328; without one, the end is
+			// 288 + sHTML.Length.
 			nBodyEnd = nBodyStart + nBodyEnd;
 		}
 		else

@@ -45,10 +45,10 @@ internal sealed class MessageDialog
 				try
 				{
 					MessageDialogForm dialog = new MessageDialogForm();
-					dialog.cjb(text);
-					dialog.cjb(defaultButton);
-					dialog.cjb(icon);
-					dialog.cjb(buttons);
+					dialog.SetMessage(text);
+					dialog.SetDefaultButton(defaultButton);
+					dialog.SetIcon(icon);
+					dialog.SetButtons(buttons);
 					result = dialog.ShowDialog(owner);
 				}
 				catch (Exception ex)

@@ -183,7 +183,7 @@ internal sealed class NoteDatabase : CachedDataSetBase
 		return bolValue;
 	}
 
-	protected override System.Data.DataSet InitializeSchema()
+	protected override System.Data.DataSet CreateDataSet()
 	{
 		System.Data.DataSet NoteDataSet = new System.Data.DataSet();
 		DataTable tblOption, tblNotes, tblNoteImages, tblNoteNTimeDate;

@@ -76,7 +76,6 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 				myNote.MaskChanged -= new System.EventHandler(this.OnRegionRefresh);
 				myNote.CursorChanged -= new System.EventHandler(this.frmNoteImageGeneric_OnCursorChanged);
 				myNote.FormOverNote -= new System.EventHandler(this.myNote_OnFormOverNote);
-				myNote.NoteBuilding -= new System.EventHandler(this.frmNoteImageGeneric_OnNoteBuilding);
 			}
 		}
 		base.Dispose(disposing);
@@ -171,20 +170,18 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 			myNote.MaskChanged -= new System.EventHandler(this.OnRegionRefresh);
 			myNote.CursorChanged -= new System.EventHandler(this.frmNoteImageGeneric_OnCursorChanged);
 			myNote.FormOverNote -= new System.EventHandler(this.myNote_OnFormOverNote);
-			myNote.NoteBuilding -= new System.EventHandler(this.frmNoteImageGeneric_OnNoteBuilding);
 		}
 
 		myNote = value;
 
-		// NoteBuilding is added twice, so its handler runs twice per event. The removals here and
-		// in Dispose are doubled to match, and the counts must stay equal. value must not be null.
+		// Each host event is added once; the removals here and in Dispose match them. value must
+		// not be null.
 		myNote.NoteBuilding += new System.EventHandler(this.frmNoteImageGeneric_OnNoteBuilding);
 		myNote.NoteItemMoved += new System.EventHandler(this.myNote_OnNoteItemMoved);
 		myNote.NoteDisplayed += new System.EventHandler(this.frmNoteImageGeneric_OnNoteDisplayed);
 		myNote.MaskChanged += new System.EventHandler(this.OnRegionRefresh);
 		myNote.CursorChanged += new System.EventHandler(this.frmNoteImageGeneric_OnCursorChanged);
 		myNote.FormOverNote += new System.EventHandler(this.myNote_OnFormOverNote);
-		myNote.NoteBuilding += new System.EventHandler(this.frmNoteImageGeneric_OnNoteBuilding);
 
 		// The detail window comes from the host's note set and starts hidden.
 		m_winNoteInfo = myNote.get_NoteSet().get_NoteReminder();

@@ -225,7 +225,7 @@ public sealed class NotesForm : Form
 
                     if (!directoryName.ToLower().EndsWith(StringLookup.Get(1635221802)))
                     {
-                        readingFileName += StringLookup.Get(1635221802);
+                        directoryName += StringLookup.Get(1635221802);
                     }
 
                     reading.Open(directoryName);
@@ -431,19 +431,21 @@ public sealed class NotesForm : Form
                     notesSubtitleLabel.BackColor = Color.LightBlue;
                     notesHeaderLabel.Text = spreadHeading;
 
-                    if (folder == NoteFolder.LwbNotes)
+                    // The card side shows the host's note profile, the one SaveCardClick saves to.
+                    ColorProfile profile = owner.GetHost().GetProfile();
+                    if (profile == ColorProfile.Lwb)
                     {
                         cardTitleLabel.BackColor = AppHelper.GetLwbColour();
                         cardSubtitleLabel.BackColor = AppHelper.GetLwbColour();
                         cardHeaderLabel.Text = lwbHeading;
                     }
-                    else if (folder == NoteFolder.PersonalNotes)
+                    else if (profile == ColorProfile.Personal)
                     {
                         cardTitleLabel.BackColor = AppHelper.GetPersonalColour();
                         cardSubtitleLabel.BackColor = AppHelper.GetPersonalColour();
                         cardHeaderLabel.Text = personalHeading;
                     }
-                    else if (folder == NoteFolder.UniversalNotes)
+                    else if (profile == ColorProfile.Universal)
                     {
                         cardTitleLabel.BackColor = AppHelper.GetUniversalColour();
                         cardSubtitleLabel.BackColor = AppHelper.GetUniversalColour();

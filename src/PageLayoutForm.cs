@@ -151,7 +151,7 @@ internal sealed class PageLayoutForm : Form
 				{
 					PageSlot slot = slots[slotNumber++];
 					int left = screen.WorkingArea.Left + (int)ScreenPercentHelper.ScreenWidthFromPercent(Convert.ToDouble(slotView[row][StringLookup.Get(1635246437)]));
-					int top = (int)ScreenPercentHelper.ScreenHeightFromPercent(Convert.ToDouble(slotView[row][StringLookup.Get(1635246445)]));
+					int top = screen.WorkingArea.Top + (int)ScreenPercentHelper.ScreenHeightFromPercent(Convert.ToDouble(slotView[row][StringLookup.Get(1635246445)]));
 					NoteWindow note = page.PlaceNote(slot.slotIndex, left, top, page.GetNoteSize(), slot.hasMarker);
 					// On a failed placement, notes already placed stay, and the form stays open
 					// and unfinished.
@@ -299,9 +299,8 @@ internal sealed class PageLayoutForm : Form
 						}
 
 						Screen screen = Screen.FromControl(this);
-						// Centers the page in the working area. Only the horizontal position adds
-						// the area's offset.
-						currentPage.Top = screen.WorkingArea.Height / 2 - currentPage.Height / 2;
+						// Centers the page in the working area, offset by the area's top-left.
+						currentPage.Top = screen.WorkingArea.Top + screen.WorkingArea.Height / 2 - currentPage.Height / 2;
 						currentPage.Left = screen.WorkingArea.Left + screen.WorkingArea.Width / 2 - currentPage.Width / 2;
 						currentPage.ActivatePage();
 					}

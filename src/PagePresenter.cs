@@ -39,7 +39,7 @@ public sealed class PagePresenter : System.Web.Services.Protocols.SoapHttpClient
 
     private InsertCardDataCompletedEventHandler InsertCardDataCompleted;
 
-    private CellPaintObserver InsertCardDataWithTextDumpCompleted;
+    private InsertCardDataWithTextDumpCompletedEventHandler InsertCardDataWithTextDumpCompleted;
 
     /// <remarks/>
     public PagePresenter() {
@@ -156,13 +156,13 @@ public sealed class PagePresenter : System.Web.Services.Protocols.SoapHttpClient
     }
 
     /// <remarks/>
-    public void AddInsertCardDataWithTextDumpCompleted(CellPaintObserver value) {
-        this.InsertCardDataWithTextDumpCompleted = ((CellPaintObserver)(System.Delegate.Combine(this.InsertCardDataWithTextDumpCompleted, value)));
+    public void AddInsertCardDataWithTextDumpCompleted(InsertCardDataWithTextDumpCompletedEventHandler value) {
+        this.InsertCardDataWithTextDumpCompleted = ((InsertCardDataWithTextDumpCompletedEventHandler)(System.Delegate.Combine(this.InsertCardDataWithTextDumpCompleted, value)));
     }
 
     /// <remarks/>
-    public void RemoveInsertCardDataWithTextDumpCompleted(CellPaintObserver value) {
-        this.InsertCardDataWithTextDumpCompleted = ((CellPaintObserver)(System.Delegate.Remove(this.InsertCardDataWithTextDumpCompleted, value)));
+    public void RemoveInsertCardDataWithTextDumpCompleted(InsertCardDataWithTextDumpCompletedEventHandler value) {
+        this.InsertCardDataWithTextDumpCompleted = ((InsertCardDataWithTextDumpCompletedEventHandler)(System.Delegate.Remove(this.InsertCardDataWithTextDumpCompleted, value)));
     }
 
     /// <remarks/>
@@ -394,7 +394,7 @@ public sealed class PagePresenter : System.Web.Services.Protocols.SoapHttpClient
     private void OnGetCardDataForListWithPagesAndLanguageOperationCompleted(object arg) {
         if ((this.GetCardDataForListWithPagesAndLanguageCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.GetCardDataForListWithPagesAndLanguageCompleted(this, new GetCardDataForListWithPagesAndLanguageCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetCardDataForListWithPagesAndLanguageCompleted(this, new DataSetResultEventArgsV2(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 
@@ -447,7 +447,7 @@ public sealed class PagePresenter : System.Web.Services.Protocols.SoapHttpClient
     private void OnGetCardDataForList2016OperationCompleted(object arg) {
         if ((this.GetCardDataForList2016Completed != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.GetCardDataForList2016Completed(this, new GetCardDataForList2016CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetCardDataForList2016Completed(this, new FetchDataAltCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 
@@ -503,7 +503,7 @@ public sealed class PagePresenter : System.Web.Services.Protocols.SoapHttpClient
     private void OnGetCardDataForList2016WithOrderByKeyOperationCompleted(object arg) {
         if ((this.GetCardDataForList2016WithOrderByKeyCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.GetCardDataForList2016WithOrderByKeyCompleted(this, new GetCardDataForList2016WithOrderByKeyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetCardDataForList2016WithOrderByKeyCompleted(this, new DataSetOperationEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 
@@ -553,7 +553,7 @@ public sealed class PagePresenter : System.Web.Services.Protocols.SoapHttpClient
     private void OnInsertCardDataOperationCompleted(object arg) {
         if ((this.InsertCardDataCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.InsertCardDataCompleted(this, new InsertCardDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.InsertCardDataCompleted(this, new StringLoadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 

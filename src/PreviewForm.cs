@@ -13,10 +13,10 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
         this.InitializeComponent();
         this.mainForm.fvq().awp(new System.EventHandler(this.MainForm_LanguageChanged));
         this.mainForm.fwd().gfd().ebi(new System.EventHandler(this.MainForm_ContentChanged));
-        this.explorer.cca(ExplorerControl.DragState.Thumbnails);
-        this.explorer.ccn();
-        // The selection handler is attached after cca and ccn run, so anything those calls raise
-        // is not handled here.
+        this.explorer.SetDragState(ExplorerControl.DragState.Thumbnails);
+        this.explorer.LoadItems();
+        // The selection handler is attached after SetDragState and LoadItems run, so anything
+        // those calls raise is not handled here.
         this.explorer.cca(new System.EventHandler(this.Explorer_SelectionChanged));
         this.ApplyLocalization();
         this.explorer.cce(new System.EventHandler(this.Explorer_ItemOpened));
@@ -184,8 +184,8 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
     private void MainForm_ContentChanged(object sender, System.EventArgs e) {
         this.previewPicture.Image = null;
         this.previewPicture.Refresh();
-        this.explorer.gck();
-        this.explorer.ccn();
+        this.explorer.ApplySettings();
+        this.explorer.LoadItems();
     }
 
     protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, System.Windows.Forms.Keys keyData) {
@@ -207,7 +207,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
     private void PreviewPicture_Click(object sender, System.EventArgs e) {
         try
         {
-            string path = this.explorer.gcl();
+            string path = this.explorer.GetSelectedPath();
 
             this.mainForm.fwk(path);
             this.mainForm.BringToFront();
@@ -227,7 +227,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
         }
 
         this.Text = Localizer.afp(StringLookup.aav(1635219883));
-        this.explorer.cco();
+        this.explorer.RefreshTexts();
         this.toolbar.eqj(this.Text, App.ToolbarControl.IconKind.DECKS_ICON);
     }
     

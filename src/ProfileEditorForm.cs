@@ -429,7 +429,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
         }
     }
 
-    private void OnUpdateUserCompleted(object sender, BoolCompletedEventArgs2 e)
+    private void OnUpdateUserCompleted(object sender, BoolCompletedEventArgs e)
     {
         if (this == null || base.IsDisposed || Disposing || isClosing)
         {
@@ -438,7 +438,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
         try
         {
             // A false result shows nothing and leaves hasChanges set.
-            if (e.GetResult())
+            if (e.GetBoolResult())
             {
                 string message = Localizer.Translate(StringLookup.Get(1635193265));
                 AppHelper.ShowInfo(this, message);

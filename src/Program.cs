@@ -14,7 +14,7 @@ using System.Windows.Forms;
 /// Entry point and holder of process-wide startup state: launch arguments, chosen culture, OS
 /// description and the auto-login prompt flag.
 /// </summary>
-internal sealed class Program
+internal sealed partial class Program
 {
 	[DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)]
 	private static extern int SystemParametersInfo(int action, int param, ref int value, int winIni);
@@ -119,7 +119,8 @@ internal sealed class Program
 			// Uptime in milliseconds times 10,000 gives ticks, so Now minus it is the boot time.
 			// Example: 2 hours of uptime at 12:00 puts boot at 10:00, and a last lock at 09:00
 			// yields true.
-			long uptimeTicks = GetTickCount() * 10000L;
+			// Environment.TickCount is GetTickCount's value and is there on every platform.
+			long uptimeTicks = Environment.TickCount * 10000L;
 			bool lockedBeforeBoot = DateTime.Now - new TimeSpan(uptimeTicks) > lastLockTime;
 			// The lock time is always rewritten to now and the owner fields are cleared, whichever
 			// way the flag comes out.
@@ -285,7 +286,7 @@ internal sealed class Program
 			string installFolderKey = "Program_Files_Install_LOC";
 			string installFolder = Convert.ToString(SettingsStore.GetValue(installFolderKey, defaultFolder));
 			string adminMessage = Localizer.Translate(" In order to save your settings you must run this program as an Administrator. \r\n\r\nThis may be because for security reasons you need to be logged into Windows with Administrative privileges, or because the folder {0} is read-only.\r\n\r\nAmend one or both of those requirements and try again.");
-			adminMessage = adminMessage.Replace("PMS_RACK_FOLDER", installFolder);
+			adminMessage = adminMessage.Replace("{0}", installFolder);
 			AppHelper.ShowError(null, adminMessage);
 		}
 		catch (Exception ex)

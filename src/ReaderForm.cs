@@ -26,14 +26,14 @@ public sealed partial class ReaderForm : RoundedBackgroundForm
 	{
 		InitializeComponent();
 		// Set after InitializeComponent, which creates the toolbar.
-		toolbar.SetCaption(this.Text, IconKind.READING_ICON);
+		toolbar.SetCaption(this.Text, ToolbarControl.IconKind.READING_ICON);
 		LoadData(this, new EventArgs());
 	}
 	public ReaderForm(DeckStyle style)
 	{
 		InitializeComponent();
 		deckStyle = style;
-		toolbar.SetCaption(this.Text, IconKind.READING_ICON);
+		toolbar.SetCaption(this.Text, ToolbarControl.IconKind.READING_ICON);
 		SetLdgLabel();
 		LoadData();
 	}

@@ -143,7 +143,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 				if (value != string.Empty)
 				{
 					FolderListBox.ListItem item = new FolderListBox.ListItem();
-					item.Path = value;
+					item.FolderName = value;
 					// The display name is the text after the last separator, so
 					// "Lights\Shop\Front" shows as "Front".
 					if (value.IndexOf(Path.DirectorySeparatorChar) != -1)
@@ -160,7 +160,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 					for (; itemIndex < this.lstCollection.Items.Count; itemIndex++)
 					{
 						FolderListBox.ListItem existing = (FolderListBox.ListItem)this.lstCollection.Items[itemIndex];
-						if (existing.Path == item.Path)
+						if (existing.FolderName == item.FolderName)
 						{
 							found = true;
 							break;
@@ -169,7 +169,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 					if (!found)
 					{
 						string path = AppHelper.GetDatabaseFolder();
-						string folder = path + Path.DirectorySeparatorChar.ToString() + item.Path;
+						string folder = path + Path.DirectorySeparatorChar.ToString() + item.FolderName;
 						// Missing folders are still listed, with Exists set to false.
 						item.Exists = Directory.Exists(folder);
 						this.lstCollection.Items.Add(item);
@@ -206,7 +206,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 				if (AppHelper.IsSingleUser() || this.allowedItems.Contains(itemPath))
 				{
 					FolderListBox.ListItem item = new FolderListBox.ListItem();
-					item.Path = itemPath;
+					item.FolderName = itemPath;
 					if (itemPath.IndexOf(Path.DirectorySeparatorChar) != -1)
 					{
 						item.DisplayName = itemPath.Substring(itemPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
@@ -220,7 +220,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 					while (itemIndex < this.lstBackLight.Items.Count)
 					{
 						FolderListBox.ListItem existing = (FolderListBox.ListItem)this.lstBackLight.Items[itemIndex];
-						if (existing.Path != item.Path)
+						if (existing.FolderName != item.FolderName)
 						{
 							itemIndex++;
 							continue;
@@ -231,7 +231,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 					if (!found)
 					{
 						string databaseFolder = AppHelper.GetDatabaseFolder();
-						string folder = databaseFolder + Path.DirectorySeparatorChar.ToString() + item.Path;
+						string folder = databaseFolder + Path.DirectorySeparatorChar.ToString() + item.FolderName;
 						item.Exists = Directory.Exists(folder);
 						this.lstBackLight.Items.Add(item);
 					}
@@ -250,7 +250,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 			if (listBox.SelectedItem != null)
 			{
 				FolderListBox.ListItem item = (FolderListBox.ListItem)listBox.SelectedItem;
-				this.mainForm.OpenItem(item.Path);
+				this.mainForm.OpenItem(item.FolderName);
 			}
 		}
 		catch (Exception ex)

@@ -109,9 +109,9 @@ public sealed class ResultsForm : RoundedBackgroundForm
 		}
 		try
 		{
-			TreeForm treeForm = AppHelper.dbm(TreeViewMode.SelectFolder);
+			TreeForm treeForm = AppHelper.dbm(TreeForm.TreeViewMode.SelectFolder);
 			treeForm.ShowDialog();
-			if (treeForm.DialogResult != DialogResult.OK && treeForm.fym() == string.Empty)
+			if (treeForm.DialogResult != DialogResult.OK || treeForm.fym() == string.Empty)
 			{
 				return;
 			}
@@ -155,13 +155,13 @@ public sealed class ResultsForm : RoundedBackgroundForm
 			}
 			if (targetForm != null)
 			{
-				targetForm.fvt().vx(this.dataSet.Tables[StringLookup.aav(1635226804)]);
+				targetForm.fvt().ImportPages(this.dataSet.Tables[StringLookup.aav(1635226804)]);
 			}
 			else
 			{
-				DataTable item = this.dataSet.Tables[this.dataSet.Tables.Count - 1];
-				this.dataSet.Tables.Remove(item);
-				this.dataSet.WriteXml(destFileName);
+				DataSet copy = this.dataSet.Copy();
+				copy.Tables.Remove(copy.Tables[copy.Tables.Count - 1]);
+				copy.WriteXml(destFileName);
 			}
 			AppHelper.dbi.anw(this.savedMessage);
 		}

@@ -39,16 +39,17 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private GetCommentsCompletedEventHandler2 getCommentsCompleted;
     private GetDeckCompletedEventHandler getDeckCompleted;
     private GetSharedDecksCompletedEventHandler getSharedDecksCompleted;
-    private DeleteCompletedHandler getSharedDecks2016Completed;
+    private GetSharedDecks2016CompletedEventHandler getSharedDecks2016Completed;
     private GetSharedFileCountCompletedEventHandler getSharedFileCountCompleted;
     private HelloWorldCompletedEventHandler helloWorldCompleted;
     private InsertCommentCompletedEventHandler insertCommentCompleted;
     private CheckDeckForDuplicatesCompletedEventHandler checkDeckForDuplicatesCompleted;
-    private DataLoadedHandler deleteDeckCompleted;
+    private DeleteDeckCompletedEventHandler deleteDeckCompleted;
     private DeleteDeckAdministrativeCompletedEventHandler deleteDeckAdministrativeCompleted;
     private UploadDeckCompletedEventHandler uploadDeckCompleted;
     public ShareHelperClient() {
-        this.SetUrl(StringLookup.aav(1635167419));
+        string url = global::Tarot.Properties.Settings.Default.ShareHelperServiceUrl;
+        this.SetUrl(((url != string.Empty) ? url : StringLookup.aav(1635167419)));
         if ((this.IsLocalFileSystemWebService(this.GetUrl()) == true)) {
             this.SetUseDefaultCredentials(true);
             this.useDefaultCredentialsSetExplicitly = false;
@@ -81,270 +82,270 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     
     public void AddGetAvailableDecksCompleted(GetAvailableDecksCompletedEventHandler handler) {
-        GetAvailableDecksCompletedEventHandler previous;
+        GetAvailableDecksCompletedEventHandler previous, current;
         do {
-            GetAvailableDecksCompletedEventHandler current = this.getAvailableDecksCompleted;
+            current = this.getAvailableDecksCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getAvailableDecksCompleted, ((GetAvailableDecksCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveGetAvailableDecksCompleted(GetAvailableDecksCompletedEventHandler handler) {
-        GetAvailableDecksCompletedEventHandler previous;
+        GetAvailableDecksCompletedEventHandler previous, current;
         do {
-            GetAvailableDecksCompletedEventHandler current = this.getAvailableDecksCompleted;
+            current = this.getAvailableDecksCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getAvailableDecksCompleted, ((GetAvailableDecksCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void AddGetAvailableDecks2016Completed(GetAvailableDecks2016CompletedEventHandler handler) {
-        GetAvailableDecks2016CompletedEventHandler previous;
+        GetAvailableDecks2016CompletedEventHandler previous, current;
         do {
-            GetAvailableDecks2016CompletedEventHandler current = this.getAvailableDecks2016Completed;
+            current = this.getAvailableDecks2016Completed;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getAvailableDecks2016Completed, ((GetAvailableDecks2016CompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveGetAvailableDecks2016Completed(GetAvailableDecks2016CompletedEventHandler handler) {
-        GetAvailableDecks2016CompletedEventHandler previous;
+        GetAvailableDecks2016CompletedEventHandler previous, current;
         do {
-            GetAvailableDecks2016CompletedEventHandler current = this.getAvailableDecks2016Completed;
+            current = this.getAvailableDecks2016Completed;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getAvailableDecks2016Completed, ((GetAvailableDecks2016CompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void AddGetAvailableDecks2016BCompleted(GetAvailableDecks2016BCompletedEventHandler handler) {
-        GetAvailableDecks2016BCompletedEventHandler previous;
+        GetAvailableDecks2016BCompletedEventHandler previous, current;
         do {
-            GetAvailableDecks2016BCompletedEventHandler current = this.getAvailableDecks2016BCompleted;
+            current = this.getAvailableDecks2016BCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getAvailableDecks2016BCompleted, ((GetAvailableDecks2016BCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveGetAvailableDecks2016BCompleted(GetAvailableDecks2016BCompletedEventHandler handler) {
-        GetAvailableDecks2016BCompletedEventHandler previous;
+        GetAvailableDecks2016BCompletedEventHandler previous, current;
         do {
-            GetAvailableDecks2016BCompletedEventHandler current = this.getAvailableDecks2016BCompleted;
+            current = this.getAvailableDecks2016BCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getAvailableDecks2016BCompleted, ((GetAvailableDecks2016BCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void AddGetAvailableDecks2016CCompleted(GetAvailableDecks2016CCompletedEventHandler handler) {
-        GetAvailableDecks2016CCompletedEventHandler previous;
+        GetAvailableDecks2016CCompletedEventHandler previous, current;
         do {
-            GetAvailableDecks2016CCompletedEventHandler current = this.getAvailableDecks2016CCompleted;
+            current = this.getAvailableDecks2016CCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getAvailableDecks2016CCompleted, ((GetAvailableDecks2016CCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveGetAvailableDecks2016CCompleted(GetAvailableDecks2016CCompletedEventHandler handler) {
-        GetAvailableDecks2016CCompletedEventHandler previous;
+        GetAvailableDecks2016CCompletedEventHandler previous, current;
         do {
-            GetAvailableDecks2016CCompletedEventHandler current = this.getAvailableDecks2016CCompleted;
+            current = this.getAvailableDecks2016CCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getAvailableDecks2016CCompleted, ((GetAvailableDecks2016CCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void AddGetCommentsCompleted(GetCommentsCompletedEventHandler2 handler) {
-        GetCommentsCompletedEventHandler2 previous;
+        GetCommentsCompletedEventHandler2 previous, current;
         do {
-            GetCommentsCompletedEventHandler2 current = this.getCommentsCompleted;
+            current = this.getCommentsCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getCommentsCompleted, ((GetCommentsCompletedEventHandler2)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveGetCommentsCompleted(GetCommentsCompletedEventHandler2 handler) {
-        GetCommentsCompletedEventHandler2 previous;
+        GetCommentsCompletedEventHandler2 previous, current;
         do {
-            GetCommentsCompletedEventHandler2 current = this.getCommentsCompleted;
+            current = this.getCommentsCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getCommentsCompleted, ((GetCommentsCompletedEventHandler2)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void AddGetDeckCompleted(GetDeckCompletedEventHandler handler) {
-        GetDeckCompletedEventHandler previous;
+        GetDeckCompletedEventHandler previous, current;
         do {
-            GetDeckCompletedEventHandler current = this.getDeckCompleted;
+            current = this.getDeckCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getDeckCompleted, ((GetDeckCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveGetDeckCompleted(GetDeckCompletedEventHandler handler) {
-        GetDeckCompletedEventHandler previous;
+        GetDeckCompletedEventHandler previous, current;
         do {
-            GetDeckCompletedEventHandler current = this.getDeckCompleted;
+            current = this.getDeckCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getDeckCompleted, ((GetDeckCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void AddGetSharedDecksCompleted(GetSharedDecksCompletedEventHandler handler) {
-        GetSharedDecksCompletedEventHandler previous;
+        GetSharedDecksCompletedEventHandler previous, current;
         do {
-            GetSharedDecksCompletedEventHandler current = this.getSharedDecksCompleted;
+            current = this.getSharedDecksCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getSharedDecksCompleted, ((GetSharedDecksCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveGetSharedDecksCompleted(GetSharedDecksCompletedEventHandler handler) {
-        GetSharedDecksCompletedEventHandler previous;
+        GetSharedDecksCompletedEventHandler previous, current;
         do {
-            GetSharedDecksCompletedEventHandler current = this.getSharedDecksCompleted;
+            current = this.getSharedDecksCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getSharedDecksCompleted, ((GetSharedDecksCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
-    public void AddGetSharedDecks2016Completed(DeleteCompletedHandler handler) {
-        DeleteCompletedHandler previous;
+    public void AddGetSharedDecks2016Completed(GetSharedDecks2016CompletedEventHandler handler) {
+        GetSharedDecks2016CompletedEventHandler previous, current;
         do {
-            DeleteCompletedHandler current = this.getSharedDecks2016Completed;
-            previous = System.Threading.Interlocked.CompareExchange(ref this.getSharedDecks2016Completed, ((DeleteCompletedHandler)(System.Delegate.Combine(current, handler))), current);
+            current = this.getSharedDecks2016Completed;
+            previous = System.Threading.Interlocked.CompareExchange(ref this.getSharedDecks2016Completed, ((GetSharedDecks2016CompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
-    public void RemoveGetSharedDecks2016Completed(DeleteCompletedHandler handler) {
-        DeleteCompletedHandler previous;
+    public void RemoveGetSharedDecks2016Completed(GetSharedDecks2016CompletedEventHandler handler) {
+        GetSharedDecks2016CompletedEventHandler previous, current;
         do {
-            DeleteCompletedHandler current = this.getSharedDecks2016Completed;
-            previous = System.Threading.Interlocked.CompareExchange(ref this.getSharedDecks2016Completed, ((DeleteCompletedHandler)(System.Delegate.Remove(current, handler))), current);
+            current = this.getSharedDecks2016Completed;
+            previous = System.Threading.Interlocked.CompareExchange(ref this.getSharedDecks2016Completed, ((GetSharedDecks2016CompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void AddGetSharedFileCountCompleted(GetSharedFileCountCompletedEventHandler handler) {
-        GetSharedFileCountCompletedEventHandler previous;
+        GetSharedFileCountCompletedEventHandler previous, current;
         do {
-            GetSharedFileCountCompletedEventHandler current = this.getSharedFileCountCompleted;
+            current = this.getSharedFileCountCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getSharedFileCountCompleted, ((GetSharedFileCountCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveGetSharedFileCountCompleted(GetSharedFileCountCompletedEventHandler handler) {
-        GetSharedFileCountCompletedEventHandler previous;
+        GetSharedFileCountCompletedEventHandler previous, current;
         do {
-            GetSharedFileCountCompletedEventHandler current = this.getSharedFileCountCompleted;
+            current = this.getSharedFileCountCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.getSharedFileCountCompleted, ((GetSharedFileCountCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void AddHelloWorldCompleted(HelloWorldCompletedEventHandler handler) {
-        HelloWorldCompletedEventHandler previous;
+        HelloWorldCompletedEventHandler previous, current;
         do {
-            HelloWorldCompletedEventHandler current = this.helloWorldCompleted;
+            current = this.helloWorldCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.helloWorldCompleted, ((HelloWorldCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveHelloWorldCompleted(HelloWorldCompletedEventHandler handler) {
-        HelloWorldCompletedEventHandler previous;
+        HelloWorldCompletedEventHandler previous, current;
         do {
-            HelloWorldCompletedEventHandler current = this.helloWorldCompleted;
+            current = this.helloWorldCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.helloWorldCompleted, ((HelloWorldCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void AddInsertCommentCompleted(InsertCommentCompletedEventHandler handler) {
-        InsertCommentCompletedEventHandler previous;
+        InsertCommentCompletedEventHandler previous, current;
         do {
-            InsertCommentCompletedEventHandler current = this.insertCommentCompleted;
+            current = this.insertCommentCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.insertCommentCompleted, ((InsertCommentCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveInsertCommentCompleted(InsertCommentCompletedEventHandler handler) {
-        InsertCommentCompletedEventHandler previous;
+        InsertCommentCompletedEventHandler previous, current;
         do {
-            InsertCommentCompletedEventHandler current = this.insertCommentCompleted;
+            current = this.insertCommentCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.insertCommentCompleted, ((InsertCommentCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void AddCheckDeckForDuplicatesCompleted(CheckDeckForDuplicatesCompletedEventHandler handler) {
-        CheckDeckForDuplicatesCompletedEventHandler previous;
+        CheckDeckForDuplicatesCompletedEventHandler previous, current;
         do {
-            CheckDeckForDuplicatesCompletedEventHandler current = this.checkDeckForDuplicatesCompleted;
+            current = this.checkDeckForDuplicatesCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.checkDeckForDuplicatesCompleted, ((CheckDeckForDuplicatesCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveCheckDeckForDuplicatesCompleted(CheckDeckForDuplicatesCompletedEventHandler handler) {
-        CheckDeckForDuplicatesCompletedEventHandler previous;
+        CheckDeckForDuplicatesCompletedEventHandler previous, current;
         do {
-            CheckDeckForDuplicatesCompletedEventHandler current = this.checkDeckForDuplicatesCompleted;
+            current = this.checkDeckForDuplicatesCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.checkDeckForDuplicatesCompleted, ((CheckDeckForDuplicatesCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
-    public void AddDeleteDeckCompleted(DataLoadedHandler handler) {
-        DataLoadedHandler previous;
+    public void AddDeleteDeckCompleted(DeleteDeckCompletedEventHandler handler) {
+        DeleteDeckCompletedEventHandler previous, current;
         do {
-            DataLoadedHandler current = this.deleteDeckCompleted;
-            previous = System.Threading.Interlocked.CompareExchange(ref this.deleteDeckCompleted, ((DataLoadedHandler)(System.Delegate.Combine(current, handler))), current);
+            current = this.deleteDeckCompleted;
+            previous = System.Threading.Interlocked.CompareExchange(ref this.deleteDeckCompleted, ((DeleteDeckCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
-    public void RemoveDeleteDeckCompleted(DataLoadedHandler handler) {
-        DataLoadedHandler previous;
+    public void RemoveDeleteDeckCompleted(DeleteDeckCompletedEventHandler handler) {
+        DeleteDeckCompletedEventHandler previous, current;
         do {
-            DataLoadedHandler current = this.deleteDeckCompleted;
-            previous = System.Threading.Interlocked.CompareExchange(ref this.deleteDeckCompleted, ((DataLoadedHandler)(System.Delegate.Remove(current, handler))), current);
+            current = this.deleteDeckCompleted;
+            previous = System.Threading.Interlocked.CompareExchange(ref this.deleteDeckCompleted, ((DeleteDeckCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void AddDeleteDeckAdministrativeCompleted(DeleteDeckAdministrativeCompletedEventHandler handler) {
-        DeleteDeckAdministrativeCompletedEventHandler previous;
+        DeleteDeckAdministrativeCompletedEventHandler previous, current;
         do {
-            DeleteDeckAdministrativeCompletedEventHandler current = this.deleteDeckAdministrativeCompleted;
+            current = this.deleteDeckAdministrativeCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.deleteDeckAdministrativeCompleted, ((DeleteDeckAdministrativeCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveDeleteDeckAdministrativeCompleted(DeleteDeckAdministrativeCompletedEventHandler handler) {
-        DeleteDeckAdministrativeCompletedEventHandler previous;
+        DeleteDeckAdministrativeCompletedEventHandler previous, current;
         do {
-            DeleteDeckAdministrativeCompletedEventHandler current = this.deleteDeckAdministrativeCompleted;
+            current = this.deleteDeckAdministrativeCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.deleteDeckAdministrativeCompleted, ((DeleteDeckAdministrativeCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void AddUploadDeckCompleted(UploadDeckCompletedEventHandler handler) {
-        UploadDeckCompletedEventHandler previous;
+        UploadDeckCompletedEventHandler previous, current;
         do {
-            UploadDeckCompletedEventHandler current = this.uploadDeckCompleted;
+            current = this.uploadDeckCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.uploadDeckCompleted, ((UploadDeckCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
     public void RemoveUploadDeckCompleted(UploadDeckCompletedEventHandler handler) {
-        UploadDeckCompletedEventHandler previous;
+        UploadDeckCompletedEventHandler previous, current;
         do {
-            UploadDeckCompletedEventHandler current = this.uploadDeckCompleted;
+            current = this.uploadDeckCompleted;
             previous = System.Threading.Interlocked.CompareExchange(ref this.uploadDeckCompleted, ((UploadDeckCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
@@ -399,7 +400,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnGetAvailableDecksOperationCompleted(object arg) {
         if ((this.getAvailableDecksCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.getAvailableDecksCompleted(this, new GetAvailableDecksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.getAvailableDecksCompleted(this, new DataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetAvailableDecks2016", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -455,7 +456,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnGetAvailableDecks2016OperationCompleted(object arg) {
         if ((this.getAvailableDecks2016Completed != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.getAvailableDecks2016Completed(this, new GetAvailableDecks2016CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.getAvailableDecks2016Completed(this, new DataSetCompletedEventArgs7(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetAvailableDecks2016_B", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -511,7 +512,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnGetAvailableDecks2016BOperationCompleted(object arg) {
         if ((this.getAvailableDecks2016BCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.getAvailableDecks2016BCompleted(this, new GetAvailableDecks2016BCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.getAvailableDecks2016BCompleted(this, new DataSetResultEventArgs3(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetAvailableDecks2016_C", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -691,7 +692,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnGetSharedDecksOperationCompleted(object arg) {
         if ((this.getSharedDecksCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.getSharedDecksCompleted(this, new GetSharedDecksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.getSharedDecksCompleted(this, new FetchDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetSharedDecks2016", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -767,7 +768,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnGetSharedFileCountOperationCompleted(object arg) {
         if ((this.getSharedFileCountCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.getSharedFileCountCompleted(this, new GetSharedFileCountCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.getSharedFileCountCompleted(this, new DataSetCompletedEventArgs3(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/HelloWorld", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -1032,12 +1033,36 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnUploadDeckOperationCompleted(object arg) {
         if ((this.uploadDeckCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.uploadDeckCompleted(this, new UploadDeckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.uploadDeckCompleted(this, new StringCompletedEventArgs2(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
     public void CancelOperation(object userState) {
         base.CancelAsync(userState);
+    }
+    
+    // The operation an Invoke names is the generated method it is called from, so its name is
+    // taken from that member (less "Begin" or "Async") rather than from the hidden text.
+    private object[] Invoke(string methodName, object[] parameters, [System.Runtime.CompilerServices.CallerMemberName] string caller = "") {
+        return base.Invoke(OperationName(caller), parameters);
+    }
+    
+    private System.IAsyncResult BeginInvoke(string methodName, object[] parameters, System.AsyncCallback callback, object asyncState, [System.Runtime.CompilerServices.CallerMemberName] string caller = "") {
+        return base.BeginInvoke(OperationName(caller), parameters, callback, asyncState);
+    }
+    
+    private void InvokeAsync(string methodName, object[] parameters, System.Threading.SendOrPostCallback callback, object userState, [System.Runtime.CompilerServices.CallerMemberName] string caller = "") {
+        base.InvokeAsync(OperationName(caller), parameters, callback, userState);
+    }
+    
+    private static string OperationName(string caller) {
+        if (caller.StartsWith("Begin", System.StringComparison.Ordinal)) {
+            return caller.Substring(5);
+        }
+        if (caller.EndsWith("Async", System.StringComparison.Ordinal)) {
+            return caller.Substring(0, (caller.Length - 5));
+        }
+        return caller;
     }
     
     private bool IsLocalFileSystemWebService(string url) {

@@ -25,9 +25,9 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
 	  InitializeComponent();
 
 	  ApplyLanguage();
-	  explorer.cca(ExplorerControl.DragState.Spreads);
-	  explorer.ccc(new EventHandler(OnExplorerSelection));
-	  explorer.ccn();
+	  explorer.SetDragState(ExplorerControl.DragState.Spreads);
+	  explorer.SetDoubleClickHandler(new EventHandler(OnExplorerSelection));
+	  explorer.LoadItems();
  }
  
  protected override void Dispose(bool disposing)
@@ -93,7 +93,7 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
  private void OnExplorerSelection(object sender, EventArgs e)
  {
   // An empty selection is ignored. Failures are shown to the user rather than rethrown.
-  try { if (explorer.gcw() != string.Empty) { mainForm.anm(explorer.gcw()); } } catch (Exception ex) { AppHelper.ght(this, ex.Message); }
+  try { if (explorer.GetSelectedPath() != string.Empty) { mainForm.anm(explorer.GetSelectedPath()); } } catch (Exception ex) { AppHelper.ght(this, ex.Message); }
  }
 
  private void OnFormClosing(object sender, CancelEventArgs e)
@@ -130,8 +130,8 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
  
  private void OnDataChanged(object sender, EventArgs e)
  {
-  explorer.gck();
-	 explorer.ccn();
+  explorer.ApplySettings();
+	 explorer.LoadItems();
  }
 
  private void ApplyLanguage()
@@ -147,7 +147,7 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
   // Text is set before the toolbar call because the toolbar takes it as its title.
   Text = Localizer.afp("frmDESIGN_SUBSET");
   toolbar.eqj(Text, ToolbarControl.IconKind.SPREADS_ICON);
-  explorer.cco();
+  explorer.RefreshTexts();
  }
  
  private delegate void VoidAction();

@@ -24,16 +24,16 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 			
 			ApplyLanguage();
 			
-			explorer.ccc(new EventHandler(OnExplorerSelection));
-			explorer.cca(ExplorerControl.DragState.Subset);
-			explorer.ccn();
+			explorer.SetDoubleClickHandler(new EventHandler(OnExplorerSelection));
+			explorer.SetDragState(ExplorerControl.DragState.Subset);
+			explorer.LoadItems();
 			
 		}
 		
 		private void OnExplorerSelection(object sender,EventArgs e)
 		{
 			// An empty selection is ignored. Errors are shown to the user, not rethrown.
-			try { if (explorer.gcw() != string.Empty) { mainForm.ann(explorer.gcw()); } } catch (Exception ex) { AppHelper.ght(this, ex.Message); }
+			try { if (explorer.GetSelectedPath() != string.Empty) { mainForm.ann(explorer.GetSelectedPath()); } } catch (Exception ex) { AppHelper.ght(this, ex.Message); }
 		}
 		
 		private void OnFormClosing(object sender, FormClosingEventArgs e)
@@ -59,8 +59,8 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 
 		private void OnDataChanged(object sender,EventArgs e)
 		{
-			explorer.gck();
-			explorer.ccn();
+			explorer.ApplySettings();
+			explorer.LoadItems();
 		}
 		
 		private void ApplyLanguage()
@@ -68,7 +68,7 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
    if(Program.IsRightToLeftCulture()) {RightToLeft = RightToLeft.Yes;} else {RightToLeft = RightToLeft.No;}
 			Text = Localizer.afp("FORM_SUBSET_HANDLER");
 			toolbar.eqj(Text,ToolbarControl.IconKind.SUBSET_ICON);
-			explorer.cco();
+			explorer.RefreshTexts();
 		}
 			
 		private delegate void VoidAction();

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 public sealed partial class TableEditDialog : RoundedBackgroundForm
 {
  private Em2013SoapClient soapClient;
- private bl pendingCallback;
+ private ChangeHandler pendingCallback;
 
  private global::System.ComponentModel.IContainer components;
 
@@ -21,25 +21,25 @@ public sealed partial class TableEditDialog : RoundedBackgroundForm
  private global::System.Windows.Forms.PictureBox pictureBox5;
  internal TableEditDialog()
  {
-  abs();
+  InitializeComponent();
  }
 
  /// <summary>
- /// With a null table the two loading steps are skipped, but abp still runs.
+ /// With a null table the two loading steps are skipped, but ApplyLanguage still runs.
  /// </summary>
  internal TableEditDialog(System.Data.DataTable table)
  {
-  abs();
+  InitializeComponent();
   // The painting handler is attached before any data is loaded.
-  resultsGrid.AddCellContentPainting(new System.Windows.Forms.DataGridViewCellPaintingEventHandler(abo));
+  resultsGrid.AddCellContentPainting(new System.Windows.Forms.DataGridViewCellPaintingEventHandler(PaintCellContent));
 
   if(table != null)
   {
-   abq(table);
-   abo(table);
+   LoadTable(table);
+   ShowCount(table);
   }
 
-  abp();
+  ApplyLanguage();
  }
 
  protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, System.Windows.Forms.Keys keyData)

@@ -23,7 +23,7 @@ internal sealed class TableStore : CachedDataSetBase
  /// Column 0 holds an int id and column 1 an int[] of values. The object[] rows built below rely on
  /// this order.
  /// </summary>
- protected override DataSet BuildSchema()
+ protected override DataSet CreateDataSet()
  {
   DataSet dataSet = new DataSet();
   table = dataSet.Tables.Add("");

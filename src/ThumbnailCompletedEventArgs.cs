@@ -1,12 +1,12 @@
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
 [System.Diagnostics.DebuggerStepThroughAttribute]
-public sealed class ThumbnailCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+public sealed class DataLoadedEventArgs2 : System.ComponentModel.AsyncCompletedEventArgs {
     private object[] results;
-    internal ThumbnailCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+    internal DataLoadedEventArgs2(object[] results, System.Exception exception, bool cancelled, object userState) : 
             base(exception, cancelled, userState) {
         this.results = results;
     }
-    public System.Data.DataSet GetDataSet() {
+    public System.Data.DataSet cxj() {
         this.RaiseExceptionIfNecessary();
         return ((System.Data.DataSet)(this.results[0]));
     }

@@ -168,7 +168,7 @@ internal sealed class WatermarkRenderer
                 Rectangle sourceRect = new Rectangle(0, 0, textBitmap.Width, textBitmap.Height);
                 resultGraphics.DrawImage(textBitmap, destRect, sourceRect, GraphicsUnit.Pixel);
                 cellRect = Rectangle.Empty;
-                icon = IconProvider.gfi();
+                icon = IconProvider.GetCellIcon();
                 random = new Random();
                 red = 0;
                 green = 0;

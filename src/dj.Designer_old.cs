@@ -229,7 +229,7 @@ internal sealed class SplashForm : Form
 	{
 		Application.DoEvents();
 
-		SettingsStore.GetValue("SplashDisplayed", DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		SettingsStore.SetValue("SplashDisplayed", DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
 		this.progressTimer = new System.Timers.Timer();
 		this.progressTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.progressTimer_Elapsed);

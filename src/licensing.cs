@@ -22,6 +22,8 @@ sealed class CultureSelectionForm : RoundedBackgroundForm
 
   private static string cultureflagshared_str;
 
+  private string culturename_str = string.Empty;
+
   public CultureSelectionForm()
 	{
 	  //
@@ -36,6 +38,7 @@ sealed class CultureSelectionForm : RoundedBackgroundForm
 	  // Required for Windows Form Designer support
 	  //
 	  InitializeComponent();
+	  culturename_str = culturename;
 
 	  try
 	  {
@@ -188,11 +191,11 @@ sealed class CultureSelectionForm : RoundedBackgroundForm
   {
   }
 
+  // The data folder, relative (AppHelper.SetDataFolder puts it under the user's documents): the
+  // program's own name.
   internal String BuildFolderPath()
   {
-    return label_processor.Text.Substring(0,8)+Convert.ToString(Path.DirectorySeparatorChar)+label_framever.Text.Substring(0,9)+
-      Convert.ToString(Path.DirectorySeparatorChar)+label_os.Text.Substring(0,3)+label_ram.Text.Substring(0,3)+
-      Convert.ToString(Path.DirectorySeparatorChar)+label_computer.Text.Substring(12,7);
+    return typeof(CultureSelectionForm).Assembly.GetName().Name;
   }
 
   internal void SetStatusText(string text)
@@ -202,8 +205,8 @@ sealed class CultureSelectionForm : RoundedBackgroundForm
 
   private void CultureSelectionForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
   {
-    //if nothing selected, cancel close
-    if (culture_list.SelectedIndex==-1)
+    //if nothing selected while there is a choice, cancel close
+    if (culture_list.SelectedIndex==-1 && culture_list.Items.Count>0)
     {
       e.Cancel=true;
     }
@@ -278,8 +281,13 @@ sealed class CultureSelectionForm : RoundedBackgroundForm
     return (base.ProcessCmdKey(ref msg, keyData));
   }
 
+  //with no language folder to choose from, the culture the form was given
   internal string GetSelectedCultureCode()
   {
+    if (culture_list.SelectedItem==null)
+    {
+      return(culturename_str);
+    }
     return(((LabelPair)culture_list.SelectedItem).GetSecond());
   }
 }

@@ -125,7 +125,7 @@ namespace App
     /// </summary>
     private void ParagraphCallback(bool isCharTop)
     {
-      string sequence = isCharTop ? LeftPane.GetText() : RightPane.GetText();
+      string sequence = isCharTop ? LeftPane.GetXaml() : RightPane.GetXaml();
       System.Windows.Documents.Section promptSection = new System.Windows.Documents.Section();
       foreach (System.Windows.Documents.Block block in XamlTextHelper.ParseBlocks(sequence))
       {
@@ -1003,6 +1003,38 @@ namespace App
     }
 
     /// <summary>
+    /// Moving with the left button down farther than the system drag distance from the press
+    /// starts dragging the page under the mouse, for WizDrop to place.
+    /// </summary>
+    private void WizMouseMove(object sender, MouseEventArgs e)
+    {
+      Vector moved = _startPoint - e.GetPosition(ItemList);
+      if (e.LeftButton != MouseButtonState.Pressed ||
+          (Math.Abs(moved.X) <= SystemParameters.MinimumHorizontalDragDistance &&
+           Math.Abs(moved.Y) <= SystemParameters.MinimumVerticalDragDistance))
+      {
+        return;
+      }
+
+      ChoicePage page = FindAnchestor(e.OriginalSource as DependencyObject);
+      if (page == null) { return; }
+      DragDrop.DoDragDrop(ItemList, new DataObject(StringLookup.Get(1635252499), page), DragDropEffects.Move);
+    }
+
+    /// <summary>
+    /// The page that holds the element, or null when the element is in none.
+    /// </summary>
+    private static ChoicePage FindAnchestor(DependencyObject current)
+    {
+      while (current != null)
+      {
+        if (current is ChoicePage page) { return page; }
+        current = current is Visual ? VisualTreeHelper.GetParent(current) : LogicalTreeHelper.GetParent(current);
+      }
+      return null;
+    }
+
+    /// <summary>
     /// Any edit in a page or in the result editor marks unsaved changes and enables the reload
     /// button, which saves them.
     /// </summary>
@@ -1044,8 +1076,8 @@ namespace App
     }
 
     /// <summary>
-    /// _formatRequest and _quickStartYesParameter take the StringTable text directly, without the
-    /// ResourceText lookup the others use.
+    /// _formatRequest and _quickStartYesParameter take the StringLookup text directly, without the
+    /// Localizer lookup the others use.
     /// </summary>
     internal void ApplyLocalizedText()
     {

@@ -43,6 +43,10 @@ namespace App
             {
                 get { return DisplayString; }
             }
+            public string GetEnumString()
+            {
+                return EnumString;
+            }
         }
 
         #region  [=====  Event Handling  =====]

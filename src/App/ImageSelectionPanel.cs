@@ -746,9 +746,9 @@ namespace App
                 {
                     System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(System.Drawing.Point.Empty, img.Size);
                     System.Drawing.RectangleF rect = new System.Drawing.RectangleF((float)rectangle.Left, (float)rectangle.Top, (float)rectangle.Width, (float)rectangle.Height);
-                    // The radius is width × percent / 100, and percent was already divided by 100.
-                    // A stored 10 on a 300-pixel card gives 300 × 0.1 / 100 = 0.3.
-                    using (Drawing2D.GraphicsPath graphicsPath = RoundedPathFactory.atw(rect, rectangle.Width * cornerPercent / 100f))
+                    // The radius is width × percent / 100; percent was already divided by 100.
+                    // A stored 10 on a 300-pixel card gives 300 × 0.1 = 30.
+                    using (Drawing2D.GraphicsPath graphicsPath = RoundedPathFactory.atw(rect, rectangle.Width * cornerPercent))
                     using (Drawing2D.GraphicsPath path1 = new Drawing2D.GraphicsPath())
                     {
                         // GraphicsPath fills in Alternate mode by default, so only the area

@@ -352,7 +352,7 @@ namespace App
             }
 
             string app_version = WinForms.Application.ProductVersion;
-            this.registration_client.ProgramRegistration11Async(this.NameBox.Text, this.machine_key_part1, this.machine_key_part2, this.machine_key, this.program_key, this.EmailBox.Text, this.PasswordBox.Password, app_version, do_final_discogressive, Guid.NewGuid().ToString());
+            this.registration_client.ProgramRegistration11Async(this.NameBox.Text, this.machine_key_part1, this.machine_key_part2, this.machine_key, this.program_key, this.EmailBox.Text, this.ShowPasswordCheck.IsChecked == true ? this.PasswordBox.Password : this.PasswordTextBox.Text, app_version, do_final_discogressive, Guid.NewGuid().ToString());
         }
 
         private void set_language()

@@ -76,7 +76,7 @@ namespace App
 			return new FileRecord
 			{
 				Title = NameBox.Text,
-				Description = Source.GetContent(),
+				Description = Source.GetXaml(),
 				Category = ValueBox.Text,
 				Source = PathLabel.Text
 			};
@@ -130,7 +130,7 @@ namespace App
 		{
 			InitializeComponent();
 			LocalizeTexts();
-			StatusPanel.ShowMessage(Localizer.Translate(StringLookup.Get(1635221975)), ToolbarControl.IconKind.READING_ICON);
+			StatusPanel.SetTitle(Localizer.Translate(StringLookup.Get(1635221975)), ToolbarControl.IconKind.READING_ICON);
 			DataObject.AddPastingHandler(FileNameBox, OnFileNamePasting);
 			ConfirmButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringLookup.Get(1635229488))));
 			ExportButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringLookup.Get(1635229542))));

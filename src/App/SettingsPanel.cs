@@ -87,7 +87,7 @@ namespace App
             cboButtonLayout.SelectedIndex = intButtonLayout;
 
             // get background color... convert from String -> Drawing.Color -> Windows.Color
-            System.Windows.Media.Color objColor = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(AppHelper.ParseInt(SettingsStore.GetValue(StringLookup.GetString(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+            System.Windows.Media.Color objColor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ParseInt(SettingsStore.GetValue(StringLookup.GetString(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
 
             // set background color
             bdrSelectedTarotDeck.BorderBrush = new System.Windows.Media.SolidColorBrush(objColor);
@@ -506,7 +506,7 @@ namespace App
                     // The setting is written before the shell is asked to apply the background
                     // colour. The panel border is then set to the same colour.
                     SettingsStore.SetValue(StringLookup.GetString(1635225788), objNew.Value.ToArgb());
-                    objColor = WpfInteropHelper.ToMediaColor(objNew.Value);
+                    objColor = WpfInteropHelper.ToDrawingColor(objNew.Value);
                     this.bdrBackgroundColor.Background = new System.Windows.Media.SolidColorBrush(objColor);
                     AppHelper.HostForm.GetShell().ApplyBackgroundColor();
                     this.bdrSelectedTarotDeck.BorderBrush = new System.Windows.Media.SolidColorBrush(objColor);
@@ -1169,14 +1169,14 @@ namespace App
             if (this.chkDefaultTransparency.IsChecked.GetValueOrDefault())
             {
                 this.sldDefaultTransparency.IsEnabled = true;
-                this.sldDefaultTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToMediaColor(System.Drawing.SystemColors.Window));
+                this.sldDefaultTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToDrawingColor(System.Drawing.SystemColors.Window));
                 if (!this.mblnInitializing)
                     SettingsStore.SetValue(StringLookup.GetString(1635240196), StringLookup.GetString(1635227585));
             }
             else
             {
                 this.sldDefaultTransparency.IsEnabled = false;
-                this.sldDefaultTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToMediaColor(System.Drawing.SystemColors.Control));
+                this.sldDefaultTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToDrawingColor(System.Drawing.SystemColors.Control));
                 if (!this.mblnInitializing)
                     SettingsStore.SetValue(StringLookup.GetString(1635240196), StringLookup.GetString(1635227605));
             }
@@ -1192,12 +1192,12 @@ namespace App
             if (this.chkUseTransparency.IsChecked.GetValueOrDefault())
             {
                 this.sldTransparency.IsEnabled = true;
-                this.sldTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToMediaColor(System.Drawing.SystemColors.Window));
+                this.sldTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToDrawingColor(System.Drawing.SystemColors.Window));
             }
             else
             {
                 this.sldTransparency.IsEnabled = false;
-                this.sldTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToMediaColor(System.Drawing.SystemColors.Control));
+                this.sldTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToDrawingColor(System.Drawing.SystemColors.Control));
             }
 
             if (!this.mblnInitializing && ucOptions_Validate_Is_Different_From(StringLookup.GetString(1635240196), this.chkUseTransparency.IsChecked))
@@ -1517,7 +1517,7 @@ namespace App
                     this.radHostOptionOff.IsChecked = !this.radHostOptionOn.IsChecked;
 
                     this.chkUseGlobalImages.IsChecked = (string)SettingsStore.GetValue(StringLookup.GetString(1635240611), StringLookup.GetString(1635227605)) == StringLookup.GetString(1635227585);
-                    this.chkDisplayNumeralCardsInLayouts.IsChecked = (string)SettingsStore.GetValue(StringLookup.GetString(1635250834), StringLookup.GetString(1635227605)) == StringLookup.GetString(1635227585);
+                    this.chkDisplayNumeralCardsInLayouts.IsChecked = (string)SettingsStore.GetValue(StringLookup.GetString(1635240476), StringLookup.GetString(1635227605)) == StringLookup.GetString(1635227585);
                     this.chkSingleWindow.IsChecked = (string)SettingsStore.GetValue(StringLookup.GetString(1635240664), StringLookup.GetString(1635227605)) == StringLookup.GetString(1635227585);
                     this.chkRememberWindow.IsChecked = (string)SettingsStore.GetValue(StringLookup.GetString(1635240254), StringLookup.GetString(1635227585)) == StringLookup.GetString(1635227585);
                     this.chkAnimateCards.IsChecked = (string)SettingsStore.GetValue(StringLookup.GetString(1635240425), StringLookup.GetString(1635227605)) == StringLookup.GetString(1635227585);
@@ -1810,6 +1810,28 @@ namespace App
         internal System.Windows.Controls.ComboBox GetViewModeCombo()
         {
             return this.cboButtonLayout;
+        }
+
+        // Subscriptions of the windows that follow these changes (PreviewForm, SpreadsWindow,
+        // CollectionForm, SubsetWindow).
+        internal void ebi(EventHandler handler)
+        {
+            this.PreviewChanged += handler;
+        }
+
+        internal void ebk(EventHandler handler)
+        {
+            this.OptionsChanged += handler;
+        }
+
+        internal void ebo(EventHandler handler)
+        {
+            this.CardFolderChanged += handler;
+        }
+
+        internal void ebq(EventHandler handler)
+        {
+            this.BackFolderChanged += handler;
         }
 
         /// <summary>

@@ -309,6 +309,25 @@ namespace App
             contextMenu.IsOpen = true;
         }
 
+        /// <summary>
+        /// Shows or hides the group of the clicked menu item, stores the choice LayoutToolbar reads
+        /// and lays the toolbar out again.
+        /// </summary>
+        private void eki(object sender, RoutedEventArgs e)
+        {
+            MenuItem menuItem = (MenuItem)sender;
+            menuItem.IsChecked = !menuItem.IsChecked;
+            Border[] array = new Border[] { this.toolsBorder, this.folderBorder, this.recentBorder, this.progressBorder, this.listBorder, this.tipsBorder, this.privacyBorder, this.reportBorder, this.secondaryBorder };
+            foreach (Border border in array)
+            {
+                if (Operators.CompareString(StringLookup.aav(1635194997) + border.Name.Substring(3), menuItem.Name, false) == 0)
+                {
+                    SettingsStore.gar(border.Name + StringLookup.aav(1635194985), menuItem.IsChecked ? StringLookup.aav(1635250218) : StringLookup.aav(1635196046));
+                }
+            }
+            this.LayoutToolbar();
+        }
+
         private void MoveUpButton_Click(object sender, RoutedEventArgs e)
         {
             try
@@ -502,7 +521,7 @@ namespace App
             SettingsStore.gar(StringLookup.aav(1635237926), Convert.ToString((int)this.viewMode));
             if (AppHelper.dbi.fwd() != null)
             {
-                AppHelper.dbi.fwd().gfd().gku().SelectedIndex = this.viewModeCombo.SelectedIndex;
+                AppHelper.dbi.fwd().gfd().GetViewModeCombo().SelectedIndex = this.viewModeCombo.SelectedIndex;
             }
         }
 
@@ -1411,9 +1430,9 @@ namespace App
 
         public enum ViewMode
         {
-            None,
+            TOP_DECK_ROW,
             UnderTray,
-            UnderForm,
+            TOP_DECK_COLUMN,
             UnderMouse
         }
     }

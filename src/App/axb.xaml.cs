@@ -141,9 +141,10 @@ namespace App
         internal void UpdatePosition(int j)
         {
             PositionLabel.Text = (j).ToString(StringLookup.Get(1635227755));
-            // Prev is disabled only at 0 and Next only at 78. Every other value enables both.
+            // Prev is disabled at the first page and Next at the last page of the host's deck.
+            MainForm7 m = this.GetParentForm() as MainForm7;
             PrevButton.IsEnabled = j != 0;
-            NextButton.IsEnabled = !(j == 78);
+            NextButton.IsEnabled = m != null && j < m.GetPageCount() - 1;
         }
 
         internal void UpdateButtons(int j)

@@ -1,0 +1,72 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using System.Windows.Forms.Integration;
+using App;
+
+/// <summary>
+/// The login and registration window: hosts the WPF App.LoginPanel, which closes this window
+/// when it is done. The session it leaves behind holds the registration reply's pending table.
+/// </summary>
+internal sealed class MainForm2 : Form
+{
+	private System.ComponentModel.IContainer components;
+
+	private ElementHost elementHost;
+
+	private LoginPanel loginPanel;
+
+	internal MainForm2()
+	{
+		this.InitializeComponent();
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && this.components != null)
+		{
+			this.components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
+	private void InitializeComponent()
+	{
+		this.elementHost = new System.Windows.Forms.Integration.ElementHost();
+		this.loginPanel = new App.LoginPanel();
+		this.SuspendLayout();
+		// 
+		// elementHost
+		// 
+		this.elementHost.Dock = System.Windows.Forms.DockStyle.Fill;
+		this.elementHost.Location = new System.Drawing.Point(0, 0);
+		this.elementHost.Name = "elementHost";
+		this.elementHost.Size = new System.Drawing.Size(480, 420);
+		this.elementHost.TabIndex = 0;
+		this.elementHost.Child = this.loginPanel;
+		// 
+		// MainForm2
+		// 
+		this.ClientSize = new System.Drawing.Size(480, 420);
+		this.Controls.Add(this.elementHost);
+		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+		this.Name = "MainForm2";
+		this.ShowInTaskbar = false;
+		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+		this.ResumeLayout(false);
+	}
+
+	internal MainForm2 GetSession()
+	{
+		return this;
+	}
+
+	/// <summary>
+	/// The table the registration reply sent back for the user to review (its second table), or
+	/// null when there is none.
+	/// </summary>
+	internal DataTable GetPendingTable()
+	{
+		return this.loginPanel.GetResultTable();
+	}
+}

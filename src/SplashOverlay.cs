@@ -1,0 +1,148 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Windows.Forms.Integration;
+using App;
+
+/// <summary>
+/// The options window: hosts the WPF App.SettingsPanel for the deck window that last opened it.
+/// One instance is shared by all deck windows; closing it only hides it while hideOnClose is set.
+/// </summary>
+internal sealed class SplashOverlay : Form
+{
+	private System.ComponentModel.IContainer components;
+
+	private ElementHost elementHost;
+
+	private SettingsPanel settingsPanel;
+
+	private bool hideOnClose;
+
+	internal SplashOverlay(bool hideOnClose)
+	{
+		this.hideOnClose = hideOnClose;
+		this.InitializeComponent();
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && this.components != null)
+		{
+			this.components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
+	private void InitializeComponent()
+	{
+		this.elementHost = new System.Windows.Forms.Integration.ElementHost();
+		this.settingsPanel = new App.SettingsPanel();
+		this.SuspendLayout();
+		// 
+		// elementHost
+		// 
+		this.elementHost.Dock = System.Windows.Forms.DockStyle.Fill;
+		this.elementHost.Location = new System.Drawing.Point(0, 0);
+		this.elementHost.Name = "elementHost";
+		this.elementHost.Size = new System.Drawing.Size(800, 600);
+		this.elementHost.TabIndex = 0;
+		this.elementHost.Child = this.settingsPanel;
+		// 
+		// SplashOverlay
+		// 
+		this.ClientSize = new System.Drawing.Size(800, 600);
+		this.Controls.Add(this.elementHost);
+		this.KeyPreview = true;
+		this.Name = "SplashOverlay";
+		this.ShowInTaskbar = false;
+		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+		this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SplashOverlay_FormClosing);
+		this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SplashOverlay_KeyDown);
+		this.Load += new System.EventHandler(this.SplashOverlay_Load);
+		this.Move += new System.EventHandler(this.SplashOverlay_MoveOrResize);
+		this.Resize += new System.EventHandler(this.SplashOverlay_MoveOrResize);
+		this.ResumeLayout(false);
+	}
+
+	private void SplashOverlay_FormClosing(object sender, FormClosingEventArgs e)
+	{
+		if (this.hideOnClose && e.CloseReason == CloseReason.UserClosing)
+		{
+			this.Visible = false;
+			e.Cancel = true;
+		}
+	}
+
+	private void SplashOverlay_KeyDown(object sender, KeyEventArgs e)
+	{
+		AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e);
+	}
+
+	private void SplashOverlay_Load(object sender, EventArgs e)
+	{
+		AppHelper.RestoreWindowPosition(this);
+	}
+
+	private void SplashOverlay_MoveOrResize(object sender, EventArgs e)
+	{
+		AppHelper.SaveWindowPosition(this);
+	}
+
+	/// <summary>Points the options at a deck window: its deck settings are the ones edited.</summary>
+	internal void Initialise(MainForm deck)
+	{
+		this.settingsPanel.ucOptions_Initialize_Form(deck);
+	}
+
+	internal SettingsPanel GetSettingsPanel()
+	{
+		return this.settingsPanel;
+	}
+
+	/// <summary>Asks every window that follows the options to refresh.</summary>
+	internal void RaiseRefresh()
+	{
+		this.settingsPanel.RaiseRefreshRequested();
+	}
+
+	internal void AddConfigChangedHandler(EventHandler handler)
+	{
+		this.settingsPanel.OptionsChanged += handler;
+	}
+
+	/// <summary>The notes of one profile were saved: the deck windows show that profile again.</summary>
+	internal void SetProfile(ColorProfile profile)
+	{
+		foreach (Form form in AppHelper.MainWindow.GetSpreadForm().OwnedForms)
+		{
+			if (form is MainForm deck)
+			{
+				deck.SetProfile(profile);
+			}
+		}
+	}
+
+	/// <summary>The selected tab, and the selected inner tab of the deck and global pages (help pages).</summary>
+	internal int GetSelectedTab()
+	{
+		return this.settingsPanel.GetSelectedTabIndex();
+	}
+
+	internal int GetSelectedDeckTab()
+	{
+		return this.settingsPanel.GetSelectedDeckTabIndex();
+	}
+
+	internal int GetSelectedGlobalTab()
+	{
+		return this.settingsPanel.GetSelectedGlobalTabIndex();
+	}
+
+	internal SettingsPanel gfd() => this.GetSettingsPanel();
+	internal SplashOverlay CoordinatingFormSettingsChange() => this;
+	internal void addHandler(EventHandler handler) => this.AddConfigChangedHandler(handler);
+	internal void gfe() => this.RaiseRefresh();
+	internal int gfc() => this.GetSelectedTab();
+	internal int cxo() => this.GetSelectedDeckTab();
+	internal int cxp() => this.GetSelectedGlobalTab();
+}

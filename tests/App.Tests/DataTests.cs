@@ -1,0 +1,203 @@
+using System;
+using System.Data;
+using System.IO;
+using Xunit;
+
+namespace App.Tests
+{
+	/// <summary>The data stores: each keeps one DataSet in an XML file through CachedDataSetBase.</summary>
+	public class DataTests : IDisposable
+	{
+		// Column names as the program looks them up: card title, text and notes; card index.
+		static readonly string Title = StringLookup.Get(1635196186), Text = StringLookup.Get(1635227688);
+		static readonly string Notes = StringLookup.Get(1635196165), Index = StringLookup.Get(1635227538);
+
+		readonly string folder = Path.Combine(Path.GetTempPath(), "DataTests" + Guid.NewGuid().ToString("N"));
+
+		public DataTests()
+		{
+			Directory.CreateDirectory(this.folder);
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(this.folder, true);
+		}
+
+		string PathOf(string name)
+		{
+			return Path.Combine(this.folder, name);
+		}
+
+		[Fact]
+		public void CardTextsEditedInTheDeckWindowAreSavedAndReadBackFromTheirFile()
+		{
+			// As MainForm8 does: create the missing file, write a card, save; then as the hover and NotesForm read it.
+			string path = PathOf("cards.xml");
+			DataStore store = new DataStore();
+			store.axl(path);
+			Assert.True(System.IO.File.Exists(path));
+			store.afb(3, "text", "title");
+			store.afc(3, "notes", "title2");
+			Assert.True(store.fvm());
+
+			DataStore reader = new DataStore();
+			reader.fzo(path);
+			DataRowView card = reader.afb(3);
+			Assert.Equal(new object[] { 3, "title2", "text", "notes" }, new[] { card[Index], card[Title], card[Text], card[Notes] });
+			// A card without a row reads as an empty one; NotesForm's saves write the file at once.
+			Assert.Equal(DBNull.Value, reader.afb(7)[Text]);
+			reader.SaveNote(7, "upright");
+			reader.SaveSecondaryNote(7, "reversed");
+			DataStore again = new DataStore();
+			again.Open(path);
+			Assert.Equal(new object[] { "upright", "reversed" }, new[] { again.afb(7)[Text], again.afb(7)[Notes] });
+		}
+
+		[Fact]
+		public void AMissingFileLoadsAsTheEmptySchemaAndAFailedSaveIsReported()
+		{
+			string path = PathOf("recent.xml");
+			RecentItemList recent = new RecentItemList();
+			recent.Load(path);
+			Assert.Equal(0, recent.GetView().Count);
+			Assert.True(recent.SaveRecentItem("a"));
+			Assert.True(recent.SaveRecentItem("b"));
+			RecentItemList reader = new RecentItemList();
+			reader.LoadFromFile(path);
+			Assert.Equal(10, reader.GetView().Count);
+			Assert.Equal("b", reader.GetView()[0][1]);
+
+			RecentItemList lost = new RecentItemList();
+			lost.Create(Path.Combine(this.folder, "missing", "recent.xml"));
+			Assert.False(lost.SaveRecentItem("a"));
+		}
+
+		[Fact]
+		public void DeckSettingsNotesAndLayoutStoresKeepTheirRowsInTheirFiles()
+		{
+			// Per-deck settings: nothing to set before the row is saved; a set value is committed and saved.
+			string settings = PathOf("deck.xml");
+			ConfigDataStore deck = new ConfigDataStore();
+			deck.Load(settings);
+			Assert.False(deck.SetValue(StringLookup.Get(1635229030), 5));
+			Assert.True(deck.SaveSettings("title", 25, true, 0));
+			Assert.True(deck.SetValue(StringLookup.Get(1635229030), 7));
+			ConfigDataStore deckReader = new ConfigDataStore();
+			deckReader.axm(settings);
+			Assert.True(deckReader.IsEnabled());
+			Assert.Equal(7, deckReader.GetValue(StringLookup.Get(1635229030), 0));
+
+			// The deck's image settings: the first set adds the row.
+			string images = PathOf("images.xml");
+			ConfigFile imageSettings = new ConfigFile();
+			imageSettings.Load(images);
+			Assert.Equal("none", imageSettings.GetValue(StringLookup.Get(1635248493), "none"));
+			imageSettings.SetValue(StringLookup.Get(1635248493), "back.png");
+			ConfigFile imageReader = new ConfigFile();
+			imageReader.Load(images);
+			Assert.Equal("back.png", imageReader.GetValue(StringLookup.Get(1635248493), "none"));
+
+			// Reading notes.
+			string notes = PathOf("notes.xml");
+			NoteDatabase database = new NoteDatabase();
+			database.Open(notes);
+			database.InsertSetting(2, "xaml", 0, 1, 2, false, 0);
+			NoteDatabase notesReader = new NoteDatabase();
+			notesReader.Open(notes);
+			Assert.Equal("xaml", notesReader.GetNoteView()[0]["NoteText"]);
+
+			// Reading-wizard layout: SetFileName loads the saved row, so SetBounds right after it finds it.
+			string layout = PathOf("layout.xml");
+			SettingsDataSetProvider writer = new SettingsDataSetProvider();
+			writer.SetFileName(layout);
+			writer.SaveRecord("a", "b", 1, "c", true, false, 2, "d", true, true, 3, "e", false, false, 4, "f", "g", true);
+			SettingsDataSetProvider reorder = new SettingsDataSetProvider();
+			reorder.SetFileName(layout);
+			reorder.SetBounds(40, 10, 20, 30);
+			SettingsDataSetProvider layoutReader = new SettingsDataSetProvider();
+			layoutReader.Load(layout);
+			DataRowView row = layoutReader.CreateView()[0];
+			Assert.Equal(new object[] { 1, "a", 10, 20, 30, 40 }, new[] { row[0], row[1], row[3], row[7], row[11], row[15] });
+		}
+
+		[Fact]
+		public void StackFileIsWrittenAndReadBackAndRewrittenWhole()
+		{
+			// As ImageSelectionPanel writes a new stack and WorkspaceItem reads it.
+			string path = PathOf("stack.xml");
+			DeckLoader writer = new DeckLoader();
+			writer.axl(path);
+			writer.bli();
+			writer.bli(2);
+			writer.bli(7);
+			writer.bli("Deck");
+			Assert.True(writer.bli(2, SourceKind.PlayingCards));
+
+			DeckLoader reader = new DeckLoader();
+			reader.fzo(path);
+			Assert.Equal(new[] { 2, 7 }, new[] { (int)reader.gax().Rows[0][Index], (int)reader.gax().Rows[1][Index] });
+			Assert.Equal("Deck", reader.gav());
+			Assert.Equal(SourceKind.PlayingCards, reader.gay());
+
+			// Saving again without a deck drops the old cards and deck.
+			reader.bli();
+			reader.bli(4);
+			reader.bli(1, SourceKind.Numbered);
+			DeckLoader again = new DeckLoader();
+			again.fzo(path);
+			Assert.Equal(1, again.gax().Rows.Count);
+			Assert.Equal(string.Empty, again.gav());
+			Assert.Equal(SourceKind.Numbered, again.gay());
+		}
+
+		[Fact]
+		public void SpreadFileViewsFindTheirTablesByColumnAndTheCultureIsSetInMemory()
+		{
+			DataSet spread = new DataSet();
+			DataTable slots = spread.Tables.Add("s");
+			slots.Columns.Add(StringLookup.Get(1635221628));
+			slots.Rows.Add("first");
+			slots.Rows.Add("second");
+			DataTable header = spread.Tables.Add("h");
+			header.Columns.Add(StringLookup.Get(1635247212));
+			header.Rows.Add("title");
+			DataTable pages = spread.Tables.Add("p");
+			pages.Columns.Add(StringLookup.Get(1635246562), typeof(float));
+			pages.Rows.Add(0.5f);
+			string path = PathOf("spread.xml");
+			spread.WriteXml(path, XmlWriteMode.WriteSchema);
+
+			ConfigNode node = new ConfigNode();
+			node.LoadFile(path);
+			Assert.Equal("title", node.GetHeaderView()[0][0]);
+			Assert.Equal(0.5f, node.GetPageView()[0][0]);
+			Assert.Same(node.GetPageTable(), node.GetPageView().Table);
+			Assert.Equal("second", node.GetCardsView()[1][0]);
+			Assert.Same(node.GetSlotTable(), node.GetSlotView().Table);
+
+			node.SetCulture("en   ");
+			Assert.Equal("en   ", node.GetDataSet().Tables["h"].Rows[0]["culture"]);
+			ConfigNode reader = new ConfigNode();
+			reader.Open(path);
+			Assert.False(reader.GetDataSet().Tables["h"].Columns.Contains("culture"));
+		}
+
+		[Fact]
+		public void CardNameListsHoldEveryCardAndTheOrderOptionSwapsTrumpsEightAndEleven()
+		{
+			string[] tarot = CardCatalog.GetStandardNames();
+			Assert.Equal(78, tarot.Length);
+			Assert.Equal(54, CardCatalog.gdx().Length);
+			CardCatalog.SetSwapped(true);
+			try
+			{
+				Assert.Equal(new[] { tarot[11], tarot[8] }, new[] { CardCatalog.civ()[8], CardCatalog.civ()[11] });
+			}
+			finally
+			{
+				CardCatalog.SetSwapped(false);
+			}
+		}
+	}
+}

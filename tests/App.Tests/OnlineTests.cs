@@ -1,0 +1,147 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+namespace App.Tests
+{
+	/// <summary>
+	/// The online parts through the program's own SOAP clients, against the stand-in server of
+	/// stubs/SoapStub started on a free loopback port. Replies the windows wait for are taken from the
+	/// same completion events and event-args classes the windows subscribe to.
+	/// </summary>
+	[Collection("process state")]
+	public sealed class OnlineTests : IDisposable
+	{
+		private readonly SoapStub.StubServer server;
+
+		public OnlineTests()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			this.server = new SoapStub.StubServer(port);
+			this.server.Start();
+			Tarot.Properties.Settings.Default["ShareHelperServiceUrl"] = this.server.BaseUrl + "ShareHelper2013.asmx";
+			Tarot.Properties.Settings.Default["Em2013ServiceUrl"] = this.server.BaseUrl + "Em2013.asmx";
+			Tarot.Properties.Settings.Default["DataServiceUrl"] = this.server.BaseUrl + "SpreadLibrary.asmx";
+		}
+
+		public void Dispose()
+		{
+			this.server.Dispose();
+		}
+
+		[Fact]
+		public void SharedDecksAreSharedListedCommentedAndDeletedByTheirOwner()
+		{
+			ShareHelperClient client = new ShareHelperClient();
+			Assert.Equal(0, client.CheckDeckForDuplicates("Major Arcana"));
+			int fileId = int.Parse(client.UploadDeck(7, "seven", new byte[] { 80, 75, 5, 6 }, null, "Major Arcana", "Me", "seven", 0, false, 4, false, true, "first"));
+			Assert.Equal(1, client.CheckDeckForDuplicates("major arcana"));
+
+			DataLoadedEventArgs2 listed = Await<DataLoadedEventArgs2>(h => client.AddGetSharedDecks2016Completed(new GetSharedDecks2016CompletedEventHandler(h)), () => client.GetSharedDecks2016Async(7, "seven", Guid.NewGuid().ToString()));
+			DataRow deck = listed.cxj().Tables[0].Rows[0];
+			Assert.Equal(fileId, deck[StringLookup.aav(1635159321)]);
+			Assert.Equal("Major Arcana", deck[StringLookup.aav(1635200623)]);
+			Assert.Equal(4, deck[StringLookup.aav(1635159383)]);
+			Assert.Empty(client.GetSharedDecks2016(8, "eight").Tables[0].Rows);
+
+			client.InsertComment(8, "eight", fileId, "Lovely cards");
+			DataSetLoadCompletedEventArgs comments = Await<DataSetLoadCompletedEventArgs>(h => client.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler2(h)), () => client.GetCommentsAsync(fileId, null));
+			Assert.Equal(new object[] { "eight", "Lovely cards" }, new object[] { comments.GetDataSet().Tables[0].Rows[0][0], comments.GetDataSet().Tables[0].Rows[0][1] });
+			AsyncCompletedEventArgs refused = Await<AsyncCompletedEventArgs>(h => client.AddInsertCommentCompleted(new InsertCommentCompletedEventHandler(h)), () => client.InsertCommentAsync(8, "eight", fileId + 100, "lost", null));
+			Assert.NotNull(refused.Error);
+
+			Assert.Equal(string.Empty, client.DeleteDeck(8, "eight", "Major Arcana"));
+			StringCompletedEventArgs3 deleted = Await<StringCompletedEventArgs3>(h => client.AddDeleteDeckCompleted(new DeleteDeckCompletedEventHandler(h)), () => client.DeleteDeckAsync(7, "seven", "Major Arcana", "guid" + StringLookup.aav(1635159366) + "Major Arcana"));
+			Assert.Equal(StringLookup.aav(1635200541), deleted.ResultText());
+			Assert.Empty(client.GetSharedDecks2016(7, "seven").Tables[0].Rows);
+		}
+
+		[Fact]
+		public void SpreadsAreUploadedSearchedOpenedAndDeletedByTheirOwner()
+		{
+			DataService service = new DataService();
+			DataSet spread = new DataSet("Love question");
+			DataTable cards = spread.Tables.Add("Cards");
+			cards.Columns.Add("culture");
+			cards.Rows.Add("en   ");
+			cards.Rows.Add("en   ");
+			cards.Rows.Add("en   ");
+			AsyncCompletedEventArgs uploaded = Await<AsyncCompletedEventArgs>(h => service.SetCompletionListener(new CompletionListener(h)), () => service.UploadSpReadingAsync("Celtic Cross", spread, 7, Guid.NewGuid().ToString()));
+			Assert.Null(uploaded.Error);
+			service.UploadSpReading("Horseshoe", spread, 8);
+
+			ExportCompletedEventArgs found = Await<ExportCompletedEventArgs>(h => service.SetProgressListener(new ProgressListener(h)), () => service.SearchSpAsync(-1, "celtic", 1, 100, string.Empty, "en", 1, Guid.NewGuid().ToString()));
+			DataRow row = found.GetDataSet().Tables[0].Rows[0];
+			DataRow counters = found.GetDataSet().Tables[1].Rows[0];
+			Assert.Equal(new object[] { "Celtic Cross", 3, 7, "en" }, new object[] { row[strings.cPageName], row[strings.cCardsName], row[strings.cReadingUserID], row["culture"] });
+			Assert.Equal(new object[] { 1, 1, 1 }, new object[] { counters[strings.RecordsRead], counters[strings.TotalState], counters[strings.RecordsShown] });
+			Assert.Equal(2, service.SearchSp(3, string.Empty, 1, 100, "love", string.Empty, 1).Tables[0].Rows.Count);
+			Assert.Empty(service.SearchSp(2, string.Empty, 1, 100, string.Empty, string.Empty, 1).Tables[0].Rows);
+			Assert.Empty(service.SearchSp(-1, string.Empty, 1, 100, string.Empty, "fr", 1).Tables[0].Rows);
+			DataSet secondPage = service.SearchSp(-1, string.Empty, 2, 1, string.Empty, string.Empty, 1);
+			Assert.Equal("Horseshoe", secondPage.Tables[0].Rows[0][strings.cPageName]);
+			Assert.Equal(2, secondPage.Tables[1].Rows[0][strings.RecordsRead]);
+
+			int id = (int)row[strings.iSp_ID];
+			LegacyDataSetCompletedEventArgs opened = Await<LegacyDataSetCompletedEventArgs>(h => service.SetErrorListener(new ErrorListener(h)), () => service.GetSearchSpResultsAsync(id, Guid.NewGuid().ToString()));
+			Assert.Equal(3, opened.GetDataSet().Tables["Cards"].Rows.Count);
+
+			Assert.Equal(string.Empty, service.DeleteSpReading(id, 8, "machine"));
+			StringResultCompletedArgsAlt deleted = Await<StringResultCompletedArgsAlt>(h => service.SetCancelListener(new CancelListener(h)), () => service.DeleteSpReadingAsync(id, 7, "machine", Guid.NewGuid().ToString()));
+			Assert.Equal(strings.DeleteOk, deleted.GetValue());
+			Assert.Empty(service.SearchSp(-1, "celtic", 1, 100, string.Empty, string.Empty, 1).Tables[0].Rows);
+		}
+
+		[Fact]
+		public void MembersAreListedAndTheirProfileUpdatedWhileRegistrationAndUnlockCodesAreRefused()
+		{
+			Em2013SoapClient client = new Em2013SoapClient();
+			BoolCompletedEventArgs updated = Await<BoolCompletedEventArgs>(h => client.SubscribeUpdateUserPlusWithImagesCompleted(new ProfileStatusHandler(h)), () => client.UpdateUserPlusWithImagesAsync(7, "seven", "Seven Sages", "Seven", "Reader", true, "White", "Black", "About me", false, new byte[] { 1, 2, 3 }, new byte[] { 1 }, true, Guid.NewGuid().ToString()));
+			Assert.True(updated.GetBoolResult());
+			Assert.True(client.UpdateUserPlusWithImages(7, "seven", "Seven Sages", "Seven", "Reader", true, "White", "Navy", "Changed", false, null, null, false));
+
+			DataSetCompletedEventArgs4 members = Await<DataSetCompletedEventArgs4>(h => client.SubscribeGetUsersCompleted(new GetUsersCompletedEventHandler(h)), () => client.GetUsersAsync(Guid.NewGuid().ToString()));
+			Assert.Equal("seven", members.GetDataSet().Tables[0].Rows[0][StringLookup.Get(1635163702)]);
+			DataSetResultEventArgs2 own = Await<DataSetResultEventArgs2>(h => client.SubscribeGetUserForUserWithThumbCompleted(new GetUserForUserWithThumbCompletedEventHandler(h)), () => client.GetUserForUserWithThumbAsync("seven", 7, Guid.NewGuid().ToString()));
+			DataRow profile = own.GetDataSet().Tables[0].Rows[0];
+			Assert.Equal(new object[] { "Seven", "Navy", "Changed" }, new object[] { profile[StringLookup.Get(1635190104)], profile[StringLookup.Get(1635164113)], profile[StringLookup.Get(1635164081)] });
+			Assert.Equal(new byte[] { 1, 2, 3 }, profile[StringLookup.Get(1635163938)]);
+			Assert.Empty(client.GetUserForUserWithThumb("eight", 8).Tables[0].Rows);
+
+			DataSetCompletedEventArgs5 registration = Await<DataSetCompletedEventArgs5>(h => client.SubscribeProgramRegistration11Completed(new ChangeHandler(h)), () => client.ProgramRegistration11Async("name", "a", "b", "ab", "key", "me@example.org", new string('x', 36), "1.0", false, Guid.NewGuid().ToString()));
+			Assert.True(Convert.ToInt32(registration.GetDataSet().Tables[0].Rows[0][StringLookup.Get(1635247672)]) < 0);
+			StringCompletedEventArgs unlock = Await<StringCompletedEventArgs>(h => client.SubscribeRequestUnlockCodeCompleted(new CompletedCallback(h)), () => client.RequestUnlockCodeAsync("en", "me@example.org", 0, Guid.NewGuid().ToString()));
+			Assert.NotNull(unlock.Error);
+		}
+
+		/// <summary>
+		/// Starts a call and waits for the reply the client raises on its completion event. With no
+		/// synchronization context the reply comes on a pool thread, as it would off a window's.
+		/// </summary>
+		private static T Await<T>(Action<Action<object, T>> subscribe, Action start) where T : AsyncCompletedEventArgs
+		{
+			T reply = null;
+			ManualResetEvent done = new ManualResetEvent(false);
+			subscribe((sender, e) => { reply = e; done.Set(); });
+			SynchronizationContext saved = SynchronizationContext.Current;
+			SynchronizationContext.SetSynchronizationContext(null);
+			try
+			{
+				start();
+			}
+			finally
+			{
+				SynchronizationContext.SetSynchronizationContext(saved);
+			}
+			Assert.True(done.WaitOne(20000), typeof(T).Name + " never came");
+			return reply;
+		}
+	}
+}
