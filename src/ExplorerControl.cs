@@ -5,9 +5,9 @@ using System.Windows.Forms;
 
 /// <summary>
 /// The entry list of a side window. What it lists is set by its DragState: the decks with their
-/// first card as a picture (Thumbnails), the decks (Enabled), the spread files (Spreads), the stack
-/// files (Subset) or the saved deck selections (RELATED_PARTIES). An entry is named by its path
-/// relative to the folder of its kind.
+/// first card as a picture (Thumbnails), the decks (Enabled, and RELATED_PARTIES for the deck
+/// collection), the spread files (Spreads) or the stack files (Subset). An entry is named by its
+/// path relative to the folder of its kind.
 /// </summary>
 internal sealed class ExplorerControl : UserControl
 {
@@ -118,8 +118,6 @@ internal sealed class ExplorerControl : UserControl
 				return AppHelper.GetSpreadsFolder();
 			case DragState.Subset:
 				return AppHelper.dcb();
-			case DragState.RELATED_PARTIES:
-				return AppHelper.dbz();
 			default:
 				return AppHelper.GetDecksFolder();
 		}
@@ -148,7 +146,7 @@ internal sealed class ExplorerControl : UserControl
 
 	private void AddItems(DirectoryInfo folder, string relativeFolder)
 	{
-		bool listsDecks = this.dragState == DragState.Thumbnails || this.dragState == DragState.Enabled;
+		bool listsDecks = this.dragState != DragState.Spreads && this.dragState != DragState.Subset;
 		foreach (DirectoryInfo directory in folder.GetDirectories())
 		{
 			string relativePath = relativeFolder == string.Empty ? directory.Name : relativeFolder + Path.DirectorySeparatorChar + directory.Name;

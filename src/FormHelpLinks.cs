@@ -93,6 +93,11 @@ internal sealed class FormHelpLinks
 			}
 			else
 			{
+				if (type == typeof(he))
+				{
+					result = StringLookup.aav(1635201069);
+				}
+				else
 				{
 					if (type == typeof(SpreadForm))
 					{
@@ -173,6 +178,11 @@ internal sealed class FormHelpLinks
 																}
 																else
 																{
+																	if (type == typeof(mb))
+																	{
+																		result = StringLookup.aav(1635201756);
+																	}
+																	else
 																	{
 																		if (type == typeof(RecentItemsForm))
 																		{
@@ -306,6 +316,11 @@ internal sealed class FormHelpLinks
 																																							}
 																																							else
 																																							{
+																																								if (type == typeof(en))
+																																								{
+																																									result = StringLookup.aav(1635202501);
+																																								}
+																																								else
 																																								{
 																																									if (type == typeof(MainForm6))
 																																									{

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -290,11 +289,15 @@ internal sealed partial class MainForm
 	}
 
 	/// <summary>
-	/// The main window's own keys: arrows and Home move through the cards, Space draws one, F11
-	/// switches full screen.
+	/// The main window's own keys, where cards are shown (a deck window, a card window, the
+	/// shell): arrows and Home move through the cards, Space draws one, F11 switches full screen.
 	/// </summary>
 	internal void HandleShortcut(Form form, KeyEventArgs e)
 	{
+		if (!(form is MainForm || form is NoteWindow || form is SpreadForm))
+		{
+			return;
+		}
 		switch (e.KeyCode)
 		{
 			case Keys.Left:
@@ -674,12 +677,24 @@ internal sealed partial class MainForm
 		this.Activate();
 	}
 
-	/// <summary>A stack (a chosen subset of a deck's cards) in its own window.</summary>
+	/// <summary>A stack (a chosen subset of a deck's cards, a file relative to the stacks folder) in its own window.</summary>
 	internal void OpenLibrary(string path)
 	{
-		MainForm5 form = new MainForm5(this, path);
+		MainForm5 form = new MainForm5(this, AppHelper.dcb() + Path.DirectorySeparatorChar + path);
 		this.spreadForm.AddOwnedForm(form);
 		form.Show();
+	}
+
+	/// <summary>The card-data search window, one at a time.</summary>
+	internal void ShowCardDataSearch()
+	{
+		if (this.pagedGridForm == null || this.pagedGridForm.IsDisposed)
+		{
+			this.pagedGridForm = new PagedGridForm();
+			this.spreadForm.AddOwnedForm(this.pagedGridForm);
+		}
+		this.pagedGridForm.Show();
+		this.pagedGridForm.BringToFront();
 	}
 
 	internal void ReloadLibrary()

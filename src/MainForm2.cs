@@ -12,9 +12,11 @@ internal sealed class MainForm2 : Form
 {
 	private System.ComponentModel.IContainer components;
 
-	private ElementHost elementHost;
-
-	private LoginPanel loginPanel;
+	/// <summary>
+	/// The host, typed as a plain control: where WPF is missing (Mono) a field of a WPF type keeps
+	/// the whole class from loading, so only building the window may fail.
+	/// </summary>
+	private Control elementHost;
 
 	internal MainForm2()
 	{
@@ -32,18 +34,18 @@ internal sealed class MainForm2 : Form
 
 	private void InitializeComponent()
 	{
-		this.elementHost = new System.Windows.Forms.Integration.ElementHost();
-		this.loginPanel = new App.LoginPanel();
+		System.Windows.Forms.Integration.ElementHost elementHost = new System.Windows.Forms.Integration.ElementHost();
 		this.SuspendLayout();
 		// 
 		// elementHost
 		// 
-		this.elementHost.Dock = System.Windows.Forms.DockStyle.Fill;
-		this.elementHost.Location = new System.Drawing.Point(0, 0);
-		this.elementHost.Name = "elementHost";
-		this.elementHost.Size = new System.Drawing.Size(480, 420);
-		this.elementHost.TabIndex = 0;
-		this.elementHost.Child = this.loginPanel;
+		elementHost.Dock = System.Windows.Forms.DockStyle.Fill;
+		elementHost.Location = new System.Drawing.Point(0, 0);
+		elementHost.Name = "elementHost";
+		elementHost.Size = new System.Drawing.Size(480, 420);
+		elementHost.TabIndex = 0;
+		elementHost.Child = new App.LoginPanel();
+		this.elementHost = elementHost;
 		// 
 		// MainForm2
 		// 
@@ -67,6 +69,6 @@ internal sealed class MainForm2 : Form
 	/// </summary>
 	internal DataTable GetPendingTable()
 	{
-		return this.loginPanel.GetResultTable();
+		return ((LoginPanel)((ElementHost)this.elementHost).Child).GetResultTable();
 	}
 }

@@ -889,7 +889,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			string text = AppHelper.dbn();
 			RecordEditorDialog editor = new RecordEditorDialog(text + Path.DirectorySeparatorChar + mainForm.fxx(), string.Empty, 0, false);
 			mainForm.fvq().AddOwnedForm(editor);
-			editor.bqf(Editor_Closed);
+			editor.AddClosedHandler(Editor_Closed);
 			editor.Show();
 		}
 		catch (Exception ex2)

@@ -11,9 +11,11 @@ internal sealed class MessageDialogForm : Form
 {
 	private System.ComponentModel.IContainer components;
 
-	private ElementHost elementHost;
-
-	private MessageBoxControl messageBoxControl;
+	/// <summary>
+	/// The host, typed as a plain control: where WPF is missing (Mono) a field of a WPF type keeps
+	/// the whole class from loading, so only building the window may fail.
+	/// </summary>
+	private Control elementHost;
 
 	internal MessageDialogForm()
 	{
@@ -31,18 +33,18 @@ internal sealed class MessageDialogForm : Form
 
 	private void InitializeComponent()
 	{
-		this.elementHost = new System.Windows.Forms.Integration.ElementHost();
-		this.messageBoxControl = new App.MessageBoxControl();
+		System.Windows.Forms.Integration.ElementHost elementHost = new System.Windows.Forms.Integration.ElementHost();
 		this.SuspendLayout();
 		// 
 		// elementHost
 		// 
-		this.elementHost.Dock = System.Windows.Forms.DockStyle.Fill;
-		this.elementHost.Location = new System.Drawing.Point(0, 0);
-		this.elementHost.Name = "elementHost";
-		this.elementHost.Size = new System.Drawing.Size(420, 200);
-		this.elementHost.TabIndex = 0;
-		this.elementHost.Child = this.messageBoxControl;
+		elementHost.Dock = System.Windows.Forms.DockStyle.Fill;
+		elementHost.Location = new System.Drawing.Point(0, 0);
+		elementHost.Name = "elementHost";
+		elementHost.Size = new System.Drawing.Size(420, 200);
+		elementHost.TabIndex = 0;
+		elementHost.Child = new App.MessageBoxControl();
+		this.elementHost = elementHost;
 		// 
 		// MessageDialogForm
 		// 
@@ -56,23 +58,28 @@ internal sealed class MessageDialogForm : Form
 		this.ResumeLayout(false);
 	}
 
+	private MessageBoxControl GetMessageBoxControl()
+	{
+		return (MessageBoxControl)((ElementHost)this.elementHost).Child;
+	}
+
 	internal void SetMessage(string text)
 	{
-		this.messageBoxControl.SetMessage(text);
+		this.GetMessageBoxControl().SetMessage(text);
 	}
 
 	internal void SetDefaultButton(MessageBoxDefaultButton defaultButton)
 	{
-		this.messageBoxControl.SetDefaultButton(defaultButton);
+		this.GetMessageBoxControl().SetDefaultButton(defaultButton);
 	}
 
 	internal void SetIcon(MessageBoxIcon icon)
 	{
-		this.messageBoxControl.SetIcon(icon);
+		this.GetMessageBoxControl().SetIcon(icon);
 	}
 
 	internal void SetButtons(MessageBoxButtons buttons)
 	{
-		this.messageBoxControl.SetButtons(buttons);
+		this.GetMessageBoxControl().SetButtons(buttons);
 	}
 }

@@ -12,9 +12,11 @@ internal sealed class SplashOverlay : Form
 {
 	private System.ComponentModel.IContainer components;
 
-	private ElementHost elementHost;
-
-	private SettingsPanel settingsPanel;
+	/// <summary>
+	/// The host, typed as a plain control: where WPF is missing (Mono) a field of a WPF type keeps
+	/// the whole class from loading, so only building the window may fail.
+	/// </summary>
+	private Control elementHost;
 
 	private bool hideOnClose;
 
@@ -35,18 +37,18 @@ internal sealed class SplashOverlay : Form
 
 	private void InitializeComponent()
 	{
-		this.elementHost = new System.Windows.Forms.Integration.ElementHost();
-		this.settingsPanel = new App.SettingsPanel();
+		System.Windows.Forms.Integration.ElementHost elementHost = new System.Windows.Forms.Integration.ElementHost();
 		this.SuspendLayout();
 		// 
 		// elementHost
 		// 
-		this.elementHost.Dock = System.Windows.Forms.DockStyle.Fill;
-		this.elementHost.Location = new System.Drawing.Point(0, 0);
-		this.elementHost.Name = "elementHost";
-		this.elementHost.Size = new System.Drawing.Size(800, 600);
-		this.elementHost.TabIndex = 0;
-		this.elementHost.Child = this.settingsPanel;
+		elementHost.Dock = System.Windows.Forms.DockStyle.Fill;
+		elementHost.Location = new System.Drawing.Point(0, 0);
+		elementHost.Name = "elementHost";
+		elementHost.Size = new System.Drawing.Size(800, 600);
+		elementHost.TabIndex = 0;
+		elementHost.Child = new App.SettingsPanel();
+		this.elementHost = elementHost;
 		// 
 		// SplashOverlay
 		// 
@@ -91,23 +93,23 @@ internal sealed class SplashOverlay : Form
 	/// <summary>Points the options at a deck window: its deck settings are the ones edited.</summary>
 	internal void Initialise(MainForm deck)
 	{
-		this.settingsPanel.ucOptions_Initialize_Form(deck);
+		this.GetSettingsPanel().ucOptions_Initialize_Form(deck);
 	}
 
 	internal SettingsPanel GetSettingsPanel()
 	{
-		return this.settingsPanel;
+		return (SettingsPanel)((ElementHost)this.elementHost).Child;
 	}
 
 	/// <summary>Asks every window that follows the options to refresh.</summary>
 	internal void RaiseRefresh()
 	{
-		this.settingsPanel.RaiseRefreshRequested();
+		this.GetSettingsPanel().RaiseRefreshRequested();
 	}
 
 	internal void AddConfigChangedHandler(EventHandler handler)
 	{
-		this.settingsPanel.OptionsChanged += handler;
+		this.GetSettingsPanel().OptionsChanged += handler;
 	}
 
 	/// <summary>The notes of one profile were saved: the deck windows show that profile again.</summary>
@@ -125,17 +127,17 @@ internal sealed class SplashOverlay : Form
 	/// <summary>The selected tab, and the selected inner tab of the deck and global pages (help pages).</summary>
 	internal int GetSelectedTab()
 	{
-		return this.settingsPanel.GetSelectedTabIndex();
+		return this.GetSettingsPanel().GetSelectedTabIndex();
 	}
 
 	internal int GetSelectedDeckTab()
 	{
-		return this.settingsPanel.GetSelectedDeckTabIndex();
+		return this.GetSettingsPanel().GetSelectedDeckTabIndex();
 	}
 
 	internal int GetSelectedGlobalTab()
 	{
-		return this.settingsPanel.GetSelectedGlobalTabIndex();
+		return this.GetSettingsPanel().GetSelectedGlobalTabIndex();
 	}
 
 	internal SettingsPanel gfd() => this.GetSettingsPanel();

@@ -13,9 +13,9 @@ internal sealed class SpreadForm : Form
 {
 	private System.ComponentModel.IContainer components;
 
-	private ElementHost elementHost;
-
-	private StartPanel startPanel;
+	// Typed as a plain Control, as in MainForm2: Mono cannot load a class with a WPF-typed field,
+	// and every window's theme hook names this class.
+	private Control elementHost;
 
 	private StartupForm overlay;
 
@@ -41,8 +41,8 @@ internal sealed class SpreadForm : Form
 
 	private void InitializeComponent()
 	{
-		this.elementHost = new System.Windows.Forms.Integration.ElementHost();
-		this.startPanel = new App.StartPanel();
+		System.Windows.Forms.Integration.ElementHost elementHost = new System.Windows.Forms.Integration.ElementHost();
+		this.elementHost = elementHost;
 		this.SuspendLayout();
 		// 
 		// elementHost
@@ -52,7 +52,7 @@ internal sealed class SpreadForm : Form
 		this.elementHost.Name = "elementHost";
 		this.elementHost.Size = new System.Drawing.Size(1024, 120);
 		this.elementHost.TabIndex = 0;
-		this.elementHost.Child = this.startPanel;
+		elementHost.Child = new App.StartPanel();
 		// 
 		// SpreadForm
 		// 
@@ -95,7 +95,7 @@ internal sealed class SpreadForm : Form
 
 	internal StartPanel GetStartPanel()
 	{
-		return this.startPanel;
+		return (StartPanel)((ElementHost)this.elementHost).Child;
 	}
 
 	/// <summary>The primary deck window, the one the tool strip's buttons act on.</summary>
@@ -129,7 +129,7 @@ internal sealed class SpreadForm : Form
 	internal void ApplyLanguage(string culture)
 	{
 		Program.SetCulture(culture);
-		this.startPanel.ApplyLocalizedText();
+		this.GetStartPanel().ApplyLocalizedText();
 		if (this.languageChanged != null)
 		{
 			this.languageChanged(this, EventArgs.Empty);
@@ -139,7 +139,7 @@ internal sealed class SpreadForm : Form
 	/// <summary>The border colour changed: every window that drew it draws it again.</summary>
 	internal void ApplyBackgroundColor()
 	{
-		this.startPanel.ApplyBorderColors();
+		this.GetStartPanel().ApplyBorderColors();
 		if (this.themeChanged != null)
 		{
 			this.themeChanged(this, EventArgs.Empty);
@@ -166,7 +166,7 @@ internal sealed class SpreadForm : Form
 	{
 		Rectangle area = Screen.FromControl(this).WorkingArea;
 		int thickness = Math.Min(this.Width, this.Height);
-		this.startPanel.SetViewMode(mode);
+		this.GetStartPanel().SetViewMode(mode);
 		if (mode == StartPanel.ViewMode.TOP_DECK_ROW)
 		{
 			this.Bounds = new Rectangle(area.Left, area.Top, area.Width, thickness);
@@ -175,7 +175,7 @@ internal sealed class SpreadForm : Form
 		{
 			this.Bounds = new Rectangle(area.Left, area.Top, thickness, area.Height);
 		}
-		this.startPanel.LayoutToolbar();
+		this.GetStartPanel().LayoutToolbar();
 	}
 
 	/// <summary>The display scale changed: each deck window lays its cards out again.</summary>
@@ -219,7 +219,7 @@ internal sealed class SpreadForm : Form
 	/// </summary>
 	internal void CapturePreviewRegion()
 	{
-		this.startPanel.SetBackgroundImage(AppHelper.CaptureScreen(this.Bounds, false));
+		this.GetStartPanel().SetBackgroundImage(AppHelper.CaptureScreen(this.Bounds, false));
 	}
 
 	internal void awp(EventHandler handler) => this.AddLanguageChanged(handler);

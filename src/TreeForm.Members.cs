@@ -71,7 +71,7 @@ partial class TreeForm
 			case TreeViewMode.Selections:
 				return AppHelper.dbz();
 			case TreeViewMode.Documents:
-				return AppHelper.dck();
+				return AppHelper.GetDataFolder();
 			case TreeViewMode.Presets:
 				return AppHelper.GetPresetFolder();
 			default:

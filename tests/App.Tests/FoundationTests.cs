@@ -5,6 +5,9 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
+// WinForms under Mono's X11 driver does not bear forms made on several threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace App.Tests
 {
 	/// <summary>The settings store, the language file and the error log are process-wide: these tests run one at a time.</summary>

@@ -1,10 +1,10 @@
 using System;
 using System.Collections;
-using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Resources;
 using System.Windows.Forms;
 using Xunit;
 
@@ -26,17 +26,18 @@ namespace App.Tests
 				Assert.Equal(new Size(445, 255), ((PictureBox)typeof(ImageGalleryForm).GetField("pictureBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gallery)).Image.Size);
 			}
 
-			// Every form's resources are named after the form and every entry reads as art.
+			// Every form's resources are named after the form and every entry reads as art. The
+			// names are listed from the resources (less the XAML views): forms with WPF fields cannot be
+			// loaded under Mono.
 			Assembly app = typeof(RoundedBackgroundForm).Assembly;
-			Type[] forms = app.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t) && app.GetManifestResourceInfo(t.FullName + ".resources") != null).ToArray();
-			Assert.Contains(typeof(RoundedBackgroundForm), forms);
-			foreach (Type form in forms)
+			string[] names = app.GetManifestResourceNames().Where(n => n.EndsWith(".resources") && n != "App.g.resources").ToArray();
+			Assert.Contains(typeof(RoundedBackgroundForm).FullName + ".resources", names);
+			foreach (string name in names)
 			{
-				ComponentResourceManager resources = new ComponentResourceManager(form);
+				ResourceManager resources = new ResourceManager(name.Substring(0, name.Length - ".resources".Length), app);
 				foreach (DictionaryEntry entry in resources.GetResourceSet(CultureInfo.InvariantCulture, true, false))
 				{
-					object value = resources.GetObject((string)entry.Key);
-					Assert.True(value is Icon || value is Image || value is ImageListStreamer, form.Name + " " + entry.Key);
+					Assert.True(entry.Value is Icon || entry.Value is Image || entry.Value is ImageListStreamer, name + " " + entry.Key);
 				}
 			}
 		}

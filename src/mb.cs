@@ -1,0 +1,4 @@
+/// <summary>A window of the program that the source does not hold; only the help-page lookup names it.</summary>
+internal sealed class mb : System.Windows.Forms.Form
+{
+}
