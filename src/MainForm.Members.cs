@@ -472,10 +472,28 @@ internal sealed partial class MainForm
 		}
 	}
 
-	/// <summary>The primary window's reading, exported (the tool strip's report button).</summary>
+	/// <summary>
+	/// The primary window's reading, exported (the tool strip's report button): the export
+	/// parameters are asked for, the record is edited, then the reading window shows it.
+	/// </summary>
 	internal void ReportReading()
 	{
-		new ReadingDialog().ShowDialog(this);
+		ReadingDialog dialog = new ReadingDialog();
+		if (dialog.ShowDialog(this) != DialogResult.OK)
+		{
+			return;
+		}
+		FileRecord record = dialog.GetCardSet();
+		ConfirmCloseForm editor = new ConfirmCloseForm();
+		editor.SetCardSet(record);
+		if (editor.ShowDialog(this) == DialogResult.OK)
+		{
+			record = editor.GetCardSet();
+		}
+		MainForm4 form = new MainForm4();
+		this.spreadForm.AddOwnedForm(form);
+		form.Show();
+		form.LoadItems(record, new MainForm[] { this });
 	}
 
 	/// <summary>The tool strip's file panel shows this window's deck.</summary>
@@ -651,10 +669,16 @@ internal sealed partial class MainForm
 	/// <summary>Shows the child window kept under key, made from type's own constructor on first use.</summary>
 	internal Form OpenChildForm(Type type, string key)
 	{
+		return this.OpenChildForm(key, () => (Form)Activator.CreateInstance(type, true));
+	}
+
+	/// <summary>Shows the child window kept under key, made by create on first use or once it was closed.</summary>
+	private Form OpenChildForm(string key, Func<Form> create)
+	{
 		Form form = (Form)this.childForms[key];
 		if (form == null || form.IsDisposed)
 		{
-			form = (Form)Activator.CreateInstance(type, true);
+			form = create();
 			this.spreadForm.AddOwnedForm(form);
 			this.childForms[key] = form;
 		}
@@ -685,16 +709,52 @@ internal sealed partial class MainForm
 		form.Show();
 	}
 
-	/// <summary>The card-data search window, one at a time.</summary>
-	internal void ShowCardDataSearch()
+	/// <summary>Shows the window kept in field, made by create on first use or once it was closed.</summary>
+	private void ShowOwnedForm<T>(ref T field, Func<T> create) where T : Form
 	{
-		if (this.pagedGridForm == null || this.pagedGridForm.IsDisposed)
+		if (field == null || field.IsDisposed)
 		{
-			this.pagedGridForm = new PagedGridForm();
-			this.spreadForm.AddOwnedForm(this.pagedGridForm);
+			field = create();
+			this.spreadForm.AddOwnedForm(field);
 		}
-		this.pagedGridForm.Show();
-		this.pagedGridForm.BringToFront();
+		field.Show();
+		field.BringToFront();
+	}
+
+	/// <summary>The card-data search window, one at a time.</summary>
+	internal void ShowCardDataSearch() => this.ShowOwnedForm(ref this.pagedGridForm, () => new PagedGridForm());
+
+	/// <summary>The online spread library, one at a time.</summary>
+	internal void ShowSpreadLibrary() => this.ShowOwnedForm(ref this.secondaryForm, () => new MainForm6());
+
+	/// <summary>The shared-deck library, one at a time.</summary>
+	internal void ShowSharedDecks() => this.ShowOwnedForm(ref this.itemOpener, () => new IItemOpener());
+
+	/// <summary>The member profiles, from the list of members.</summary>
+	internal void ShowProfiles() => this.ShowOwnedForm(ref this.profileEditor, () => new ProfileEditorForm(false));
+
+	/// <summary>The question box; the question typed comes back through SetQuestion.</summary>
+	internal void ShowQuestionDialog() => this.ShowOwnedForm(ref this.inputDialog, () => new InputDialog(this));
+
+	/// <summary>The screen-image window, one at a time (the tool strip's check button).</summary>
+	internal void ShowScreenImage() => this.OpenChildForm(nameof(ImagePreviewForm), () => new ImagePreviewForm(this));
+
+	/// <summary>The card-text editor of this window's deck; closing it only hides it.</summary>
+	internal void ShowEditor()
+	{
+		this.GetEditor().Show();
+		this.GetEditor().BringToFront();
+	}
+
+	/// <summary>The note-profile chooser: the card windows and the tool strip take the profile picked.</summary>
+	internal void ChooseProfile()
+	{
+		PrioritySelectorForm form = new PrioritySelectorForm(this);
+		form.SetPriority(this.GetProfile());
+		form.ShowDialog(this);
+		this.SetProfile(form.GetPriority());
+		SettingsStore.SetValue(StringLookup.Get(1635195319), (int)form.GetPriority());
+		this.spreadForm.GetStartPanel().SyncPrivacyCombo();
 	}
 
 	internal void ReloadLibrary()
@@ -805,10 +865,10 @@ internal sealed partial class MainForm
 		this.spreadForm.AddLanguageChanged(handler);
 	}
 
-	/// <summary>The picture this window shows, for the screen-image window.</summary>
+	/// <summary>A copy of the picture this window shows, for the screen-image window, which draws into it and disposes it.</summary>
 	internal Bitmap GetImageReference()
 	{
-		return this.cards.GetPicture();
+		return new Bitmap(this.cards.GetPicture());
 	}
 
 	internal Rectangle GetOriginalImageRect()
@@ -1313,7 +1373,7 @@ internal sealed partial class MainForm
 	internal void apw() => this.ShowDeckInfo();
 	internal void apd() => this.ShowAbout();
 	internal void any() => this.CheckForUpdates();
-	internal void anx() => this.mnuShowSubscription_Click(this, EventArgs.Empty);
+	internal void anx() => this.ShowScreenImage();
 	internal void apm() => this.ShowOptions();
 	internal void anw(EventHandler handler) => this.AddSavingHandler(handler);
 	internal void anw(string text) => this.ShowMessage(text);

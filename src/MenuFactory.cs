@@ -67,6 +67,11 @@ internal sealed partial class MenuFactory
 			AppHelper.MainForm.ApplyMenuText(StringLookup.Get(1635190540), ref mnuItem);
 			mnuItem.Click += mnuCollection_Click;
 			mnuFile.Items.Add(mnuItem);
+
+			AddWindowItem(mnuFile, StringLookup.Get(1635190540), nameof(PreviewForm), delegate { AppHelper.MainForm.OpenChildForm(typeof(PreviewForm), nameof(PreviewForm)); });
+			AddWindowItem(mnuFile, StringLookup.Get(1635190540), nameof(MainWindow2), delegate { AppHelper.MainForm.OpenChildForm(typeof(MainWindow2), nameof(MainWindow2)); });
+			AddWindowItem(mnuFile, StringLookup.Get(1635190540), nameof(RecentItemsForm), delegate { AppHelper.MainForm.OpenChildForm(typeof(RecentItemsForm), nameof(RecentItemsForm)); });
+			AddWindowItem(mnuFile, StringLookup.Get(1635190540), nameof(PreviewDialog), delegate { new PreviewDialog().ShowDialog(AppHelper.MainForm); });
 		}
 	}
 	/// <summary>
@@ -110,6 +115,9 @@ internal sealed partial class MenuFactory
 			AppHelper.MainForm.ApplyMenuText(StringLookup.Get(1635190941), ref mnuItem);
 			mnuItem.Click += mnuDoublePage_Click;
 			mnuDisplay.Items.Add(mnuItem);
+
+			AddWindowItem(mnuDisplay, StringLookup.Get(1635190941), nameof(ImageViewerForm), delegate { AppHelper.MainForm.OpenChildForm(typeof(ImageViewerForm), nameof(ImageViewerForm)); });
+			AddWindowItem(mnuDisplay, StringLookup.Get(1635190941), nameof(MainForm7), delegate { AppHelper.MainForm.OpenChildForm(typeof(MainForm7), nameof(MainForm7)); });
 		}
 	}
 	private static void mnuBookmark_Load()
@@ -209,6 +217,8 @@ internal sealed partial class MenuFactory
 			AppHelper.MainForm.ApplyMenuText(StringLookup.Get(1635191071), ref mnuItem);
 			mnuItem.Click += mnuUpdates_Click;
 			mnuHelp.Items.Add(mnuItem);
+
+			AddWindowItem(mnuHelp, StringLookup.Get(1635191071), nameof(EntryDialog), delegate { new EntryDialog().ShowDialog(AppHelper.MainForm); });
 		}
 	}
 	private static void mnuTools_Load()
@@ -247,6 +257,11 @@ internal sealed partial class MenuFactory
 			AppHelper.MainForm.ApplyMenuText(StringLookup.Get(1635191727), ref mnuItem);
 			mnuItem.Click += mnuSpreads_Click;
 			mnuTools.Items.Add(mnuItem);
+
+			AddWindowItem(mnuTools, StringLookup.Get(1635191727), nameof(MainForm6), delegate { AppHelper.MainForm.ShowSpreadLibrary(); });
+			AddWindowItem(mnuTools, StringLookup.Get(1635191727), nameof(PagedGridForm), delegate { AppHelper.MainForm.ShowCardDataSearch(); });
+			AddWindowItem(mnuTools, StringLookup.Get(1635191727), nameof(MainForm8), delegate { AppHelper.MainForm.ShowEditor(); });
+			AddWindowItem(mnuTools, StringLookup.Get(1635191727), nameof(MainWindow), delegate { AppHelper.MainForm.OpenChildForm(typeof(MainWindow), nameof(MainWindow)); });
 		}
 	}
 	private static void mnuAnnotation_Load()
@@ -268,6 +283,9 @@ internal sealed partial class MenuFactory
 			AppHelper.MainForm.ApplyMenuText(StringLookup.Get(1635191556), ref mnuItem);
 			mnuItem.Click += mnuAnnotationClear_Click;
 			mnuAnnotation.Items.Add(mnuItem);
+
+			AddWindowItem(mnuAnnotation, StringLookup.Get(1635191556), nameof(InputDialog), delegate { AppHelper.MainForm.ShowQuestionDialog(); });
+			AddWindowItem(mnuAnnotation, StringLookup.Get(1635191556), nameof(PrioritySelectorForm), delegate { AppHelper.MainForm.ChooseProfile(); });
 		}
 	}
 	private static void mnuZoom_Load()
@@ -335,7 +353,32 @@ internal sealed partial class MenuFactory
 			AppHelper.MainForm.ApplyMenuText(StringLookup.Get(1635192022), ref mnuItem);
 			mnuItem.Click += mnuSubset_Click;
 			mnuLibrary.Items.Add(mnuItem);
+
+			AddWindowItem(mnuLibrary, StringLookup.Get(1635192022), nameof(IItemOpener), delegate { AppHelper.MainForm.ShowSharedDecks(); });
+			AddWindowItem(mnuLibrary, StringLookup.Get(1635192022), nameof(ProfileEditorForm), delegate { AppHelper.MainForm.ShowProfiles(); });
 		}
+	}
+	/// <summary>
+	/// An item that opens a window: named after the window's class and captioned like the other
+	/// items of its menu. Like the handlers below, it shows an error instead of raising it.
+	/// </summary>
+	private static void AddWindowItem(ContextMenu menu, string groupKey, string name, Action open)
+	{
+		MenuItem mnuItem = new MenuItem();
+		mnuItem.Name = name;
+		AppHelper.MainForm.ApplyMenuText(groupKey, ref mnuItem);
+		mnuItem.Click += delegate(object ignore1, RoutedEventArgs ignore2)
+		{
+			try
+			{
+				open();
+			}
+			catch (Exception ex)
+			{
+				AppHelper.ShowError(AppHelper.MainForm, ex.Message);
+			}
+		};
+		menu.Items.Add(mnuItem);
 	}
 	/// <summary>
 	/// Every handler below wraps its work in try/catch and passes only the exception message to

@@ -111,6 +111,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 		this.PictureBox.MouseLeave += new System.EventHandler(this.frmNoteImage_MouseLeave);
 		this.PictureBox.MouseMove += new System.Windows.Forms.MouseEventHandler(this.frmNoteImage_MouseOver);
 		this.PictureBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.frmNoteImage_MouseUp);
+		this.PictureBox.DoubleClick += new System.EventHandler(this.frmNoteImage_DoubleClick);
 		// 
 		// ToolTipManager
 		// 
@@ -296,8 +297,14 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 	{
 	}
 
+	/// <summary>Opens the card's notes of the deck window's note profile in the note editor, then reads them again.</summary>
 	private void frmNoteImage_DoubleClick(object sender, System.EventArgs e)
 	{
+		NoteFolder folder = myNote.GetNoteType() == ColorProfile.Lwb ? NoteFolder.LwbNotes : (myNote.GetNoteType() == ColorProfile.Personal ? NoteFolder.PersonalNotes : NoteFolder.UniversalNotes);
+		NotesForm form = new NotesForm();
+		form.LoadNote(this, folder, GetDisplayImage());
+		form.ShowDialog(this);
+		RefreshAll();
 	}
 
 	private void frmNoteImage_Load(object sender, System.EventArgs e)

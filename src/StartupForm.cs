@@ -65,6 +65,7 @@ internal sealed class StartupForm : Form
 		this.pictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
 		this.pictureBox.TabIndex = 0;
 		this.pictureBox.TabStop = false;
+		this.pictureBox.Click += new System.EventHandler(this.OnNoteClick);
 		// 
 		// titleLabel
 		// 
@@ -74,6 +75,7 @@ internal sealed class StartupForm : Form
 		this.titleLabel.Name = "titleLabel";
 		this.titleLabel.Size = new System.Drawing.Size(280, 24);
 		this.titleLabel.TabIndex = 1;
+		this.titleLabel.Click += new System.EventHandler(this.OnNoteClick);
 		// 
 		// elementHost
 		// 
@@ -112,6 +114,23 @@ internal sealed class StartupForm : Form
 		this.pictureBox.Visible = image != null;
 		this.titleLabel.Text = title;
 		this.contentPane.SetContent(text);
+	}
+
+	/// <summary>
+	/// A click on the picture or the title opens the note in the note editor; the card window then
+	/// reads its notes again. A note of no card window has no editor.
+	/// </summary>
+	private void OnNoteClick(object sender, EventArgs e)
+	{
+		if (this.owner == null)
+		{
+			return;
+		}
+		this.HideMe();
+		NotesForm form = new NotesForm();
+		form.LoadNote(this.owner, this.folder, this.pictureBox.Image);
+		form.ShowDialog(this.owner);
+		this.owner.RefreshAll();
 	}
 
 	/// <summary>The bounds of the card the popup belongs to; the popup goes beside it, on screen.</summary>

@@ -104,6 +104,37 @@ namespace App.Tests
 				SettingsStore.SetValue("LOGINLANG", savedLanguage ?? string.Empty);
 			}
 		}
+
+		/// <summary>
+		/// Program.Main as the README starts it, in its own process with its own documents folder:
+		/// settings, lock reset and language run, the registration window is due in the trial, and
+		/// the start stops with the program's own messages where the first window hosts WPF.
+		/// </summary>
+		[Fact]
+		public void StartRunsItsWinFormsStepsAndStopsAtTheFirstWpfWindow()
+		{
+			string home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App.exe");
+			// A language file beside the program skips the picker for the invariant culture.
+			File.WriteAllText(Path.Combine(Path.GetDirectoryName(exe), "Language.txt"), string.Empty);
+			System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\"");
+			start.UseShellExecute = false;
+			start.RedirectStandardOutput = true;
+			start.EnvironmentVariables["HOME"] = home;
+			start.EnvironmentVariables["LC_ALL"] = "C";
+			start.EnvironmentVariables["LANG"] = "C";
+			using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(start))
+			{
+				string output = process.StandardOutput.ReadToEnd();
+				Assert.True(process.WaitForExit(60000));
+				Assert.Contains("WindowsFormsIntegration", output);
+			}
+			string settings = File.ReadAllText(Path.Combine(home, "App", "Settings.xml"));
+			Assert.Contains("\"DB_Last_Lock_Time\"", settings);
+			Assert.Contains("\"DB_Locked_By\"", settings);
+			Assert.Contains("\"LOGINLANG\"", settings);
+			Assert.Contains("Debugging, autologin DB setting", File.ReadAllText(Path.Combine(home, "App", "error.log")));
+		}
 	}
 
 	/// <summary>The main window's deck lists, over a data folder made here (process-wide).</summary>
