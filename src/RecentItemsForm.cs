@@ -7,7 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 
 /// <summary>
-/// Dialog listing the collections from PMS_BLW_Path0 to 9 and the back lights from Recent.PMS.
+/// Dialog listing the collections from PMS_BLW_Path0 to 9 and the back lights from the recent list (the file StartPanel and ImageViewerForm read).
 /// Double-clicking an entry opens it in the main window.
 /// </summary>
 internal sealed class RecentItemsForm : RoundedBackgroundForm
@@ -185,7 +185,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 		this.lstBackLight.Items.Clear();
 		RecentItemList recentList = new RecentItemList();
 		string path = AppHelper.GetDataFolder();
-		string listFile = Path.Combine(path, "Recent.PMS");
+		string listFile = Path.Combine(path, StringLookup.aav(1635195303));
 		// With no list file, the back light list stays empty.
 		if (File.Exists(listFile))
 		{
@@ -288,7 +288,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 	{
 		RecentItemList recentList = new RecentItemList();
 		string path = AppHelper.GetDataFolder();
-		string listFile = Path.Combine(path, "Recent.PMS");
+		string listFile = Path.Combine(path, StringLookup.aav(1635195303));
 		if (File.Exists(listFile))
 		{
 			recentList.Load(listFile);

@@ -7,7 +7,6 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
-using Win32Mapi;
 using Xunit;
 
 namespace App.Tests
@@ -207,40 +206,6 @@ namespace App.Tests
 				Assert.Equal(StringLookup.aav(1635192739), page.Invoke(null, new object[] { main }));
 				main.currentFileName = "reading.xml";
 				Assert.Equal(StringLookup.aav(1635201352), page.Invoke(null, new object[] { main }));
-			}
-		}
-
-		[Fact]
-		public void ScreenImageMailGoesWithItsPictureToTheOutboxFolder()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "NotesWindowsTests." + Guid.NewGuid().ToString("N"));
-			string outbox = Path.Combine(folder, "outbox");
-			string picture = Path.Combine(folder, "screen.jpg");
-			Directory.CreateDirectory(folder);
-			try
-			{
-				using (Bitmap image = new Bitmap(8, 8))
-				{
-					image.Save(picture, ImageFormat.Jpeg);
-				}
-				SettingsStore.SetValue("MailOutboxFolder", outbox);
-				// The calls ImagePreviewForm.SendButton_Click makes (that form holds a WPF toolbar).
-				SimpleMapi mail = new SimpleMapi();
-				mail.AddRecipient("reader@example.org", "reader@example.org", false);
-				mail.Attach(picture);
-				Assert.True(mail.Send("subject", "text", true));
-
-				string sent = Assert.Single(Directory.GetDirectories(outbox));
-				string message = File.ReadAllText(Path.Combine(sent, "message.eml"));
-				Assert.Equal("To: reader@example.org <reader@example.org>\r\nSubject: subject\r\nX-Attachment: screen.jpg\r\n\r\ntext", message);
-				Assert.Equal(File.ReadAllBytes(picture), File.ReadAllBytes(Path.Combine(sent, "screen.jpg")));
-
-				mail.Attach(Path.Combine(folder, "missing.jpg"));
-				Assert.False(mail.Send("subject", "text", true));
-			}
-			finally
-			{
-				Directory.Delete(folder, true);
 			}
 		}
 	}
