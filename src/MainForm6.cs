@@ -390,7 +390,6 @@ public sealed class MainForm6 : RoundedBackgroundForm
         if (this == null || this.IsDisposed || this.Disposing || !this.IsHandleCreated) return;
         try
         {
-            if (e.Error != null) { throw e.Error; }
             object[] parameters = new object[1];
             parameters[0] = Localizer.Translate(strings.OutOfTime);
             ShowMessageDelegate messageDelegate = new ShowMessageDelegate(showMessage);

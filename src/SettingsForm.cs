@@ -49,7 +49,7 @@ public sealed class SettingsForm : RoundedBackgroundForm
 		{
 			this.loading = false;
 		}
-		this.countUpDown.Value = Math.Min(this.countUpDown.Maximum, Math.Max(this.countUpDown.Minimum, Convert.ToInt32(SettingsStore.bkb(StringLookup.aav(1635169271), StringLookup.aav(1635169258)))));
+		this.countUpDown.Value = Convert.ToInt32(SettingsStore.bkb(StringLookup.aav(1635169271), StringLookup.aav(1635169258)));
 	}
 
 	internal void AddSettingsChanged(EventHandler handler)
