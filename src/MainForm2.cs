@@ -34,6 +34,12 @@ internal sealed class MainForm2 : Form
 
 	private void InitializeComponent()
 	{
+		// The WPF application (App2) holds the images and styles the hosted controls look up. This is
+		// the first window the start builds with WPF in it, so it makes the application, once.
+		if (System.Windows.Application.Current == null)
+		{
+			new App2();
+		}
 		System.Windows.Forms.Integration.ElementHost elementHost = new System.Windows.Forms.Integration.ElementHost();
 		this.SuspendLayout();
 		// 
