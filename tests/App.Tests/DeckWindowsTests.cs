@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Xunit;
+using static App.Tests.HiddenMembers;
 
 namespace App.Tests
 {
@@ -62,16 +63,6 @@ namespace App.Tests
 		{
 			Directory.CreateDirectory(Path.GetDirectoryName(file));
 			File.WriteAllText(file, "x");
-		}
-
-		private static object Call(object target, string name, params object[] args)
-		{
-			return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-		}
-
-		private static T Field<T>(object target, string name)
-		{
-			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 		}
 
 		private static TreeNode Find(TreeNodeCollection nodes, string text)

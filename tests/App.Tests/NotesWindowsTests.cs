@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Xunit;
+using static App.Tests.HiddenMembers;
 
 namespace App.Tests
 {
@@ -19,8 +20,6 @@ namespace App.Tests
 	[Collection("process state")]
 	public sealed class NotesWindowsTests
 	{
-		private const BindingFlags Hidden = BindingFlags.Instance | BindingFlags.NonPublic;
-
 		public NotesWindowsTests()
 		{
 			// The forms read the program's culture, which Program.Main sets.
@@ -45,17 +44,6 @@ namespace App.Tests
 			slot.page = page;
 			slot.slotIndex = card;
 			return slot;
-		}
-
-		private static T Field<T>(object target, string name)
-		{
-			return (T)target.GetType().GetField(name, Hidden).GetValue(target);
-		}
-
-		/// <summary>Raises a control's event the way WinForms does, through its On... method.</summary>
-		private static void Raise(Control control, string method, EventArgs e)
-		{
-			typeof(Control).GetMethod(method, Hidden).Invoke(control, new object[] { e });
 		}
 
 		[Fact]

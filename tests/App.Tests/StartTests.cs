@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Xunit;
+using static App.Tests.HiddenMembers;
 
 namespace App.Tests
 {
@@ -17,11 +18,6 @@ namespace App.Tests
 	[Collection("process state")]
 	public sealed class StartTests
 	{
-		private static object Call(object target, string name, params object[] args)
-		{
-			return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-		}
-
 		private static bool ClosingCancelled(CultureSelectionForm form)
 		{
 			CancelEventArgs e = new CancelEventArgs();

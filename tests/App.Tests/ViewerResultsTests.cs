@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Xunit;
+using static App.Tests.HiddenMembers;
 
 namespace App.Tests
 {
@@ -18,8 +19,6 @@ namespace App.Tests
 	[Collection("DataFolder")]
 	public sealed class ViewerResultsTests : IDisposable
 	{
-		private const BindingFlags Hidden = BindingFlags.Instance | BindingFlags.NonPublic;
-
 		private readonly string root = Path.Combine(Path.GetTempPath(), "ViewerResultsTests." + Guid.NewGuid().ToString("N"));
 
 		private readonly string previousDataFolder = AppHelper.GetDataFolder();
@@ -41,22 +40,6 @@ namespace App.Tests
 			AppHelper.MainWindow = this.previousMain;
 			AppHelper.SetDataFolder(this.previousDataFolder);
 			Directory.Delete(this.root, true);
-		}
-
-		private static T Field<T>(object target, string name)
-		{
-			return (T)target.GetType().GetField(name, Hidden).GetValue(target);
-		}
-
-		private static void SetField(object target, string name, object value)
-		{
-			target.GetType().GetField(name, Hidden).SetValue(target, value);
-		}
-
-		/// <summary>Raises a control's event the way WinForms does, through its On... method.</summary>
-		private static void Raise(Control control, string method, EventArgs e)
-		{
-			typeof(Control).GetMethod(method, Hidden).Invoke(control, new object[] { e });
 		}
 
 		/// <summary>A main window showing card index of deck, and its shell; neither built (WPF).</summary>
