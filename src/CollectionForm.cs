@@ -20,6 +20,7 @@ public sealed class CollectionForm : RoundedBackgroundForm
         mainForm = AppHelper.dbi;
         mainForm.fvq().awp(OnLanguageChanged);
         mainForm.fwd().gfd().ebo(OnDataChanged);
+        mainForm.AddDecksChangedHandler(OnDataChanged);
         ApplyLanguage();
         explorer.SetDragState(ExplorerControl.DragState.RELATED_PARTIES);
         explorer.SetDoubleClickHandler(OnExplorerItemActivated);

@@ -13,6 +13,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
         this.InitializeComponent();
         this.mainForm.fvq().awp(new System.EventHandler(this.MainForm_LanguageChanged));
         this.mainForm.fwd().gfd().ebi(new System.EventHandler(this.MainForm_ContentChanged));
+        this.mainForm.AddDecksChangedHandler(new System.EventHandler(this.MainForm_ContentChanged));
         this.explorer.SetDragState(ExplorerControl.DragState.Thumbnails);
         this.explorer.LoadItems();
         // The selection handler is attached after SetDragState and LoadItems run, so anything

@@ -21,6 +21,7 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
 
 	  mainForm.fvq().awp(new EventHandler(OnLanguageChanged));
    mainForm.fwd().gfd().ebk(new EventHandler(OnDataChanged));
+   mainForm.AddDecksChangedHandler(new EventHandler(OnDataChanged));
 
 	  InitializeComponent();
 

@@ -19,6 +19,7 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 			
 			mainForm.fvq().awp(new EventHandler(OnLanguageChanged));
 			mainForm.fwd().gfd().ebq(new EventHandler(OnDataChanged));
+			mainForm.AddDecksChangedHandler(new EventHandler(OnDataChanged));
 			
 			InitializeComponent();
 			

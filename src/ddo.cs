@@ -103,6 +103,7 @@ internal sealed partial class ExplorerForm : RoundedBackgroundForm
 		this.treeView2.ImageList = this.imageList;
 		this.dropPictureBox.AllowDrop = true;
 		this.LoadTree();
+		this.mainForm.AddDecksChangedHandler(delegate { this.LoadTree(); });
 		try
 		{
 			this.isInitializing = true;
