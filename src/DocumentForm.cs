@@ -116,7 +116,6 @@ public sealed partial class DocumentForm
 		{
 			this.RightToLeft = RightToLeft.No;
 		}
-		this.sendCommentButton.Text = Localizer.Translate("Send");
 	}
 
 	private void initializeComponent()

@@ -84,7 +84,6 @@ public sealed class IItemOpener : RoundedBackgroundForm {
         }
         this.sharedDecksButton.Text = Localizer.afp(StringLookup.aav(1635159740));
         this.optionsButton.Text = Localizer.afp(StringLookup.aav(1635240496));
-        this.Text = Localizer.afp(nameof(IItemOpener));
     }
 
     protected override void Dispose(bool disposing) {

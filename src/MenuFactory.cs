@@ -68,10 +68,10 @@ internal sealed partial class MenuFactory
 			mnuItem.Click += mnuCollection_Click;
 			mnuFile.Items.Add(mnuItem);
 
-			AddWindowItem(mnuFile, StringLookup.Get(1635190540), nameof(PreviewForm), delegate { AppHelper.MainForm.OpenChildForm(typeof(PreviewForm), nameof(PreviewForm)); });
-			AddWindowItem(mnuFile, StringLookup.Get(1635190540), nameof(MainWindow2), delegate { AppHelper.MainForm.OpenChildForm(typeof(MainWindow2), nameof(MainWindow2)); });
-			AddWindowItem(mnuFile, StringLookup.Get(1635190540), nameof(RecentItemsForm), delegate { AppHelper.MainForm.OpenChildForm(typeof(RecentItemsForm), nameof(RecentItemsForm)); });
-			AddWindowItem(mnuFile, StringLookup.Get(1635190540), nameof(PreviewDialog), delegate { new PreviewDialog().ShowDialog(AppHelper.MainForm); });
+			AddWindowItem(mnuFile, StringLookup.Get(1635160079), delegate { AppHelper.MainForm.OpenChildForm(typeof(PreviewForm), nameof(PreviewForm)); });
+			AddWindowItem(mnuFile, string.Empty, delegate { AppHelper.MainForm.OpenChildForm(typeof(MainWindow2), nameof(MainWindow2)); });
+			AddWindowItem(mnuFile, string.Empty, delegate { AppHelper.MainForm.OpenChildForm(typeof(RecentItemsForm), nameof(RecentItemsForm)); });
+			AddWindowItem(mnuFile, StringLookup.Get(1635165068), delegate { new PreviewDialog().ShowDialog(AppHelper.MainForm); });
 		}
 	}
 	/// <summary>
@@ -116,8 +116,8 @@ internal sealed partial class MenuFactory
 			mnuItem.Click += mnuDoublePage_Click;
 			mnuDisplay.Items.Add(mnuItem);
 
-			AddWindowItem(mnuDisplay, StringLookup.Get(1635190941), nameof(ImageViewerForm), delegate { AppHelper.MainForm.OpenChildForm(typeof(ImageViewerForm), nameof(ImageViewerForm)); });
-			AddWindowItem(mnuDisplay, StringLookup.Get(1635190941), nameof(MainForm7), delegate { AppHelper.MainForm.OpenChildForm(typeof(MainForm7), nameof(MainForm7)); });
+			AddWindowItem(mnuDisplay, StringLookup.Get(1635209753), delegate { AppHelper.MainForm.OpenChildForm(typeof(ImageViewerForm), nameof(ImageViewerForm)); });
+			AddWindowItem(mnuDisplay, StringLookup.Get(1635211792), delegate { AppHelper.MainForm.OpenChildForm(typeof(MainForm7), nameof(MainForm7)); });
 		}
 	}
 	private static void mnuBookmark_Load()
@@ -218,7 +218,7 @@ internal sealed partial class MenuFactory
 			mnuItem.Click += mnuUpdates_Click;
 			mnuHelp.Items.Add(mnuItem);
 
-			AddWindowItem(mnuHelp, StringLookup.Get(1635191071), nameof(EntryDialog), delegate { new EntryDialog().ShowDialog(AppHelper.MainForm); });
+			AddWindowItem(mnuHelp, StringLookup.Get(1635208938), delegate { new EntryDialog().ShowDialog(AppHelper.MainForm); });
 		}
 	}
 	private static void mnuTools_Load()
@@ -258,10 +258,10 @@ internal sealed partial class MenuFactory
 			mnuItem.Click += mnuSpreads_Click;
 			mnuTools.Items.Add(mnuItem);
 
-			AddWindowItem(mnuTools, StringLookup.Get(1635191727), nameof(MainForm6), delegate { AppHelper.MainForm.ShowSpreadLibrary(); });
-			AddWindowItem(mnuTools, StringLookup.Get(1635191727), nameof(PagedGridForm), delegate { AppHelper.MainForm.ShowCardDataSearch(); });
-			AddWindowItem(mnuTools, StringLookup.Get(1635191727), nameof(MainForm8), delegate { AppHelper.MainForm.ShowEditor(); });
-			AddWindowItem(mnuTools, StringLookup.Get(1635191727), nameof(MainWindow), delegate { AppHelper.MainForm.OpenChildForm(typeof(MainWindow), nameof(MainWindow)); });
+			AddWindowItem(mnuTools, strings.FormCaption, delegate { AppHelper.MainForm.ShowSpreadLibrary(); });
+			AddWindowItem(mnuTools, string.Empty, delegate { AppHelper.MainForm.ShowCardDataSearch(); });
+			AddWindowItem(mnuTools, string.Empty, delegate { AppHelper.MainForm.ShowEditor(); });
+			AddWindowItem(mnuTools, StringLookup.Get(1635206429), delegate { AppHelper.MainForm.OpenChildForm(typeof(MainWindow), nameof(MainWindow)); });
 		}
 	}
 	private static void mnuAnnotation_Load()
@@ -284,8 +284,8 @@ internal sealed partial class MenuFactory
 			mnuItem.Click += mnuAnnotationClear_Click;
 			mnuAnnotation.Items.Add(mnuItem);
 
-			AddWindowItem(mnuAnnotation, StringLookup.Get(1635191556), nameof(InputDialog), delegate { AppHelper.MainForm.ShowQuestionDialog(); });
-			AddWindowItem(mnuAnnotation, StringLookup.Get(1635191556), nameof(PrioritySelectorForm), delegate { AppHelper.MainForm.ChooseProfile(); });
+			AddWindowItem(mnuAnnotation, StringLookup.Get(1635212614), delegate { AppHelper.MainForm.ShowQuestionDialog(); });
+			AddWindowItem(mnuAnnotation, StringLookup.Get(1635165902), delegate { AppHelper.MainForm.ChooseProfile(); });
 		}
 	}
 	private static void mnuZoom_Load()
@@ -354,19 +354,18 @@ internal sealed partial class MenuFactory
 			mnuItem.Click += mnuSubset_Click;
 			mnuLibrary.Items.Add(mnuItem);
 
-			AddWindowItem(mnuLibrary, StringLookup.Get(1635192022), nameof(IItemOpener), delegate { AppHelper.MainForm.ShowSharedDecks(); });
-			AddWindowItem(mnuLibrary, StringLookup.Get(1635192022), nameof(ProfileEditorForm), delegate { AppHelper.MainForm.ShowProfiles(); });
+			AddWindowItem(mnuLibrary, string.Empty, delegate { AppHelper.MainForm.ShowSharedDecks(); });
+			AddWindowItem(mnuLibrary, StringLookup.Get(1635156901), delegate { AppHelper.MainForm.ShowProfiles(); });
 		}
 	}
 	/// <summary>
-	/// An item that opens a window: named after the window's class and captioned like the other
-	/// items of its menu. Like the handlers below, it shows an error instead of raising it.
+	/// An item that opens a window, captioned with the title the window's designer sets (none where
+	/// it sets no hidden string). Like the handlers below, it shows an error instead of raising it.
 	/// </summary>
-	private static void AddWindowItem(ContextMenu menu, string groupKey, string name, Action open)
+	private static void AddWindowItem(ContextMenu menu, string title, Action open)
 	{
 		MenuItem mnuItem = new MenuItem();
-		mnuItem.Name = name;
-		AppHelper.MainForm.ApplyMenuText(groupKey, ref mnuItem);
+		mnuItem.Header = Localizer.Translate(title);
 		mnuItem.Click += delegate(object ignore1, RoutedEventArgs ignore2)
 		{
 			try

@@ -139,7 +139,7 @@ public sealed partial class RecordEditorDialog
 			if (e.GetIntResult() > 0)
 			{
 				this.SetBusy(false);
-				AppHelper.ght(this, Localizer.afp("A deck of this name is already shared."));
+				AppHelper.ght(this, string.Empty);
 				return;
 			}
 			this.UploadDeck();
@@ -235,20 +235,10 @@ public sealed partial class RecordEditorDialog
 		}
 		this.Text = Localizer.afp(StringLookup.aav(1635159420));
 		this.button1.Text = Localizer.afp(StringLookup.aav(1635159420));
-		this.groupBox1.Text = Localizer.afp("Deck");
-		this.groupBox2.Text = Localizer.afp("Card picture");
-		this.label1.Text = Localizer.afp("Deck type");
-		this.label2.Text = Localizer.afp("Created by");
-		this.label3.Text = Localizer.afp("Comment");
-		this.checkBox1.Text = Localizer.afp("Content warning");
-		this.checkBox2.Text = Localizer.afp("Background");
-		this.checkBox3.Text = Localizer.afp("Card data");
-		this.button2.Text = Localizer.afp("Choose...");
+		this.groupBox1.Text = Localizer.afp(StringLookup.aav(1635192972));
 		int selected = this.comboBox1.SelectedIndex;
 		this.comboBox1.Items.Clear();
-		this.comboBox1.Items.Add(Localizer.afp("Tarot"));
-		this.comboBox1.Items.Add(Localizer.afp("Oracle"));
-		this.comboBox1.Items.Add(Localizer.afp("Other"));
+		this.comboBox1.Items.Add(Localizer.afp(StringLookup.aav(1635228144)));
 		this.comboBox1.SelectedIndex = selected;
 	}
 

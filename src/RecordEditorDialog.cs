@@ -95,8 +95,8 @@ public sealed partial class RecordEditorDialog : RoundedBackgroundForm
 		this.recordFlag = flag;
 		this.filePath = path;
 		this.fileNameTextBox.Text = Path.GetFileName(this.filePath);
-		// bqp is registered here on every path-based construction. Dispose removes it only when
-		// disposing is true.
+		// bqp is registered here on every path-based construction. Dispose later calls bqf(null)
+		// only when disposing is true.
 		AppHelper.dbi.fvq().awp(this.bqp);
 	}
 
@@ -110,7 +110,7 @@ public sealed partial class RecordEditorDialog : RoundedBackgroundForm
 			}
 			// Runs after the components are disposed and only on the disposing path, not from a
 			// finalizer.
-			AppHelper.dbi.fvq().awq(this.bqp);
+			this.AddClosedHandler(null);
 		}
 		base.Dispose(disposing);
 	}

@@ -1,17 +1,19 @@
 // Stand-in SOAP server for the program's online parts. It is not the real services: one small
 // HttpListener on 127.0.0.1 that answers the document/literal SOAP 1.1 calls the program's clients
-// make (ShareHelperClient, Em2013SoapClient, DataService), whatever the path, by the operation's
-// element name. Parameters and results go through XmlSerializer (DataSet included). It keeps in
-// memory the decks, comments, spreads and profiles it is sent and answers from them; the
-// registration and unlock-code operations always refuse.
+// make (ShareHelperClient, PagePresenter, Em2013SoapClient, DataService), whatever the path, by the
+// operation's element name. Parameters and results go through XmlSerializer (DataSet included). It
+// keeps in memory the decks, comments, card data, spreads and profiles it is sent and answers from
+// them; the registration and unlock-code operations always refuse.
 //
 // Column names the program reads through StringLookup ids are that stand-in's text for the id (the
-// id's decimal digits); the spread library's are the names of the program's `strings` class.
+// id's decimal digits); the spread library's are the names of the program's `strings` class; the
+// card-data list, which the program shows as it comes, takes the service's parameter names.
 //
 // Start: mono SoapStub.exe [port]   (default port 8731, the one the program's App.config names)
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -182,6 +184,13 @@ namespace SoapStub
 			public DataSet Data;
 		}
 
+		private sealed class CardData
+		{
+			public int CardDataID;
+			public string AssociatedDeck, Description, LanguageCode, TextDump;
+			public DataSet Data;
+		}
+
 		private sealed class Profile
 		{
 			public int UserID;
@@ -192,6 +201,7 @@ namespace SoapStub
 
 		private readonly List<Deck> decks = new List<Deck>();
 		private readonly DataTable comments = NewTable("Comments", "FileID", typeof(int), "UserName", typeof(string), "Comment", typeof(string), "Posted", typeof(DateTime));
+		private readonly List<CardData> cardData = new List<CardData>();
 		private readonly List<Spread> spreads = new List<Spread>();
 		private readonly List<Profile> profiles = new List<Profile>();
 		private int lastId;
@@ -248,6 +258,58 @@ namespace SoapStub
 				throw new InvalidOperationException("No shared deck " + FileID);
 			}
 			this.comments.Rows.Add(FileID, UnlockName, Comment, DateTime.Now);
+		}
+
+		// ---- CardDataUploader2013 (PagePresenter): card data shared for a deck ----
+
+		/// <summary>
+		/// Keeps the card data with its language (the data set's culture; none for the invariant one)
+		/// and the text of all its cells, which the search filters on; replies with the new id.
+		/// </summary>
+		public string InsertCardDataWithTextDump(DataSet TheCardData, string AssociatedDeck, string Description, int TransactionID)
+		{
+			StringBuilder dump = new StringBuilder();
+			foreach (DataTable table in TheCardData.Tables)
+			{
+				foreach (DataRow row in table.Rows)
+				{
+					dump.AppendLine(string.Join(" ", row.ItemArray.Select(Convert.ToString)));
+				}
+			}
+			string language = TheCardData.Locale.Equals(CultureInfo.InvariantCulture) ? string.Empty : TheCardData.Locale.TwoLetterISOLanguageName;
+			CardData entry = new CardData { CardDataID = ++this.lastId, AssociatedDeck = AssociatedDeck, Description = Description, LanguageCode = language, TextDump = dump.ToString(), Data = TheCardData };
+			this.cardData.Add(entry);
+			return entry.CardDataID.ToString();
+		}
+
+		/// <summary>
+		/// One page of the entries whose deck and texts hold the parts given and whose language is
+		/// the one given (empty: any). OrderByKey 1 sorts by deck, any other value newest first.
+		/// </summary>
+		public DataSet GetCardDataForList2016WithOrderByKey(string AssociatedDeck, int PageNum, int PerPage, string TextFilter, string LanguageCode, int OrderByKey)
+		{
+			IEnumerable<CardData> found = this.cardData.Where(c =>
+				Contains(c.AssociatedDeck, AssociatedDeck)
+				&& (Contains(c.TextDump, TextFilter) || Contains(c.Description, TextFilter))
+				&& (string.IsNullOrEmpty(LanguageCode) || string.Equals(c.LanguageCode, LanguageCode, StringComparison.OrdinalIgnoreCase)));
+			found = OrderByKey == 1 ? found.OrderBy(c => c.AssociatedDeck, StringComparer.OrdinalIgnoreCase) : found.OrderByDescending(c => c.CardDataID);
+			int perPage = Math.Max(1, PerPage);
+			DataTable table = NewTable("CardData", "CardDataID", typeof(int), "AssociatedDeck", typeof(string), "Description", typeof(string), "LanguageCode", typeof(string));
+			foreach (CardData entry in found.Skip((Math.Max(1, PageNum) - 1) * perPage).Take(perPage))
+			{
+				table.Rows.Add(entry.CardDataID, entry.AssociatedDeck, entry.Description, entry.LanguageCode);
+			}
+			return Wrap(table);
+		}
+
+		public DataSet GetSingleCardData(int CardDataID)
+		{
+			CardData entry = this.cardData.FirstOrDefault(c => c.CardDataID == CardDataID);
+			if (entry == null)
+			{
+				throw new InvalidOperationException("No card data " + CardDataID);
+			}
+			return entry.Data.Copy();
 		}
 
 		// ---- Em2013: registration, unlock codes and member profiles ----

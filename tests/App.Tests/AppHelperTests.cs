@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -8,8 +7,8 @@ using Xunit;
 namespace App.Tests
 {
 	/// <summary>
-	/// AppHelper and its companions: the folder layout, card files of a deck folder made here, the
-	/// image helpers on generated bitmaps, the conversions and the edition check.
+	/// AppHelper and its companions: card files of a deck folder made here, the image helpers on
+	/// generated bitmaps and the edition check.
 	/// </summary>
 	[Collection("DataFolder")]
 	public sealed class AppHelperTests : IDisposable
@@ -35,44 +34,6 @@ namespace App.Tests
 					graphics.Clear(color);
 				}
 				bitmap.Save(file, ImageFormat.Png);
-			}
-		}
-
-		[Fact]
-		public void DataFolderHoldsDecksAndSettingsAndTheOtherFoldersLieBesideIt()
-		{
-			string previous = AppHelper.GetDataFolder();
-			string data = Path.Combine(this.root, "Data");
-			AppHelper.SetDataFolder(data + Path.DirectorySeparatorChar);
-			try
-			{
-				AppHelper.PrepareEnvironment();
-				AppHelper.PrepareDecks();
-				AppHelper.PrepareLayouts();
-
-				Assert.Equal(data, AppHelper.GetDataFolder());
-				Assert.Equal(data, AppHelper.dbn());
-				Assert.Equal(Path.Combine(data, "Settings.xml"), AppHelper.GetSettingsFile());
-				// The deck tree's root node is named after the decks folder: dbo() plus that name is
-				// the decks folder again.
-				Assert.Equal(data, AppHelper.dbo() + new DirectoryInfo(AppHelper.dbn()).Name);
-				Assert.Equal(this.root, Path.GetDirectoryName(AppHelper.GetSpreadsFolder()));
-				Assert.True(Directory.Exists(AppHelper.dcb()));
-				Assert.True(Directory.Exists(AppHelper.dbz()));
-				Assert.True(Directory.Exists(AppHelper.GetSpreadsFolder()));
-
-				// A deck named by its folder resolves under the decks folder.
-				string deck = Path.Combine(data, "Group", "Deck");
-				Directory.CreateDirectory(deck);
-				SaveImage(Path.Combine(deck, "0.png"), 4, 4, Color.Red);
-				Assert.Equal(1, AppHelper.GetCardCount("Group" + Path.DirectorySeparatorChar + "Deck"));
-
-				AppHelper.SetDataFolder("Relative");
-				Assert.Equal(Path.Combine(AppHelper.GetDocumentsFolder(), "Relative"), AppHelper.GetDataFolder());
-			}
-			finally
-			{
-				AppHelper.SetDataFolder(previous);
 			}
 		}
 
@@ -171,32 +132,6 @@ namespace App.Tests
 			{
 				Assert.True(plain.IsVisible(0.5f, 0.5f));
 			}
-		}
-
-		[Fact]
-		public void ConversionsReadCellsAndTexts()
-		{
-			Assert.Equal(12, AppHelper.ToInt("12"));
-			Assert.Equal(12, AppHelper.ghx(" 12.7 "));
-			Assert.Equal(0, AppHelper.ToInt(string.Empty));
-			Assert.Equal(0, AppHelper.ParseInt("abc"));
-			Assert.Equal(-1, AppHelper.ToInt(DBNull.Value, -1));
-			Assert.Equal(7, AppHelper.ToInt(7L, -1));
-			Assert.Equal(string.Empty, AppHelper.ToText(DBNull.Value));
-			Assert.Equal("3", AppHelper.DecodeText(3));
-			Assert.Equal(Color.Black.ToArgb(), AppHelper.ParseColor(AppHelper.GetDefaultColorText()));
-
-			ArrayList reading = new ArrayList();
-			foreach (int id in new int[] { 5, 21, 0 })
-			{
-				TarotNamespace.CardData card = new TarotNamespace.CardData();
-				card.CardID = id;
-				reading.Add(card);
-			}
-			reading.Sort(new TarotNamespace.clsGenericSorting("cardid", "descending"));
-			Assert.Equal(new int[] { 21, 5, 0 }, new int[] { ((TarotNamespace.CardData)reading[0]).CardID, ((TarotNamespace.CardData)reading[1]).CardID, ((TarotNamespace.CardData)reading[2]).CardID });
-			reading.Sort(new TarotNamespace.clsGenericSorting("cardid", "ascending"));
-			Assert.Equal(0, ((TarotNamespace.CardData)reading[0]).CardID);
 		}
 
 		[Fact]

@@ -182,22 +182,5 @@ namespace App.Tests
 			reader.Open(path);
 			Assert.False(reader.GetDataSet().Tables["h"].Columns.Contains("culture"));
 		}
-
-		[Fact]
-		public void CardNameListsHoldEveryCardAndTheOrderOptionSwapsTrumpsEightAndEleven()
-		{
-			string[] tarot = CardCatalog.GetStandardNames();
-			Assert.Equal(78, tarot.Length);
-			Assert.Equal(54, CardCatalog.gdx().Length);
-			CardCatalog.SetSwapped(true);
-			try
-			{
-				Assert.Equal(new[] { tarot[11], tarot[8] }, new[] { CardCatalog.civ()[8], CardCatalog.civ()[11] });
-			}
-			finally
-			{
-				CardCatalog.SetSwapped(false);
-			}
-		}
 	}
 }

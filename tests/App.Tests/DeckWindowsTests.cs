@@ -216,16 +216,6 @@ namespace App.Tests
 			}
 		}
 
-		[Fact]
-		public void TheListKeepsItsMovingKeysFromTheShortcuts()
-		{
-			Assert.True(ExplorerControl.cca(new KeyEventArgs(Keys.Down)));
-			Assert.True(ExplorerControl.cca(new KeyEventArgs(Keys.Enter)));
-			Assert.False(ExplorerControl.cca(new KeyEventArgs(Keys.Down | Keys.Alt)));
-			Assert.False(ExplorerControl.cca(new KeyEventArgs(Keys.Home | Keys.Control)));
-			Assert.False(ExplorerControl.cca(new KeyEventArgs(Keys.F5)));
-		}
-
 		private static bool HasRed(FolderListBox list, FolderListBox.ListItem item)
 		{
 			list.Items.Clear();

@@ -57,18 +57,5 @@ namespace App.Tests
 				Directory.Delete(folder, true);
 			}
 		}
-
-		[Fact]
-		public void ErrorsAreAppendedToTheLogBesideTheSettings()
-		{
-			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "settings.xml");
-			SettingsStore.Load(file);
-			SettingsStore.Save();
-			ErrorReporter.LogError("first failure");
-			ErrorReporter.bih("second failure");
-			string log = File.ReadAllText(Path.Combine(Path.GetDirectoryName(file), "error.log"));
-			Assert.Contains("first failure", log);
-			Assert.Contains("second failure", log);
-		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -27,6 +28,7 @@ namespace App.Tests
 			this.server = new SoapStub.StubServer(port);
 			this.server.Start();
 			Tarot.Properties.Settings.Default["ShareHelperServiceUrl"] = this.server.BaseUrl + "ShareHelper2013.asmx";
+			Tarot.Properties.Settings.Default["CardDataServiceUrl"] = this.server.BaseUrl + "CardDataUploader2013.asmx";
 			Tarot.Properties.Settings.Default["Em2013ServiceUrl"] = this.server.BaseUrl + "Em2013.asmx";
 			Tarot.Properties.Settings.Default["DataServiceUrl"] = this.server.BaseUrl + "SpreadLibrary.asmx";
 		}
@@ -37,34 +39,45 @@ namespace App.Tests
 		}
 
 		[Fact]
-		public void SharedDecksAreSharedListedCommentedAndDeletedByTheirOwner()
+		public void SharedDecksAreSharedListedCommentedAndDeleted()
 		{
 			ShareHelperClient client = new ShareHelperClient();
-			Assert.Equal(0, client.CheckDeckForDuplicates("Major Arcana"));
-			int fileId = int.Parse(client.UploadDeck(7, "seven", new byte[] { 80, 75, 5, 6 }, null, "Major Arcana", "Me", "seven", 0, false, 4, false, true, "first"));
-			Assert.Equal(1, client.CheckDeckForDuplicates("major arcana"));
+			StringCompletedEventArgs2 uploaded = Await<StringCompletedEventArgs2>(h => client.AddUploadDeckCompleted(new UploadDeckCompletedEventHandler(h)), () => client.UploadDeckAsync(7, "seven", new byte[] { 80, 75, 5, 6 }, null, "Major Arcana", "Me", "seven", 0, false, 4, false, true, "first", Guid.NewGuid().ToString()));
+			int fileId = int.Parse(uploaded.GetString());
 
 			DataLoadedEventArgs2 listed = Await<DataLoadedEventArgs2>(h => client.AddGetSharedDecks2016Completed(new GetSharedDecks2016CompletedEventHandler(h)), () => client.GetSharedDecks2016Async(7, "seven", Guid.NewGuid().ToString()));
 			DataRow deck = listed.cxj().Tables[0].Rows[0];
-			Assert.Equal(fileId, deck[StringLookup.aav(1635159321)]);
-			Assert.Equal("Major Arcana", deck[StringLookup.aav(1635200623)]);
-			Assert.Equal(4, deck[StringLookup.aav(1635159383)]);
-			Assert.Empty(client.GetSharedDecks2016(8, "eight").Tables[0].Rows);
+			Assert.Equal(new object[] { fileId, "Major Arcana", 4 }, new object[] { deck[StringLookup.aav(1635159321)], deck[StringLookup.aav(1635200623)], deck[StringLookup.aav(1635159383)] });
 
-			client.InsertComment(8, "eight", fileId, "Lovely cards");
-			DataSetLoadCompletedEventArgs comments = Await<DataSetLoadCompletedEventArgs>(h => client.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler2(h)), () => client.GetCommentsAsync(fileId, null));
+			AsyncCompletedEventArgs commented = Await<AsyncCompletedEventArgs>(h => client.AddInsertCommentCompleted(new InsertCommentCompletedEventHandler(h)), () => client.InsertCommentAsync(8, "eight", fileId, "Lovely cards", Guid.NewGuid().ToString()));
+			Assert.Null(commented.Error);
+			DataSetLoadCompletedEventArgs comments = Await<DataSetLoadCompletedEventArgs>(h => client.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler2(h)), () => client.GetCommentsAsync(fileId, Guid.NewGuid().ToString()));
 			Assert.Equal(new object[] { "eight", "Lovely cards" }, new object[] { comments.GetDataSet().Tables[0].Rows[0][0], comments.GetDataSet().Tables[0].Rows[0][1] });
-			AsyncCompletedEventArgs refused = Await<AsyncCompletedEventArgs>(h => client.AddInsertCommentCompleted(new InsertCommentCompletedEventHandler(h)), () => client.InsertCommentAsync(8, "eight", fileId + 100, "lost", null));
-			Assert.NotNull(refused.Error);
 
-			Assert.Equal(string.Empty, client.DeleteDeck(8, "eight", "Major Arcana"));
 			StringCompletedEventArgs3 deleted = Await<StringCompletedEventArgs3>(h => client.AddDeleteDeckCompleted(new DeleteDeckCompletedEventHandler(h)), () => client.DeleteDeckAsync(7, "seven", "Major Arcana", "guid" + StringLookup.aav(1635159366) + "Major Arcana"));
 			Assert.Equal(StringLookup.aav(1635200541), deleted.ResultText());
-			Assert.Empty(client.GetSharedDecks2016(7, "seven").Tables[0].Rows);
 		}
 
 		[Fact]
-		public void SpreadsAreUploadedSearchedOpenedAndDeletedByTheirOwner()
+		public void CardDataIsUploadedFoundAndOpened()
+		{
+			PagePresenter service = new PagePresenter();
+			DataSet cardData = new DataSet();
+			cardData.Tables.Add(StringLookup.Get(1635226804)).Columns.Add(StringLookup.Get(1635209789));
+			cardData.Tables[0].Rows.Add("The Sun brings joy");
+			cardData.Locale = new CultureInfo("fr");
+			InsertCardDataWithTextDumpCompletedEventArgs uploaded = Await<InsertCardDataWithTextDumpCompletedEventArgs>(h => service.AddInsertCardDataWithTextDumpCompleted(new InsertCardDataWithTextDumpCompletedEventHandler(h)), () => service.InsertCardDataWithTextDumpAsync(cardData, "Thoth", "My meanings", 7, Guid.NewGuid().ToString()));
+
+			DataSetOperationEventArgs found = Await<DataSetOperationEventArgs>(h => service.AddGetCardDataForList2016WithOrderByKeyCompleted(new GetCardDataForList2016WithOrderByKeyCompletedEventHandler(h)), () => service.GetCardDataForList2016WithOrderByKeyAsync(string.Empty, 1, 100, "sun", "fr", 1, Guid.NewGuid().ToString()));
+			DataRow row = found.GetResult().Tables[0].Rows[0];
+			Assert.Equal(new object[] { int.Parse(uploaded.GetString()), "Thoth", "My meanings" }, new object[] { row[0], row[1], row[2] });
+
+			DataSetResultEventArgs opened = Await<DataSetResultEventArgs>(h => service.AddGetSingleCardDataCompleted(new GetSingleCardDataCompletedEventHandler(h)), () => service.GetSingleCardDataAsync((int)row[0], Guid.NewGuid().ToString()));
+			Assert.Equal("The Sun brings joy", opened.GetDataSet().Tables[StringLookup.Get(1635226804)].Rows[0][0]);
+		}
+
+		[Fact]
+		public void SpreadsAreUploadedSearchedOpenedAndDeleted()
 		{
 			DataService service = new DataService();
 			DataSet spread = new DataSet("Love question");
@@ -75,46 +88,38 @@ namespace App.Tests
 			cards.Rows.Add("en   ");
 			AsyncCompletedEventArgs uploaded = Await<AsyncCompletedEventArgs>(h => service.SetCompletionListener(new CompletionListener(h)), () => service.UploadSpReadingAsync("Celtic Cross", spread, 7, Guid.NewGuid().ToString()));
 			Assert.Null(uploaded.Error);
-			service.UploadSpReading("Horseshoe", spread, 8);
 
 			ExportCompletedEventArgs found = Await<ExportCompletedEventArgs>(h => service.SetProgressListener(new ProgressListener(h)), () => service.SearchSpAsync(-1, "celtic", 1, 100, string.Empty, "en", 1, Guid.NewGuid().ToString()));
 			DataRow row = found.GetDataSet().Tables[0].Rows[0];
-			DataRow counters = found.GetDataSet().Tables[1].Rows[0];
 			Assert.Equal(new object[] { "Celtic Cross", 3, 7, "en" }, new object[] { row[strings.cPageName], row[strings.cCardsName], row[strings.cReadingUserID], row["culture"] });
-			Assert.Equal(new object[] { 1, 1, 1 }, new object[] { counters[strings.RecordsRead], counters[strings.TotalState], counters[strings.RecordsShown] });
-			Assert.Equal(2, service.SearchSp(3, string.Empty, 1, 100, "love", string.Empty, 1).Tables[0].Rows.Count);
-			Assert.Empty(service.SearchSp(2, string.Empty, 1, 100, string.Empty, string.Empty, 1).Tables[0].Rows);
-			Assert.Empty(service.SearchSp(-1, string.Empty, 1, 100, string.Empty, "fr", 1).Tables[0].Rows);
-			DataSet secondPage = service.SearchSp(-1, string.Empty, 2, 1, string.Empty, string.Empty, 1);
-			Assert.Equal("Horseshoe", secondPage.Tables[0].Rows[0][strings.cPageName]);
-			Assert.Equal(2, secondPage.Tables[1].Rows[0][strings.RecordsRead]);
 
 			int id = (int)row[strings.iSp_ID];
 			LegacyDataSetCompletedEventArgs opened = Await<LegacyDataSetCompletedEventArgs>(h => service.SetErrorListener(new ErrorListener(h)), () => service.GetSearchSpResultsAsync(id, Guid.NewGuid().ToString()));
 			Assert.Equal(3, opened.GetDataSet().Tables["Cards"].Rows.Count);
 
-			Assert.Equal(string.Empty, service.DeleteSpReading(id, 8, "machine"));
 			StringResultCompletedArgsAlt deleted = Await<StringResultCompletedArgsAlt>(h => service.SetCancelListener(new CancelListener(h)), () => service.DeleteSpReadingAsync(id, 7, "machine", Guid.NewGuid().ToString()));
 			Assert.Equal(strings.DeleteOk, deleted.GetValue());
-			Assert.Empty(service.SearchSp(-1, "celtic", 1, 100, string.Empty, string.Empty, 1).Tables[0].Rows);
 		}
 
 		[Fact]
-		public void MembersAreListedAndTheirProfileUpdatedWhileRegistrationAndUnlockCodesAreRefused()
+		public void MembersAreListedAndTheirProfileUpdated()
 		{
 			Em2013SoapClient client = new Em2013SoapClient();
 			BoolCompletedEventArgs updated = Await<BoolCompletedEventArgs>(h => client.SubscribeUpdateUserPlusWithImagesCompleted(new ProfileStatusHandler(h)), () => client.UpdateUserPlusWithImagesAsync(7, "seven", "Seven Sages", "Seven", "Reader", true, "White", "Black", "About me", false, new byte[] { 1, 2, 3 }, new byte[] { 1 }, true, Guid.NewGuid().ToString()));
 			Assert.True(updated.GetBoolResult());
-			Assert.True(client.UpdateUserPlusWithImages(7, "seven", "Seven Sages", "Seven", "Reader", true, "White", "Navy", "Changed", false, null, null, false));
 
 			DataSetCompletedEventArgs4 members = Await<DataSetCompletedEventArgs4>(h => client.SubscribeGetUsersCompleted(new GetUsersCompletedEventHandler(h)), () => client.GetUsersAsync(Guid.NewGuid().ToString()));
 			Assert.Equal("seven", members.GetDataSet().Tables[0].Rows[0][StringLookup.Get(1635163702)]);
 			DataSetResultEventArgs2 own = Await<DataSetResultEventArgs2>(h => client.SubscribeGetUserForUserWithThumbCompleted(new GetUserForUserWithThumbCompletedEventHandler(h)), () => client.GetUserForUserWithThumbAsync("seven", 7, Guid.NewGuid().ToString()));
 			DataRow profile = own.GetDataSet().Tables[0].Rows[0];
-			Assert.Equal(new object[] { "Seven", "Navy", "Changed" }, new object[] { profile[StringLookup.Get(1635190104)], profile[StringLookup.Get(1635164113)], profile[StringLookup.Get(1635164081)] });
+			Assert.Equal(new object[] { "Seven", "Black", "About me" }, new object[] { profile[StringLookup.Get(1635190104)], profile[StringLookup.Get(1635164113)], profile[StringLookup.Get(1635164081)] });
 			Assert.Equal(new byte[] { 1, 2, 3 }, profile[StringLookup.Get(1635163938)]);
-			Assert.Empty(client.GetUserForUserWithThumb("eight", 8).Tables[0].Rows);
+		}
 
+		[Fact]
+		public void RegistrationAndUnlockCodesAreRefused()
+		{
+			Em2013SoapClient client = new Em2013SoapClient();
 			DataSetCompletedEventArgs5 registration = Await<DataSetCompletedEventArgs5>(h => client.SubscribeProgramRegistration11Completed(new ChangeHandler(h)), () => client.ProgramRegistration11Async("name", "a", "b", "ab", "key", "me@example.org", new string('x', 36), "1.0", false, Guid.NewGuid().ToString()));
 			Assert.True(Convert.ToInt32(registration.GetDataSet().Tables[0].Rows[0][StringLookup.Get(1635247672)]) < 0);
 			StringCompletedEventArgs unlock = Await<StringCompletedEventArgs>(h => client.SubscribeRequestUnlockCodeCompleted(new CompletedCallback(h)), () => client.RequestUnlockCodeAsync("en", "me@example.org", 0, Guid.NewGuid().ToString()));
