@@ -359,10 +359,10 @@ internal sealed class PageLayoutForm : Form
 				for (int j = 0; j < slotView.Count; j++)
 				{
 					DataRowView dataRowView = slotView[j];
-					// Positions are percents (0-100) of the preview area, converted as OkButton_Click
-					// converts them, whatever numeric type the column holds.
-					float num5 = Convert.ToSingle(dataRowView[StringLookup.Get(1635246437)], CultureInfo.InvariantCulture);
-					float num6 = Convert.ToSingle(dataRowView[StringLookup.Get(1635246445)], CultureInfo.InvariantCulture);
+					// Positions are percents (0-100) of the preview area. The unboxing cast needs
+					// the column to hold single-precision values.
+					float num5 = (float)dataRowView[StringLookup.Get(1635246437)];
+					float num6 = (float)dataRowView[StringLookup.Get(1635246445)];
 					empty.X = area.Left + (int)((float)area.Width * (num5 / 100f));
 					empty.Y = area.Top + (int)((float)area.Height * (num6 / 100f));
 					Rectangle rectangle = new Rectangle(empty, size);

@@ -28,6 +28,11 @@ namespace App
             return this.items;
         }
 
+        internal int GetCurrent()
+        {
+            return this.current;
+        }
+
         internal double GetPosition()
         {
             return this.position;

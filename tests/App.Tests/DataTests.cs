@@ -152,35 +152,27 @@ namespace App.Tests
 		}
 
 		[Fact]
-		public void SpreadFileViewsFindTheirTablesByColumnAndTheCultureIsSetInMemory()
+		public void AReadingIsWrittenAsASpreadFileAndReadBackThroughItsViews()
 		{
-			DataSet spread = new DataSet();
-			DataTable slots = spread.Tables.Add("s");
-			slots.Columns.Add(StringLookup.Get(1635221628));
-			slots.Rows.Add("first");
-			slots.Rows.Add("second");
-			DataTable header = spread.Tables.Add("h");
-			header.Columns.Add(StringLookup.Get(1635247212));
-			header.Rows.Add("title");
-			DataTable pages = spread.Tables.Add("p");
-			pages.Columns.Add(StringLookup.Get(1635246562), typeof(float));
-			pages.Rows.Add(0.5f);
-			string path = PathOf("spread.xml");
-			spread.WriteXml(path, XmlWriteMode.WriteSchema);
+			// As the reading surface writes a new reading; then as NotesForm, PageLayoutForm and MainForm6 read it.
+			string path = PathOf("reading.xml");
+			Assert.True(new ConfigNode().CreateReading(path, "title", new App.DocumentPage(0.5, 0.4), new[] { new System.Drawing.PointF(10, 37), new System.Drawing.PointF(60, 37) }));
 
 			ConfigNode node = new ConfigNode();
 			node.LoadFile(path);
-			Assert.Equal("title", node.GetHeaderView()[0][0]);
-			Assert.Equal(0.5f, node.GetPageView()[0][0]);
+			Assert.Equal("title", node.GetHeaderView()[0][StringLookup.Get(1635247212)]);
+			Assert.Equal(new object[] { 0.5f, 0.4f }, new[] { node.GetPageView()[0][StringLookup.Get(1635246562)], node.GetPageView()[0][StringLookup.Get(1635246365)] });
 			Assert.Same(node.GetPageTable(), node.GetPageView().Table);
-			Assert.Equal("second", node.GetCardsView()[1][0]);
+			// Slots in deal order, on page 0, their places single-precision as LoadPages unboxes them.
+			DataView slots = node.GetCardsView();
+			Assert.Equal(new object[] { 60f, 37f, 0, string.Empty }, new[] { slots[1][StringLookup.Get(1635246437)], slots[1][StringLookup.Get(1635246445)], slots[1][StringLookup.Get(1635246500)], slots[1][StringLookup.Get(1635221628)] });
 			Assert.Same(node.GetSlotTable(), node.GetSlotView().Table);
 
 			node.SetCulture("en   ");
-			Assert.Equal("en   ", node.GetDataSet().Tables["h"].Rows[0]["culture"]);
+			Assert.Equal("en   ", node.GetHeaderView()[0]["culture"]);
 			ConfigNode reader = new ConfigNode();
 			reader.Open(path);
-			Assert.False(reader.GetDataSet().Tables["h"].Columns.Contains("culture"));
+			Assert.False(reader.GetHeaderView().Table.Columns.Contains("culture"));
 		}
 
 		[Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -51,17 +50,15 @@ namespace App.Tests
 		{
 			MainForm page = NewPage("page");
 			MainForm other = NewPage("other");
-			// A layout with three slots on page 0 (as MainForm.DealSpread loads it). The page table
-			// has no row: the stand-in's ids make no valid row filter for the slot positions.
+			// A new reading of three cards, written as its surface writes it, loaded as
+			// MainForm.DealSpread loads a spread. Its page row is dropped here: the stand-in's ids
+			// make no valid row filter for that page's slots.
+			string file = Path.Combine(Path.GetTempPath(), "NotesWindowsTests." + Guid.NewGuid().ToString("N"));
+			Assert.True(new ConfigNode().CreateReading(file, "reading", new DocumentPage(0.25, 0.4), new PointF[3]));
 			ConfigNode layout = new ConfigNode();
-			layout.GetDataSet().Tables.Add("pages").Columns.Add(StringLookup.Get(1635246562), typeof(float));
-			DataTable slots = layout.GetDataSet().Tables.Add("slots");
-			slots.Columns.Add(StringLookup.Get(1635221628), typeof(string));
-			slots.Columns.Add(StringLookup.Get(1635246500), typeof(int));
-			for (int i = 0; i < 3; i++)
-			{
-				slots.Rows.Add(string.Empty, 0);
-			}
+			layout.Load(file);
+			File.Delete(file);
+			layout.GetPageTable().Rows.Clear();
 			using (PageLayoutForm form = new PageLayoutForm(page))
 			{
 				form.LoadPages(new ArrayList { page }, layout);
