@@ -474,7 +474,7 @@ internal sealed partial class MainForm
 
 	/// <summary>
 	/// The primary window's reading, exported (the tool strip's report button): the export
-	/// parameters are asked for, the record is edited, then the reading window shows it.
+	/// parameters are asked for, then the reading window shows the report and writes it.
 	/// </summary>
 	internal void ReportReading()
 	{
@@ -484,12 +484,6 @@ internal sealed partial class MainForm
 			return;
 		}
 		FileRecord record = dialog.GetCardSet();
-		ConfirmCloseForm editor = new ConfirmCloseForm();
-		editor.SetCardSet(record);
-		if (editor.ShowDialog(this) == DialogResult.OK)
-		{
-			record = editor.GetCardSet();
-		}
 		MainForm4 form = new MainForm4();
 		this.spreadForm.AddOwnedForm(form);
 		form.Show();
@@ -959,6 +953,8 @@ internal sealed partial class MainForm
 		note.Show();
 		return note;
 	}
+
+	internal ItemCollection GetNoteWindows() => this.notes;
 
 	/// <summary>Two card windows of this page overlap.</summary>
 	internal bool NeedsRearrange()

@@ -416,6 +416,12 @@ namespace App
 						record.Category = OwnerBox.Text;
 						record.Description = string.Empty;
 						record.Source = fileName;
+						ConfirmCloseForm recordForm = new ConfirmCloseForm();
+						recordForm.SetCardSet(record);
+						if (recordForm.ShowDialog(GetHostForm()) == System.Windows.Forms.DialogResult.OK)
+						{
+							record = recordForm.GetCardSet();
+						}
 						Mouse.OverrideCursor = Cursors.Wait;
 						// Stores the owner under the same key that step 2 reads, so the next
 						// reading starts with this owner filled in.

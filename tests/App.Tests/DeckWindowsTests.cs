@@ -294,5 +294,40 @@ namespace App.Tests
 				Assert.Equal(2, store.GetTable().Rows.Count);
 			}
 		}
+
+		[Fact]
+		public void TheReportIsTheExportsNameEachCardWindowsSectionsByTheNotesLayoutAndItsStatus()
+		{
+			// The notes layout as its editor saves it in the data folder: the card's place in the
+			// spread shown, the three note layers (read from the card editor, which is WPF) not.
+			SettingsDataSetProvider layout = new SettingsDataSetProvider();
+			layout.SetFileName(Path.Combine(this.data, StringLookup.Get(1635228264)));
+			layout.SaveRecord("name", "status", 0, "lwb", false, false, 1, "personal", false, false, 2, "universal", false, false, 3, "result", "place", true);
+			MainForm[] windows = new MainForm[2];
+			for (int i = 0; i < 2; i++)
+			{
+				windows[i] = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
+				GC.SuppressFinalize(windows[i]);
+				SetField(windows[i], "notes", new ItemCollection());
+			}
+			NoteWindow[] cards = { new NoteWindow(3), new NoteWindow(7), new NoteWindow(1) };
+			for (int i = 0; i < 3; i++)
+			{
+				SetField(cards[i], "myNote", windows[i / 2]);
+				windows[i / 2].GetNoteWindows().AppendItem(cards[i]);
+			}
+			FileRecord record = new FileRecord();
+			record.Name = "Name";
+			record.Status = "Status";
+
+			// Under the string stand-in the card's place reads as empty; its shown section leaves
+			// its closing mark.
+			string section = StringLookup.Get(1635228756);
+			Assert.Equal(new[] { "Name", section, section, section, "Status" }, NotesLayout.BuildReport(record, windows));
+			foreach (NoteWindow card in cards)
+			{
+				card.Dispose();
+			}
+		}
 	}
 }
