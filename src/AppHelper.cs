@@ -390,9 +390,15 @@ internal static class AppHelper
 
 	#region Start-up
 
+	/// <summary>
+	/// The data folder starts where the start puts it (the program's name under the documents
+	/// folder), and its stored settings are read at once: the start reads and sets keys before it
+	/// loads that file again.
+	/// </summary>
 	internal static void Initialize()
 	{
-		dataFolder = Application.StartupPath;
+		SetDataFolder(typeof(AppHelper).Assembly.GetName().Name);
+		SettingsStore.Load(GetSettingsFile());
 		trialMode = true;
 	}
 

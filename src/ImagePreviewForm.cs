@@ -351,7 +351,7 @@ internal sealed class ImagePreviewForm : RoundedBackgroundForm
 				attachments[i] = (string)arrayList[i];
 			}
 			// When this setting matches, one token in the message text is replaced before sending.
-			bool flag = (string)SettingsStore.GetValue(StringLookup.Get(1635250834), StringLookup.Get(1635227605)) == StringLookup.Get(1635227585);
+			bool flag = (string)SettingsStore.GetValue(StringLookup.Get(1635240476), StringLookup.Get(1635227605)) == StringLookup.Get(1635227585);
 			string appMessage = msgTxt.Text;
 			if (flag)
 			{

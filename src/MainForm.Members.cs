@@ -799,9 +799,10 @@ internal sealed partial class MainForm
 		this.pageLayoutForm = form;
 	}
 
-	/// <summary>The card's texts were saved: the card windows read them again.</summary>
+	/// <summary>The owner's save: the editor writes the card texts to their files, then the card windows read them again.</summary>
 	internal void RefreshNotes()
 	{
+		this.GetEditor().SaveAllData();
 		this.SetProfile(this.dimmerSetting);
 	}
 
@@ -1096,9 +1097,10 @@ internal sealed partial class MainForm
 		return this.GetTransparency();
 	}
 
+	/// <summary>Reading notes are kept in ReadingNotesFile: true only while it is set.</summary>
 	internal bool IsReading()
 	{
-		return this.GetReadingFileName() != string.Empty;
+		return !string.IsNullOrEmpty(this.ReadingNotesFile);
 	}
 
 	internal string GetReadingFileName()
@@ -1106,10 +1108,16 @@ internal sealed partial class MainForm
 		return this.currentFileName ?? string.Empty;
 	}
 
-	/// <summary>The name of the spread dealt last.</summary>
+	/// <summary>The reading open in this window, as the window keeps it and saves it.</summary>
+	internal ConfigNode GetReading()
+	{
+		return this.configNode;
+	}
+
+	/// <summary>The name of the spread dealt last while a reading file is open; empty while none is.</summary>
 	internal string get_SpreadID()
 	{
-		return this.lastLayout ?? string.Empty;
+		return this.GetReadingFileName() == string.Empty ? string.Empty : this.lastLayout ?? string.Empty;
 	}
 
 	/// <summary>The place of a card window in this page's spread.</summary>

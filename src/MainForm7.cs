@@ -761,7 +761,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     if (helperType == 0)
                         filename += StringLookup.aav(1635226753);
                     else if (helperType == ColorProfile.Personal)
-                        filename += StringLookup.aav(1635211838);
+                        filename += StringLookup.aav(1635199914);
                     else
                         filename = AppHelper.dbn() + System.IO.Path.DirectorySeparatorChar + StringLookup.aav(1635199937);
                     flag = System.IO.File.Exists(filename);

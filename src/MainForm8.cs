@@ -1632,9 +1632,9 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 	{
 		try
 		{
-			// Only the lwb and personal stores are written here.
 			lwbStore.fvm();
 			personalStore.fvm();
+			universalStore.fvm();
 		}
 		catch (Exception ex)
 		{

@@ -217,7 +217,9 @@ public sealed class NotesForm : Form
                 // the spread and parent index, not into the settings folders.
                 if (AppHelper.MainForm.GetReadingFileName() != string.Empty)
                 {
-                    ConfigNode reading = new ConfigNode();
+                    // The note goes into the window's own copy of the reading, so the window's save
+                    // that follows writes it too, not the copy it loaded at open.
+                    ConfigNode reading = AppHelper.MainForm.GetReading();
 
                     directoryName = AppHelper.GetDataFolder() +
                                     Path.DirectorySeparatorChar +

@@ -200,7 +200,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 		while (row < dataView.Count)
 		{
 			// Convert.ToString turns a DBNull cell into an empty string, so such rows are skipped.
-			string itemPath = Convert.ToString(dataView[row]["Path"]);
+			string itemPath = Convert.ToString(dataView[row][StringLookup.aav(1635247212)]);
 			if (itemPath != string.Empty)
 			{
 				if (AppHelper.IsSingleUser() || this.allowedItems.Contains(itemPath))

@@ -112,13 +112,14 @@ internal sealed class SplashOverlay : Form
 		this.GetSettingsPanel().OptionsChanged += handler;
 	}
 
-	/// <summary>The notes of one profile were saved: the deck windows show that profile again.</summary>
+	/// <summary>The notes of one profile were saved: each deck window's editor reads that profile's file again, and the deck windows show it.</summary>
 	internal void SetProfile(ColorProfile profile)
 	{
 		foreach (Form form in AppHelper.MainWindow.GetSpreadForm().OwnedForms)
 		{
 			if (form is MainForm deck)
 			{
+				deck.GetEditor().EnsureDataFile(profile);
 				deck.SetProfile(profile);
 			}
 		}

@@ -269,6 +269,29 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void RecentItemsWindowListsTheDecksTheRecentListHolds()
+		{
+			this.MakeDeck("Deck", 1);
+			MainForm main = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
+			GC.SuppressFinalize(main);
+			// As a deck window adds the deck it opens (OpenDeck).
+			RecentItemsForm.RegisterConfigEntry("Deck", main);
+			// The window's constructor hooks the options window, which is WPF: the form is built
+			// without that hook, taking the trial's allowed decks as the constructor does.
+			RecentItemsForm form = (RecentItemsForm)FormatterServices.GetUninitializedObject(typeof(RecentItemsForm));
+			typeof(RoundedBackgroundForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+			using (form)
+			{
+				Call(form, "InitializeComponent");
+				SetField(form, "allowedItems", main.GetAllowedItems(string.Empty));
+				Call(form, "LoadBackLights");
+				FolderListBox.ListItem item = (FolderListBox.ListItem)Assert.Single(Field<FolderListBox>(form, "lstBackLight").Items);
+				Assert.Equal("Deck", item.FolderName);
+				Assert.True(item.Exists);
+			}
+		}
+
+		[Fact]
 		public void CardNameListBecomesTheTitlesOfTheDecksCardsOnOk()
 		{
 			MainForm owner = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));

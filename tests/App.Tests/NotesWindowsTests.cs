@@ -190,11 +190,24 @@ namespace App.Tests
 				Assert.Equal(StringLookup.aav(1635202732), page.Invoke(null, new object[] { chooser }));
 				Assert.Equal(StringLookup.aav(1635192739), page.Invoke(null, new object[] { plain }));
 				Assert.Equal(StringLookup.aav(1635192739), page.Invoke(null, new object[] { null }));
-				main.currentFileName = string.Empty;
+				main.ReadingNotesFile = string.Empty;
 				Assert.Equal(StringLookup.aav(1635192739), page.Invoke(null, new object[] { main }));
-				main.currentFileName = "reading.xml";
+				main.ReadingNotesFile = "notes.xml";
 				Assert.Equal(StringLookup.aav(1635201352), page.Invoke(null, new object[] { main }));
 			}
+		}
+
+		[Fact]
+		public void CardWindowsOfferSpreadNotesOnlyWithAReadingFileAndReadingNotesOnlyWithTheirFile()
+		{
+			MainForm main = NewPage("main");
+			SetField(main, "lastLayout", "spread");
+			main.ReadingNotesFile = string.Empty;
+			main.currentFileName = string.Empty;
+			Assert.Equal(string.Empty, main.get_SpreadID());
+			main.currentFileName = "reading.xml";
+			Assert.Equal("spread", main.get_SpreadID());
+			Assert.False(main.IsReading());
 		}
 	}
 }

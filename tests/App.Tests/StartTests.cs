@@ -102,34 +102,84 @@ namespace App.Tests
 		}
 
 		/// <summary>
-		/// Program.Main as the README starts it, in its own process with its own documents folder:
-		/// settings, lock reset and language run, the registration window is due in the trial, and
-		/// the start stops with the program's own messages where the first window hosts WPF.
+		/// Program.Main as the README starts it, in its own process with its own documents folder
+		/// (home) under the locale given; the console's text, or null when the start had not ended
+		/// within a minute (a picker waiting for a choice) and was stopped.
+		/// </summary>
+		private static string Start(string home, string locale)
+		{
+			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App.exe");
+			System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\"");
+			start.UseShellExecute = false;
+			start.RedirectStandardOutput = true;
+			start.EnvironmentVariables["HOME"] = home;
+			start.EnvironmentVariables["LC_ALL"] = locale;
+			start.EnvironmentVariables["LANG"] = locale;
+			using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(start))
+			{
+				System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync();
+				if (!process.WaitForExit(60000))
+				{
+					process.Kill();
+					return null;
+				}
+				return output.Result;
+			}
+		}
+
+		private static string Setting(string home, string key)
+		{
+			System.Xml.XmlDocument settings = new System.Xml.XmlDocument();
+			settings.Load(Path.Combine(home, "App", "Settings.xml"));
+			return settings.SelectSingleNode("/settings/setting[@key='" + key + "']").InnerText;
+		}
+
+		/// <summary>
+		/// The start's settings, lock reset and language run, the registration window is due in the
+		/// trial, and the start stops with the program's own messages where the first window hosts WPF.
 		/// </summary>
 		[Fact]
 		public void StartRunsItsWinFormsStepsAndStopsAtTheFirstWpfWindow()
 		{
 			string home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App.exe");
 			// A language file beside the program skips the picker for the invariant culture.
-			File.WriteAllText(Path.Combine(Path.GetDirectoryName(exe), "Language.txt"), string.Empty);
-			System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\"");
-			start.UseShellExecute = false;
-			start.RedirectStandardOutput = true;
-			start.EnvironmentVariables["HOME"] = home;
-			start.EnvironmentVariables["LC_ALL"] = "C";
-			start.EnvironmentVariables["LANG"] = "C";
-			using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(start))
-			{
-				string output = process.StandardOutput.ReadToEnd();
-				Assert.True(process.WaitForExit(60000));
-				Assert.Contains("WindowsFormsIntegration", output);
-			}
+			File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language.txt"), string.Empty);
+			Assert.Contains("WindowsFormsIntegration", Start(home, "C"));
 			string settings = File.ReadAllText(Path.Combine(home, "App", "Settings.xml"));
 			Assert.Contains("\"DB_Last_Lock_Time\"", settings);
 			Assert.Contains("\"DB_Locked_By\"", settings);
 			Assert.Contains("\"LOGINLANG\"", settings);
 			Assert.Contains("Debugging, autologin DB setting", File.ReadAllText(Path.Combine(home, "App", "error.log")));
+		}
+
+		/// <summary>
+		/// A new user's language is the one the second start begins with: no picker (only the
+		/// French language file lies beside the program, so a picker would wait for a choice), and
+		/// the second start's lock reset, made before it loads its settings, is what they keep.
+		/// </summary>
+		[Fact]
+		public void LanguageAndLockResetAreKeptAcrossTwoStarts()
+		{
+			string home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			string french = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fr-FRLanguage.txt");
+			File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language.txt"));
+			File.WriteAllText(french, string.Empty);
+			try
+			{
+				Assert.NotNull(Start(home, "fr_FR.UTF-8"));
+				Assert.Equal("fr-FR", Setting(home, "LOGINLANG"));
+				string locked = Setting(home, "DB_Last_Lock_Time");
+				// The lock time is kept to the second.
+				System.Threading.Thread.Sleep(1100);
+				Assert.NotNull(Start(home, "C"));
+				Assert.Equal("fr-FR", Setting(home, "LOGINLANG"));
+				Assert.NotEqual(locked, Setting(home, "DB_Last_Lock_Time"));
+			}
+			finally
+			{
+				File.Delete(french);
+				Directory.Delete(home, true);
+			}
 		}
 	}
 
