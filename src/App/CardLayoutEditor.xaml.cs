@@ -951,6 +951,9 @@ namespace App
             char sep = System.IO.Path.DirectorySeparatorChar;
             iniFname = appPath + sep.ToString() + StringLookup.Get(1635228264);
 
+            // Pending editor text is written with the new order before the file is read back.
+            SaveWizardSettings();
+
             SettingsDataSetProvider configFileInfo = new SettingsDataSetProvider();
             configFileInfo.SetFileName(iniFname);
             // The new positions go to the settings file. LoadData then rebuilds _items and the
