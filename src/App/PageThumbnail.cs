@@ -322,7 +322,7 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 	{
 		try
 		{
-			if (notesPopup.Visible)
+			if (notesPopup != null && notesPopup.Visible)
 			{
 				int num = 0;
 				if (e.Delta != 0)
