@@ -186,11 +186,11 @@ namespace App
             FirstValueBox.Text = input.Reference;
             ThirdValueBox.Text = input.Tag;
 
-            // A null value skips SelectText, so the picker keeps whatever it showed for the
-            // previous record.
-            if (input.Subject != null) FirstPicker.SelectText(input.Subject);
-            if (input.Status != null) ThirdPicker.SelectText(input.Status);
-            if (input.Notes != null) SecondPicker.SelectText(input.Notes);
+            // A null value skips SelectText and clears the picker's text, so nothing from the
+            // previous record remains.
+            if (input.Subject != null) FirstPicker.SelectText(input.Subject); else FirstPicker.GetTextBox().Text = string.Empty;
+            if (input.Status != null) ThirdPicker.SelectText(input.Status); else ThirdPicker.GetTextBox().Text = string.Empty;
+            if (input.Notes != null) SecondPicker.SelectText(input.Notes); else SecondPicker.GetTextBox().Text = string.Empty;
 
             // Reset last, because filling the text boxes above raises TextChanged. Without this a
             // freshly loaded record would be marked as modified.
