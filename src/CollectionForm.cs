@@ -125,7 +125,7 @@ protected override bool ProcessCmdKey(ref Message x, Keys y)
                 if(System.Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635193734), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585))
                 {
                     Screen screen = Screen.FromControl(this);
-                    this.SetBounds(0, 0, screen.Bounds.Width, screen.Bounds.Height, BoundsSpecified.All);
+                    this.SetBounds(screen.Bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height, BoundsSpecified.All);
                     return;
                 }
             }
