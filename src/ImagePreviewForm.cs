@@ -422,7 +422,14 @@ internal sealed class ImagePreviewForm : RoundedBackgroundForm
 		// A minimized window shrinks borderPB, which would make the fitted size negative.
 		if (base.WindowState != FormWindowState.Minimized)
 		{
-			FitDisplay();
+			if (m_image != null)
+			{
+				ResizeDisplay(new Rectangle(Point.Empty, m_image.Size));
+			}
+			else
+			{
+				FitDisplay();
+			}
 		}
 	}
 
@@ -618,7 +625,7 @@ internal sealed class ImagePreviewForm : RoundedBackgroundForm
 		if (m.Msg == 274 && ((int)m.WParam == 61488 || (int)m.WParam == 61490) && Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635193734), StringLookup.Get(1635227605))) == StringLookup.Get(1635227585))
 		{
 			Screen screen = Screen.FromControl(this);
-			SetBounds(0, 0, screen.Bounds.Width, screen.Bounds.Height, BoundsSpecified.All);
+			SetBounds(screen.Bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height, BoundsSpecified.All);
 		}
 		else
 		{
