@@ -217,7 +217,11 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 	{
 		this.imageUpToDate = false;
 		this.SelectCurrentDeck();
-		this.cardListBox.SelectedIndex = this.mainForm.GetCardViewer().GetActiveDeck().GetSelectedCardIndex();
+		int cardIndex = this.mainForm.GetCardViewer().GetActiveDeck().GetSelectedCardIndex();
+		if (cardIndex < this.cardListBox.Items.Count)
+		{
+			this.cardListBox.SelectedIndex = cardIndex;
+		}
 	}
 
 	private void MainForm_CardChanged(object sender, System.EventArgs e)
@@ -237,7 +241,11 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 	{
 		this.LoadDecks();
 		this.SelectCurrentDeck();
-		this.cardListBox.SelectedIndex = this.mainForm.GetCardViewer().GetActiveDeck().GetSelectedCardIndex();
+		int cardIndex = this.mainForm.GetCardViewer().GetActiveDeck().GetSelectedCardIndex();
+		if (cardIndex < this.cardListBox.Items.Count)
+		{
+			this.cardListBox.SelectedIndex = cardIndex;
+		}
 	}
 
 	private void namingComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -250,12 +258,12 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 	}
 
 	/// <summary>
-	/// Closing only hides the window while it is visible, so the same instance and its event
-	/// subscriptions are reused.
+	/// Closing by the user only hides the window while it is visible, so the same instance and its
+	/// event subscriptions are reused.
 	/// </summary>
 	private void ImageViewerForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 	{
-		if (base.Visible)
+		if (base.Visible && e.CloseReason == System.Windows.Forms.CloseReason.UserClosing)
 		{
 			base.Visible = false;
 			System.Windows.Forms.Application.DoEvents();
@@ -603,7 +611,7 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 				previousIndex = this.cardListBox.SelectedIndex;
 			}
 			this.cardListBox.Items.Clear();
-			if (!item.Exists)
+			if (item == null || !item.Exists)
 			{
 				return;
 			}
