@@ -197,6 +197,19 @@ internal sealed class PageLayoutForm : Form
 			if (placedCount > 0)
 			{
 				placedCount--;
+				MainForm previousPage = currentPage;
+				currentPage = slots[placedCount].page;
+				base.Text = currentPage.GetTitle();
+				if (previousPage.GetId() != currentPage.GetId())
+				{
+					previousPage.DeactivatePage();
+					currentPage.ActivatePage();
+				}
+				else if (placedCount == slotCount - 1 && pages.Count > 1)
+				{
+					currentPage.ActivatePage();
+				}
+
 				slots[placedCount] = null;
 				previewBox.Refresh();
 				okButton.Enabled = false;
