@@ -249,7 +249,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
     {
         if (e.ColumnIndex == ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635163673)].Index || e.ColumnIndex == ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635163656)].Index || e.ColumnIndex == ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635196398)].Index)
         {
-            if (e.Value != null)
+            if (e.Value != null && e.Value != DBNull.Value)
             {
                 Graphics graphics = e.Graphics;
                 SD.Rectangle cellBounds = e.CellBounds;
