@@ -81,7 +81,14 @@ internal sealed partial class Program
 			Program.remotingChannel = new IpcClientChannel();
 			ChannelServices.RegisterChannel(Program.remotingChannel, false);
 			Program.remoteHook = (RemoteHookHandler)Activator.GetObject(typeof(RemoteHookHandler), remoteUrl);
-			Program.remoteHook.RunRemoteAction();
+			try
+			{
+				Program.remoteHook.RunRemoteAction();
+			}
+			catch (RemotingException)
+			{
+				// The running copy has not registered its server yet; the warning below still applies.
+			}
 			MessageBox.Show((IWin32Window)null, "PMS_Rack is already running!!\r\nSee the Taskbar notification icons.", "PMS Backlight", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			return;
 		}
