@@ -61,6 +61,7 @@ internal sealed class SlotPool
         try
         {
             Boolean isFull = false;
+            Boolean stored = false;
 
             for (Int32 index = 0; index < 100; index++)
             {
@@ -74,6 +75,7 @@ internal sealed class SlotPool
                 if (slots[index] == -1)
                 {
                     slots[index] = value;
+                    stored = true;
                     // Filled is raised only when the value lands in index 99, not whenever the
                     // last remaining empty slot is taken.
                     isFull = index == 99;
@@ -88,7 +90,7 @@ internal sealed class SlotPool
                     filled(this, new EventArgs());
                 }
             }
-            return true;
+            return stored;
         }
         catch (Exception ex)
         {
@@ -139,6 +141,11 @@ internal sealed class SlotPool
 
             // A non-positive limit returns -1 at once.
             if (limit <= 0)
+            {
+                return -1;
+            }
+
+            if (!slots.Exists(s => s != -1 && s < limit))
             {
                 return -1;
             }
