@@ -167,7 +167,7 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
 			  {
 				  global::System.Windows.Forms.Screen objScreen = global::System.Windows.Forms.Screen.FromControl(this);
 
-				  this.SetBounds(0,0, objScreen.Bounds.Width, objScreen.Bounds.Height,global::System.Windows.Forms.BoundsSpecified.All);
+				  this.SetBounds(objScreen.Bounds.X, objScreen.Bounds.Y, objScreen.Bounds.Width, objScreen.Bounds.Height,global::System.Windows.Forms.BoundsSpecified.All);
 
 				  return;
 			  }
