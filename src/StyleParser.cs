@@ -516,7 +516,7 @@ internal static class StyleParser {
                     color = text.Substring(start, index - start);
                 }
             }
-            else if (text.Substring(index, 3).ToLower() == StringLookup.aav(1635229749)) {
+            else if ((index + 3 <= text.Length) && text.Substring(index, 3).ToLower() == StringLookup.aav(1635229749)) {
                 // The rgb form is consumed through the closing ')', or to the end, and always
                 // reduced to one fixed named colour; its components are not read.
                 while ((index < text.Length) && (text[index] != ')')) {
