@@ -88,7 +88,7 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 					{
 						global::System.Windows.Forms.Screen objScreen = global::System.Windows.Forms.Screen.FromControl(this);
 
-						this.SetBounds(0,0, objScreen.Bounds.Width, objScreen.Bounds.Height,global::System.Windows.Forms.BoundsSpecified.All);
+						this.SetBounds(objScreen.Bounds.X, objScreen.Bounds.Y, objScreen.Bounds.Width, objScreen.Bounds.Height,global::System.Windows.Forms.BoundsSpecified.All);
 
 						return;
 					}
