@@ -11,7 +11,7 @@ public sealed class TextImageRenderer {
    using (System.Drawing.Graphics measureGraphics = System.Drawing.Graphics.FromHwnd(System.IntPtr.Zero))
    {
     System.Drawing.SizeF textSize = measureGraphics.MeasureString(text,font);
-			using (System.Drawing.Bitmap bmp2 = new System.Drawing.Bitmap((int)textSize.Width, (int)textSize.Height))
+			using (System.Drawing.Bitmap bmp2 = new System.Drawing.Bitmap(System.Math.Max(1, (int)textSize.Width), System.Math.Max(1, (int)textSize.Height)))
 			using (System.Drawing.Graphics renderer = System.Drawing.Graphics.FromImage(bmp2))
 			using (System.Drawing.SolidBrush shadowBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(16, shadowColor.R, shadowColor.G, shadowColor.B)))
 			using (System.Drawing.SolidBrush textBrush = new System.Drawing.SolidBrush(textColor))
