@@ -118,18 +118,18 @@ internal sealed class WatermarkRenderer
                     format = StringFormat.GenericDefault;
                     font = new System.Drawing.Font(FontFamily.GenericSansSerif, 20f);
                     System.Drawing.SizeF textSize = textGraphics.MeasureString(text, font);
-                    textRect = new RectangleF((float) pictureBox.Left, (float) pictureBox.Top, textSize.Width, textSize.Height);
+                    textRect = new RectangleF(0f, 0f, textSize.Width, textSize.Height);
                     System.Drawing.Drawing2D.GraphicsState state = textGraphics.Save();
                     // Right-to-left rotates +90° about a point near the right edge. Left-to-right
                     // moves the origin to the bottom and rotates -90°, so the text runs upward.
                     if(Program.IsRightToLeftCulture()) {
                         format.FormatFlags = StringFormatFlags.DirectionRightToLeft;
-                        textRect = new RectangleF((float) pictureBox.Left, (float) pictureBox.Top, textSize.Width, textSize.Height);
+                        textRect = new RectangleF(0f, 0f, textSize.Width, textSize.Height);
                         textGraphics.TranslateTransform((float) (pictureBox.Width-20), 0f);
                         textGraphics.RotateTransform(90f);
                         offset = textSize.Width;
                     } else {
-                        textRect = new RectangleF((float) pictureBox.Left, (float) pictureBox.Top, textSize.Width, textSize.Height);
+                        textRect = new RectangleF(0f, 0f, textSize.Width, textSize.Height);
                         textGraphics.TranslateTransform(0f, (float) pictureBox.Height);
                         textGraphics.RotateTransform(-90f);
                         offset = textSize.Width;
@@ -167,6 +167,7 @@ internal sealed class WatermarkRenderer
                 Rectangle destRect = new Rectangle(0, 0, textBitmap.Width, textBitmap.Height);
                 Rectangle sourceRect = new Rectangle(0, 0, textBitmap.Width, textBitmap.Height);
                 resultGraphics.DrawImage(textBitmap, destRect, sourceRect, GraphicsUnit.Pixel);
+                textBitmap.Dispose();
                 cellRect = Rectangle.Empty;
                 icon = IconProvider.GetCellIcon();
                 random = new Random();
@@ -218,6 +219,7 @@ internal sealed class WatermarkRenderer
                         }
                         // The strip stays in Tag and is not disposed, so the next call can recolor
                         // it in place.
+                        if(pictureBox.Tag != null) { ((Bitmap) pictureBox.Tag).Dispose(); }
                         pictureBox.Tag = stripBitmap;
                     } else {
                         stripBitmap = (Bitmap) pictureBox.Tag;
@@ -257,6 +259,7 @@ internal sealed class WatermarkRenderer
                     } finally {
                         grayGraphics.Dispose();
                     }
+                    if(pictureBox.Tag != null) { ((Bitmap) pictureBox.Tag).Dispose(); }
                     pictureBox.Tag = stripBitmap;
                 }
                 if(stripBitmap != null) {
@@ -292,7 +295,7 @@ internal sealed class WatermarkRenderer
             Rectangle destRect, sourceRect;
             Brush whiteBrush, grayBrush, darkBrush;
             try {
-                PointF location = new PointF((float) pictureBox.Left, (float) pictureBox.Top);
+                PointF location = new PointF(0f, 0f);
                 System.Drawing.Font font;
                 font = new System.Drawing.Font(FontFamily.GenericSansSerif, 20f);
                 System.Drawing.SizeF textSize = textGraphics.MeasureString(text, font);
@@ -327,6 +330,7 @@ internal sealed class WatermarkRenderer
             destRect = new Rectangle(0, 0, textBitmap.Width, textBitmap.Height);
             sourceRect = new Rectangle(0, 0, textBitmap.Width, textBitmap.Height);
             graphics.DrawImage(textBitmap, destRect, sourceRect, GraphicsUnit.Pixel);
+            textBitmap.Dispose();
         } catch {
         }
     }
