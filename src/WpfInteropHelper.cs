@@ -66,7 +66,10 @@ internal sealed class WpfInteropHelper {
             encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(wpfImage as System.Windows.Media.Imaging.BitmapSource));
             encoder.Save(ms);
             ms.Flush();
-            return System.Drawing.Image.FromStream(ms);
+            ms.Position = 0;
+            using (System.Drawing.Image streamImage = System.Drawing.Image.FromStream(ms)) {
+                return new System.Drawing.Bitmap(streamImage);
+            }
         } finally {
             ms.Dispose();
         }
