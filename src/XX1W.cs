@@ -341,6 +341,8 @@ internal sealed class OwnerDrawMenuItem : System.Windows.Forms.MenuItem
 	{
 		OwnerDraw = true;
 		icon = bitmapShortcut;
+		Enabled = enabled;
+		Visible = visible;
 	}
 
 	private static ColorScheme colorScheme = ColorScheme.GetCurrent();
