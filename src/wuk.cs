@@ -89,7 +89,7 @@ internal sealed class ConfigDataStore : CachedDataSetBase {
     }
 
     internal bool SaveSettings(string first, int count, bool enabled, int level) {
-        return SaveRow(first, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, count, enabled, false, 0);
+        return SaveRow(first, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, count, enabled, false, level);
     }
 
     internal bool SaveAllSettings(string first, string second, string third, string fourth, string fifth, string sixth, int count, bool enabled, bool option, int level) {
