@@ -392,11 +392,11 @@ internal sealed class ImagePreviewForm : RoundedBackgroundForm
 		txtRecipient.Text = txt;
 	}
 
-	private void ImagePreviewForm_Closing(object sender, CancelEventArgs e)
+	private void ImagePreviewForm_Closing(object sender, FormClosingEventArgs e)
 	{
-		// While visible, closing only hides the form so the same instance can be shown again.
-		// VisibleChanged then refits and reloads the image.
-		if (base.Visible)
+		// While visible, closing by the user only hides the form so the same instance can be shown
+		// again. VisibleChanged then refits and reloads the image.
+		if (base.Visible && e.CloseReason == CloseReason.UserClosing)
 		{
 			e.Cancel = true;
 			base.Visible = false;
@@ -821,7 +821,7 @@ internal sealed class ImagePreviewForm : RoundedBackgroundForm
 		MinimumSize = new Size(800, 600);
 		Name = StringLookup.Get(1635158136);
 		Text = StringLookup.Get(1635158419);
-		Closing += ImagePreviewForm_Closing;
+		FormClosing += ImagePreviewForm_Closing;
 		VisibleChanged += ImagePreviewForm_VisibleChanged;
 		KeyDown += ImagePreviewForm_KeyDown;
 		Resize += ImagePreviewForm_Resize;

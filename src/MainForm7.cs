@@ -285,7 +285,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         this.Name = StringLookup.aav(1635212030);
         this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
         this.Text = StringLookup.aav(1635211792);
-        this.Closing += new System.ComponentModel.CancelEventHandler(this.MainForm7_Closing);
+        this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm7_Closing);
         this.Load += new System.EventHandler(this.MainForm7_Load);
         this.VisibleChanged += new System.EventHandler(this.MainForm7_VisibleChanged);
         this.Move += new System.EventHandler(this.MainForm7_Move);
@@ -462,11 +462,11 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         this.statusArea.UpdatePosition(this.deckLayout.GetSelectedIndex());
     }
 
-    private void MainForm7_Closing(object sender, CancelEventArgs e)
+    private void MainForm7_Closing(object sender, FormClosingEventArgs e)
     {
-        // A visible window is only hidden and the close is cancelled, so the instance and its tree
-        // survive. A window that is already hidden closes normally.
-        if (this.Visible)
+        // A visible window closed by the user is only hidden and the close is cancelled, so the
+        // instance and its tree survive. Any other close goes through.
+        if (this.Visible && e.CloseReason == CloseReason.UserClosing)
         {
             this.Visible = false;
             this.cardImageToolTip.Visible = false;
@@ -1327,7 +1327,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 if (System.Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635193734), (object)StringLookup.aav(1635227605))) == StringLookup.aav(1635227585))
                 {
                     System.Windows.Forms.Screen screen = System.Windows.Forms.Screen.FromControl(this);
-                    this.SetBounds(0, 0, screen.Bounds.Width, screen.Bounds.Height, System.Windows.Forms.BoundsSpecified.All);
+                    this.SetBounds(screen.Bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height, System.Windows.Forms.BoundsSpecified.All);
                     return;
                 }
             }

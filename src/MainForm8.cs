@@ -699,7 +699,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		Name = StringLookup.aav(1635199533);
 		ShowInTaskbar = false;
 		StartPosition = FormStartPosition.Manual;
-		Closing += Form_Closing;
+		FormClosing += Form_Closing;
 		Load += Form_Load;
 		VisibleChanged += Form_VisibleChanged;
 		KeyDown += Form_KeyDown;
@@ -1037,7 +1037,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		return currentPage;
 	}
 
-	private void Form_Closing(object sender, CancelEventArgs e)
+	private void Form_Closing(object sender, FormClosingEventArgs e)
 	{
 		// Pending edits are stored before the form hides. The Store methods write nothing once
 		// Visible is false.
@@ -1045,7 +1045,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		{
 			CommitEdits();
 		}
-		if (Visible)
+		if (Visible && e.CloseReason == CloseReason.UserClosing)
 		{
 			Visible = false;
 			Application.DoEvents();

@@ -280,7 +280,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
                 if ((System.Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635193734), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585)))
                 {
                     System.Windows.Forms.Screen screen = System.Windows.Forms.Screen.FromControl(this);
-                    this.SetBounds(0, 0, screen.Bounds.Width, screen.Bounds.Height, System.Windows.Forms.BoundsSpecified.All);
+                    this.SetBounds(screen.Bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height, System.Windows.Forms.BoundsSpecified.All);
                     return;
                 }
             }

@@ -303,7 +303,7 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 				if (Convert.ToString(SettingsStore.GetValue("app_args", "MaxmZed")) == "Maxm")
 				{
 					var scrn = Screen.FromControl(this);
-					this.SetBounds(0, 0, scrn.Bounds.Width, scrn.Bounds.Height, System.Windows.Forms.BoundsSpecified.All);
+					this.SetBounds(scrn.Bounds.X, scrn.Bounds.Y, scrn.Bounds.Width, scrn.Bounds.Height, System.Windows.Forms.BoundsSpecified.All);
 					return;
 				}
 			}
