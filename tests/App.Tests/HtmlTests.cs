@@ -74,6 +74,13 @@ namespace App.Tests
 			Assert.Equal("#0000ff", properties[Back]);
 			Assert.Equal(Color + ":#111111", sheet.avd(Br, new List<XmlElement>()));
 			Assert.Null(sheet.avd(Div, new List<XmlElement> { root }));
+
+			// A colour word shorter than three letters is no colour: the sheet's stays, and the declarations after it apply.
+			span.SetAttribute(Style, "; " + Color + ": ab; " + Back + ": #654321");
+			properties.Clear();
+			StyleParser.ParseElementStyles(span, Span, sheet, properties, new List<XmlElement> { root });
+			Assert.Equal("#00ff00", properties[Color]);
+			Assert.Equal("#654321", properties[Back]);
 		}
 	}
 }

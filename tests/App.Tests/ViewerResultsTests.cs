@@ -154,6 +154,22 @@ namespace App.Tests
 				Raise(viewer, "OnKeyDown", new KeyEventArgs(Keys.Escape));
 				Assert.Equal(card, Field<Rectangle>(viewer, "imageBounds"));
 				Assert.Equal(Color.Red.ToArgb(), Pixel(viewer, 0.25f).ToArgb());
+
+				// The main window turns to a card of a deck the list lacks: the viewer keeps its card.
+				SetField(main, "deckFolder", "Unused");
+				SetField(main, "selectedCard", 5);
+				Field<EventHandler>(main, "eventHandler3")(main, EventArgs.Empty);
+				Assert.Equal(CardCatalog.GetStandardNames()[0], cards.SelectedItem);
+
+				// Closing by the user only hides the viewer; an application exit closes it.
+				FormClosingEventArgs close = new FormClosingEventArgs(CloseReason.UserClosing, false);
+				viewer.GetType().GetMethod("ImageViewerForm_FormClosing", Hidden).Invoke(viewer, new object[] { viewer, close });
+				Assert.True(close.Cancel);
+				Assert.False(viewer.Visible);
+				viewer.Show();
+				FormClosingEventArgs exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+				viewer.GetType().GetMethod("ImageViewerForm_FormClosing", Hidden).Invoke(viewer, new object[] { viewer, exit });
+				Assert.False(exit.Cancel);
 			}
 		}
 
