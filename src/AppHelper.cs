@@ -100,8 +100,6 @@ internal static class AppHelper
 		HandleKeyDown(main, form, new KeyEventArgs(keyData), false);
 	}
 
-	internal static void dbm(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
-	internal static void dbm(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
 	internal static void ProcessKeyDown(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void MainForm_KeyDown(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void KeyEvent(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
@@ -188,18 +186,14 @@ internal static class AppHelper
 		return "WindowPosition." + form.GetType().Name;
 	}
 
-	internal static void dbm(Form form) => RestoreWindowPosition(form);
 	internal static void windowSizePositionPlacement(Form form) => RestoreWindowPosition(form);
 	internal static void LoadFormPosition(Form form) => RestoreWindowPosition(form);
 	internal static void ApplyFormStyle(Form form) => RestoreWindowPosition(form);
-	internal static void ghr(Form form, string group) => RestoreWindowPosition(form, group);
 	internal static void ApplyKeyboardShortcuts(Form form, string group) => RestoreWindowPosition(form, group);
-	internal static void dbo(Form form) => SaveWindowPosition(form);
 	internal static void SaveStateWhenMovedOrResized(Form form) => SaveWindowPosition(form);
 	internal static void SaveWindowPlacement(Form form) => SaveWindowPosition(form);
 	internal static void SaveFormPosition(Form form) => SaveWindowPosition(form);
 	internal static void UpdateFormBackground(Form form) => SaveWindowPosition(form);
-	internal static void dbn(Form form) => KeepOnScreen(form);
 
 	#endregion
 
@@ -255,13 +249,9 @@ internal static class AppHelper
 		}
 	}
 
-	internal static string dch() => GetAppTitle();
 	internal static string ProductName() => GetAppTitle();
-	internal static void ght(IWin32Window owner, string text) => ShowError(owner, text);
 	internal static void ShowErrorMessage(IWin32Window owner, string text) => ShowError(owner, text);
-	internal static void dbo(IWin32Window owner, string text) => ShowInfo(owner, text);
 	internal static void ShowMessage(IWin32Window owner, string text) => ShowInfo(owner, text);
-	internal static DialogResult ghq(IWin32Window owner, string text) => AskYesNo(owner, text);
 	internal static DialogResult ShowQuestion(IWin32Window owner, string text) => AskYesNo(owner, text);
 	internal static Color? PromptForColor(IWin32Window owner, Color current) => PickColor(owner, current);
 
@@ -377,14 +367,11 @@ internal static class AppHelper
 		return new Em2013SoapClient();
 	}
 
-	internal static bool ghf() => IsFullVersion();
 	internal static bool IsSingleUser() => IsFullVersion();
 	internal static bool IsFeatureEnabled() => IsFullVersion();
 	internal static bool IsEditorAvailable() => IsFullVersion();
 	internal static bool IsOfflineMode() => IsFullVersion();
 	internal static int GetCurrentUserId() => GetUserId();
-	internal static int ggr() => GetUserId();
-	internal static string dcm() => GetUserName();
 
 	#endregion
 
@@ -644,14 +631,7 @@ internal static class AppHelper
 		return Convert.ToString(SettingsStore.GetValue(StringLookup.Get(kindId) + StringLookup.Get(1635250683), defaultFolder), CultureInfo.InvariantCulture);
 	}
 
-	internal static string dcj() => GetDataFolder();
 	internal static string GetAppPath() => GetDataFolder();
-	internal static string dbn() => GetDecksFolder();
-	internal static string dbo() => GetDecksParentFolder();
-	internal static string dbz() => GetSelectionsFolder();
-	internal static string dcb() => GetStacksFolder();
-	internal static string dck() => GetSpreadsFolder();
-	internal static string dcn() => GetDefaultDeckFolder();
 
 	#endregion
 
@@ -759,16 +739,8 @@ internal static class AppHelper
 		return new TreeForm(mode);
 	}
 
-	internal static string[] ggj() => GetImageExtensions();
-	internal static string dbm(string deck, int index, bool useBack) => GetCardImageFile(deck, index, useBack);
-	internal static string dbm(string deck, string name, bool useBack) => GetCardImageFile(deck, name, useBack);
 	internal static string GetCardImagePath(string deck, int index, bool useBack) => GetCardImageFile(deck, index, useBack);
-	internal static int gfy(string deck) => GetCardCount(deck);
-	internal static int gfx(DirectoryInfo folder) => GetCardCount(folder);
-	internal static bool dbn(DirectoryInfo folder) => IsDeckFolder(folder);
 	internal static bool IsValidDeckFolder(DirectoryInfo folder) => IsDeckFolder(folder);
-	internal static int dbm(int max) => GetRandomIndex(max);
-	internal static TreeForm dbm(TreeForm.TreeViewMode mode) => CreateTreeForm(mode);
 	internal static TreeForm OpenTreeForm(TreeForm.TreeViewMode mode) => CreateTreeForm(mode);
 
 	#endregion
@@ -1005,19 +977,12 @@ internal static class AppHelper
 		return note.Contains(new Point(window.Left + window.Width / 2, window.Top + window.Height / 2));
 	}
 
-	internal static Image gga(string path) => LoadImage(path);
 	internal static Image LoadImageFile(string path) => LoadImage(path);
-	internal static Bitmap dbm(int index, string path, bool fillBackground, bool keepAspect, bool fitToBox, int width, int height, bool ownCorners) => LoadCardImage(index, path, fillBackground, keepAspect, fitToBox, width, height, ownCorners);
 	internal static Bitmap CreateBitmapFromFile(int index, string path, bool fillBackground, bool keepAspect, bool fitToBox, int width, int height, bool ownCorners) => LoadCardImage(index, path, fillBackground, keepAspect, fitToBox, width, height, ownCorners);
 	internal static Bitmap CreateBitmap(int index, string path, bool fillBackground, bool keepAspect, bool fitToBox, int width, int height, bool ownCorners) => LoadCardImage(index, path, fillBackground, keepAspect, fitToBox, width, height, ownCorners);
-	internal static Image dbm(string deck, int index) => LoadCardImage(deck, index);
-	internal static Bitmap dbm(int index, MainForm deck, bool marked, bool useDeckSettings, bool masked) => LoadCardImage(index, deck, marked, useDeckSettings, masked);
 	internal static Bitmap GetSlotImage(int index, MainForm deck, bool marked, bool useDeckSettings, bool masked) => LoadCardImage(index, deck, marked, useDeckSettings, masked);
 	internal static Bitmap CrawlHostNoteForBitmap(int index, MainForm note, bool showText, bool altView, bool masked) => LoadCardImage(index, note, showText, altView, masked);
-	internal static Bitmap dbm(Bitmap image, Color color) => FillBackground(image, color);
 	internal static Bitmap ApplyBackgroundColor(Bitmap image, Color color) => FillBackground(image, color);
-	internal static Bitmap dbm(Image image, Rectangle box, int margin, float cornerRatio) => ResizeImage(image, box, margin, cornerRatio);
-	internal static bool dbm(RectangleF box, RectangleF source) => FitsByWidth(box, source);
 	internal static bool FitsWidth(RectangleF box, RectangleF source) => FitsByWidth(box, source);
 
 	#endregion
@@ -1096,16 +1061,10 @@ internal static class AppHelper
 		return Convert.ToString(value, CultureInfo.InvariantCulture) ?? string.Empty;
 	}
 
-	internal static Color ggn() => GetLwbColour();
-	internal static Color ggy() => GetPersonalColour();
-	internal static Color ghh() => GetUniversalColour();
 	internal static Font GetTitleFont() => GetCardFont();
-	internal static Font ggi() => GetCardFont();
 	internal static Font GetCurrentFont() => GetCardFont();
-	internal static int ghx(object value) => ToInt(value);
 	internal static int ParseInt(object value) => ToInt(value);
 	internal static int ToInt32(object value) => ToInt(value);
-	internal static string ghw(object value) => ToText(value);
 	internal static string DecodeText(object value) => ToText(value);
 
 	#endregion

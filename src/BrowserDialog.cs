@@ -32,7 +32,7 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
             }
         }
         catch (System.Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
@@ -119,7 +119,7 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
             this.panelMain.AutoScrollPosition = new System.Drawing.Point(0, 0);
         }
         catch (System.Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
@@ -129,7 +129,7 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
         if (((m.Msg == 256) 
                     || (m.Msg == 260))) {
             System.Windows.Forms.KeyEventArgs eventArgs = new System.Windows.Forms.KeyEventArgs(keyData);
-            AppHelper.dbm(AppHelper.dbi, this, eventArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.dbi, this, eventArgs, true);
         }
         return base.ProcessCmdKey(ref m, keyData);
     }
@@ -144,7 +144,7 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
             this.webBrowser.Navigate(StringLookup.aav(1635162971));
         }
         catch (System.Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
         finally {
             this.enteringCardName = false;

@@ -45,7 +45,6 @@ internal abstract class CachedDataSetBase
 		return this.Store;
 	}
 
-	internal DataSet axm() => this.GetDataSet();
 
 	/// <summary>
 	/// Remembers path and reads the file into a new empty schema. A missing file leaves the empty
@@ -61,7 +60,6 @@ internal abstract class CachedDataSetBase
 		}
 	}
 
-	internal void fzo(string path) => this.Load(path);
 
 	internal void LoadFile(string path) => this.Load(path);
 
@@ -69,7 +67,6 @@ internal abstract class CachedDataSetBase
 
 	internal void Open(string path) => this.Load(path);
 
-	internal void axm(string path) => this.Load(path);
 
 	internal void SetFileName(string path) => this.Load(path);
 
@@ -83,7 +80,6 @@ internal abstract class CachedDataSetBase
 		this.Save();
 	}
 
-	internal void axl(string path) => this.Create(path);
 
 	/// <summary>
 	/// Writes the DataSet to the remembered file. With acceptChanges the pending edits are ended
@@ -114,7 +110,6 @@ internal abstract class CachedDataSetBase
 
 	internal bool SaveData(bool acceptChanges) => this.Save(acceptChanges);
 
-	internal bool axl(bool acceptChanges) => this.Save(acceptChanges);
 
 	/// <summary>
 	/// Shows the error of the last failed save.

@@ -61,7 +61,6 @@ internal static class CardCatalog
 		return Translate(names);
 	}
 
-	internal static string[] civ() => GetStandardNames();
 
 	internal static string[] GetPrimaryCards() => GetStandardNames();
 
@@ -84,7 +83,6 @@ internal static class CardCatalog
 		return Translate(names);
 	}
 
-	internal static string[] gdx() => GetTraditionalNames();
 
 	internal static string[] GetSecondaryCards() => GetTraditionalNames();
 
@@ -123,7 +121,6 @@ internal static class CardCatalog
 		return names;
 	}
 
-	internal static string[] ciu(string deck) => GetDeckCardNames(deck);
 
 	private static string[] Translate(string[] names)
 	{

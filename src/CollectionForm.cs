@@ -18,8 +18,8 @@ public sealed class CollectionForm : RoundedBackgroundForm
         // Repaints the whole client area on every resize, not only the newly exposed strips.
         ResizeRedraw = true;
         mainForm = AppHelper.dbi;
-        mainForm.fvq().awp(OnLanguageChanged);
-        mainForm.fwd().gfd().ebo(OnDataChanged);
+        mainForm.GetSpreadForm().AddLanguageChanged(OnLanguageChanged);
+        mainForm.GetSettings().GetSettingsPanel().ebo(OnDataChanged);
         mainForm.AddDecksChangedHandler(OnDataChanged);
         ApplyLanguage();
         explorer.SetDragState(ExplorerControl.DragState.RELATED_PARTIES);
@@ -33,12 +33,12 @@ public sealed class CollectionForm : RoundedBackgroundForm
         {
             if(explorer.GetSelectedPath() != String.Empty)
             {
-                mainForm.ank(explorer.GetSelectedPath());
+                mainForm.OpenDeck(explorer.GetSelectedPath());
             }
         }
         catch(Exception exc)
         {
-            AppHelper.ght(this, exc.Message);
+            AppHelper.ShowError(this, exc.Message);
         }
     }
 
@@ -48,20 +48,20 @@ public sealed class CollectionForm : RoundedBackgroundForm
     {
         if(this.Visible)
         {
-            mainForm.ank(MainForm.CloseReason2.LEFT_SIDE_CLOSE_NODES);
+            mainForm.OnChildFormClosed(MainForm.CloseReason2.LEFT_SIDE_CLOSE_NODES);
         }
     }
 
 
     private void CollectionForm_Load(object x, EventArgs y)
     {
-        AppHelper.dbm(this);
+        AppHelper.RestoreWindowPosition(this);
     }
 
 
     private void CollectionForm_MoveOrResize(object x, EventArgs y)
     {
-        AppHelper.dbo(this);
+        AppHelper.SaveWindowPosition(this);
     }
 
 
@@ -83,7 +83,7 @@ protected override bool ProcessCmdKey(ref Message x, Keys y)
     if((((x.Msg == 256) || (x.Msg == 260))))
     {
         KeyEventArgs keyArgs = new KeyEventArgs(y);
-        AppHelper.dbm(AppHelper.dbi, this, keyArgs, true);
+        AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
     }
 
     return base.ProcessCmdKey(ref x, y);

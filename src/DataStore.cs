@@ -33,7 +33,6 @@ internal sealed class DataStore : CachedDataSetBase
 		return this.Store.Tables[strTableCards];
 	}
 
-	internal DataTable afb() => this.GetTable();
 
 	/// <summary>
 	/// The row of card index. A card without a row gets an empty one, so every card can be shown
@@ -52,7 +51,6 @@ internal sealed class DataStore : CachedDataSetBase
 		return card;
 	}
 
-	internal DataRowView afb(int index) => this.GetCard(index);
 
 	private DataRowView FindCard(int index)
 	{
@@ -74,7 +72,6 @@ internal sealed class DataStore : CachedDataSetBase
 		card[strTitle] = title;
 	}
 
-	internal void afb(int index, string text, string title) => this.SetCardText(index, text, title);
 
 	internal void SetCardNotes(int index, string notes, string title)
 	{
@@ -83,9 +80,7 @@ internal sealed class DataStore : CachedDataSetBase
 		card[strTitle] = title;
 	}
 
-	internal void afc(int index, string notes, string title) => this.SetCardNotes(index, notes, title);
 
-	internal bool fvm() => this.Save();
 
 	/// <summary>
 	/// Writes the card's text and saves the file.

@@ -33,7 +33,6 @@ internal sealed class DeckLoader : CachedDataSetBase
 		return this.Store.Tables[0];
 	}
 
-	internal DataTable gax() => this.GetCards();
 
 	private DataTable GetSummaryTable()
 	{
@@ -66,7 +65,6 @@ internal sealed class DeckLoader : CachedDataSetBase
 		return value == System.DBNull.Value ? string.Empty : (string)value;
 	}
 
-	internal string gav() => this.GetDeckFolder();
 
 	internal SourceKind GetSourceKind()
 	{
@@ -77,7 +75,6 @@ internal sealed class DeckLoader : CachedDataSetBase
 		return (SourceKind)CachedDataSetBase.ToInt(this.GetSummaryTable().Rows[0][KindColumn]);
 	}
 
-	internal SourceKind gay() => this.GetSourceKind();
 
 	/// <summary>
 	/// Empties the cards and the summary before a new stack is written.
@@ -88,21 +85,18 @@ internal sealed class DeckLoader : CachedDataSetBase
 		this.GetSummaryTable().Rows.Clear();
 	}
 
-	internal void bli() => this.Clear();
 
 	internal void AddCard(int index)
 	{
 		this.GetCards().Rows.Add(index);
 	}
 
-	internal void bli(int index) => this.AddCard(index);
 
 	internal void SetDeckFolder(string folder)
 	{
 		this.GetSummary()[DeckColumn] = folder;
 	}
 
-	internal void bli(string folder) => this.SetDeckFolder(folder);
 
 	/// <summary>
 	/// Writes the card count and kind, the last step of writing a stack, and saves the file.
@@ -115,5 +109,4 @@ internal sealed class DeckLoader : CachedDataSetBase
 		return this.Save();
 	}
 
-	internal bool bli(int count, SourceKind kind) => this.SaveSummary(count, kind);
 }

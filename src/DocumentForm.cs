@@ -92,18 +92,18 @@ public sealed partial class DocumentForm
 				return;
 			}
 			this.sendCommentButton.Enabled = false;
-			this.shareClient.InsertCommentAsync(AppHelper.ggr(), AppHelper.dcm(), (int)this.documentId, this.commentTextBox.Text, Guid.NewGuid().ToString());
+			this.shareClient.InsertCommentAsync(AppHelper.GetUserId(), AppHelper.GetUserName(), (int)this.documentId, this.commentTextBox.Text, Guid.NewGuid().ToString());
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
 	private void ShowError(string message)
 	{
 		this.sendCommentButton.Enabled = this.commentTextBox.Enabled;
-		AppHelper.ght(this, message);
+		AppHelper.ShowError(this, message);
 	}
 
 	private void InitializeState()

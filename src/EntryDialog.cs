@@ -34,7 +34,7 @@ public sealed class EntryDialog : RoundedBackgroundForm
 			if (entryTextBox.Text.IndexOf(StringLookup.aav(1635254129)) == -1)
 			{
 				string message = Localizer.afp(StringLookup.aav(1635254137));
-				AppHelper.ght(this, message);
+				AppHelper.ShowError(this, message);
 				return;
 			}
 			string culture = string.Empty;
@@ -47,7 +47,7 @@ public sealed class EntryDialog : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -59,11 +59,11 @@ public sealed class EntryDialog : RoundedBackgroundForm
 		{
 			if (e.Error != null)
 			{
-				AppHelper.ght(this, e.Error.Message);
+				AppHelper.ShowError(this, e.Error.Message);
 			}
 			else
 			{
-				AppHelper.dbo(this, e.GetString());
+				AppHelper.ShowInfo(this, e.GetString());
 			}
 		}
 	}
@@ -75,7 +75,7 @@ public sealed class EntryDialog : RoundedBackgroundForm
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs e = new KeyEventArgs(keyData);
-			AppHelper.dbm(AppHelper.dbi, this, e, true);
+			AppHelper.HandleKeyDown(AppHelper.dbi, this, e, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}

@@ -117,7 +117,7 @@ internal sealed class ExplorerControl : UserControl
 			case DragState.Spreads:
 				return AppHelper.GetSpreadsFolder();
 			case DragState.Subset:
-				return AppHelper.dcb();
+				return AppHelper.GetStacksFolder();
 			default:
 				return AppHelper.GetDecksFolder();
 		}

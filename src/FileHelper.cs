@@ -13,7 +13,7 @@ internal sealed class FileHelper {
         string f;
         string ret;
         try {
-            exts = AppHelper.ggj();
+            exts = AppHelper.GetImageExtensions();
             name = string.Empty;
             ff = string.Empty;
             f = string.Empty;
@@ -47,7 +47,7 @@ internal sealed class FileHelper {
                             return ret;
                         }
                         string ls = Localizer.afp(StringLookup.aav(1635205015));
-                        AppHelper.dbo(main, ls);
+                        AppHelper.ShowInfo(main, ls);
                     }
                 }
                 finally {
@@ -94,7 +94,7 @@ internal sealed class FileHelper {
         fontIncluded = false;
         System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(dir);
         string zipFileName = (System.IO.Path.GetTempPath() + (nam + StringLookup.aav(1635189115)));
-        exts = AppHelper.ggj();
+        exts = AppHelper.GetImageExtensions();
         ICSharpCode.SharpZipLib.Zip.ZipOutputStream zos = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create(zipFileName));
         try {
             System.IO.FileInfo[] fs = di.GetFiles();

@@ -132,7 +132,7 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
     private void CardImagePathButton_Click(object sender, System.EventArgs e) {
         try
         {
-            TreeForm treeForm = AppHelper.dbm(TreeForm.TreeViewMode.CardImages);
+            TreeForm treeForm = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.CardImages);
             treeForm.ShowDialog();
             // Pumps pending window messages left by the closed modal tree dialog before the label
             // is updated.
@@ -145,14 +145,14 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
         }
         catch (System.Exception ex)
         {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
     
     private void BackImagePathButton_Click(object sender, System.EventArgs e) {
         try
         {
-            TreeForm treeForm = AppHelper.dbm(TreeForm.TreeViewMode.CardBacks);
+            TreeForm treeForm = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.CardBacks);
             treeForm.ShowDialog();
             System.Windows.Forms.Application.DoEvents();
             if ((treeForm.fym() != string.Empty)) {
@@ -166,7 +166,7 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
         }
         catch (System.Exception ex)
         {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
     
@@ -183,7 +183,7 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
         }
         catch (System.Exception ex)
         {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
@@ -218,7 +218,7 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
         if (((msg.Msg == 256) 
                     || (msg.Msg == 260))) {
             System.Windows.Forms.KeyEventArgs keyArgs = new System.Windows.Forms.KeyEventArgs(keyData);
-            AppHelper.dbm(AppHelper.dbi, this, keyArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
         }
         return base.ProcessCmdKey(ref msg, keyData);
     }

@@ -21,7 +21,7 @@ internal sealed class FormHelpLinks
 			if (type == typeof(SplashOverlay))
 			{
 				SplashOverlay overlay = (SplashOverlay)form;
-				switch (overlay.gfc())
+				switch (overlay.GetSelectedTab())
 				{
 					case 0:
 						{
@@ -35,7 +35,7 @@ internal sealed class FormHelpLinks
 						}
 					case 2:
 					{
-						int num = overlay.cxo();
+						int num = overlay.GetSelectedDeckTab();
 						switch (num)
 						{
 							case 0:
@@ -58,7 +58,7 @@ internal sealed class FormHelpLinks
 					}
 					case 3:
 					{
-						int num = overlay.cxp();
+						int num = overlay.GetSelectedGlobalTab();
 						switch (num)
 						{
 							case 0:
@@ -149,7 +149,7 @@ internal sealed class FormHelpLinks
 												{
 													if (type == typeof(MainForm))
 													{
-														if (((MainForm)form).fxo())
+														if (((MainForm)form).IsReading())
 														{
 															result = StringLookup.aav(1635201352);
 														}
@@ -444,7 +444,7 @@ internal sealed class FormHelpLinks
 	internal static void OpenHelpPage(MainForm mainForm, Form form)
 	{
 		string page = StringLookup.aav(1635192739);
-		if (mainForm.fwa().Visible)
+		if (mainForm.GetEditor().Visible)
 		{
 			page = StringLookup.aav(1635202595);
 		}

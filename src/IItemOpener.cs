@@ -43,7 +43,7 @@ public sealed class IItemOpener : RoundedBackgroundForm {
             AddOwnedForm(browser);
             browser.Show();
         } catch (Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
@@ -52,26 +52,26 @@ public sealed class IItemOpener : RoundedBackgroundForm {
             SettingsForm settingsForm = new SettingsForm(this);
             settingsForm.ShowDialog(this);
         } catch (Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
     private void OnFormLoad(object sender, EventArgs e) {
         try {
-            AppHelper.dbm(this);
+            AppHelper.RestoreWindowPosition(this);
         } catch (Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
     private void OnFormMoveOrResize(object sender, EventArgs e) {
-        AppHelper.dbo(this);
+        AppHelper.SaveWindowPosition(this);
     }
 
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
         if (msg.Msg == 256 || msg.Msg == 260) {
             KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-            AppHelper.dbm(AppHelper.dbi, this, keyArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
         }
         return base.ProcessCmdKey(ref msg, keyData);
     }

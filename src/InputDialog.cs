@@ -146,11 +146,11 @@ internal sealed class InputDialog : RoundedBackgroundForm {
         try {
             this.Visible = false;
             System.Windows.Forms.Application.DoEvents();
-            this.themeNames.anp(this.text.Text);
+            this.themeNames.SetQuestion(this.text.Text);
             this.Close();
         }
         catch (System.Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
@@ -187,7 +187,7 @@ internal sealed class InputDialog : RoundedBackgroundForm {
             allow = true;
         }
         if ((allow == false)) {
-            AppHelper.dbm(AppHelper.dbi, this, e);
+            AppHelper.HandleKeyDown(AppHelper.dbi, this, e);
         }
     }
 
@@ -219,12 +219,12 @@ internal sealed class InputDialog : RoundedBackgroundForm {
             if ((e.KeyCode == System.Windows.Forms.Keys.Return)) {
                 this.Visible = false;
                 System.Windows.Forms.Application.DoEvents();
-                this.themeNames.anp(this.text.Text);
+                this.themeNames.SetQuestion(this.text.Text);
                 this.Close();
             }
         }
         catch (System.Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 }

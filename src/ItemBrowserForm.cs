@@ -40,13 +40,13 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         // Delete stays disabled until a row is selected; OnGridSelectionChanged keeps it in step.
         deleteButton.Enabled = false;
         ApplyLocalization();
-        AppHelper.dbi.fvq().awp(new EventHandler(this.OnLanguageChanged));
+        AppHelper.dbi.GetSpreadForm().AddLanguageChanged(new EventHandler(this.OnLanguageChanged));
         // OnFormClosed removes the language handler added above, so the main form's event no
         // longer references this closed window.
         FormClosed += new FormClosedEventHandler(this.OnFormClosed);
         // Each request gets a fresh GUID as its user state, so every async call on the shared
         // client is distinct.
-        shareClient.GetSharedDecks2016Async(AppHelper.ggr(), AppHelper.dcm(), Guid.NewGuid().ToString());
+        shareClient.GetSharedDecks2016Async(AppHelper.GetUserId(), AppHelper.GetUserName(), Guid.NewGuid().ToString());
         this.resultsGrid.AddCellBackgroundPainting(new DataGridViewCellPaintingEventHandler(this.OnGridCellPainting));
     }
 
@@ -65,19 +65,19 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
             // throws and is shown as an error.
             long deckSize = (long) Convert.ToInt32(row.Cells[StringLookup.aav(1635159383)].Value);
             // If a local deck matches the shared name, the first local name is passed on instead.
-            System.Collections.ArrayList localNames = AppHelper.dbi.fwh(deckName);
+            System.Collections.ArrayList localNames = AppHelper.dbi.GetLocalDecks(deckName);
             if (localNames.Count != 0) {
                 deckName = Convert.ToString(localNames[0]);
             }
             this.itemOpener.bhi(deckId, deckName, deckDetail, deckValue, deckCount, deckSize);
         } catch(Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
     private void OnShareClick(object sender, EventArgs e) {
         try {
-            TreeForm treeForm = AppHelper.dbm(TreeForm.TreeViewMode.gap);
+            TreeForm treeForm = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.gap);
             treeForm.ShowDialog();
             // Lets pending messages run after the dialog closes, before the editor opens.
             Application.DoEvents();
@@ -85,7 +85,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
                 this.OpenEditor(treeForm.fym());
             }
         } catch (Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
@@ -93,7 +93,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         try {
             DeleteSelected();
         } catch (Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
@@ -122,33 +122,33 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
             RecordEditorDialog editor = (RecordEditorDialog) sender;
             editor.gbl();
             string message = Localizer.afp(StringLookup.aav(1635200522));
-            AppHelper.dbo(this, message);
+            AppHelper.ShowInfo(this, message);
             // The handler is removed before Close so the closing editor does not raise this again,
             // then the list is reloaded to include the new share.
             editor.bqg(new EventHandler(this.OnEditorCompleted));
             editor.Close();
-            shareClient.GetSharedDecks2016Async(AppHelper.ggr(), AppHelper.dcm(), Guid.NewGuid().ToString());
+            shareClient.GetSharedDecks2016Async(AppHelper.GetUserId(), AppHelper.GetUserName(), Guid.NewGuid().ToString());
         } catch (Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
     private void OnFormClosed(object sender, FormClosedEventArgs e) {
-        if (AppHelper.dbi != null && AppHelper.dbi.fvq() != null) {
-            AppHelper.dbi.fvq().awq(new EventHandler(OnLanguageChanged));
+        if (AppHelper.dbi != null && AppHelper.dbi.GetSpreadForm() != null) {
+            AppHelper.dbi.GetSpreadForm().RemoveLanguageChanged(new EventHandler(OnLanguageChanged));
         }
     }
 
     private void OnFormLoad(object sender, EventArgs e) {
         try {
-            AppHelper.dbm(this);
+            AppHelper.RestoreWindowPosition(this);
         } catch (Exception ex) {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
     private void OnFormMoveOrResize(object sender, EventArgs e) {
-        AppHelper.dbo(this);
+        AppHelper.SaveWindowPosition(this);
     }
 
     private void OnDeleteCompleted(object sender, StringCompletedEventArgs3 e) {
@@ -157,24 +157,24 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
             return;
         }
         if (e.Error != null) {
-            AppHelper.ght(this, e.Error.Message);
+            AppHelper.ShowError(this, e.Error.Message);
             return;
         }
         // Refresh and local cleanup run only when the service returns this exact text.
         if (e.ResultText() == StringLookup.aav(1635200541)) {
             try {
-                this.shareClient.GetSharedDecks2016Async(AppHelper.ggr(), AppHelper.dcm(), Guid.NewGuid().ToString());
-                AppHelper.dbo(this, Localizer.afp(StringLookup.aav(1635200327)));
+                this.shareClient.GetSharedDecks2016Async(AppHelper.GetUserId(), AppHelper.GetUserName(), Guid.NewGuid().ToString());
+                AppHelper.ShowInfo(this, Localizer.afp(StringLookup.aav(1635200327)));
                 MainForm mainForm = AppHelper.dbi;
                 string deckName = Convert.ToString(e.UserState);
                 // The user state is GUID + separator + name, built in DeleteSelected. Everything
                 // after the first separator is kept; if none is found, IndexOf gives -1 and the
                 // whole string stays.
                 deckName = deckName.Substring(deckName.IndexOf(StringLookup.aav(1635159366)) + 1);
-                System.Collections.ArrayList localNames = mainForm.fwh(deckName);
+                System.Collections.ArrayList localNames = mainForm.GetLocalDecks(deckName);
                 for (int index = 0; index < localNames.Count; index++) {
                     string localName = Convert.ToString(localNames[index]);
-                    string folder = AppHelper.dbn() + localName;
+                    string folder = AppHelper.GetDecksFolder() + localName;
                     DirectoryInfo directory = new DirectoryInfo(folder);
                     // Only folders whose last segment equals the deck name lose their marker file.
                     // The folder itself is kept.
@@ -186,7 +186,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
                     }
                 }
             } catch(Exception ex) {
-                AppHelper.ght(this, ex.Message);
+                AppHelper.ShowError(this, ex.Message);
             }
         }
     }
@@ -217,7 +217,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
         if (msg.Msg == 256 || msg.Msg == 260) {
             KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-            AppHelper.dbm(AppHelper.dbi, this, keyArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
         }
         return base.ProcessCmdKey(ref msg, keyData);
     }
@@ -276,19 +276,19 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
     private void OpenEditor(string deckName) {
         try {
             RecordEditorDialog editor;
-            editor = new RecordEditorDialog(AppHelper.dbn() + Path.DirectorySeparatorChar.ToString() + deckName, string.Empty, 0, false);
+            editor = new RecordEditorDialog(AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar.ToString() + deckName, string.Empty, 0, false);
             editor.StartPosition = FormStartPosition.WindowsDefaultLocation;
             // Owned so the editor minimizes and closes with this window.
             AddOwnedForm(editor);
             editor.AddClosedHandler(new EventHandler(this.OnEditorCompleted));
             editor.Show();
         } catch (Exception exception) {
-            AppHelper.ght(this, exception.Message);
+            AppHelper.ShowError(this, exception.Message);
         }
     }
 
     private void ShowError(string message) {
-        AppHelper.ght(this, message);
+        AppHelper.ShowError(this, message);
     }
 
     private void InvokeShowError(string message) {
@@ -310,13 +310,13 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
             string question = Localizer.afp(StringLookup.aav(1635158766));
             // The placeholder in the localized question is replaced by the deck name.
             question = question.Replace(StringLookup.aav(1635226022), deckName);
-            if (AppHelper.ghq(this, question) == System.Windows.Forms.DialogResult.Yes) {
+            if (AppHelper.AskYesNo(this, question) == System.Windows.Forms.DialogResult.Yes) {
                 // The deck name rides in the user state so OnDeleteCompleted knows which local
                 // folders to clean up.
-                this.shareClient.DeleteDeckAsync(AppHelper.ggr(), AppHelper.dcm(), deckName, Guid.NewGuid().ToString() + StringLookup.aav(1635159366) + deckName);
+                this.shareClient.DeleteDeckAsync(AppHelper.GetUserId(), AppHelper.GetUserName(), deckName, Guid.NewGuid().ToString() + StringLookup.aav(1635159366) + deckName);
             }
         } catch(Exception exception) {
-            AppHelper.ght(this, exception.Message);
+            AppHelper.ShowError(this, exception.Message);
         }
     }
 

@@ -54,7 +54,7 @@ public sealed class ItemListDialog : RoundedBackgroundForm
 		catch (Exception ex)
 		{
 			// A missing column throws, and rows added before the failure stay in the list.
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -82,7 +82,7 @@ public sealed class ItemListDialog : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -91,7 +91,7 @@ public sealed class ItemListDialog : RoundedBackgroundForm
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs e = new KeyEventArgs(keyData);
-			AppHelper.dbm(AppHelper.dbi, this, e, true);
+			AppHelper.HandleKeyDown(AppHelper.dbi, this, e, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}

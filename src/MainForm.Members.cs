@@ -698,7 +698,7 @@ internal sealed partial class MainForm
 	/// <summary>A stack (a chosen subset of a deck's cards, a file relative to the stacks folder) in its own window.</summary>
 	internal void OpenLibrary(string path)
 	{
-		MainForm5 form = new MainForm5(this, AppHelper.dcb() + Path.DirectorySeparatorChar + path);
+		MainForm5 form = new MainForm5(this, AppHelper.GetStacksFolder() + Path.DirectorySeparatorChar + path);
 		this.spreadForm.AddOwnedForm(form);
 		form.Show();
 	}
@@ -1323,66 +1323,26 @@ internal sealed partial class MainForm
 	#endregion
 
 	// Names the other files call these members by.
-	internal SpreadForm fvq() => this.GetSpreadForm();
 	internal SpreadForm GetShell() => this.GetSpreadForm();
 	internal SpreadForm GetAppMdi() => this.GetSpreadForm();
 	internal SpreadForm GetMainForm() => this.GetSpreadForm();
 	internal SpreadForm GetForm() => this.GetSpreadForm();
 	internal SpreadForm GetLanguageNotifier() => this.GetSpreadForm();
 	internal SpreadForm actionRemoteControlInterfaceChanged() => this.GetSpreadForm();
-	internal SplashOverlay fwd() => this.GetSettings();
 	internal SplashOverlay IFoundationCommandExecutor_Settings() => this.GetSettings();
-	internal string fxx() => this.GetDeckFolderName();
 	internal string GetDataDirName() => this.GetDeckFolderName();
 	internal string GetFolderName() => this.GetDeckFolderName();
 	internal string GetDeckName() => this.GetDeckFolderName();
-	internal void fwk(string folder) => this.OpenDeck(folder);
 	internal void OpenItem(string folder) => this.OpenDeck(folder);
 	internal void viewOpenReferenceFilePath(string folder) => this.OpenDeck(folder);
-	internal void ank(string folder) => this.OpenDeck(folder);
-	internal ArrayList fwm(string folder) => this.GetAllowedDecks(folder);
 	internal ArrayList GetAllowedItems(string folder) => this.GetAllowedDecks(folder);
 	internal ArrayList GetItems(string folder) => this.GetAllowedDecks(folder);
-	internal ArrayList fwh(string name) => this.GetLocalDecks(name);
-	internal Image fwj(string key) => this.GetResourceImage(key);
 	internal Image GetImage(string key) => this.GetResourceImage(key);
-	internal string fwi(string command) => this.GetShortcutText(command);
-	internal int fvu() => this.GetSelectedCardIndex();
-	internal int fxf() => this.GetCardCount();
-	internal int fwp() => this.GetCardOpacity();
 	internal int HostNoteBorderPercent() => this.GetCardOpacity();
-	internal bool fxu() => this.UsesBackgroundColor();
-	internal bool fxk() => this.DeckExists();
-	internal bool fxs() => this.ToggleTheme();
-	internal bool fxo() => this.IsReading();
-	internal Form fwa() => this.GetEditor();
-	internal void apv() => this.ReloadDefaultDeck();
-	internal void aou() => this.BringToFrontNow();
-	internal void anl(ColorProfile profile) => this.SetProfile(profile);
-	internal void ank(ColorProfile profile) => this.SetProfile(profile);
-	internal void ank(MainForm source) => this.SyncWith(source);
-	internal Form ank(Type type, string key) => this.OpenChildForm(type, key);
-	internal void ank(CloseReason2 reason) => this.OnChildFormClosed(reason);
 	internal void closeCurrentForm(CloseReason2 reason) => this.OnChildFormClosed(reason);
 	internal void SaveStateWhenActivated(CloseReason2 reason) => this.OnChildFormClosed(reason);
-	internal void anm(string name) => this.OpenSpread(name);
-	internal void ann(string path) => this.OpenLibrary(path);
-	internal void ann() => this.RefreshNotes();
-	internal void anp(string text) => this.SetQuestion(text);
-	internal void anr() => this.DrawCard();
 	internal void api() => this.MoveReadingCard(-1);
 	internal void aps() => this.MoveReadingCard(1);
-	internal void aom() => this.RemoveReadingCard();
-	internal void aqe() => this.ReportReading();
-	internal void apw() => this.ShowDeckInfo();
-	internal void apd() => this.ShowAbout();
-	internal void any() => this.CheckForUpdates();
-	internal void anx() => this.ShowScreenImage();
-	internal void apm() => this.ShowOptions();
-	internal void anw(EventHandler handler) => this.AddSavingHandler(handler);
-	internal void anw(string text) => this.ShowMessage(text);
-	internal void any(EventHandler handler) => this.AddSessionChangedHandler(handler);
-	internal void anu(EventHandler handler) => this.AddSelectionChangedHandler(handler);
 	internal MainForm GetCardViewer() => this;
 	internal MainForm GetActiveDeck() => this;
 	internal MainForm GetDocumentCollection() => this;
@@ -1390,7 +1350,6 @@ internal sealed partial class MainForm
 	internal MainForm GetDeck() => this;
 	internal MainForm GetLayout() => this;
 	internal MainForm get_NoteSet() => this;
-	internal MainForm8 fvt() => this.GetEditor();
 	internal void Reload() => this.LoadMembership(this.deckFolder);
 	internal string GetNoteText(int index, bool notes, ColorProfile profile, out string title) => this.GetCardText(index, notes, profile, out title);
 	internal ColorProfile GetNoteType() => this.GetProfile();

@@ -35,7 +35,7 @@ public sealed class MainForm4 : Form
 	{
 		// This notification runs before the editor can veto the close. It fires even when the
 		// close ends up cancelled.
-		AppHelper.dbi.ank(MainForm.CloseReason2.ReadingWindow);
+		AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.ReadingWindow);
 		// Only user-initiated closes can be vetoed, when the editor's gko returns Cancel. Every
 		// other close reason goes through.
 		if (e.CloseReason == CloseReason.UserClosing && this.editor.gko() == DialogResult.Cancel)
@@ -46,12 +46,12 @@ public sealed class MainForm4 : Form
 
 	private void MainForm4_Load(object sender, EventArgs e)
 	{
-		AppHelper.ghr(this, StringLookup.aav(1635189907));
+		AppHelper.RestoreWindowPosition(this, StringLookup.aav(1635189907));
 	}
 
 	private void MainForm4_MoveOrResize(object sender, EventArgs e)
 	{
-		AppHelper.dbo(this);
+		AppHelper.SaveWindowPosition(this);
 	}
 
 	internal void LoadItems(FileRecord record, MainForm[] items)
@@ -63,7 +63,7 @@ public sealed class MainForm4 : Form
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -79,7 +79,7 @@ public sealed class MainForm4 : Form
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -90,7 +90,7 @@ public sealed class MainForm4 : Form
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-			AppHelper.dbm(AppHelper.dbi, this, keyArgs, true);
+			AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}

@@ -62,11 +62,11 @@ public sealed class MainForm5
             }
         }
 
-        if (AppHelper.dbi != null && AppHelper.dbi.fvq() != null)
+        if (AppHelper.dbi != null && AppHelper.dbi.GetSpreadForm() != null)
         {
             // A new delegate for the same method and target compares equal to the one given to awp
             // in Load, so this call pairs with that one.
-            AppHelper.dbi.fvq().awq(new EventHandler(OnRefreshRequested));
+            AppHelper.dbi.GetSpreadForm().RemoveLanguageChanged(new EventHandler(OnRefreshRequested));
         }
     }
 
@@ -74,12 +74,12 @@ public sealed class MainForm5
     {
         try
         {
-            AppHelper.dbm(this);
-            AppHelper.dbi.fvq().awp(new EventHandler(OnRefreshRequested));
+            AppHelper.RestoreWindowPosition(this);
+            AppHelper.dbi.GetSpreadForm().AddLanguageChanged(new EventHandler(OnRefreshRequested));
         }
         catch (Exception ex)
         {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
@@ -95,18 +95,18 @@ public sealed class MainForm5
         }
         catch (Exception ex)
         {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
 
     void MainForm5_Move(Object sender, EventArgs e)
     {
-        AppHelper.dbo(this);
+        AppHelper.SaveWindowPosition(this);
     }
 
     void MainForm5_Resize(Object sender, EventArgs e)
     {
-        AppHelper.dbo(this);
+        AppHelper.SaveWindowPosition(this);
     }
 
     protected override Boolean ProcessCmdKey(ref Message msg, Keys keyData)
@@ -116,7 +116,7 @@ public sealed class MainForm5
         if (msg.Msg == 0x0100 || msg.Msg == 0x0104)
         {
             KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-            AppHelper.dbm(AppHelper.dbi, this, keyArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
         }
 
         // The base call still runs, so the form's own shortcuts keep working.

@@ -76,11 +76,11 @@ internal sealed class MainForm7 : RoundedBackgroundForm
     {
         if( disposing )
         {
-            if(this._app != null && this._app.fvq() != null)
+            if(this._app != null && this._app.GetSpreadForm() != null)
             {
                 // This pairs with the awp call in OnFirstLoad. A new delegate over the same method
                 // and target compares equal to the one that was added.
-                this._app.fvq().awq(new EventHandler(this.OnDataChanged));
+                this._app.GetSpreadForm().RemoveLanguageChanged(new EventHandler(this.OnDataChanged));
             }
 
             if(this.components != null)
@@ -307,7 +307,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         // For example, "Group\DeckA" splits into ["Group", "DeckA"], and each segment is matched
         // one tree level deeper.
         string[] array = specifiedFolder.Split(new char[]{System.IO.Path.DirectorySeparatorChar});
-        string text = AppHelper.dbn();
+        string text = AppHelper.GetDecksFolder();
         string folder = text + System.IO.Path.DirectorySeparatorChar + specifiedFolder;
         TreeNode treeNode = this.treeCategories.Nodes[0];
         for (int i = 0; i < array.Length; i++)
@@ -318,7 +318,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 TreeNode treeNode2 = treeNode.Nodes[j];
                 if (treeNode2.Text == array[i])
                 {
-                    if (AppHelper.dbo() + treeNode2.FullPath == folder)
+                    if (AppHelper.GetDecksParentFolder() + treeNode2.FullPath == folder)
                     {
                         // Checking a deck node raises AfterCheck, but CheckCardTreeViewClicked
                         // cascades only for folder images, so nothing below it changes.
@@ -388,13 +388,13 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 array[i] = (string)this._layoutCards[i];
             }
 
-            var explorerForm = (ExplorerForm)(object)this._app.ank(typeof(ExplorerForm), StringLookup.aav(1635191857));
+            var explorerForm = (ExplorerForm)(object)this._app.OpenChildForm(typeof(ExplorerForm), StringLookup.aav(1635191857));
             explorerForm.ShowFolder(string.Empty);
             explorerForm.cpv(array);
         }
         catch (Exception exception)
         {
-            AppHelper.ght(this, exception.Message);
+            AppHelper.ShowError(this, exception.Message);
         }
     }
 
@@ -414,7 +414,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         }
         catch (Exception exception)
         {
-            AppHelper.ght(this, exception.Message);
+            AppHelper.ShowError(this, exception.Message);
         }
     }
 
@@ -424,8 +424,8 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         // Load to have run first.
         this.statusArea = new DeckNavigationPanel();
         this.elementHostStatusArea.Child = this.statusArea;
-        this.cardImageToolTip = AppHelper.dbi.fvq().fyz();
-        this._app.fvq().awp(new EventHandler(this.OnDataChanged));
+        this.cardImageToolTip = AppHelper.dbi.GetSpreadForm().GetOverlay();
+        this._app.GetSpreadForm().AddLanguageChanged(new EventHandler(this.OnDataChanged));
         this.treeCategories.ImageList = this.imageListTree;
         this.ApplyLanguage();
 
@@ -453,7 +453,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         if (this.cardImageToolTip.Visible)
         {
             // The wheel delta goes to the tooltip only while it is visible.
-            this.cardImageToolTip.cdj(e.Delta);
+            this.cardImageToolTip.ReadingNoteMouseWheel(e.Delta);
         }
     }
 
@@ -476,17 +476,17 @@ internal sealed class MainForm7 : RoundedBackgroundForm
 
     private void MainForm7_Load(object sender, EventArgs e)
     {
-        AppHelper.dbm(this);
+        AppHelper.RestoreWindowPosition(this);
     }
 
     private void MainForm7_Move(object sender, EventArgs e)
     {
-        AppHelper.dbo(this);
+        AppHelper.SaveWindowPosition(this);
     }
 
     private void MainForm7_Resize(object sender, EventArgs e)
     {
-        AppHelper.dbo(this);
+        AppHelper.SaveWindowPosition(this);
         if (this.tabControlMain.SelectedTab == this.tabPageDecks)
         {
             this.DisposeLayoutImages();
@@ -511,9 +511,9 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         if (this.treeCategories.SelectedNode != null && ((OwnerDrawMenuItem)sender).Text == this.treeCategories.SelectedNode.Text)
         {
             string text = this.treeCategories.SelectedNode.FullPath;
-            string path = AppHelper.dbo();
+            string path = AppHelper.GetDecksParentFolder();
             char directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
-            if (AppHelper.dbn(new System.IO.DirectoryInfo(path + directorySeparatorChar.ToString() + text)))
+            if (AppHelper.IsDeckFolder(new System.IO.DirectoryInfo(path + directorySeparatorChar.ToString() + text)))
             {
                 try
                 {
@@ -524,7 +524,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 catch
                 {
                 }
-                this._app.fwk(text);
+                this._app.OpenDeck(text);
                 this._app.BringToFront();
             }
         }
@@ -539,12 +539,12 @@ internal sealed class MainForm7 : RoundedBackgroundForm
     {
         try
         {
-            string text = AppHelper.dbz();
+            string text = AppHelper.GetSelectionsFolder();
             if (!System.IO.Directory.Exists(text))
             {
                 System.IO.Directory.CreateDirectory(text);
             }
-            TreeForm frmSelectDeck = AppHelper.dbm((TreeForm.TreeViewMode)6);
+            TreeForm frmSelectDeck = AppHelper.CreateTreeForm((TreeForm.TreeViewMode)6);
             frmSelectDeck.ShowDialog();
             System.Windows.Forms.Application.DoEvents();
             text = string.Empty;
@@ -560,12 +560,12 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                         CheckNodesRecursive(treeNode, false);
                     }
                 }
-                string path = AppHelper.dbz();
+                string path = AppHelper.GetSelectionsFolder();
                 char directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
                 text = path + directorySeparatorChar.ToString() + frmSelectDeck.fym();
                 var dataSet = new RecordStore();
-                dataSet.fzo(text);
-                System.Data.DataTable dataTable = dataSet.axm().Tables[0];
+                dataSet.Load(text);
+                System.Data.DataTable dataTable = dataSet.GetDataSet().Tables[0];
                 var dataView = new System.Data.DataView(dataTable);
                 // Rows whose folder no longer exists under dbn() are skipped.
                 for (int i = dataView.Count - 1; i >= 0; i--)
@@ -573,7 +573,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     text = System.Convert.ToString(dataView[i][StringLookup.aav(1635196583)]);
                     if (text != string.Empty)
                     {
-                        string path2 = AppHelper.dbn();
+                        string path2 = AppHelper.GetDecksFolder();
                         directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
                         if (System.IO.Directory.Exists(path2 + directorySeparatorChar.ToString() + text))
                         {
@@ -586,18 +586,18 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     {
                         if (dataTable.Columns.Contains(StringLookup.aav(1635246548)))
                         {
-                            string text2 = AppHelper.ghw(dataView[i][StringLookup.aav(1635246548)]);
+                            string text2 = AppHelper.ToText(dataView[i][StringLookup.aav(1635246548)]);
                             if (text2 != string.Empty)
                             {
-                                string text3 = AppHelper.dcb();
+                                string text3 = AppHelper.GetStacksFolder();
                                 directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
                                 text = text3 + directorySeparatorChar.ToString() + text2 + StringLookup.aav(1635221802);
                                 if (System.IO.File.Exists(text))
                                 {
                                     var dataSet2 = new DeckLoader();
-                                    dataSet2.fzo(text);
-                                    text = dataSet2.gav();
-                                    string path3 = AppHelper.dbn();
+                                    dataSet2.Load(text);
+                                    text = dataSet2.GetDeckFolder();
+                                    string path3 = AppHelper.GetDecksFolder();
                                     directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
                                     if (System.IO.Directory.Exists(path3 + directorySeparatorChar.ToString() + text))
                                     {
@@ -615,7 +615,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         }
         catch (Exception exception)
         {
-            AppHelper.ght(this, exception.Message);
+            AppHelper.ShowError(this, exception.Message);
         }
     }
 
@@ -656,7 +656,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 string selectedCardImagePath = a.Substring(a.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                 string msg = Localizer.afp(StringLookup.aav(1635211782));
                 msg = msg.Replace(StringLookup.aav(1635226022), selectedCardImagePath);
-                if (AppHelper.ghq(this, msg) == System.Windows.Forms.DialogResult.No)
+                if (AppHelper.AskYesNo(this, msg) == System.Windows.Forms.DialogResult.No)
                 {
                     return;
                 }
@@ -670,15 +670,15 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 catch
                 {
                 }
-                this._app.fwk(a);
+                this._app.OpenDeck(a);
                 // _selectedIndex is the deckLayout selection the grid was last built for, not the
                 // cell under the mouse.
-                this._app.fvt().ShowPage(this._selectedIndex);
+                this._app.GetEditor().ShowPage(this._selectedIndex);
             }
         }
         catch (Exception exception)
         {
-            AppHelper.ght(this, exception.Message);
+            AppHelper.ShowError(this, exception.Message);
         }
     }
 
@@ -711,7 +711,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         {
             // Clear the selected card
             this.selectedCardImageIndex = -1;
-            this.cardImageToolTip.cdk();
+            this.cardImageToolTip.HideMe();
         }
         catch (Exception exception)
         {
@@ -733,7 +733,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             string iD = string.Empty;
             string filename2 = string.Empty;
             var helperType = (ColorProfile)System.Convert.ToInt32(SettingsStore.bkb(StringLookup.aav(1635195319), (object)StringLookup.aav(1635229709)));
-            this.cardImageToolTip.cdm();
+            this.cardImageToolTip.ClearNote();
             for (int i = 0; i < this._layoutImageRectangles.Count; i++)
             {
                 var a = (System.Drawing.Rectangle)this._layoutImageRectangles[i];
@@ -755,7 +755,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     // Translate the card rectangle to screen coordinates
                     System.Drawing.Point location2 = new System.Drawing.Point(a.X, a.Y + this.pictureBoxDecks.Top);
                     System.Drawing.Rectangle boundsRectangle = new System.Drawing.Rectangle(this.PointToScreen(location2), a.Size);
-                    filename = AppHelper.dbo() + this.statusArea.GetResult() + System.IO.Path.DirectorySeparatorChar;
+                    filename = AppHelper.GetDecksParentFolder() + this.statusArea.GetResult() + System.IO.Path.DirectorySeparatorChar;
                     // Here 0 and Personal read a notes file inside the deck folder. Every other
                     // profile reads one shared file under dbn(), where the card-text editor keeps it.
                     if (helperType == 0)
@@ -763,15 +763,15 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     else if (helperType == ColorProfile.Personal)
                         filename += StringLookup.aav(1635199914);
                     else
-                        filename = AppHelper.dbn() + System.IO.Path.DirectorySeparatorChar + StringLookup.aav(1635199937);
+                        filename = AppHelper.GetDecksFolder() + System.IO.Path.DirectorySeparatorChar + StringLookup.aav(1635199937);
                     flag = System.IO.File.Exists(filename);
                     if (flag)
                     {
                         try
                         {
                             var kbHelpRecord = new DataStore();
-                            kbHelpRecord.fzo(filename);
-                            System.Data.DataRowView dataView = kbHelpRecord.afb(this._selectedIndex);
+                            kbHelpRecord.Load(filename);
+                            System.Data.DataRowView dataView = kbHelpRecord.GetCard(this._selectedIndex);
                             iD = System.Convert.ToString(dataView[StringLookup.aav(1635227688)]);
                             filename2 = System.Convert.ToString(dataView[StringLookup.aav(1635196186)]);
                             // The tooltip is shown only for a record with a non-empty ID. Any read
@@ -786,13 +786,13 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     }
                     if (flag)
                     {
-                        this.cardImageToolTip.cdj(this._layoutCardList[i], iD, filename2, NoteFolder.CompareCards, null);
-                        this.cardImageToolTip.cdj(boundsRectangle);
+                        this.cardImageToolTip.ShowNote(this._layoutCardList[i], iD, filename2, NoteFolder.CompareCards, null);
+                        this.cardImageToolTip.ShowWindow(boundsRectangle);
                         this.cardImageToolTip.BringToFront();
-                        this.cardImageToolTip.cdl();
+                        this.cardImageToolTip.ShowNotes();
                         break;
                     }
-                    this.cardImageToolTip.cdk();
+                    this.cardImageToolTip.HideMe();
                     break;
                 }
             }
@@ -818,7 +818,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         int j;
         int k;
         System.IO.DirectoryInfo directoryInfo;
-        string path = AppHelper.dbo() + treeNode.FullPath;
+        string path = AppHelper.GetDecksParentFolder() + treeNode.FullPath;
         treeNode2 = null;
         // Existing children are dropped, so a reload replaces the subtree rather than appending to
         // it.
@@ -842,7 +842,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         dirs.Sort(clsGenericSorting);
         // Plain folders are listed and recursed only when ghf() is true. Otherwise only decks at
         // this level appear.
-        if(AppHelper.ghf())
+        if(AppHelper.IsFullVersion())
         {
             // Display the folders that are not decks, including empty folders.
             for(i = 0; i<dirs.Count; i++)
@@ -860,7 +860,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     treeNode2 = new TreeNode(directoryInfo2.Name, ClosedFolderImage, OpenFolderImage);
                     treeNode.Nodes.Add(treeNode2);
                     LoadFolderNode(treeNode2);
-                }else if(!AppHelper.dbn(directoryInfo2))
+                }else if(!AppHelper.IsDeckFolder(directoryInfo2))
                 {
                     treeNode2 = new TreeNode(directoryInfo2.Name, ClosedFolderImage, OpenFolderImage);
                     treeNode.Nodes.Add(treeNode2);
@@ -875,14 +875,14 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             deckDirectory = (System.IO.DirectoryInfo)dirs[j];
             // A deck needs files, no subfolders and a passing dbn check. One whose name starts
             // with the excluded prefix appears nowhere in the tree.
-            if(deckDirectory.GetFiles().Length != 0 && deckDirectory.GetDirectories().Length == 0 && AppHelper.dbn(deckDirectory) && deckDirectory.Name.Substring(0, 1) != StringLookup.aav(1635210773))
+            if(deckDirectory.GetFiles().Length != 0 && deckDirectory.GetDirectories().Length == 0 && AppHelper.IsDeckFolder(deckDirectory) && deckDirectory.Name.Substring(0, 1) != StringLookup.aav(1635210773))
             {
                 treeNode2 = new TreeNode(deckDirectory.Name, SealedFolderImage, SealedFolderImage);
                 treeNode.Nodes.Add(treeNode2);
                 ++k;
             }
             // Without ghf(), at most three decks are listed.
-            if(!AppHelper.ghf() && k == 3)
+            if(!AppHelper.IsFullVersion() && k == 3)
             {
                 return;
             }
@@ -902,13 +902,13 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             // separator + relative path, so the two agree only when dbo() + this name equals
             // dbn(). FullPath joins with the TreeView's PathSeparator, which is a backslash by
             // default, matching DirectorySeparatorChar on Windows.
-            TreeNode treeNode = new TreeNode(new System.IO.DirectoryInfo(AppHelper.dbn()).Name, OpenFolderImage, ClosedFolderImage);
+            TreeNode treeNode = new TreeNode(new System.IO.DirectoryInfo(AppHelper.GetDecksFolder()).Name, OpenFolderImage, ClosedFolderImage);
             this.treeCategories.Nodes.Add(treeNode);
             LoadFolderNode(treeNode);
         }
         catch (Exception exception)
         {
-            AppHelper.ght(this, exception.Message);
+            AppHelper.ShowError(this, exception.Message);
         }
         finally
         {
@@ -923,7 +923,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         if (msg.Msg == 256 || msg.Msg == 260)
         {
             var e = new System.Windows.Forms.KeyEventArgs(keyData);
-            AppHelper.dbm(AppHelper.dbi, this, e, true);
+            AppHelper.HandleKeyDown(AppHelper.dbi, this, e, true);
         }
         return base.ProcessCmdKey(ref msg, keyData);
     }
@@ -938,7 +938,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         {
             System.Drawing.Graphics graphics;
             TreeNode treeSelectedNode = node.Nodes[i];
-            filepath = AppHelper.dbo() + treeSelectedNode.FullPath;
+            filepath = AppHelper.GetDecksParentFolder() + treeSelectedNode.FullPath;
             var directoryInfo = new System.IO.DirectoryInfo(filepath);
             // Deck folder icon
             if (treeSelectedNode.ImageIndex == SealedFolderImage)
@@ -949,11 +949,11 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     filepath = node.Nodes[i].FullPath;
                     if (this._selectedIndex != 78)
                     {
-                        filepath = AppHelper.dbm(filepath, this._selectedIndex, true);
+                        filepath = AppHelper.GetCardImageFile(filepath, this._selectedIndex, true);
                     }
                     else
                     {
-                        filepath = AppHelper.dbm(filepath, StringLookup.aav(1635193061), true);
+                        filepath = AppHelper.GetCardImageFile(filepath, StringLookup.aav(1635193061), true);
                     }
                     if (!(filepath == string.Empty))
                     {
@@ -968,14 +968,14 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                             string path = fileInfo.Directory.FullName + StringLookup.aav(1635225813);
                             if (System.IO.File.Exists(path))
                             {
-                                settings.fzo(path);
+                                settings.Load(path);
                                 deckHasRGBProblem = settings.IsEnabled();
                                 if (!deckHasRGBProblem)
                                 {
                                     // The setting is a percentage. For example, 25 becomes 0.25
                                     // before it goes to the thumbnail call. Recoloured decks keep
                                     // 0.
-                                    num = AppHelper.ghx(settings.GetValue(StringLookup.aav(1635229030), 0)) / 100f;
+                                    num = AppHelper.ToInt(settings.GetValue(StringLookup.aav(1635229030), 0)) / 100f;
                                 }
                             }
                         }
@@ -985,7 +985,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                         }
                         try
                         {
-                            System.Drawing.Image originalImage = image = AppHelper.gga(filepath);
+                            System.Drawing.Image originalImage = image = AppHelper.LoadImage(filepath);
                             try
                             {
                                 if (deckHasRGBProblem && image != null)
@@ -993,7 +993,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                                     var bitmap = new System.Drawing.Bitmap(image);
                                     try
                                     {
-                                        image = AppHelper.dbm(bitmap, System.Drawing.Color.Black);
+                                        image = AppHelper.FillBackground(bitmap, System.Drawing.Color.Black);
                                     }
                                     finally
                                     {
@@ -1006,7 +1006,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                                     // DisposeCardLists. The image itself is disposed below.
                                     this._layoutCardList.Add((System.Drawing.Image)image.Clone());
                                     var destRect = new System.Drawing.Rectangle(System.Drawing.Point.Empty, new System.Drawing.Size(this._layoutWidth, this._layoutHeight));
-                                    image3 = AppHelper.dbm(image, destRect, 10, num);
+                                    image3 = AppHelper.ResizeImage(image, destRect, 10, num);
                                     try
                                     {
                                         System.Drawing.Rectangle destRect2 = new System.Drawing.Rectangle(this._layoutWidth * this._layoutColumn, 0, image3.Width, image3.Height);
@@ -1121,11 +1121,11 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             this._layoutImages = new Image[0];
             this.LayoutThumbnails(this.deckLayout.GetSelectedIndex());
             this.pictureBoxDecks.Refresh();
-            this.statusArea.UpdateButtons(AppHelper.ghx(this._layoutCards.Count));
+            this.statusArea.UpdateButtons(AppHelper.ToInt(this._layoutCards.Count));
         }
         catch (Exception exception)
         {
-            AppHelper.ght(this, exception.Message);
+            AppHelper.ShowError(this, exception.Message);
         }
     }
 
@@ -1246,7 +1246,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         }
         catch (Exception exception)
         {
-            AppHelper.ght(this, exception.Message);
+            AppHelper.ShowError(this, exception.Message);
         }
         finally
         {
@@ -1288,7 +1288,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         }
         catch (Exception exception)
         {
-            AppHelper.ght(this, exception.Message);
+            AppHelper.ShowError(this, exception.Message);
         }
     }
 
@@ -1296,9 +1296,9 @@ internal sealed class MainForm7 : RoundedBackgroundForm
     {
         // Check if the folder exists before trying to go to that folder
         string path = e.Node.FullPath;
-        string path2 = AppHelper.dbo();
+        string path2 = AppHelper.GetDecksParentFolder();
         char directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
-        if (AppHelper.dbn(new System.IO.DirectoryInfo(path2 + directorySeparatorChar.ToString() + path)))
+        if (AppHelper.IsDeckFolder(new System.IO.DirectoryInfo(path2 + directorySeparatorChar.ToString() + path)))
         {
             this.deckLayout.SetCaption(e.Node.Text, e.Node.FullPath);
             // Only folders that pass the dbn check update the spread preview.

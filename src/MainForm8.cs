@@ -153,11 +153,11 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 	{
 		mainForm = owner;
 		InitializeComponent();
-		mainForm.fvq().awn(OnOwnerNotified);
-		mainForm.fvq().awp(OnOwnerLanguageChanged);
-		mainForm.anw(OnOwnerSaving);
-		mainForm.any(OnOwnerSessionChanged);
-		mainForm.anu(OnOwnerSelectionChanged);
+		mainForm.GetSpreadForm().AddNotifiedHandler(OnOwnerNotified);
+		mainForm.GetSpreadForm().AddLanguageChanged(OnOwnerLanguageChanged);
+		mainForm.AddSavingHandler(OnOwnerSaving);
+		mainForm.AddSessionChangedHandler(OnOwnerSessionChanged);
+		mainForm.AddSelectionChangedHandler(OnOwnerSelectionChanged);
 		lwbStore = new DataStore();
 		personalStore = new DataStore();
 		universalStore = new DataStore();
@@ -764,13 +764,13 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		try
 		{
 			CommitEdits();
-			mainForm.ann();
+			mainForm.RefreshNotes();
 			// Save stays enabled if committing or the owner's save throws.
 			saveButton.Enabled = false;
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -782,13 +782,13 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			string[] array;
 			if (listSourceComboBox.SelectedIndex == 2)
 			{
-				TreeForm tree = AppHelper.dbm(TreeForm.TreeViewMode.Up);
+				TreeForm tree = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.Up);
 				tree.ShowDialog();
 				Application.DoEvents();
 				// An empty selection from the tree dialog cancels the load.
 				if (tree.fym() != string.Empty)
 				{
-					array = CardCatalog.ciu(tree.fym());
+					array = CardCatalog.GetDeckCardNames(tree.fym());
 				}
 				else
 				{
@@ -797,7 +797,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			}
 			else if (listSourceComboBox.SelectedIndex == 0)
 			{
-				array = CardCatalog.civ();
+				array = CardCatalog.GetStandardNames();
 			}
 			else
 			{
@@ -807,7 +807,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 				{
 					throw new Exception(StringLookup.aav(1635199555));
 				}
-				array = CardCatalog.gdx();
+				array = CardCatalog.GetTraditionalNames();
 			}
 			dialog = new PageListDialog(lwbStore, mainForm);
 			dialog.bjz(array);
@@ -821,7 +821,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -840,7 +840,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			{
 				// Last is the card count minus one. Next and previous are not bounded here;
 				// ShowPage handles the result.
-				num = mainForm.fxf() - 1;
+				num = mainForm.GetCardCount() - 1;
 			}
 			else if (name == StringLookup.aav(1635199406))
 			{
@@ -862,7 +862,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -872,7 +872,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		{
 			// When this check fails, the browser dialog opens instead. If the check itself throws,
 			// the record editor still opens below.
-			if (!AppHelper.ghf())
+			if (!AppHelper.IsFullVersion())
 			{
 				BrowserDialog browser = new BrowserDialog();
 				AddOwnedForm(browser);
@@ -882,19 +882,19 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 		try
 		{
-			string text = AppHelper.dbn();
-			RecordEditorDialog editor = new RecordEditorDialog(text + Path.DirectorySeparatorChar + mainForm.fxx(), string.Empty, 0, false);
-			mainForm.fvq().AddOwnedForm(editor);
+			string text = AppHelper.GetDecksFolder();
+			RecordEditorDialog editor = new RecordEditorDialog(text + Path.DirectorySeparatorChar + mainForm.GetDeckFolderName(), string.Empty, 0, false);
+			mainForm.GetSpreadForm().AddOwnedForm(editor);
 			editor.AddClosedHandler(Editor_Closed);
 			editor.Show();
 		}
 		catch (Exception ex2)
 		{
-			AppHelper.ght(this, ex2.Message);
+			AppHelper.ShowError(this, ex2.Message);
 		}
 	}
 
@@ -956,11 +956,11 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		Bitmap bitmap = new Bitmap(box.Width, box.Height);
 		try
 		{
-			Image image = AppHelper.dbm(currentPage, mainForm, notes, true, false);
-			Color color = ((profile == ColorProfile.Lwb) ? AppHelper.ggn() : ((profile == ColorProfile.Personal) ? AppHelper.ggy() : AppHelper.ghh()));
-			if (mainForm.fxu())
+			Image image = AppHelper.LoadCardImage(currentPage, mainForm, notes, true, false);
+			Color color = ((profile == ColorProfile.Lwb) ? AppHelper.GetLwbColour() : ((profile == ColorProfile.Personal) ? AppHelper.GetPersonalColour() : AppHelper.GetUniversalColour()));
+			if (mainForm.UsesBackgroundColor())
 			{
-				image = AppHelper.dbm(new Bitmap(image), color);
+				image = AppHelper.FillBackground(new Bitmap(image), color);
 			}
 			else
 			{
@@ -968,13 +968,13 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 				// Corner masking runs only when the corner percentage is nonzero and the setting
 				// read above does not match the compared value. The radius is the width times that
 				// percentage / 100. For example, 300 px at 5 gives 15 px.
-				if (mainForm.fwp() != 0 && !flag)
+				if (mainForm.GetCardOpacity() != 0 && !flag)
 				{
 					using (Graphics graphics = Graphics.FromImage(image))
 					{
 						Rectangle bounds = new Rectangle(Point.Empty, image.Size);
 						RectangleF boundsF = new RectangleF(bounds.Left, bounds.Top, bounds.Width, bounds.Height);
-						using (GraphicsPath rounded = RoundedPathFactory.atw(boundsF, (float)bounds.Width * (float)mainForm.fwp() / 100f))
+						using (GraphicsPath rounded = RoundedPathFactory.CreateRoundedRectangle(boundsF, (float)bounds.Width * (float)mainForm.GetCardOpacity() / 100f))
 						{
 							using (GraphicsPath corners = new GraphicsPath())
 							{
@@ -1004,7 +1004,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			// result, keeping its aspect ratio. Take a 400×700 image in a 200×280 box, fitted by
 			// height. It becomes 160×280, then 144×252 after the 0.9 factor. It is centred at (28,
 			// 14) and drawn at (25, 11) after the -3 shift.
-			if (AppHelper.dbm(new RectangleF(0f, 0f, box.Width, box.Height), rectangleF))
+			if (AppHelper.FitsByWidth(new RectangleF(0f, 0f, box.Width, box.Height), rectangleF))
 			{
 				num2 = box.Width;
 				num3 = num2 / num;
@@ -1082,18 +1082,18 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			}
 			if (!flag)
 			{
-				AppHelper.dbm(mainForm, this, e);
+				AppHelper.HandleKeyDown(mainForm, this, e);
 			}
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
 	private void Form_Load(object sender, EventArgs e)
 	{
-		AppHelper.dbm(this);
+		AppHelper.RestoreWindowPosition(this);
 		Application.DoEvents();
 		// DoEvents lets pending layout finish first, so the splitter distances come from final
 		// sizes. Lwb and universal give the picture the left quarter. Personal puts its editor
@@ -1111,7 +1111,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 
 	private void Form_MoveOrResize(object sender, EventArgs e)
 	{
-		AppHelper.dbo(this);
+		AppHelper.SaveWindowPosition(this);
 	}
 
 	private void Form_VisibleChanged(object sender, EventArgs e)
@@ -1145,7 +1145,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 				}
 				store = universalStore;
 			}
-			DataRowView row = store.afb(index);
+			DataRowView row = store.GetCard(index);
 			currentTitle = Convert.ToString(row[StringLookup.aav(1635196186)]).Trim();
 			caption = currentTitle;
 			string text2 = Convert.ToString(row[StringLookup.aav(1635227688)]);
@@ -1186,7 +1186,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 	{
 		try
 		{
-			mainForm.fxf();
+			mainForm.GetCardCount();
 			// Previous on card 0 sends -1. It only rewrites the page box with the current index,
 			// which undoes a bad typed value.
 			if (index < 0)
@@ -1196,9 +1196,9 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			}
 			// If any store rejects this index and throws, the catch skips everything below.
 			// currentPage, the editors and the thumbnails then stay on the old card.
-			lwbStore.afb(index);
-			personalStore.afb(index);
-			universalStore.afb(index);
+			lwbStore.GetCard(index);
+			personalStore.GetCard(index);
+			universalStore.GetCard(index);
 			// The commit has to run before currentPage changes. CommitEdits writes to currentPage,
 			// so the pending edits land on the card being left, not the one being opened.
 			if (isDirty)
@@ -1222,7 +1222,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 	private void OpenDataFile(ColorProfile profile)
 	{
 		// Without a current deck name there is no per-deck folder to open.
-		if (mainForm.fxx() == string.Empty)
+		if (mainForm.GetDeckFolderName() == string.Empty)
 		{
 			return;
 		}
@@ -1230,8 +1230,8 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		string text2;
 		try
 		{
-			string text3 = AppHelper.dbn();
-			text = text3 + Path.DirectorySeparatorChar + mainForm.fxx();
+			string text3 = AppHelper.GetDecksFolder();
+			text = text3 + Path.DirectorySeparatorChar + mainForm.GetDeckFolderName();
 			DataStore store;
 			if (profile == ColorProfile.Personal)
 			{
@@ -1247,30 +1247,30 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			{
 				// The universal file sits directly under the base folder rather than in the deck
 				// folder. That makes it one file shared by every deck.
-				text3 = AppHelper.dbn();
+				text3 = AppHelper.GetDecksFolder();
 				text = text3 + Path.DirectorySeparatorChar + StringLookup.aav(1635199937);
 				store = universalStore;
 			}
 			// An existing file is opened. Otherwise one is created at that path.
 			if (File.Exists(text))
 			{
-				store.fzo(text);
+				store.Load(text);
 			}
 			else
 			{
-				store.axl(text);
+				store.Create(text);
 			}
 		}
 		catch (Exception ex)
 		{
 			text2 = Localizer.afp(StringLookup.aav(1635199997));
 			text2 = text2.Replace(StringLookup.aav(1635226022), text);
-			AppHelper.ght(this, text2);
+			AppHelper.ShowError(this, text2);
 			text2 = StringLookup.aav(1635199772) + ex.Message;
 			ErrorReporter.bih(text2);
 			// After the error is shown and reported, the owner is told to use
 			// ColorProfile.SuppressAll.
-			AppHelper.dbi.anl(ColorProfile.SuppressAll);
+			AppHelper.dbi.SetProfile(ColorProfile.SuppressAll);
 		}
 	}
 
@@ -1287,7 +1287,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 	{
 		if (syncCheckBox.Checked)
 		{
-			int num = mainForm.fvu();
+			int num = mainForm.GetSelectedCardIndex();
 			// -1 from the owner means nothing is selected, so the first card is shown.
 			if (num == -1)
 			{
@@ -1342,7 +1342,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			string text2 = string.Empty;
 			try
 			{
-				DataRowView row = store.afb(currentPage);
+				DataRowView row = store.GetCard(currentPage);
 				text = Convert.ToString(row[StringLookup.aav(1635227688)]);
 				text2 = Convert.ToString(row[StringLookup.aav(1635196165)]);
 				if (profile == ColorProfile.Lwb)
@@ -1428,7 +1428,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		try
 		{
 			int count = dataTable.Rows.Count;
-			int num = lwbStore.afb().Rows.Count;
+			int num = lwbStore.GetTable().Rows.Count;
 			// Only as many cards as both tables hold are imported. For example, 80 imported rows
 			// into a 78-card store updates cards 0–77.
 			int num2 = Math.Min(count, num);
@@ -1451,12 +1451,12 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 					}
 					translatedText = Convert.ToString(row[StringLookup.aav(1635227688)]);
 					translatedNotes = Convert.ToString(row[StringLookup.aav(1635196165)]);
-					lwbStore.afb(i, translatedText, text);
-					lwbStore.afc(i, translatedNotes, text);
+					lwbStore.SetCardText(i, translatedText, text);
+					lwbStore.SetCardNotes(i, translatedNotes, text);
 				}
 			}
 			ShowPage(currentPage);
-			mainForm.ann();
+			mainForm.RefreshNotes();
 		}
 		catch (Exception ex)
 		{
@@ -1468,8 +1468,8 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 	{
 		try
 		{
-			string text = AppHelper.dbn();
-			string text2 = text + Path.DirectorySeparatorChar + mainForm.fxx();
+			string text = AppHelper.GetDecksFolder();
+			string text2 = text + Path.DirectorySeparatorChar + mainForm.GetDeckFolderName();
 			DataStore store;
 			if (profile == ColorProfile.Personal)
 			{
@@ -1483,17 +1483,17 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			}
 			else
 			{
-				text = AppHelper.dbn();
+				text = AppHelper.GetDecksFolder();
 				text2 = text + Path.DirectorySeparatorChar + StringLookup.aav(1635199937);
 				store = universalStore;
 			}
 			if (File.Exists(text2))
 			{
-				store.fzo(text2);
+				store.Load(text2);
 			}
 			else
 			{
-				store.axl(text2);
+				store.Create(text2);
 			}
 		}
 		catch (Exception ex)
@@ -1517,14 +1517,14 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 					translatedText = translatedText.Replace(Environment.NewLine, StringLookup.aav(1635225698));
 					translatedNotes = translatedNotes.Replace(Environment.NewLine, StringLookup.aav(1635225698));
 				}
-				lwbStore.afb(index, translatedText, titleTextBox.Text);
-				lwbStore.afc(index, translatedNotes, titleTextBox.Text);
+				lwbStore.SetCardText(index, translatedText, titleTextBox.Text);
+				lwbStore.SetCardNotes(index, translatedNotes, titleTextBox.Text);
 				isDirty = false;
 			}
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -1539,14 +1539,14 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 					translatedText = translatedText.Replace(Environment.NewLine, StringLookup.aav(1635225698));
 					translatedNotes = translatedNotes.Replace(Environment.NewLine, StringLookup.aav(1635225698));
 				}
-				personalStore.afb(index, translatedText, titleTextBox.Text);
-				personalStore.afc(index, translatedNotes, titleTextBox.Text);
+				personalStore.SetCardText(index, translatedText, titleTextBox.Text);
+				personalStore.SetCardNotes(index, translatedNotes, titleTextBox.Text);
 				isDirty = false;
 			}
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -1561,14 +1561,14 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 					translatedText = translatedText.Replace(Environment.NewLine, StringLookup.aav(1635225698));
 					translatedNotes = translatedNotes.Replace(Environment.NewLine, StringLookup.aav(1635225698));
 				}
-				universalStore.afb(index, translatedText, titleTextBox.Text);
-				universalStore.afc(index, translatedNotes, titleTextBox.Text);
+				universalStore.SetCardText(index, translatedText, titleTextBox.Text);
+				universalStore.SetCardNotes(index, translatedNotes, titleTextBox.Text);
 				isDirty = false;
 			}
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -1607,7 +1607,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		// lowercase prefix is wrapped in a section carrying the configured font.
 		if (text.Substring(0, 13).ToLower() != StringLookup.aav(1635230163))
 		{
-			Font font = AppHelper.ggi();
+			Font font = AppHelper.GetCardFont();
 			// Convert.ToInt16 rounds the point size to the nearest integer, ties to even. For
 			// example, 8.25 becomes 8 and 9.5 becomes 10.
 			text = StringLookup.aav(1635200086) + font.Name + StringLookup.aav(1635245418) + Convert.ToInt16(font.Size) + StringLookup.aav(1635223435) + text + StringLookup.aav(1635230200);
@@ -1620,7 +1620,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 	{
 		// lastIndex is zero-based. With 78 cards, lastIndex is 77, Next stays enabled through card
 		// 76, and the label shows 77.
-		int lastIndex = mainForm.fxf() - 1;
+		int lastIndex = mainForm.GetCardCount() - 1;
 		firstButton.Enabled = currentPage != 0;
 		lastButton.Enabled = currentPage != lastIndex;
 		nextButton.Enabled = currentPage <= lastIndex - 1;
@@ -1632,13 +1632,13 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 	{
 		try
 		{
-			lwbStore.fvm();
-			personalStore.fvm();
-			universalStore.fvm();
+			lwbStore.Save();
+			personalStore.Save();
+			universalStore.Save();
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -1735,13 +1735,13 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 
 	internal void ReloadSession()
 	{
-		if (!(mainForm.fxx() != string.Empty))
+		if (!(mainForm.GetDeckFolderName() != string.Empty))
 		{
 			return;
 		}
 		try
 		{
-			Text = mainForm.fxx();
+			Text = mainForm.GetDeckFolderName();
 			try
 			{
 				// The editors are cleared under isLoading so that clearing does not count as a
@@ -1763,7 +1763,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			OpenDataFile(ColorProfile.Universal);
 			// This clamps the remembered card to the new deck's last index. An empty deck yields
 			// -1, which ShowPage treats as a page-box reset.
-			int num = mainForm.fxf() - 1;
+			int num = mainForm.GetCardCount() - 1;
 			int num2 = currentPage;
 			if (num2 > num)
 			{
@@ -1791,7 +1791,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 		finally
 		{

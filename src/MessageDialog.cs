@@ -9,7 +9,7 @@ internal sealed class MessageDialog
 
 	internal static DialogResult Show(IWin32Window owner, string text)
 	{
-		return MessageDialog.Show(owner, text, AppHelper.dch());
+		return MessageDialog.Show(owner, text, AppHelper.GetAppTitle());
 	}
 
 	internal static DialogResult Show(IWin32Window owner, string text, string caption)

@@ -86,7 +86,7 @@ internal sealed class NavigationHistory
 			if (this.backStack.Count > 0)
 			{
 				string location = Convert.ToString(this.backStack.Peek());
-				string fullPath = AppHelper.dbn() + Path.DirectorySeparatorChar + location;
+				string fullPath = AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar + location;
 				while (!Directory.Exists(fullPath) && this.backStack.Count > 0)
 				{
 					location = string.Empty;
@@ -94,7 +94,7 @@ internal sealed class NavigationHistory
 					if (this.backStack.Count > 0)
 					{
 						location = Convert.ToString(this.backStack.Peek());
-						fullPath = AppHelper.dbn() + Path.DirectorySeparatorChar + location;
+						fullPath = AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar + location;
 					}
 				}
 				return location;
@@ -114,7 +114,7 @@ internal sealed class NavigationHistory
 			if (this.forwardStack.Count > 0)
 			{
 				string location = Convert.ToString(this.forwardStack.Peek());
-				string fullPath = AppHelper.dbn() + Path.DirectorySeparatorChar + location;
+				string fullPath = AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar + location;
 				while (!Directory.Exists(fullPath) && this.forwardStack.Count > 0)
 				{
 					location = string.Empty;
@@ -122,7 +122,7 @@ internal sealed class NavigationHistory
 					if (this.forwardStack.Count > 0)
 					{
 						location = Convert.ToString(this.forwardStack.Peek());
-						fullPath = AppHelper.dbn() + Path.DirectorySeparatorChar + location;
+						fullPath = AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar + location;
 					}
 				}
 				return location;

@@ -59,7 +59,7 @@ internal sealed class PageListDialog : RoundedBackgroundForm
 
 	private int GetCount()
 	{
-		return Math.Min(this.names.Length, this.mainForm.fxf());
+		return Math.Min(this.names.Length, this.mainForm.GetCardCount());
 	}
 
 	private void okButton_Click(object sender, EventArgs e)

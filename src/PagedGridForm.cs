@@ -121,7 +121,7 @@ public sealed class PagedGridForm : RoundedBackgroundForm
 		try
 		{
 			ResultsForm form = new ResultsForm(e.GetDataSet(), this.searchText, string.Empty);
-			AppHelper.dbi.fvq().AddOwnedForm(form);
+			AppHelper.dbi.GetSpreadForm().AddOwnedForm(form);
 			form.Show();
 		}
 		catch (Exception ex)

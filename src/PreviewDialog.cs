@@ -38,7 +38,7 @@ public sealed class PreviewDialog : Form
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-			AppHelper.dbm(AppHelper.dbi, this, keyArgs, true);
+			AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}

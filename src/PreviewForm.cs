@@ -11,8 +11,8 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
         this.ResizeRedraw = true;
         this.mainForm = AppHelper.dbi;
         this.InitializeComponent();
-        this.mainForm.fvq().awp(new System.EventHandler(this.MainForm_LanguageChanged));
-        this.mainForm.fwd().gfd().ebi(new System.EventHandler(this.MainForm_ContentChanged));
+        this.mainForm.GetSpreadForm().AddLanguageChanged(new System.EventHandler(this.MainForm_LanguageChanged));
+        this.mainForm.GetSettings().GetSettingsPanel().ebi(new System.EventHandler(this.MainForm_ContentChanged));
         this.mainForm.AddDecksChangedHandler(new System.EventHandler(this.MainForm_ContentChanged));
         this.explorer.SetDragState(ExplorerControl.DragState.Thumbnails);
         this.explorer.LoadItems();
@@ -118,31 +118,31 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
             // Only a visible form touches the main form; ank gets None and then WebView, in that
             // order.
             if (this.Visible) {
-                string rootFolder = AppHelper.dbn();
+                string rootFolder = AppHelper.GetDecksFolder();
                 char separator = System.IO.Path.DirectorySeparatorChar;
                 
                 // Checks the folder formed by the root, one separator and fxx(); apv runs only
                 // when it is missing.
-                if (!System.IO.Directory.Exists((rootFolder + (separator + this.mainForm.fxx())))) {
-                    this.mainForm.apv();
+                if (!System.IO.Directory.Exists((rootFolder + (separator + this.mainForm.GetDeckFolderName())))) {
+                    this.mainForm.ReloadDefaultDeck();
                 }
                 
-                this.mainForm.ank(MainForm.CloseReason2.None);
-                this.mainForm.ank(MainForm.CloseReason2.WebView);
+                this.mainForm.OnChildFormClosed(MainForm.CloseReason2.None);
+                this.mainForm.OnChildFormClosed(MainForm.CloseReason2.WebView);
             }
         }
         catch (System.Exception ex)
         {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
     
     private void PreviewForm_Load(object sender, System.EventArgs e) {
-        AppHelper.dbm(this);
+        AppHelper.RestoreWindowPosition(this);
     }
     
     private void PreviewForm_MoveOrResize(object sender, System.EventArgs e) {
-        AppHelper.dbo(this);
+        AppHelper.SaveWindowPosition(this);
     }
     
     private void Explorer_SelectionChanged(object sender, System.EventArgs e) {
@@ -167,15 +167,15 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
         }
         catch (System.Exception ex)
         {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
     
     private void Explorer_ItemOpened(object sender, System.EventArgs e) {
         // Drops the root plus one separator: root C:\D and path C:\D\x\y leave x\y. Nothing is
         // caught here, so a path shorter than the root throws to the caller.
-        string relativePath = this.explorer.gcl().Substring((AppHelper.dbn().Length + 1));
-        this.mainForm.fwk(relativePath);
+        string relativePath = this.explorer.gcl().Substring((AppHelper.GetDecksFolder().Length + 1));
+        this.mainForm.OpenDeck(relativePath);
     }
     
     private void MainForm_LanguageChanged(object sender, System.EventArgs e) {
@@ -195,7 +195,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
         if (((msg.Msg == 256) 
                     || (msg.Msg == 260))) {
             System.Windows.Forms.KeyEventArgs keyArgs = new System.Windows.Forms.KeyEventArgs(keyData);
-            AppHelper.dbm(AppHelper.dbi, this, keyArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
         }
 
         return base.ProcessCmdKey(ref msg, keyData);
@@ -210,12 +210,12 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
         {
             string path = this.explorer.GetSelectedPath();
 
-            this.mainForm.fwk(path);
+            this.mainForm.OpenDeck(path);
             this.mainForm.BringToFront();
         }
         catch (System.Exception ex)
         {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
     
@@ -241,7 +241,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
 
             // The scrollbar value is the image index; a null image leaves the previous preview in
             // place.
-            System.Drawing.Image image = AppHelper.dbm(this.navigateScrollBar.Value, this.explorer.gcl(), false, true, false, 0, 0, false);
+            System.Drawing.Image image = AppHelper.LoadCardImage(this.navigateScrollBar.Value, this.explorer.gcl(), false, true, false, 0, 0, false);
 
             if ((image == null)) {
                 return;
@@ -252,18 +252,18 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
             // When gco() is true the image is converted against black and the angle stays 0;
             // rotation applies only otherwise.
             if (this.explorer.gco()) {
-                image = AppHelper.dbm(new System.Drawing.Bitmap(image), System.Drawing.Color.Black);
+                image = AppHelper.FillBackground(new System.Drawing.Bitmap(image), System.Drawing.Color.Black);
             }
             else if ((this.explorer.gcm() != 0F)) {
                 angle = this.explorer.gcm();
             }
             
-            this.previewPicture.Image = AppHelper.dbm(image, this.previewPicture.ClientRectangle, 0, angle);
+            this.previewPicture.Image = AppHelper.ResizeImage(image, this.previewPicture.ClientRectangle, 0, angle);
             this.previewPicture.Refresh();
         }
         catch (System.Exception ex)
         {
-            AppHelper.ght(this, ex.Message);
+            AppHelper.ShowError(this, ex.Message);
         }
     }
     

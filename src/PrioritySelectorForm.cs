@@ -125,7 +125,7 @@ internal sealed class PrioritySelectorForm : Form
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -245,7 +245,7 @@ internal sealed class PrioritySelectorForm : Form
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-			AppHelper.dbm(AppHelper.dbi, this, keyArgs, true);
+			AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}

@@ -56,6 +56,6 @@ internal sealed class RecentItemList : CachedDataSetBase {
                 table.Rows.Add(position, previousItems[position - 1]);
             }
         }
-        return axl(false);
+        return Save(false);
     }
 }

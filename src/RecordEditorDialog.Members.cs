@@ -58,7 +58,7 @@ public sealed partial class RecordEditorDialog
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 		finally
 		{
@@ -92,7 +92,7 @@ public sealed partial class RecordEditorDialog
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -124,7 +124,7 @@ public sealed partial class RecordEditorDialog
 		catch (Exception ex)
 		{
 			this.SetBusy(false);
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -139,7 +139,7 @@ public sealed partial class RecordEditorDialog
 			if (e.GetIntResult() > 0)
 			{
 				this.SetBusy(false);
-				AppHelper.ght(this, string.Empty);
+				AppHelper.ShowError(this, string.Empty);
 				return;
 			}
 			this.UploadDeck();
@@ -147,7 +147,7 @@ public sealed partial class RecordEditorDialog
 		catch (Exception ex)
 		{
 			this.SetBusy(false);
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -174,7 +174,7 @@ public sealed partial class RecordEditorDialog
 				}
 			}
 		}
-		this.shareClient.UploadDeckAsync(AppHelper.ggr(), AppHelper.dcm(), fileBytes, thumbnailBytes, deckName, this.textBox1.Text, AppHelper.dcm(), this.comboBox1.SelectedIndex, this.checkBox1.Checked, fileBytes.Length, this.checkBox2.Checked, this.checkBox3.Checked, this.textBox2.Text, Guid.NewGuid().ToString());
+		this.shareClient.UploadDeckAsync(AppHelper.GetUserId(), AppHelper.GetUserName(), fileBytes, thumbnailBytes, deckName, this.textBox1.Text, AppHelper.GetUserName(), this.comboBox1.SelectedIndex, this.checkBox1.Checked, fileBytes.Length, this.checkBox2.Checked, this.checkBox3.Checked, this.textBox2.Text, Guid.NewGuid().ToString());
 	}
 
 	private void OnUploadCompleted(object sender, StringCompletedEventArgs2 e)
@@ -195,14 +195,14 @@ public sealed partial class RecordEditorDialog
 			if (!this.IsDisposed)
 			{
 				this.gbl();
-				AppHelper.dbo(this, Localizer.afp(StringLookup.aav(1635200522)));
+				AppHelper.ShowInfo(this, Localizer.afp(StringLookup.aav(1635200522)));
 				this.Close();
 			}
 		}
 		catch (Exception ex)
 		{
 			this.SetBusy(false);
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 
@@ -218,7 +218,7 @@ public sealed partial class RecordEditorDialog
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs e = new KeyEventArgs(keyData);
-			AppHelper.dbm(AppHelper.dbi, this, e, true);
+			AppHelper.HandleKeyDown(AppHelper.dbi, this, e, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}

@@ -97,7 +97,7 @@ public sealed partial class RecordEditorDialog : RoundedBackgroundForm
 		this.fileNameTextBox.Text = Path.GetFileName(this.filePath);
 		// bqp is registered here on every path-based construction. Dispose later calls bqf(null)
 		// only when disposing is true.
-		AppHelper.dbi.fvq().awp(this.bqp);
+		AppHelper.dbi.GetSpreadForm().AddLanguageChanged(this.bqp);
 	}
 
 	protected override void Dispose(bool disposing)

@@ -100,7 +100,7 @@ public sealed class ResultsForm : RoundedBackgroundForm
 
 	private void saveButton_Click(object sender, EventArgs e)
 	{
-		if (!AppHelper.ghf())
+		if (!AppHelper.IsFullVersion())
 		{
 			BrowserDialog browserDialog = new BrowserDialog();
 			this.AddOwnedForm(browserDialog);
@@ -109,13 +109,13 @@ public sealed class ResultsForm : RoundedBackgroundForm
 		}
 		try
 		{
-			TreeForm treeForm = AppHelper.dbm(TreeForm.TreeViewMode.SelectFolder);
+			TreeForm treeForm = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.SelectFolder);
 			treeForm.ShowDialog();
 			if (treeForm.DialogResult != DialogResult.OK || treeForm.fym() == string.Empty)
 			{
 				return;
 			}
-			string basePath = AppHelper.dbn();
+			string basePath = AppHelper.GetDecksFolder();
 			char separator = Path.DirectorySeparatorChar;
 			string text = basePath + separator + treeForm.fym();
 			string text2 = string.Empty;
@@ -124,7 +124,7 @@ public sealed class ResultsForm : RoundedBackgroundForm
 			{
 				text2 = Localizer.afp(StringLookup.aav(1635209864));
 				text2 = text2.Replace(StringLookup.aav(1635226022), text);
-				DialogResult dialogResult = MessageDialog.Show(this, text2, AppHelper.dch(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				DialogResult dialogResult = MessageDialog.Show(this, text2, AppHelper.GetAppTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				Application.DoEvents();
 				if (dialogResult == DialogResult.Yes)
 				{
@@ -136,17 +136,17 @@ public sealed class ResultsForm : RoundedBackgroundForm
 					catch (Exception ex)
 					{
 						string messageBoxCaption = StringLookup.aav(1635209970) + ex.Message;
-						MessageDialog.Show(this, messageBoxCaption, AppHelper.dch(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						MessageDialog.Show(this, messageBoxCaption, AppHelper.GetAppTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
 					}
 				}
 			}
 			MainForm targetForm = null;
 			int num = 0;
-			while (num < AppHelper.dbi.fvq().OwnedForms.Length)
+			while (num < AppHelper.dbi.GetSpreadForm().OwnedForms.Length)
 			{
-				MainForm ownedForm = AppHelper.dbi.fvq().OwnedForms[num] as MainForm;
-				if (ownedForm != null && ownedForm.fxx() == treeForm.fym())
+				MainForm ownedForm = AppHelper.dbi.GetSpreadForm().OwnedForms[num] as MainForm;
+				if (ownedForm != null && ownedForm.GetDeckFolderName() == treeForm.fym())
 				{
 					targetForm = ownedForm;
 					break;
@@ -155,7 +155,7 @@ public sealed class ResultsForm : RoundedBackgroundForm
 			}
 			if (targetForm != null)
 			{
-				targetForm.fvt().ImportPages(this.dataSet.Tables[StringLookup.aav(1635226804)]);
+				targetForm.GetEditor().ImportPages(this.dataSet.Tables[StringLookup.aav(1635226804)]);
 			}
 			else
 			{
@@ -163,11 +163,11 @@ public sealed class ResultsForm : RoundedBackgroundForm
 				copy.Tables.Remove(copy.Tables[copy.Tables.Count - 1]);
 				copy.WriteXml(destFileName);
 			}
-			AppHelper.dbi.anw(this.savedMessage);
+			AppHelper.dbi.ShowMessage(this.savedMessage);
 		}
 		catch (Exception ex2)
 		{
-			AppHelper.ght(this, ex2.Message);
+			AppHelper.ShowError(this, ex2.Message);
 		}
 	}
 
@@ -176,7 +176,7 @@ public sealed class ResultsForm : RoundedBackgroundForm
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs e = new KeyEventArgs(keyData);
-			AppHelper.dbm(AppHelper.dbi, this, e, true);
+			AppHelper.HandleKeyDown(AppHelper.dbi, this, e, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}
@@ -250,7 +250,7 @@ public sealed class ResultsForm : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ght(this, ex.Message);
+			AppHelper.ShowError(this, ex.Message);
 		}
 	}
 

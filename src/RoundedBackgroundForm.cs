@@ -25,7 +25,7 @@ public class RoundedBackgroundForm : Form
  {
   if (AppHelper.dbi != null)
   {
-   AppHelper.dbi.fvq().awr(new EventHandler(OnThemeChanged));
+   AppHelper.dbi.GetSpreadForm().AddThemeChanged(new EventHandler(OnThemeChanged));
   }
  }
 
@@ -48,7 +48,7 @@ public class RoundedBackgroundForm : Form
 
  private void OnFormShown(object sender, EventArgs e)
  {
-  AppHelper.dbn(this);
+  AppHelper.KeepOnScreen(this);
   RebuildBackground();
   Refresh();
  }
@@ -92,7 +92,7 @@ public class RoundedBackgroundForm : Form
    return;
   }
   background = new Bitmap(ClientSize.Width, ClientSize.Height);
-  Color borderColor = Color.FromArgb(AppHelper.ghx(SettingsStore.bkb(StringLookup.aav(1635225788), Color.DarkSlateGray.ToArgb().ToString())));
+  Color borderColor = Color.FromArgb(AppHelper.ToInt(SettingsStore.bkb(StringLookup.aav(1635225788), Color.DarkSlateGray.ToArgb().ToString())));
   using (Graphics graphics = Graphics.FromImage(background))
   {
    graphics.Clear(Color.Transparent);

@@ -39,5 +39,4 @@ internal static class RoundedPathFactory
 		return CreateRoundedRectangle(RectangleF.Inflate(bounds, 1f, 1f), radius);
 	}
 
-	internal static GraphicsPath atw(RectangleF bounds, float radius) => CreateRoundedRectangle(bounds, radius);
 }

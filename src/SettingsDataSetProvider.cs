@@ -57,7 +57,7 @@ internal sealed class SettingsDataSetProvider : CachedDataSetBase {
             data.Rows[0][StringLookup.aav(1635228470)] = (object)number3;
             data.Rows[0][StringLookup.aav(1635228829)] = (object)number4;
             data.AcceptChanges();
-            this.axl(true);
+            this.Save(true);
         }
     }
 
@@ -92,7 +92,7 @@ internal sealed class SettingsDataSetProvider : CachedDataSetBase {
                         flag7,
                         false});
             data.AcceptChanges();
-            this.axl(true);
+            this.Save(true);
         }
         else {
             // The update path leaves the first and last columns as they were first inserted.
@@ -117,7 +117,7 @@ internal sealed class SettingsDataSetProvider : CachedDataSetBase {
             // Each write path ends with the row Unchanged, so GetChanges and RowState never show
             // pending edits.
             data.AcceptChanges();
-            this.axl(true);
+            this.Save(true);
         }
     }
 }

@@ -134,7 +134,7 @@ public sealed class SettingsForm : RoundedBackgroundForm
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs e = new KeyEventArgs(keyData);
-			AppHelper.dbm(AppHelper.dbi, this, e, true);
+			AppHelper.HandleKeyDown(AppHelper.dbi, this, e, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}

@@ -152,7 +152,7 @@ internal sealed class SlotPool
 
             while (taken == -1)
             {
-                var index = AppHelper.dbm(100);
+                var index = AppHelper.GetRandomIndex(100);
                 if ((slots[index] < limit))
                 {
                     taken = slots[index];

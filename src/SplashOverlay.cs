@@ -141,11 +141,6 @@ internal sealed class SplashOverlay : Form
 		return this.GetSettingsPanel().GetSelectedGlobalTabIndex();
 	}
 
-	internal SettingsPanel gfd() => this.GetSettingsPanel();
 	internal SplashOverlay CoordinatingFormSettingsChange() => this;
 	internal void addHandler(EventHandler handler) => this.AddConfigChangedHandler(handler);
-	internal void gfe() => this.RaiseRefresh();
-	internal int gfc() => this.GetSelectedTab();
-	internal int cxo() => this.GetSelectedDeckTab();
-	internal int cxp() => this.GetSelectedGlobalTab();
 }

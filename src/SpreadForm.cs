@@ -222,13 +222,8 @@ internal sealed class SpreadForm : Form
 		this.GetStartPanel().SetBackgroundImage(AppHelper.CaptureScreen(this.Bounds, false));
 	}
 
-	internal void awp(EventHandler handler) => this.AddLanguageChanged(handler);
 	internal void addHandler(EventHandler handler) => this.AddLanguageChanged(handler);
-	internal void awq(EventHandler handler) => this.RemoveLanguageChanged(handler);
-	internal void awr(EventHandler handler) => this.AddThemeChanged(handler);
 	internal void AddColorChangedHandler(EventHandler handler) => this.AddThemeChanged(handler);
 	internal void AttachRefreshHandler(EventHandler handler) => this.AddThemeChanged(handler);
 	internal void AddSettingsChangedHandler(EventHandler handler) => this.AddThemeChanged(handler);
-	internal void awn(EventHandler handler) => this.AddNotifiedHandler(handler);
-	internal StartupForm fyz() => this.GetOverlay();
 }

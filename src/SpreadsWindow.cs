@@ -19,8 +19,8 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
    ResizeRedraw = true; 
    mainForm = AppHelper.dbi;
 
-	  mainForm.fvq().awp(new EventHandler(OnLanguageChanged));
-   mainForm.fwd().gfd().ebk(new EventHandler(OnDataChanged));
+	  mainForm.GetSpreadForm().AddLanguageChanged(new EventHandler(OnLanguageChanged));
+   mainForm.GetSettings().GetSettingsPanel().ebk(new EventHandler(OnDataChanged));
    mainForm.AddDecksChangedHandler(new EventHandler(OnDataChanged));
 
 	  InitializeComponent();
@@ -94,7 +94,7 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
  private void OnExplorerSelection(object sender, EventArgs e)
  {
   // An empty selection is ignored. Failures are shown to the user rather than rethrown.
-  try { if (explorer.GetSelectedPath() != string.Empty) { mainForm.anm(explorer.GetSelectedPath()); } } catch (Exception ex) { AppHelper.ght(this, ex.Message); }
+  try { if (explorer.GetSelectedPath() != string.Empty) { mainForm.OpenSpread(explorer.GetSelectedPath()); } } catch (Exception ex) { AppHelper.ShowError(this, ex.Message); }
  }
 
  private void OnFormClosing(object sender, CancelEventArgs e)
@@ -103,7 +103,7 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
   // hidden sends nothing.
   if (Visible)
 	  {
-		  mainForm.ank(MainForm.CloseReason2.Spreads);
+		  mainForm.OnChildFormClosed(MainForm.CloseReason2.Spreads);
 	  }
  }
 
@@ -111,17 +111,17 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
  {
   // Keys the explorer claims here are not passed on to the shared key handler.
   if (ExplorerControl.cca(e)) { return; }
-	 AppHelper.dbm(mainForm, this, e);
+	 AppHelper.HandleKeyDown(mainForm, this, e);
  }
 
  private void OnFormLoad(object sender, EventArgs e)
  {
-	  AppHelper.dbm(this);
+	  AppHelper.RestoreWindowPosition(this);
  }
 
  private void OnMoveOrResize(object sender, EventArgs e)
  {
-  AppHelper.dbo(this);
+  AppHelper.SaveWindowPosition(this);
  }
 
  private void OnLanguageChanged(object sender, EventArgs e)

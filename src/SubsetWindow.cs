@@ -17,8 +17,8 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 			
 			mainForm = AppHelper.dbi;
 			
-			mainForm.fvq().awp(new EventHandler(OnLanguageChanged));
-			mainForm.fwd().gfd().ebq(new EventHandler(OnDataChanged));
+			mainForm.GetSpreadForm().AddLanguageChanged(new EventHandler(OnLanguageChanged));
+			mainForm.GetSettings().GetSettingsPanel().ebq(new EventHandler(OnDataChanged));
 			mainForm.AddDecksChangedHandler(new EventHandler(OnDataChanged));
 			
 			InitializeComponent();
@@ -34,7 +34,7 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 		private void OnExplorerSelection(object sender,EventArgs e)
 		{
 			// An empty selection is ignored. Errors are shown to the user, not rethrown.
-			try { if (explorer.GetSelectedPath() != string.Empty) { mainForm.ann(explorer.GetSelectedPath()); } } catch (Exception ex) { AppHelper.ght(this, ex.Message); }
+			try { if (explorer.GetSelectedPath() != string.Empty) { mainForm.OpenLibrary(explorer.GetSelectedPath()); } } catch (Exception ex) { AppHelper.ShowError(this, ex.Message); }
 		}
 		
 		private void OnFormClosing(object sender, FormClosingEventArgs e)
@@ -42,7 +42,7 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 			// A close is reported to the main form only while the window is visible.
 			if (Visible)
 			{
-				mainForm.ank(MainForm.CloseReason2.Subset);
+				mainForm.OnChildFormClosed(MainForm.CloseReason2.Subset);
 			}
 		}
 		
@@ -50,11 +50,11 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 		/// Unlike the spreads window, every key is forwarded here; the explorer gets no chance to
 		/// claim it first.
 		/// </summary>
-		private void OnFormKeyDown(object sender, KeyEventArgs e) {AppHelper.dbm(mainForm,this,e);}
+		private void OnFormKeyDown(object sender, KeyEventArgs e) {AppHelper.HandleKeyDown(mainForm,this,e);}
 		
-		private void OnFormLoad(object sender,EventArgs e) {AppHelper.dbm(this);}
+		private void OnFormLoad(object sender,EventArgs e) {AppHelper.RestoreWindowPosition(this);}
 		
-		private void OnMoveOrResize(object sender,EventArgs e) {AppHelper.dbo(this);}
+		private void OnMoveOrResize(object sender,EventArgs e) {AppHelper.SaveWindowPosition(this);}
 		
 		private void OnLanguageChanged(object sender,EventArgs e) {ApplyLanguage();}
 

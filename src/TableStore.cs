@@ -16,7 +16,7 @@ internal sealed class TableStore : CachedDataSetBase
   table.Rows.Add(row);
   // Rows added here are accepted at once, while rows added by UpsertRow stay in the Added state.
   table.AcceptChanges();
-  this.axl(true);
+  this.Save(true);
  }
 
  /// <summary>
@@ -35,7 +35,7 @@ internal sealed class TableStore : CachedDataSetBase
 
  internal void LoadData(string source)
  {
-  this.axl(source);
+  this.Create(source);
   table = axj.Tables[0];
  }
 
@@ -48,13 +48,13 @@ internal sealed class TableStore : CachedDataSetBase
   if (view.Count == 1)
   {
    view[0].Delete();
-   this.axl(true);
+   this.Save(true);
   }
  }
 
  internal void ReplaceData(string source)
  {
-  fzo(source);
+  Load(source);
   table = axj.Tables[0];
  }
 
@@ -65,7 +65,7 @@ internal sealed class TableStore : CachedDataSetBase
   if (view.Count == 1)
   {
    view[0][""] = values;
-   this.axl(true);
+   this.Save(true);
    return;
   }
   // Falls through to an insert whenever there is not exactly one match, so duplicate ids cause one
@@ -74,6 +74,6 @@ internal sealed class TableStore : CachedDataSetBase
   row[0] = id;
   row[1] = values;
   table.Rows.Add(row);
-  this.axl(true);
+  this.Save(true);
  }
 }

@@ -67,9 +67,9 @@ partial class TreeForm
 			case TreeViewMode.OpenFile:
 				return AppHelper.GetSpreadsFolder();
 			case TreeViewMode.DeckFiles:
-				return AppHelper.dcb();
+				return AppHelper.GetStacksFolder();
 			case TreeViewMode.Selections:
-				return AppHelper.dbz();
+				return AppHelper.GetSelectionsFolder();
 			case TreeViewMode.Documents:
 				return AppHelper.GetDataFolder();
 			case TreeViewMode.Presets:

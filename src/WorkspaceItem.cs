@@ -30,7 +30,7 @@ public sealed class WorkspaceItem
 		this.folderPath = path;
 		// The AppHelper.dcn() folder gets size 32767 and a localized name, and is never looked up
 		// on disk.
-		if (this.folderPath == AppHelper.dcn())
+		if (this.folderPath == AppHelper.GetDefaultDeckFolder())
 		{
 			this.itemSize = 32767;
 			this.displayName = Localizer.afp(StringLookup.aav(1635226942));
@@ -39,8 +39,8 @@ public sealed class WorkspaceItem
 		{
 			// Other folders resolve under AppHelper.dbn(). A missing directory still yields its
 			// name, and the size comes from gfx.
-			DirectoryInfo directoryInfo = new DirectoryInfo(AppHelper.dbn() + Path.DirectorySeparatorChar + this.GetFolderPath());
-			this.itemSize = AppHelper.gfx(directoryInfo);
+			DirectoryInfo directoryInfo = new DirectoryInfo(AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar + this.GetFolderPath());
+			this.itemSize = AppHelper.GetCardCount(directoryInfo);
 			this.displayName = directoryInfo.Name;
 		}
 	}
@@ -49,7 +49,7 @@ public sealed class WorkspaceItem
 	{
 		get
 		{
-			if (this.folderPath == AppHelper.dcn())
+			if (this.folderPath == AppHelper.GetDefaultDeckFolder())
 			{
 				return Localizer.afp(StringLookup.aav(1635226942));
 			}
@@ -68,16 +68,16 @@ public sealed class WorkspaceItem
 		// An empty path leaves size, folder and name unchanged.
 		if (this.filePath != string.Empty)
 		{
-			string fullPath = AppHelper.dcb() + Path.DirectorySeparatorChar + this.GetFilePath();
+			string fullPath = AppHelper.GetStacksFolder() + Path.DirectorySeparatorChar + this.GetFilePath();
 			if (File.Exists(fullPath))
 			{
 				DeckLoader deckLoader = new DeckLoader();
-				deckLoader.fzo(fullPath);
-				DataTable dataTable = deckLoader.gax();
+				deckLoader.Load(fullPath);
+				DataTable dataTable = deckLoader.GetCards();
 				this.itemSize = dataTable.Rows.Count;
 				// The deck's own folder replaces folderPath, and the size becomes the deck's row
 				// count.
-				this.folderPath = deckLoader.gav();
+				this.folderPath = deckLoader.GetDeckFolder();
 				this.displayName = Path.GetFileNameWithoutExtension(fullPath);
 			}
 			else
@@ -104,7 +104,7 @@ public sealed class WorkspaceItem
 	public bool IsFolder()
 	{
 		// True only when no file is set and the folder is not the dcn() folder.
-		return this.folderPath != AppHelper.dcn() && this.filePath == string.Empty;
+		return this.folderPath != AppHelper.GetDefaultDeckFolder() && this.filePath == string.Empty;
 	}
 
 	public bool HasFile()

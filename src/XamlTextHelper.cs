@@ -71,7 +71,7 @@ internal sealed class XamlTextHelper {
         // The font is read once and cached until ReloadDefaultFont.
         if ((defaultFont == null))
         {
-            defaultFont = AppHelper.ggi();
+            defaultFont = AppHelper.GetCardFont();
         }
         
         // Convert.ToInt16 rounds half to even: 8.25 gives 8, 9.5 gives 10, 10.5 gives 10.
@@ -198,7 +198,7 @@ internal sealed class XamlTextHelper {
     }
 
     internal static void ReloadDefaultFont() {
-        defaultFont = AppHelper.ggi();
+        defaultFont = AppHelper.GetCardFont();
     }
     
     internal static System.Windows.Documents.FlowDocument ParseFlowDocument(string text) {

@@ -44,7 +44,7 @@ namespace App
             int top = (int)(50.0 - 50.0 * this.page.GetHeightRatio());
             for (int i = 0; i < ordered.Count; i++)
             {
-                string folder = ordered[i].GetFolderPath() == AppHelper.dcn() ? AppHelper.MainForm.GetDeckFolderName() : ordered[i].GetFolderPath();
+                string folder = ordered[i].GetFolderPath() == AppHelper.GetDefaultDeckFolder() ? AppHelper.MainForm.GetDeckFolderName() : ordered[i].GetFolderPath();
                 this.AddCard(i, (int)(100.0 * (i + 0.5) / ordered.Count - width / 2), top, AppHelper.GetCardImageFile(folder, StringLookup.Get(1635193061), false));
             }
             this.unsaved = true;

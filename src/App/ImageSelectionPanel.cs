@@ -34,7 +34,7 @@ namespace App
             // The border colour is re-applied whenever new defaults load, and applied once now for
             // the current settings.
             if (AppHelper.dbi != null)
-                AppHelper.dbi.fvq().awr(new EventHandler(this.Event_NewDefaultsForStacksLoaded));
+                AppHelper.dbi.GetSpreadForm().AddThemeChanged(new EventHandler(this.Event_NewDefaultsForStacksLoaded));
             this.Event_NewDefaultsForStacksLoaded();
         }
 
@@ -46,7 +46,7 @@ namespace App
             {
                 // The setting holds an ARGB integer as text and defaults to DarkSlateGray. Any
                 // failure is ignored and the border keeps its XAML colour.
-                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ghx(SettingsStore.bkb(StringLookup.aav(1635225788), (object)System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.bkb(StringLookup.aav(1635225788), (object)System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
                 this.PreviewBorder.BorderBrush = (Brush)new SolidColorBrush(color);
             }
             catch
@@ -59,7 +59,7 @@ namespace App
             try
             {
                 System.Windows.Input.Mouse.OverrideCursor = Cursors.Wait;
-                TreeForm treeForm = AppHelper.dbm(TreeForm.TreeViewMode.Decks);
+                TreeForm treeForm = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.Decks);
                 treeForm.ShowDialog();
                 if (treeForm.fym() != string.Empty)
                 {
@@ -86,8 +86,8 @@ namespace App
                     if (flag)
                     {
                         DeckLoader deckLoader = new DeckLoader();
-                        deckLoader.fzo(this._CurrentFile);
-                        foreach (DataRow row in deckLoader.gax().Rows)
+                        deckLoader.Load(this._CurrentFile);
+                        foreach (DataRow row in deckLoader.GetCards().Rows)
                         {
                             // After the loop, index is the last restored row, and that card is
                             // previewed. With no rows, or no red path, card 0 is previewed.
@@ -102,7 +102,7 @@ namespace App
             }
             catch (Exception ex)
             {
-                AppHelper.ght(this.GetHostForm(), ex.Message);
+                AppHelper.ShowError(this.GetHostForm(), ex.Message);
             }
             finally
             {
@@ -118,7 +118,7 @@ namespace App
                 if (this._CurrentFileIsChanged)
                 {
                     string c = Localizer.afp(StringLookup.aav(1635192896));
-                    if (AppHelper.ghq(this.GetHostForm(), c) != Forms.DialogResult.Yes)
+                    if (AppHelper.AskYesNo(this.GetHostForm(), c) != Forms.DialogResult.Yes)
                         return;
                     this._CurrentFileIsChanged = false;
                     this.GetHostForm().DialogResult = Forms.DialogResult.Cancel;
@@ -132,7 +132,7 @@ namespace App
             }
             catch (Exception ex)
             {
-                AppHelper.ght(this.GetHostForm(), ex.Message);
+                AppHelper.ShowError(this.GetHostForm(), ex.Message);
             }
         }
 
@@ -153,7 +153,7 @@ namespace App
             if (!flag)
             {
                 c = Localizer.afp(StringLookup.aav(1635192953));
-                AppHelper.ght(this.GetHostForm(), c);
+                AppHelper.ShowError(this.GetHostForm(), c);
                 return;
             }
             // A new stack is saved under a chosen name. Answering Yes clears the ticks and keeps
@@ -164,7 +164,7 @@ namespace App
                 if (this.InitNewStackFile())
                 {
                     c = Localizer.afp(StringLookup.aav(1635193234));
-                    if (AppHelper.ghq(this.GetHostForm(), c) == Forms.DialogResult.Yes)
+                    if (AppHelper.AskYesNo(this.GetHostForm(), c) == Forms.DialogResult.Yes)
                     {
                         this.Event_ClearAllItems();
                         return;
@@ -176,11 +176,11 @@ namespace App
             else
             {
                 DeckLoader deckLoader = new DeckLoader();
-                deckLoader.fzo(this._CurrentFile);
+                deckLoader.Load(this._CurrentFile);
                 if (this.SaveCurrentFile(deckLoader))
                 {
                     c = Localizer.afp(StringLookup.aav(1635193265));
-                    AppHelper.dbo(this.GetHostForm(), c);
+                    AppHelper.ShowInfo(this.GetHostForm(), c);
                     this.GetHostForm().DialogResult = Forms.DialogResult.OK;
                     this.GetHostForm().Close();
                 }
@@ -199,7 +199,7 @@ namespace App
             }
             catch (Exception ex)
             {
-                AppHelper.ght(this.GetHostForm(), ex.Message);
+                AppHelper.ShowError(this.GetHostForm(), ex.Message);
             }
         }
 
@@ -213,7 +213,7 @@ namespace App
             }
             catch (Exception ex)
             {
-                AppHelper.ght(this.GetHostForm(), ex.Message);
+                AppHelper.ShowError(this.GetHostForm(), ex.Message);
             }
         }
 
@@ -353,7 +353,7 @@ namespace App
             }
             catch (Exception ex)
             {
-                AppHelper.ght(this.GetHostForm(), ex.Message);
+                AppHelper.ShowError(this.GetHostForm(), ex.Message);
             }
         }
 
@@ -363,10 +363,10 @@ namespace App
             string fileNameToSave = this.GetFileNameToSave();
             if (fileNameToSave == string.Empty)
                 return false;
-            deckLoader.axl(fileNameToSave);
+            deckLoader.Create(fileNameToSave);
             if (this.SaveCurrentFile(deckLoader))
             {
-                AppHelper.dbi.ank(MainForm.CloseReason2.DeckListChanged);
+                AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.DeckListChanged);
                 // _CurrentFile moves to the new name only once the save succeeds. A cancelled
                 // dialog returns false and leaves it unchanged.
                 this._CurrentFile = fileNameToSave;
@@ -387,13 +387,13 @@ namespace App
                 else
                 {
                     DeckLoader deckLoader = new DeckLoader();
-                    deckLoader.fzo(this._CurrentFile);
+                    deckLoader.Load(this._CurrentFile);
                     flag = this.SaveCurrentFile(deckLoader);
                 }
             }
             catch (Exception ex)
             {
-                AppHelper.ght(this.GetHostForm(), ex.Message);
+                AppHelper.ShowError(this.GetHostForm(), ex.Message);
                 flag = false;
             }
             return flag;
@@ -412,25 +412,25 @@ namespace App
             if (num1 == 0)
             {
                 c = Localizer.afp(StringLookup.aav(1635192953));
-                AppHelper.ght(this.GetHostForm(), c);
+                AppHelper.ShowError(this.GetHostForm(), c);
                 return false;
             }
             try
             {
                 // The calls run in this order: bli() first, then one call per ticked index in list
                 // order, then the path, then the count and kind.
-                file.bli();
+                file.Clear();
                 for (int index = 0; index < this.ItemList.Items.Count; ++index)
                 {
                     CheckableItem<string> checkableItem = (CheckableItem<string>)this.ItemList.Items[index];
                     if (checkableItem.IsChecked)
-                        file.bli(checkableItem.Index);
+                        file.AddCard(checkableItem.Index);
                 }
                 // A path whose Tag was emptied because its folder is missing is not written to the
                 // file.
                 if (Convert.ToString(this.PathText.Tag) != string.Empty)
-                    file.bli(Convert.ToString(this.PathText.Tag));
-                file.bli(num1, (SourceKind)this.SourceCombo.SelectedIndex);
+                    file.SetDeckFolder(Convert.ToString(this.PathText.Tag));
+                file.SaveSummary(num1, (SourceKind)this.SourceCombo.SelectedIndex);
                 // The change flag is cleared only after every write succeeded. A failure leaves it
                 // set, so closing still asks.
                 this._CurrentFileIsChanged = false;
@@ -438,7 +438,7 @@ namespace App
             }
             catch (Exception ex)
             {
-                AppHelper.ght(this.GetHostForm(), ex.Message);
+                AppHelper.ShowError(this.GetHostForm(), ex.Message);
                 return false;
             }
         }
@@ -449,16 +449,16 @@ namespace App
             // returned by dbi.fvq() is used as owner.
             HwndSource presentationSource = PresentationSource.FromVisual((Visual)this) as HwndSource;
             if (presentationSource == null)
-                return AppHelper.dbi.fvq();
+                return AppHelper.dbi.GetSpreadForm();
             if (!(Forms.Control.FromChildHandle(presentationSource.Handle) is Forms.Integration.ElementHost elementHost))
-                return AppHelper.dbi.fvq();
+                return AppHelper.dbi.GetSpreadForm();
             return elementHost.FindForm();
         }
 
         private string GetFileNameToSave()
         {
             Forms.SaveFileDialog saveFileDialog = new Forms.SaveFileDialog();
-            saveFileDialog.InitialDirectory = AppHelper.dcb();
+            saveFileDialog.InitialDirectory = AppHelper.GetStacksFolder();
             saveFileDialog.DefaultExt = StringLookup.aav(1635221802);
             saveFileDialog.Filter = StringLookup.aav(1635249602);
             saveFileDialog.AddExtension = true;
@@ -476,15 +476,15 @@ namespace App
                 this.SourceCombo.Items.Add((object)Localizer.afp(StringLookup.aav(1635228144)));
                 this.SourceCombo.Items.Add((object)Localizer.afp(StringLookup.aav(1635228156)));
                 this.SourceCombo.Items.Add((object)Localizer.afp(StringLookup.aav(1635193257)));
-                this.SourceCombo.Items.Add((object)MyListOfPics.fxx());
+                this.SourceCombo.Items.Add((object)MyListOfPics.GetDeckFolderName());
                 this.SourceCombo.SelectedIndex = 0;
                 // An empty FileName opens a new stack on the current deck. A name that does not
                 // exist puts the panel into failed, which disables OK, Save and Browse.
                 if (FileName == string.Empty)
                 {
                     this._OpenPage = ImageSelectionPanel.SourceState.new_;
-                    this.PathText.Text = MyListOfPics.fxx();
-                    this.PathText.Tag = (object)MyListOfPics.fxx();
+                    this.PathText.Text = MyListOfPics.GetDeckFolderName();
+                    this.PathText.Tag = (object)MyListOfPics.GetDeckFolderName();
                     this.FillItemList();
                 }
                 else if (File.Exists(FileName))
@@ -497,7 +497,7 @@ namespace App
                     this._OpenPage = ImageSelectionPanel.SourceState.failed;
                 // This is the fallback deck name for previews when PathText.Tag is null, as in the
                 // failed state.
-                this.PreviewImage.Tag = (object)MyListOfPics.fxx();
+                this.PreviewImage.Tag = (object)MyListOfPics.GetDeckFolderName();
                 this.Event_OpenPageInit(this._OpenPage);
                 this.Event_LocalisePage();
             }
@@ -521,12 +521,12 @@ namespace App
                 if (this._OpenPage != ImageSelectionPanel.SourceState.edit)
                     return;
                 DeckLoader deckLoader = new DeckLoader();
-                deckLoader.fzo(this._CurrentFile);
-                int kind = (int)deckLoader.gay();
-                string str1 = deckLoader.gav();
+                deckLoader.Load(this._CurrentFile);
+                int kind = (int)deckLoader.GetSourceKind();
+                string str1 = deckLoader.GetDeckFolder();
                 if (str1 != string.Empty)
                 {
-                    string path1 = AppHelper.dbn();
+                    string path1 = AppHelper.GetDecksFolder();
                     char directorySeparatorChar = Path.DirectorySeparatorChar;
                     string path2_1 = directorySeparatorChar.ToString();
                     if (Directory.Exists(path1 + path2_1 + str1))
@@ -546,7 +546,7 @@ namespace App
                 // The kind must be set before FillItemList, which picks the item texts from it.
                 this.SourceCombo.SelectedIndex = kind;
                 this.FillItemList();
-                DataTable dataTable = deckLoader.gax();
+                DataTable dataTable = deckLoader.GetCards();
                 this._EventsOn = true;
                 foreach (DataRow row in dataTable.Rows)
                 {
@@ -558,7 +558,7 @@ namespace App
             }
             catch (Exception ex)
             {
-                AppHelper.ght(this.GetHostForm(), ex.Message);
+                AppHelper.ShowError(this.GetHostForm(), ex.Message);
                 this._OpenPage = ImageSelectionPanel.SourceState.failed;
             }
             finally
@@ -582,7 +582,7 @@ namespace App
                 int count;
                 // Without a deck path the list is left as it was.
                 if (this.PathText.Tag != null && Convert.ToString(this.PathText.Tag) != string.Empty)
-                    count = AppHelper.gfy(Convert.ToString(this.PathText.Tag));
+                    count = AppHelper.GetCardCount(Convert.ToString(this.PathText.Tag));
                 else
                     return;
                 // Ticks are kept by position, not by text, so they carry over when the listing
@@ -617,7 +617,7 @@ namespace App
             }
             catch (Exception ex)
             {
-                AppHelper.ght(this.GetHostForm(), ex.Message);
+                AppHelper.ShowError(this.GetHostForm(), ex.Message);
             }
         }
 
@@ -632,7 +632,7 @@ namespace App
                     this.FillNumberedItems(count);
                     return;
                 }
-                string[] names = CardCatalog.ciu(Convert.ToString(this.PathText.Tag));
+                string[] names = CardCatalog.GetDeckCardNames(Convert.ToString(this.PathText.Tag));
                 if (names == null)
                 {
                     this.FillNumberedItems(count);
@@ -644,13 +644,13 @@ namespace App
             }
             catch (Exception ex)
             {
-                AppHelper.ght(this.GetHostForm(), ex.Message);
+                AppHelper.ShowError(this.GetHostForm(), ex.Message);
             }
         }
 
         private void FillPlayingCardItems(int count)
         {
-            string[] names = CardCatalog.gdx();
+            string[] names = CardCatalog.GetTraditionalNames();
             // When the name table is shorter than count, the remaining items show their index.
             for (int index = 0; index < count; ++index)
                 this.AddItem(index < names.Length ? names[index] : index.ToString(), index);
@@ -665,7 +665,7 @@ namespace App
 
         private void FillTarotItems(int count)
         {
-            string[] names = CardCatalog.civ();
+            string[] names = CardCatalog.GetStandardNames();
             for (int index = 0; index < count; ++index)
                 this.AddItem(index < names.Length ? names[index] : index.ToString(), index);
             this.SetRangeChoices(
@@ -722,18 +722,18 @@ namespace App
                 str = Convert.ToString(this.PathText.Tag);
             else
                 str = Convert.ToString(this.PreviewImage.Tag);
-            System.Drawing.Image img = AppHelper.dbm(str, indx);
+            System.Drawing.Image img = AppHelper.LoadCardImage(str, indx);
             if (img == null)
             {
                 this.PreviewImage.Source = (ImageSource)null;
                 return;
             }
-            string path = AppHelper.dbn() + Path.DirectorySeparatorChar.ToString() + str + Path.DirectorySeparatorChar.ToString() + StringLookup.aav(1635193556);
+            string path = AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar.ToString() + str + Path.DirectorySeparatorChar.ToString() + StringLookup.aav(1635193556);
             float cornerPercent = 0f;
             if (File.Exists(path))
             {
                 ConfigDataStore configDataStore = new ConfigDataStore();
-                configDataStore.axm(path);
+                configDataStore.Load(path);
                 // A non-numeric stored value throws here, and this method has no catch of its own.
                 cornerPercent = Convert.ToInt16(configDataStore.GetValue(StringLookup.aav(1635229030), (object)StringLookup.aav(1635229709))) / 100f;
             }
@@ -748,7 +748,7 @@ namespace App
                     System.Drawing.RectangleF rect = new System.Drawing.RectangleF((float)rectangle.Left, (float)rectangle.Top, (float)rectangle.Width, (float)rectangle.Height);
                     // The radius is width × percent / 100; percent was already divided by 100.
                     // A stored 10 on a 300-pixel card gives 300 × 0.1 = 30.
-                    using (Drawing2D.GraphicsPath graphicsPath = RoundedPathFactory.atw(rect, rectangle.Width * cornerPercent))
+                    using (Drawing2D.GraphicsPath graphicsPath = RoundedPathFactory.CreateRoundedRectangle(rect, rectangle.Width * cornerPercent))
                     using (Drawing2D.GraphicsPath path1 = new Drawing2D.GraphicsPath())
                     {
                         // GraphicsPath fills in Alternate mode by default, so only the area
@@ -772,7 +772,7 @@ namespace App
             string text = Localizer.afp(StringLookup.aav(1635193208));
             text = text.Replace(StringLookup.aav(1635226022), this._CurrentFile);
             text = text.Replace(StringLookup.aav(1635193193), StringLookup.aav(1635225698));
-            Forms.DialogResult dialogResult = MessageDialog.Show((Forms.IWin32Window)this.GetHostForm(), text, AppHelper.dch(), Forms.MessageBoxButtons.YesNoCancel, Forms.MessageBoxIcon.Question);
+            Forms.DialogResult dialogResult = MessageDialog.Show((Forms.IWin32Window)this.GetHostForm(), text, AppHelper.GetAppTitle(), Forms.MessageBoxButtons.YesNoCancel, Forms.MessageBoxIcon.Question);
             bool flag;
             // True lets the caller go on (No, or Yes with a successful save). False, from Cancel
             // or a failed save, keeps the panel open.

@@ -52,7 +52,7 @@ public sealed partial class MessageBoxControl : UserControl
         {
             // Only when AppHelper.dbi exists is the handler registered, so without it the border
             // color is applied once and not refreshed.
-            AppHelper.dbi.fvq().awr(OnBorderColorChanged);
+            AppHelper.dbi.GetSpreadForm().AddThemeChanged(OnBorderColorChanged);
         }
         ApplyBorderColor();
     }
@@ -67,7 +67,7 @@ public sealed partial class MessageBoxControl : UserControl
         // Any failure reading or converting the setting leaves the border brush as it was.
         try
         {
-            global::System.Windows.Media.Color borderColor = WpfInteropHelper.ToDrawingColor(global::System.Drawing.Color.FromArgb(AppHelper.ghx(SettingsStore.bkb(StringLookup.aav(1635225788), global::System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+            global::System.Windows.Media.Color borderColor = WpfInteropHelper.ToDrawingColor(global::System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.bkb(StringLookup.aav(1635225788), global::System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
             frameBorder.BorderBrush = new SolidColorBrush(borderColor);
         }
         catch
@@ -133,11 +133,11 @@ public sealed partial class MessageBoxControl : UserControl
     {
         if (PresentationSource.FromVisual(this) is not HwndSource hwndSource)
         {
-            return AppHelper.dbi.fvq();
+            return AppHelper.dbi.GetSpreadForm();
         }
         if (System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) is not ElementHost elementHost)
         {
-            return AppHelper.dbi.fvq();
+            return AppHelper.dbi.GetSpreadForm();
         }
         return elementHost.FindForm();
     }

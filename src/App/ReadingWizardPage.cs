@@ -25,7 +25,7 @@ namespace App
 			NextButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635227807))));
 			if (AppHelper.dbi != null)
 			{
-				AppHelper.dbi.fvq().awr(new EventHandler(OnColorSettingsChanged));
+				AppHelper.dbi.GetSpreadForm().AddThemeChanged(new EventHandler(OnColorSettingsChanged));
 			}
 			ApplyBorderColor();
 		}
@@ -44,7 +44,7 @@ namespace App
 				// The colour setting is stored as an ARGB integer in text form, and DarkSlateGray
 				// is the value used when nothing is stored.
 				string defaultColor = System.Drawing.Color.DarkSlateGray.ToArgb().ToString();
-				Color borderColor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ghx(SettingsStore.bkb(StringLookup.aav(1635225788), defaultColor))));
+				Color borderColor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.bkb(StringLookup.aav(1635225788), defaultColor))));
 				FrameBorder.BorderBrush = new SolidColorBrush(borderColor);
 			}
 			catch
@@ -57,7 +57,7 @@ namespace App
 			try
 			{
 				Mouse.OverrideCursor = Cursors.Wait;
-				TreeForm dialog = AppHelper.dbm(TreeForm.TreeViewMode.Decks);
+				TreeForm dialog = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.Decks);
 				dialog.ShowDialog();
 				string selected = dialog.fym();
 				if (selected != string.Empty)
@@ -71,7 +71,7 @@ namespace App
 			}
 			catch (Exception ex)
 			{
-				AppHelper.ght(GetHostForm(), ex.Message);
+				AppHelper.ShowError(GetHostForm(), ex.Message);
 			}
 			finally
 			{
@@ -84,28 +84,28 @@ namespace App
 			try
 			{
 				Mouse.OverrideCursor = Cursors.Wait;
-				TreeForm dialog = AppHelper.dbm(TreeForm.TreeViewMode.DeckFiles);
+				TreeForm dialog = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.DeckFiles);
 				dialog.ShowDialog();
 				if (dialog.fym() != string.Empty)
 				{
 					string selected = dialog.fym();
 					DeckLoader loader = new DeckLoader();
 					// The selected deck file is resolved relative to dcb().
-					string deckFile = AppHelper.dcb() + Path.DirectorySeparatorChar + selected;
-					loader.fzo(deckFile);
-					loader.gay();
-					string deckName = loader.gav();
+					string deckFile = AppHelper.GetStacksFolder() + Path.DirectorySeparatorChar + selected;
+					loader.Load(deckFile);
+					loader.GetSourceKind();
+					string deckName = loader.GetDeckFolder();
 					// A deck file that names a deck whose folder does not exist under dbn() is
 					// rejected, and the earlier selection is kept. A file whose deck name is empty
 					// is accepted.
 					if (deckName != string.Empty)
 					{
-						string deckFolder = AppHelper.dbn() + Path.DirectorySeparatorChar + deckName;
+						string deckFolder = AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar + deckName;
 						if (!Directory.Exists(deckFolder))
 						{
 							string message = Localizer.afp(StringLookup.aav(1635227040));
 							message = message.Replace(StringLookup.aav(1635226022), deckName);
-							AppHelper.ght(GetHostForm(), message);
+							AppHelper.ShowError(GetHostForm(), message);
 							return;
 						}
 					}
@@ -116,7 +116,7 @@ namespace App
 			}
 			catch (Exception ex)
 			{
-				AppHelper.ght(GetHostForm(), ex.Message);
+				AppHelper.ShowError(GetHostForm(), ex.Message);
 			}
 			finally
 			{
@@ -152,7 +152,7 @@ namespace App
 				{
 					if (UseDefaultDeck.IsChecked.GetValueOrDefault())
 					{
-						item.SetFolderPath(AppHelper.dcn());
+						item.SetFolderPath(AppHelper.GetDefaultDeckFolder());
 					}
 					else if (UseNamedDeck.IsChecked.GetValueOrDefault())
 					{
@@ -245,14 +245,14 @@ namespace App
 			System.Windows.Forms.Form result;
 			if (hwndSource == null)
 			{
-				result = AppHelper.dbi.fvq();
+				result = AppHelper.dbi.GetSpreadForm();
 			}
 			else
 			{
 				System.Windows.Forms.Integration.ElementHost elementHost = (System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) as System.Windows.Forms.Integration.ElementHost);
 				if (elementHost == null)
 				{
-					result = AppHelper.dbi.fvq();
+					result = AppHelper.dbi.GetSpreadForm();
 				}
 				else
 				{
@@ -273,7 +273,7 @@ namespace App
 			{
 				return 2;
 			}
-			int count = AppHelper.ghx(CustomCountBox.Text);
+			int count = AppHelper.ToInt(CustomCountBox.Text);
 			if (count == 0)
 			{
 				CustomCountBox.Background = Brushes.White;
@@ -374,7 +374,7 @@ namespace App
 					{
 						// A card that uses the default deck is recognised by its folder path being
 						// equal to dcn().
-						if (item.GetFolderPath() == AppHelper.dcn())
+						if (item.GetFolderPath() == AppHelper.GetDefaultDeckFolder())
 						{
 							summary.Append(Localizer.afp(StringLookup.aav(1635192972)) + separator + Localizer.afp(StringLookup.aav(1635226942)));
 						}
@@ -399,7 +399,7 @@ namespace App
 					try
 					{
 						System.Windows.Forms.SaveFileDialog saveDialog = new System.Windows.Forms.SaveFileDialog();
-						saveDialog.InitialDirectory = AppHelper.dck();
+						saveDialog.InitialDirectory = AppHelper.GetSpreadsFolder();
 						saveDialog.DefaultExt = StringLookup.aav(1635221802);
 						saveDialog.Filter = StringLookup.aav(1635249602);
 						saveDialog.AddExtension = true;
@@ -429,14 +429,14 @@ namespace App
 						MainForm3 documentForm = new MainForm3();
 						// The document form is made owned by the main form before it is shown, and
 						// the wizard's host form is closed only after the document has loaded.
-						AppHelper.dbi.fvq().AddOwnedForm(documentForm);
+						AppHelper.dbi.GetSpreadForm().AddOwnedForm(documentForm);
 						documentForm.Show();
 						documentForm.LoadDocument(record, cardItems);
 						GetHostForm().Close();
 					}
 					catch (Exception ex)
 					{
-						MessageDialog.Show(GetHostForm(), ex.Message, AppHelper.dch(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+						MessageDialog.Show(GetHostForm(), ex.Message, AppHelper.GetAppTitle(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 					}
 					finally
 					{
@@ -446,7 +446,7 @@ namespace App
 			}
 			catch (Exception ex)
 			{
-				AppHelper.ght(GetHostForm(), ex.Message);
+				AppHelper.ShowError(GetHostForm(), ex.Message);
 			}
 			finally
 			{

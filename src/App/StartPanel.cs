@@ -62,15 +62,15 @@ namespace App
             this.diagnoseButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635226415))));
             this.syncButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635195104))));
             this.layoutButton.SetValue(clsButtonProperties.ImageProperty, this.FindResource(StringLookup.aav(1635194965)) as DrawingImage);
-            BitmapImage bitmap = WpfInteropHelper.ToBitmapImage(AppHelper.dbi.fwj(StringLookup.aav(1635239248)));
+            BitmapImage bitmap = WpfInteropHelper.ToBitmapImage(AppHelper.dbi.GetResourceImage(StringLookup.aav(1635239248)));
             this.openFolderButton.SetValue(clsButtonProperties.ImageProperty, bitmap);
-            BitmapImage bitmap2 = WpfInteropHelper.ToBitmapImage(AppHelper.dbi.fwj(StringLookup.aav(1635239261)));
+            BitmapImage bitmap2 = WpfInteropHelper.ToBitmapImage(AppHelper.dbi.GetResourceImage(StringLookup.aav(1635239261)));
             this.copyButton.SetValue(clsButtonProperties.ImageProperty, bitmap2);
-            BitmapImage bitmap3 = WpfInteropHelper.ToBitmapImage(AppHelper.dbi.fwj(StringLookup.aav(1635194949)));
+            BitmapImage bitmap3 = WpfInteropHelper.ToBitmapImage(AppHelper.dbi.GetResourceImage(StringLookup.aav(1635194949)));
             this.imageButton.SetValue(clsButtonProperties.ImageProperty, bitmap3);
-            if (!AppHelper.ghf())
+            if (!AppHelper.IsFullVersion())
             {
-                this.allowedItems = AppHelper.dbi.fwm(string.Empty);
+                this.allowedItems = AppHelper.dbi.GetAllowedDecks(string.Empty);
             }
             this.ApplyLocalizedText();
             this.LoadRecentFiles();
@@ -82,7 +82,7 @@ namespace App
         {
             try
             {
-                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ghx(SettingsStore.bkb(StringLookup.aav(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.bkb(StringLookup.aav(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
                 this.toolsBorder.BorderBrush = new SolidColorBrush(color);
                 this.folderBorder.BorderBrush = new SolidColorBrush(color);
                 this.recentBorder.BorderBrush = new SolidColorBrush(color);
@@ -105,13 +105,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.apd();
+                AppHelper.dbi.ShowAbout();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -137,17 +137,17 @@ namespace App
             {
                 this.GetHostWindow().Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 System.Windows.Forms.Application.DoEvents();
-                AppHelper.dbi.ank(MainForm.CloseReason2.Windows7);
-                AppHelper.dbi.ank(MainForm.CloseReason2.Windows11);
-                AppHelper.dbi.ank(MainForm.CloseReason2.Windows8);
-                AppHelper.dbi.ank(MainForm.CloseReason2.Windows10);
-                AppHelper.dbi.ank(MainForm.CloseReason2.Windows2025);
+                AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.Windows7);
+                AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.Windows11);
+                AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.Windows8);
+                AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.Windows10);
+                AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.Windows2025);
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
             finally
@@ -160,13 +160,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.anx();
+                AppHelper.dbi.ShowScreenImage();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -175,13 +175,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.apm();
+                AppHelper.dbi.ShowOptions();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -196,7 +196,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -254,7 +254,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -269,7 +269,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -278,13 +278,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.aom();
+                AppHelper.dbi.RemoveReadingCard();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -293,20 +293,20 @@ namespace App
         {
             try
             {
-                ((SpreadForm)this.GetHostWindow()).GetPrimaryCard().aqe();
+                ((SpreadForm)this.GetHostWindow()).GetPrimaryCard().ReportReading();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(this.GetHostWindow(), ex2.Message);
+                AppHelper.ShowError(this.GetHostWindow(), ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
 
         private void ThemeButton_Click(object sender, RoutedEventArgs e)
         {
-            if (AppHelper.dbi.fxs())
+            if (AppHelper.dbi.ToggleTheme())
             {
                 this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635227303))));
             }
@@ -320,18 +320,18 @@ namespace App
         {
             try
             {
-                TreeForm treeForm = AppHelper.dbm(TreeForm.TreeViewMode.Intuitive);
+                TreeForm treeForm = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.Intuitive);
                 treeForm.ShowDialog();
                 if (Operators.CompareString(treeForm.fym(), string.Empty, false) != 0)
                 {
-                    AppHelper.dbi.fwk(treeForm.fym());
+                    AppHelper.dbi.OpenDeck(treeForm.fym());
                 }
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -346,7 +346,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -366,7 +366,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -381,7 +381,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -396,7 +396,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -405,13 +405,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.ank(AppHelper.dbi);
+                AppHelper.dbi.SyncWith(AppHelper.dbi);
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -420,13 +420,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.apw();
+                AppHelper.dbi.ShowDeckInfo();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(this.GetHostWindow(), ex2.Message);
+                AppHelper.ShowError(this.GetHostWindow(), ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -435,9 +435,9 @@ namespace App
         {
             this.viewMode = (ViewMode)this.viewModeCombo.SelectedIndex;
             SettingsStore.gar(StringLookup.aav(1635237926), Convert.ToString((int)this.viewMode));
-            if (AppHelper.dbi.fwd() != null)
+            if (AppHelper.dbi.GetSettings() != null)
             {
-                AppHelper.dbi.fwd().gfd().GetViewModeCombo().SelectedIndex = this.viewModeCombo.SelectedIndex;
+                AppHelper.dbi.GetSettings().GetSettingsPanel().GetViewModeCombo().SelectedIndex = this.viewModeCombo.SelectedIndex;
             }
         }
 
@@ -451,7 +451,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(this.GetHostWindow(), ex2.Message);
+                AppHelper.ShowError(this.GetHostWindow(), ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -466,7 +466,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(this.GetHostWindow(), ex2.Message);
+                AppHelper.ShowError(this.GetHostWindow(), ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -475,13 +475,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.any();
+                AppHelper.dbi.CheckForUpdates();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ght(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -506,8 +506,8 @@ namespace App
                     break;
             }
             SettingsStore.gar(StringLookup.aav(1635195319), num);
-            AppHelper.dbi.ank(flag);
-            AppHelper.dbi.fwd().gfe();
+            AppHelper.dbi.SetProfile(flag);
+            AppHelper.dbi.GetSettings().RaiseRefresh();
             ComboBoxItem comboBoxItem = (ComboBoxItem)this.privacyCombo.SelectedItem;
             this.privacyCombo.Background = comboBoxItem.Background;
         }
@@ -517,12 +517,12 @@ namespace App
             HwndSource hwndSource = PresentationSource.FromVisual(this) as HwndSource;
             if (hwndSource == null)
             {
-                return AppHelper.dbi.fvq();
+                return AppHelper.dbi.GetSpreadForm();
             }
             ElementHost elementHost = System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) as ElementHost;
             if (elementHost == null)
             {
-                return AppHelper.dbi.fvq();
+                return AppHelper.dbi.GetSpreadForm();
             }
             return elementHost.FindForm();
         }
@@ -532,7 +532,7 @@ namespace App
             if (this.recentList.SelectedItem != null)
             {
                 string text = Convert.ToString((this.recentList.SelectedItem as TextBlock).Tag);
-                AppHelper.dbi.fwk(text);
+                AppHelper.dbi.OpenDeck(text);
             }
         }
 
@@ -540,17 +540,17 @@ namespace App
         {
             this.recentList.Items.Clear();
             RecentItemList recentItems = new RecentItemList();
-            string listFile = AppHelper.dcj() + Conversions.ToString(Path.DirectorySeparatorChar) + StringLookup.aav(1635195303);
+            string listFile = AppHelper.GetDataFolder() + Conversions.ToString(Path.DirectorySeparatorChar) + StringLookup.aav(1635195303);
             if (!File.Exists(listFile))
             {
                 return;
             }
-            recentItems.fzo(listFile);
+            recentItems.Load(listFile);
             DataView dataView = recentItems.GetView();
             for (int i = 0; i < dataView.Count; i++)
             {
                 string text = Convert.ToString(dataView[i][StringLookup.aav(1635247212)]);
-                if (Operators.CompareString(text, string.Empty, false) != 0 && (AppHelper.ghf() || this.allowedItems.Contains(text)))
+                if (Operators.CompareString(text, string.Empty, false) != 0 && (AppHelper.IsFullVersion() || this.allowedItems.Contains(text)))
                 {
                     TextBlock textBlock = new TextBlock();
                     textBlock.Tag = text;
@@ -578,7 +578,7 @@ namespace App
                     }
                     if (!flag)
                     {
-                        string text2 = AppHelper.dbn();
+                        string text2 = AppHelper.GetDecksFolder();
                         char directorySeparatorChar = Path.DirectorySeparatorChar;
                         string text3 = text2 + Conversions.ToString(directorySeparatorChar) + Conversions.ToString(textBlock.Tag);
                         if (Directory.Exists(text3))
@@ -675,7 +675,7 @@ namespace App
             this.fileNameText.Text = fileName;
             this.filePathText.Text = filePath;
             this.summaryText.Text = this.summaryFormat.Replace(StringLookup.aav(1635226022), summary);
-            if (mainForm.fxk())
+            if (mainForm.DeckExists())
             {
                 this.statusText.Foreground = Brushes.LightGreen;
                 this.fileNameText.Foreground = Brushes.LightGreen;
@@ -852,7 +852,7 @@ namespace App
             try
             {
                 string text = Localizer.afp(StringLookup.aav(1635195935));
-                if (AppHelper.ghq(this.GetHostWindow(), text) == System.Windows.Forms.DialogResult.Yes)
+                if (AppHelper.AskYesNo(this.GetHostWindow(), text) == System.Windows.Forms.DialogResult.Yes)
                 {
                     Process.Start(StringLookup.aav(1635226365));
                     System.Windows.Forms.Application.Exit();
@@ -927,9 +927,9 @@ namespace App
                 int num = (int)this.opacitySlider.Value;
                 SettingsStore.gar(StringLookup.aav(1635195984), Conversions.ToString(num));
                 this.ApplyOpacity(num);
-                if (AppHelper.dbi != null && AppHelper.dbi.fvq() != null)
+                if (AppHelper.dbi != null && AppHelper.dbi.GetSpreadForm() != null)
                 {
-                    AppHelper.dbi.fvq().CapturePreviewRegion();
+                    AppHelper.dbi.GetSpreadForm().CapturePreviewRegion();
                 }
             }
             catch (Exception ex)
@@ -950,7 +950,7 @@ namespace App
         {
             try
             {
-                int num = AppHelper.ghx(SettingsStore.bkb(StringLookup.aav(1635195984), 100.ToString()));
+                int num = AppHelper.ToInt(SettingsStore.bkb(StringLookup.aav(1635195984), 100.ToString()));
                 if (num < this.opacitySlider.Minimum || num > this.opacitySlider.Maximum)
                 {
                     num = 100;
@@ -979,7 +979,7 @@ namespace App
                 {
                     return;
                 }
-                string text = AppHelper.dbi.fwi(resourceName);
+                string text = AppHelper.dbi.GetShortcutText(resourceName);
                 if (Operators.CompareString(text, string.Empty, false) == 0)
                 {
                     return;
@@ -1027,12 +1027,12 @@ namespace App
             MainForm dbi = AppHelper.dbi;
             if (e.KeyCode == System.Windows.Forms.Keys.Space)
             {
-                dbi.anr();
+                dbi.DrawCard();
                 dbi.Focus();
             }
             else
             {
-                AppHelper.dbm(dbi, this.GetHostWindow(), e, true);
+                AppHelper.HandleKeyDown(dbi, this.GetHostWindow(), e, true);
             }
         }
 

@@ -62,7 +62,7 @@ namespace App.Tests
 			// A missing card falls back to the deck's back image only when asked to.
 			Assert.Equal(Path.Combine(deck, StringLookup.Get(1635193061) + ".png"), AppHelper.GetCardImagePath(deck, 2, true));
 
-			using (Image card = AppHelper.dbm(deck, 1))
+			using (Image card = AppHelper.LoadCardImage(deck, 1))
 			{
 				Assert.Equal(Color.Green.ToArgb(), ((Bitmap)card).GetPixel(20, 40).ToArgb());
 			}

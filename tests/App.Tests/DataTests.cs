@@ -35,23 +35,23 @@ namespace App.Tests
 			// As MainForm8 does: create the missing file, write a card, save; then as the hover and NotesForm read it.
 			string path = PathOf("cards.xml");
 			DataStore store = new DataStore();
-			store.axl(path);
+			store.Create(path);
 			Assert.True(System.IO.File.Exists(path));
-			store.afb(3, "text", "title");
-			store.afc(3, "notes", "title2");
-			Assert.True(store.fvm());
+			store.SetCardText(3, "text", "title");
+			store.SetCardNotes(3, "notes", "title2");
+			Assert.True(store.Save());
 
 			DataStore reader = new DataStore();
-			reader.fzo(path);
-			DataRowView card = reader.afb(3);
+			reader.Load(path);
+			DataRowView card = reader.GetCard(3);
 			Assert.Equal(new object[] { 3, "title2", "text", "notes" }, new[] { card[Index], card[Title], card[Text], card[Notes] });
 			// A card without a row reads as an empty one; NotesForm's saves write the file at once.
-			Assert.Equal(DBNull.Value, reader.afb(7)[Text]);
+			Assert.Equal(DBNull.Value, reader.GetCard(7)[Text]);
 			reader.SaveNote(7, "upright");
 			reader.SaveSecondaryNote(7, "reversed");
 			DataStore again = new DataStore();
 			again.Open(path);
-			Assert.Equal(new object[] { "upright", "reversed" }, new[] { again.afb(7)[Text], again.afb(7)[Notes] });
+			Assert.Equal(new object[] { "upright", "reversed" }, new[] { again.GetCard(7)[Text], again.GetCard(7)[Notes] });
 		}
 
 		[Fact]
@@ -84,7 +84,7 @@ namespace App.Tests
 			Assert.True(deck.SaveSettings("title", 25, true, 0));
 			Assert.True(deck.SetValue(StringLookup.Get(1635229030), 7));
 			ConfigDataStore deckReader = new ConfigDataStore();
-			deckReader.axm(settings);
+			deckReader.Load(settings);
 			Assert.True(deckReader.IsEnabled());
 			Assert.Equal(7, deckReader.GetValue(StringLookup.Get(1635229030), 0));
 
@@ -127,28 +127,28 @@ namespace App.Tests
 			// As ImageSelectionPanel writes a new stack and WorkspaceItem reads it.
 			string path = PathOf("stack.xml");
 			DeckLoader writer = new DeckLoader();
-			writer.axl(path);
-			writer.bli();
-			writer.bli(2);
-			writer.bli(7);
-			writer.bli("Deck");
-			Assert.True(writer.bli(2, SourceKind.PlayingCards));
+			writer.Create(path);
+			writer.Clear();
+			writer.AddCard(2);
+			writer.AddCard(7);
+			writer.SetDeckFolder("Deck");
+			Assert.True(writer.SaveSummary(2, SourceKind.PlayingCards));
 
 			DeckLoader reader = new DeckLoader();
-			reader.fzo(path);
-			Assert.Equal(new[] { 2, 7 }, new[] { (int)reader.gax().Rows[0][Index], (int)reader.gax().Rows[1][Index] });
-			Assert.Equal("Deck", reader.gav());
-			Assert.Equal(SourceKind.PlayingCards, reader.gay());
+			reader.Load(path);
+			Assert.Equal(new[] { 2, 7 }, new[] { (int)reader.GetCards().Rows[0][Index], (int)reader.GetCards().Rows[1][Index] });
+			Assert.Equal("Deck", reader.GetDeckFolder());
+			Assert.Equal(SourceKind.PlayingCards, reader.GetSourceKind());
 
 			// Saving again without a deck drops the old cards and deck.
-			reader.bli();
-			reader.bli(4);
-			reader.bli(1, SourceKind.Numbered);
+			reader.Clear();
+			reader.AddCard(4);
+			reader.SaveSummary(1, SourceKind.Numbered);
 			DeckLoader again = new DeckLoader();
-			again.fzo(path);
-			Assert.Equal(1, again.gax().Rows.Count);
-			Assert.Equal(string.Empty, again.gav());
-			Assert.Equal(SourceKind.Numbered, again.gay());
+			again.Load(path);
+			Assert.Equal(1, again.GetCards().Rows.Count);
+			Assert.Equal(string.Empty, again.GetDeckFolder());
+			Assert.Equal(SourceKind.Numbered, again.GetSourceKind());
 		}
 
 		[Fact]

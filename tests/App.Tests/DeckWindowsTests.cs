@@ -126,7 +126,7 @@ namespace App.Tests
 		{
 			WriteFile(Path.Combine(AppHelper.GetSpreadsFolder(), "Celtic.xml"));
 			WriteFile(Path.Combine(AppHelper.GetSpreadsFolder(), "Old", "Three.xml"));
-			WriteFile(Path.Combine(AppHelper.dbz(), "Mine.xml"));
+			WriteFile(Path.Combine(AppHelper.GetSelectionsFolder(), "Mine.xml"));
 			this.MakeDeck("Deck", 1);
 			WriteFile(Path.Combine(this.data, "Deck", "notes.txt"));
 
@@ -144,7 +144,7 @@ namespace App.Tests
 			}
 
 			// Value 6 is the saved deck selections.
-			using (TreeForm form = AppHelper.dbm((TreeForm.TreeViewMode)6))
+			using (TreeForm form = AppHelper.CreateTreeForm((TreeForm.TreeViewMode)6))
 			{
 				TreeView tree = Field<TreeView>(form, "activeTree");
 				Assert.Equal("Mine.xml", tree.Nodes[0].Text);
@@ -152,7 +152,7 @@ namespace App.Tests
 			}
 
 			// Card images (from the data folder when no card folder is chosen): only image files.
-			using (TreeForm form = AppHelper.dbm(TreeForm.TreeViewMode.CardImages))
+			using (TreeForm form = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.CardImages))
 			{
 				TreeView tree = Field<TreeView>(form, "activeTree");
 				TreeNode deck = Find(tree.Nodes, "Deck");
@@ -197,7 +197,7 @@ namespace App.Tests
 		public void SpreadsAndStacksAreListedByTheirPathsInTheirFolders()
 		{
 			WriteFile(Path.Combine(AppHelper.GetSpreadsFolder(), "Old", "Three.xml"));
-			WriteFile(Path.Combine(AppHelper.dcb(), "Majors.stk"));
+			WriteFile(Path.Combine(AppHelper.GetStacksFolder(), "Majors.stk"));
 			this.MakeDeck("Deck", 1);
 
 			using (ExplorerControl explorer = new ExplorerControl())
