@@ -158,6 +158,6 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
         else {
             this.RightToLeft = System.Windows.Forms.RightToLeft.No;
         }
-        this.buttonBrowse.Text = Localizer.afp(StringLookup.aav(1635226995));
+        this.buttonBrowse.Text = Localizer.Translate(StringLookup.aav(1635226995));
     }
 }

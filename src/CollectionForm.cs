@@ -19,7 +19,7 @@ public sealed class CollectionForm : RoundedBackgroundForm
         ResizeRedraw = true;
         mainForm = AppHelper.dbi;
         mainForm.GetSpreadForm().AddLanguageChanged(OnLanguageChanged);
-        mainForm.GetSettings().GetSettingsPanel().ebo(OnDataChanged);
+        mainForm.GetSettings().GetSettingsPanel().AddCardFolderChangedHandler(OnDataChanged);
         mainForm.AddDecksChangedHandler(OnDataChanged);
         ApplyLanguage();
         explorer.SetDragState(ExplorerControl.DragState.RELATED_PARTIES);
@@ -106,8 +106,8 @@ protected override bool ProcessCmdKey(ref Message x, Keys y)
 
         // The title is set before it is passed to the toolbar, so the toolbar shows the localized
         // text.
-        this.Text = Localizer.afp(StringLookup.aav(1635210533));
-        toolbar.eqj(this.Text, ToolbarControl.IconKind.COLLECTION_ICON);
+        this.Text = Localizer.Translate(StringLookup.aav(1635210533));
+        toolbar.SetTitle(this.Text, ToolbarControl.IconKind.COLLECTION_ICON);
         explorer.RefreshTexts();
     }
 
@@ -122,7 +122,7 @@ protected override bool ProcessCmdKey(ref Message x, Keys y)
         {
             if((((int)x.WParam == 61488) || ((int)x.WParam == 61490)))
             {
-                if(System.Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635193734), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585))
+                if(System.Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635193734), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585))
                 {
                     Screen screen = Screen.FromControl(this);
                     this.SetBounds(screen.Bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height, BoundsSpecified.All);

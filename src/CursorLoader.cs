@@ -28,12 +28,12 @@ internal sealed class CursorLoader
    }
    else
    {
-    ErrorReporter.bih("" + path);
+    ErrorReporter.LogError("" + path);
    }
   }
   catch (Exception ex)
   {
-   ErrorReporter.bih("" + path + "" + ex.Message);
+   ErrorReporter.LogError("" + path + "" + ex.Message);
   }
   return cursor;
  }

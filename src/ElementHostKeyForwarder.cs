@@ -27,19 +27,19 @@ public sealed class ElementHostKeyForwarder : ElementHost
 		switch (keyData)
 		{
 		case Keys.Left:
-			editorView.dhj(DeckStyle.NavigationDirection.Left);
+			editorView.Navigate(DeckStyle.NavigationDirection.Left);
 			return true;
 		case Keys.Return:
-			editorView.dhj(DeckStyle.NavigationDirection.Enter);
+			editorView.Navigate(DeckStyle.NavigationDirection.Enter);
 			return true;
 		case Keys.Right:
-			editorView.dhj(DeckStyle.NavigationDirection.Right);
+			editorView.Navigate(DeckStyle.NavigationDirection.Right);
 			return true;
 		case Keys.Down:
-			editorView.dhj(DeckStyle.NavigationDirection.Down);
+			editorView.Navigate(DeckStyle.NavigationDirection.Down);
 			return true;
 		case Keys.Up:
-			editorView.dhj(DeckStyle.NavigationDirection.Up);
+			editorView.Navigate(DeckStyle.NavigationDirection.Up);
 			return true;
 		default:
 			return base.ProcessCmdKey(ref msg, keyData);

@@ -33,14 +33,14 @@ public sealed class EntryDialog : RoundedBackgroundForm
 			// Text without the marker substring is rejected before the service is contacted.
 			if (entryTextBox.Text.IndexOf(StringLookup.aav(1635254129)) == -1)
 			{
-				string message = Localizer.afp(StringLookup.aav(1635254137));
+				string message = Localizer.Translate(StringLookup.aav(1635254137));
 				AppHelper.ShowError(this, message);
 				return;
 			}
 			string culture = string.Empty;
 			string setting = string.Empty;
 			culture = System.Globalization.CultureInfo.CurrentCulture.ToString();
-			setting = SettingsStore.bkb(StringLookup.aav(1635251618), culture).ToString();
+			setting = SettingsStore.GetValue(StringLookup.aav(1635251618), culture).ToString();
 			// Every click sends a new Guid, so each request carries its own id.
 			string requestId = Guid.NewGuid().ToString();
 			client.RequestUnlockCodeAsync(setting, entryTextBox.Text, 0, requestId);
@@ -90,9 +90,9 @@ public sealed class EntryDialog : RoundedBackgroundForm
 		{
 			RightToLeft = RightToLeft.No;
 		}
-		promptLabel.Text = Localizer.afp(StringLookup.aav(1635247239));
-		submitButton.Text = Localizer.afp(StringLookup.aav(1635162339));
-		Text = Localizer.afp(StringLookup.aav(1635162129));
+		promptLabel.Text = Localizer.Translate(StringLookup.aav(1635247239));
+		submitButton.Text = Localizer.Translate(StringLookup.aav(1635162339));
+		Text = Localizer.Translate(StringLookup.aav(1635162129));
 	}
 
 	protected override void Dispose(bool disposing)

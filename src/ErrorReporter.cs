@@ -61,20 +61,10 @@ internal static class ErrorReporter
 		LogError(text);
 	}
 
-	internal static void bih(string text)
-	{
-		LogError(text);
-	}
-
 	internal static void ShowError(IWin32Window owner, string text)
 	{
 		LogError(text);
 		MessageBox.Show(owner, text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-	}
-
-	internal static void big(IWin32Window owner, string text)
-	{
-		ShowError(owner, text);
 	}
 
 	internal static void Report(IWin32Window owner, string text)

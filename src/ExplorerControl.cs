@@ -78,7 +78,7 @@ internal sealed class ExplorerControl : UserControl
 		this.itemList.View = (state == DragState.Thumbnails) ? View.LargeIcon : View.List;
 	}
 
-	internal DragState gcx()
+	internal DragState GetDragState()
 	{
 		return this.dragState;
 	}
@@ -94,7 +94,7 @@ internal sealed class ExplorerControl : UserControl
 	/// <summary>
 	/// Run when an entry is opened by a double-click or Enter.
 	/// </summary>
-	internal void cce(EventHandler handler)
+	internal void SetItemOpenedHandler(EventHandler handler)
 	{
 		this.itemOpenedHandler = handler;
 	}
@@ -102,7 +102,7 @@ internal sealed class ExplorerControl : UserControl
 	/// <summary>
 	/// Run when the selected entry changes.
 	/// </summary>
-	internal void cca(EventHandler handler)
+	internal void SetSelectionChangedHandler(EventHandler handler)
 	{
 		this.selectionChangedHandler = handler;
 	}
@@ -236,7 +236,7 @@ internal sealed class ExplorerControl : UserControl
 	/// <summary>
 	/// The selected entry with the folder of its kind in front; empty when none is selected.
 	/// </summary>
-	internal string gcl()
+	internal string GetSelectedFullPath()
 	{
 		string selected = this.GetSelectedPath();
 		if (selected == string.Empty)
@@ -249,9 +249,9 @@ internal sealed class ExplorerControl : UserControl
 	/// <summary>
 	/// The number of cards of the selected deck; 0 when none is selected.
 	/// </summary>
-	internal int cca()
+	internal int GetSelectedCardCount()
 	{
-		string selected = this.gcl();
+		string selected = this.GetSelectedFullPath();
 		if (selected == string.Empty)
 		{
 			return 0;
@@ -262,7 +262,7 @@ internal sealed class ExplorerControl : UserControl
 	/// <summary>
 	/// Whether the selected deck's settings file asks for its cards on black.
 	/// </summary>
-	internal bool gco()
+	internal bool IsSelectedDeckOnBlack()
 	{
 		ConfigDataStore settings = this.LoadDeckSettings();
 		return settings != null && settings.IsEnabled();
@@ -272,7 +272,7 @@ internal sealed class ExplorerControl : UserControl
 	/// The rounded-corner share of the selected deck's cards, from its settings file (a percentage
 	/// there): 5 gives 0.05. 0 without a settings file.
 	/// </summary>
-	internal float gcm()
+	internal float GetSelectedCornerRatio()
 	{
 		ConfigDataStore settings = this.LoadDeckSettings();
 		if (settings == null)
@@ -284,7 +284,7 @@ internal sealed class ExplorerControl : UserControl
 
 	private ConfigDataStore LoadDeckSettings()
 	{
-		string deck = this.gcl();
+		string deck = this.GetSelectedFullPath();
 		if (deck == string.Empty)
 		{
 			return null;
@@ -303,7 +303,7 @@ internal sealed class ExplorerControl : UserControl
 	/// Whether the list itself uses the key: moving in the list and Enter, without Alt or Ctrl.
 	/// Such keys are not passed on to the program's shortcuts.
 	/// </summary>
-	internal static bool cca(KeyEventArgs e)
+	internal static bool IsListKey(KeyEventArgs e)
 	{
 		if (e.Alt || e.Control)
 		{

@@ -159,7 +159,7 @@ partial class ExplorerForm
 	/// Lists the decks given as deck-tree paths, which start with the decks folder's own name (as
 	/// the compare-cards window sends them).
 	/// </summary>
-	internal void cpv(string[] paths)
+	internal void ListDecks(string[] paths)
 	{
 		this.navigationState = NavigationState.Selection;
 		this.treeView2.BeginUpdate();

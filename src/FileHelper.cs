@@ -21,7 +21,7 @@ internal sealed class FileHelper {
                 of = new System.Windows.Forms.OpenFileDialog();
                 try {
                     of.InitialDirectory = dir;
-                    of.Title = Localizer.afp(StringLookup.aav(1635204665));
+                    of.Title = Localizer.Translate(StringLookup.aav(1635204665));
                     string s = string.Empty;
                     // OpenFileDialog.Filter needs the joined parts to form "description|pattern"
                     // pairs separated by '|'. Otherwise setting it throws ArgumentException.
@@ -46,7 +46,7 @@ internal sealed class FileHelper {
                             ret = string.Empty;
                             return ret;
                         }
-                        string ls = Localizer.afp(StringLookup.aav(1635205015));
+                        string ls = Localizer.Translate(StringLookup.aav(1635205015));
                         AppHelper.ShowInfo(main, ls);
                     }
                 }
@@ -73,7 +73,7 @@ internal sealed class FileHelper {
             ret = name;
         }
         catch (System.Exception e) {
-            ErrorReporter.big(main, e.Message);
+            ErrorReporter.ShowError(main, e.Message);
             ret = string.Empty;
         }
         return ret;

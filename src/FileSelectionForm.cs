@@ -17,8 +17,8 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
         this.ApplyLocalization();
         // Both path labels show the same localized placeholder until a selection or a Set call
         // replaces it.
-        this.cardImagePathLabel.Text = Localizer.afp(StringLookup.aav(1635231263));
-        this.backImagePathLabel.Text = Localizer.afp(StringLookup.aav(1635231263));
+        this.cardImagePathLabel.Text = Localizer.Translate(StringLookup.aav(1635231263));
+        this.backImagePathLabel.Text = Localizer.Translate(StringLookup.aav(1635231263));
     }
     protected override void Dispose(bool disposing) {
         if ((disposing && (this.components != null))) {
@@ -138,8 +138,8 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
             // is updated.
             System.Windows.Forms.Application.DoEvents();
             // An empty result leaves the previous selection and its label untouched.
-            if ((treeForm.fym() != string.Empty)) {
-                this.selectedFile = treeForm.fym();
+            if ((treeForm.GetSelectedPath() != string.Empty)) {
+                this.selectedFile = treeForm.GetSelectedPath();
                 this.cardImagePathLabel.Text = this.selectedFile;
             }
         }
@@ -155,8 +155,8 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
             TreeForm treeForm = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.CardBacks);
             treeForm.ShowDialog();
             System.Windows.Forms.Application.DoEvents();
-            if ((treeForm.fym() != string.Empty)) {
-                this.selectedFolder = treeForm.fym();
+            if ((treeForm.GetSelectedPath() != string.Empty)) {
+                this.selectedFolder = treeForm.GetSelectedPath();
                 // Keeps only the text before the last occurrence of the lookup string, so a folder
                 // is stored rather than the picked entry. If the string is absent, LastIndexOf
                 // gives -1, Substring throws and the catch below shows the message.
@@ -230,11 +230,11 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
         else {
             this.RightToLeft = System.Windows.Forms.RightToLeft.No;
         }
-        this.cardImageLabel.Text = Localizer.afp(StringLookup.aav(1635192972));
-        this.backImageLabel.Text = Localizer.afp(StringLookup.aav(1635239261));
-        this.okButton.Text = Localizer.afp(StringLookup.aav(1635226995));
-        this.cancelButton.Text = Localizer.afp(StringLookup.aav(1635227000));
-        this.noImageButton.Text = Localizer.afp(StringLookup.aav(1635249284));
+        this.cardImageLabel.Text = Localizer.Translate(StringLookup.aav(1635192972));
+        this.backImageLabel.Text = Localizer.Translate(StringLookup.aav(1635239261));
+        this.okButton.Text = Localizer.Translate(StringLookup.aav(1635226995));
+        this.cancelButton.Text = Localizer.Translate(StringLookup.aav(1635227000));
+        this.noImageButton.Text = Localizer.Translate(StringLookup.aav(1635249284));
     }
 
     internal string GetSelectedFolder() {

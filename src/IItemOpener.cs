@@ -82,8 +82,8 @@ public sealed class IItemOpener : RoundedBackgroundForm {
         } else {
             RightToLeft = RightToLeft.No;
         }
-        this.sharedDecksButton.Text = Localizer.afp(StringLookup.aav(1635159740));
-        this.optionsButton.Text = Localizer.afp(StringLookup.aav(1635240496));
+        this.sharedDecksButton.Text = Localizer.Translate(StringLookup.aav(1635159740));
+        this.optionsButton.Text = Localizer.Translate(StringLookup.aav(1635240496));
     }
 
     protected override void Dispose(bool disposing) {

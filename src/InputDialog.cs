@@ -32,7 +32,7 @@ internal sealed class InputDialog : RoundedBackgroundForm {
             // The default string puts the dialog at the bottom of the work area. For example, a
             // work area 900 high and a dialog 235 high give 665.
             string str = StringLookup.aav(1635158408) + System.Convert.ToString((rc.Height - this.Height));
-            string ls = ((string)(SettingsStore.bkb(StringLookup.aav(1635158449), str)));
+            string ls = ((string)(SettingsStore.GetValue(StringLookup.aav(1635158449), str)));
             char[] arX = new char[1] { 'X' };
             // The saved value has the form "LeftXTop". A count of 2 splits only at the first X. A
             // missing part or non-number throws, and the empty catch keeps the designer location.
@@ -200,7 +200,7 @@ internal sealed class InputDialog : RoundedBackgroundForm {
         sb.Append(System.Convert.ToString(this.Left));
         sb.Append('X');
         sb.Append(System.Convert.ToString(this.Top));
-        SettingsStore.gar(StringLookup.aav(1635158449), sb.ToString());
+        SettingsStore.SetValue(StringLookup.aav(1635158449), sb.ToString());
     }
 
     private void Translate() {
@@ -210,8 +210,8 @@ internal sealed class InputDialog : RoundedBackgroundForm {
         else {
             this.RightToLeft = System.Windows.Forms.RightToLeft.No;
         }
-        this.btnCancel.Text = Localizer.afp(StringLookup.aav(1635227000));
-        this.lblTitle.Text = Localizer.afp(StringLookup.aav(1635158305));
+        this.btnCancel.Text = Localizer.Translate(StringLookup.aav(1635227000));
+        this.lblTitle.Text = Localizer.Translate(StringLookup.aav(1635158305));
     }
 
     private void TextKeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {

@@ -81,8 +81,8 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
             treeForm.ShowDialog();
             // Lets pending messages run after the dialog closes, before the editor opens.
             Application.DoEvents();
-            if (treeForm.fym() != string.Empty) {
-                this.OpenEditor(treeForm.fym());
+            if (treeForm.GetSelectedPath() != string.Empty) {
+                this.OpenEditor(treeForm.GetSelectedPath());
             }
         } catch (Exception ex) {
             AppHelper.ShowError(this, ex.Message);
@@ -120,12 +120,12 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
     private void OnEditorCompleted(object sender, EventArgs e) {
         try {
             RecordEditorDialog editor = (RecordEditorDialog) sender;
-            editor.gbl();
-            string message = Localizer.afp(StringLookup.aav(1635200522));
+            editor.WriteSharedMarker();
+            string message = Localizer.Translate(StringLookup.aav(1635200522));
             AppHelper.ShowInfo(this, message);
             // The handler is removed before Close so the closing editor does not raise this again,
             // then the list is reloaded to include the new share.
-            editor.bqg(new EventHandler(this.OnEditorCompleted));
+            editor.RemoveChangedHandler(new EventHandler(this.OnEditorCompleted));
             editor.Close();
             shareClient.GetSharedDecks2016Async(AppHelper.GetUserId(), AppHelper.GetUserName(), Guid.NewGuid().ToString());
         } catch (Exception ex) {
@@ -164,7 +164,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         if (e.ResultText() == StringLookup.aav(1635200541)) {
             try {
                 this.shareClient.GetSharedDecks2016Async(AppHelper.GetUserId(), AppHelper.GetUserName(), Guid.NewGuid().ToString());
-                AppHelper.ShowInfo(this, Localizer.afp(StringLookup.aav(1635200327)));
+                AppHelper.ShowInfo(this, Localizer.Translate(StringLookup.aav(1635200327)));
                 MainForm mainForm = AppHelper.dbi;
                 string deckName = Convert.ToString(e.UserState);
                 // The user state is GUID + separator + name, built in DeleteSelected. Everything
@@ -248,8 +248,8 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
 
             // These two headers are localized only here, so they follow a language change only at
             // the next bind.
-            this.resultsGrid.Columns[StringLookup.aav(1635159306)].HeaderText = Localizer.afp(StringLookup.aav(1635159306));
-            this.resultsGrid.Columns[StringLookup.aav(1635159383)].HeaderText = Localizer.afp(StringLookup.aav(1635159383));
+            this.resultsGrid.Columns[StringLookup.aav(1635159306)].HeaderText = Localizer.Translate(StringLookup.aav(1635159306));
+            this.resultsGrid.Columns[StringLookup.aav(1635159383)].HeaderText = Localizer.Translate(StringLookup.aav(1635159383));
         } catch (EncoderFallbackException ex) {
             this.InvokeShowError(ex.Message);
         }
@@ -264,13 +264,13 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         } else {
             RightToLeft = RightToLeft.No;
         }
-        this.shareButton.Text = Localizer.afp(StringLookup.aav(1635159420));
-        this.deleteButton.Text = Localizer.afp(StringLookup.aav(1635159696));
-        this.firstHeaderText = Localizer.afp(StringLookup.aav(1635192972));
-        this.secondHeaderText = Localizer.afp(StringLookup.aav(1635190657));
-        this.fourthHeaderText = Localizer.afp(StringLookup.aav(1635159690));
-        this.thirdHeaderText = Localizer.afp(StringLookup.aav(1635159374));
-        this.Text = Localizer.afp(StringLookup.aav(1635159740));
+        this.shareButton.Text = Localizer.Translate(StringLookup.aav(1635159420));
+        this.deleteButton.Text = Localizer.Translate(StringLookup.aav(1635159696));
+        this.firstHeaderText = Localizer.Translate(StringLookup.aav(1635192972));
+        this.secondHeaderText = Localizer.Translate(StringLookup.aav(1635190657));
+        this.fourthHeaderText = Localizer.Translate(StringLookup.aav(1635159690));
+        this.thirdHeaderText = Localizer.Translate(StringLookup.aav(1635159374));
+        this.Text = Localizer.Translate(StringLookup.aav(1635159740));
     }
 
     private void OpenEditor(string deckName) {
@@ -307,7 +307,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
                 return;
             }
             string deckName = Convert.ToString(this.resultsGrid.SelectedRows[0].Cells[StringLookup.aav(1635200623)].Value);
-            string question = Localizer.afp(StringLookup.aav(1635158766));
+            string question = Localizer.Translate(StringLookup.aav(1635158766));
             // The placeholder in the localized question is replaced by the deck name.
             question = question.Replace(StringLookup.aav(1635226022), deckName);
             if (AppHelper.AskYesNo(this, question) == System.Windows.Forms.DialogResult.Yes) {

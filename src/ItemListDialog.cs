@@ -44,7 +44,7 @@ public sealed class ItemListDialog : RoundedBackgroundForm
 				item.DisplayName = ((displayText != string.Empty) ? displayText : fallbackText);
 				if (item.DisplayName == string.Empty)
 				{
-					item.DisplayName = Localizer.afp(StringLookup.aav(1635226942));
+					item.DisplayName = Localizer.Translate(StringLookup.aav(1635226942));
 				}
 				// The flag is true when the third column is empty or DBNull.
 				item.Exists = Convert.ToString(row[StringLookup.aav(1635204960)]) == string.Empty;
@@ -69,8 +69,8 @@ public sealed class ItemListDialog : RoundedBackgroundForm
 			if (itemListBox.SelectedIndex != -1)
 			{
 				DataRow dataRow = items.Rows[itemListBox.SelectedIndex];
-				string details = Localizer.afp(StringLookup.aav(1635192972)) + StringLookup.aav(1635228204) + Convert.ToString(dataRow[StringLookup.aav(1635241541)]) + Environment.NewLine;
-				details = details + Localizer.afp(StringLookup.aav(1635239248)) + StringLookup.aav(1635228204) + Convert.ToString(dataRow[StringLookup.aav(1635239248)]) + Environment.NewLine;
+				string details = Localizer.Translate(StringLookup.aav(1635192972)) + StringLookup.aav(1635228204) + Convert.ToString(dataRow[StringLookup.aav(1635241541)]) + Environment.NewLine;
+				details = details + Localizer.Translate(StringLookup.aav(1635239248)) + StringLookup.aav(1635228204) + Convert.ToString(dataRow[StringLookup.aav(1635239248)]) + Environment.NewLine;
 				string extra = Convert.ToString(dataRow[StringLookup.aav(1635204960)]);
 				if (extra != string.Empty)
 				{
@@ -98,8 +98,8 @@ public sealed class ItemListDialog : RoundedBackgroundForm
 
 	private void Localize()
 	{
-		headerLabel.Text = Localizer.afp(StringLookup.aav(1635161008));
-		okButton.Text = Localizer.afp(StringLookup.aav(1635226995));
+		headerLabel.Text = Localizer.Translate(StringLookup.aav(1635161008));
+		okButton.Text = Localizer.Translate(StringLookup.aav(1635226995));
 	}
 
 	protected override void Dispose(bool disposing)

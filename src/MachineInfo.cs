@@ -24,7 +24,7 @@ internal sealed partial class MachineInfo
 		{
 			return true;
 		}
-		ErrorReporter.bih(StringLookup.aav(1635203780) + name + StringLookup.aav(1635203839) + timeout + StringLookup.aav(1635203586));
+		ErrorReporter.LogError(StringLookup.aav(1635203780) + name + StringLookup.aav(1635203839) + timeout + StringLookup.aav(1635203586));
 		return false;
 	}
 
@@ -32,7 +32,7 @@ internal sealed partial class MachineInfo
 	{
 		StringResultHolder holder = new StringResultHolder();
 		holder.Value = string.Empty;
-		if (MachineInfo.RunWithTimeout(holder.cvt, 15000, StringLookup.aav(1635203616)))
+		if (MachineInfo.RunWithTimeout(holder.ReadMachineKey, 15000, StringLookup.aav(1635203616)))
 		{
 			key = holder.Value;
 			return;
@@ -46,7 +46,7 @@ internal sealed partial class MachineInfo
 		TwoStringResultHolder holder = new TwoStringResultHolder();
 		holder.First = string.Empty;
 		holder.Second = string.Empty;
-		MachineInfo.RunWithTimeout(holder.cvw, 15000, StringLookup.aav(1635203673));
+		MachineInfo.RunWithTimeout(holder.ReadKeyPair, 15000, StringLookup.aav(1635203673));
 		first = holder.First;
 		second = holder.Second;
 	}

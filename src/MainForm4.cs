@@ -36,9 +36,9 @@ public sealed class MainForm4 : Form
 		// This notification runs before the editor can veto the close. It fires even when the
 		// close ends up cancelled.
 		AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.ReadingWindow);
-		// Only user-initiated closes can be vetoed, when the editor's gko returns Cancel. Every
+		// Only user-initiated closes can be vetoed, when the editor's ConfirmClose returns Cancel. Every
 		// other close reason goes through.
-		if (e.CloseReason == CloseReason.UserClosing && this.editor.gko() == DialogResult.Cancel)
+		if (e.CloseReason == CloseReason.UserClosing && this.editor.ConfirmClose() == DialogResult.Cancel)
 		{
 			e.Cancel = true;
 		}
@@ -58,8 +58,8 @@ public sealed class MainForm4 : Form
 	{
 		try
 		{
-			this.toolbar.eqj(Localizer.afp(StringLookup.aav(1635215917)), ToolbarControl.IconKind.READING_ICON);
-			this.editor.dpc(record, items);
+			this.toolbar.SetTitle(Localizer.Translate(StringLookup.aav(1635215917)), ToolbarControl.IconKind.READING_ICON);
+			this.editor.ShowReport(record, items);
 		}
 		catch (Exception ex)
 		{
@@ -71,11 +71,11 @@ public sealed class MainForm4 : Form
 	{
 		try
 		{
-			this.toolbar.eqj(Localizer.afp(StringLookup.aav(1635222799)), ToolbarControl.IconKind.READING_ICON);
-			// The title is set before loading, so it stays even when dpc throws and the error is
+			this.toolbar.SetTitle(Localizer.Translate(StringLookup.aav(1635222799)), ToolbarControl.IconKind.READING_ICON);
+			// The title is set before loading, so it stays even when LoadReport throws and the error is
 			// shown.
 			this.Text = Path.GetFileNameWithoutExtension(path);
-			this.editor.dpc(path);
+			this.editor.LoadReport(path);
 		}
 		catch (Exception ex)
 		{

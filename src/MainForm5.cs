@@ -36,10 +36,10 @@ public sealed class MainForm5
         }
         else
         {
-            title = Localizer.afp("U*_ͭ朏⮟㒗æ礵㏓逹譽곛ཛྷ휿䱁넃坅𰉇놉涋쵍䱏৑ᣓ㩕");
+            title = Localizer.Translate("U*_ͭ朏⮟㒗æ礵㏓逹譽곛ཛྷ휿䱁넃坅𰉇놉涋쵍䱏৑ᣓ㩕");
         }
         this.Text = title;
-        this.toolbar.eqj(Localizer.afp("U*_ͭ朏⮟㒗æ礵㏓逹譽곛ཛྷ휿䱁넃坅𰉇놉涋쵍䱏৑ᣓ㩕"), ToolbarControl.IconKind.SUBSET_ICON);
+        this.toolbar.SetTitle(Localizer.Translate("U*_ͭ朏⮟㒗æ礵㏓逹譽곛ཛྷ휿䱁넃坅𰉇놉涋쵍䱏৑ᣓ㩕"), ToolbarControl.IconKind.SUBSET_ICON);
     }
 
     internal String GetQueryText()
@@ -90,7 +90,7 @@ public sealed class MainForm5
     {
         try
         {
-            this.toolbar.eqj(Localizer.afp("U*_ͭ朏⮟㒗æ礵㏓逹譽곛ཛྷ휿䱁넃坅𰉇놉涋쵍䱏৑ᣓ㩕"), ToolbarControl.IconKind.SUBSET_ICON);
+            this.toolbar.SetTitle(Localizer.Translate("U*_ͭ朏⮟㒗æ礵㏓逹譽곛ཛྷ휿䱁넃坅𰉇놉涋쵍䱏৑ᣓ㩕"), ToolbarControl.IconKind.SUBSET_ICON);
             this.selectionPanel.RefreshLabels();
         }
         catch (Exception ex)

@@ -390,7 +390,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
 
             var explorerForm = (ExplorerForm)(object)this._app.OpenChildForm(typeof(ExplorerForm), StringLookup.aav(1635191857));
             explorerForm.ShowFolder(string.Empty);
-            explorerForm.cpv(array);
+            explorerForm.ListDecks(array);
         }
         catch (Exception exception)
         {
@@ -550,7 +550,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             text = string.Empty;
             // An empty choice leaves every check mark as it was. Any other choice first clears all
             // marks in the tree.
-            if (frmSelectDeck.fym() != string.Empty)
+            if (frmSelectDeck.GetSelectedPath() != string.Empty)
             {
                 foreach (System.Windows.Forms.TreeNode treeNode in this.treeCategories.Nodes)
                 {
@@ -562,7 +562,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 }
                 string path = AppHelper.GetSelectionsFolder();
                 char directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
-                text = path + directorySeparatorChar.ToString() + frmSelectDeck.fym();
+                text = path + directorySeparatorChar.ToString() + frmSelectDeck.GetSelectedPath();
                 var dataSet = new RecordStore();
                 dataSet.Load(text);
                 System.Data.DataTable dataTable = dataSet.GetDataSet().Tables[0];
@@ -654,7 +654,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             {
                 string a = System.Convert.ToString(this._layoutCards[selectedCardImageIndex]);
                 string selectedCardImagePath = a.Substring(a.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
-                string msg = Localizer.afp(StringLookup.aav(1635211782));
+                string msg = Localizer.Translate(StringLookup.aav(1635211782));
                 msg = msg.Replace(StringLookup.aav(1635226022), selectedCardImagePath);
                 if (AppHelper.AskYesNo(this, msg) == System.Windows.Forms.DialogResult.No)
                 {
@@ -732,7 +732,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             string filename;
             string iD = string.Empty;
             string filename2 = string.Empty;
-            var helperType = (ColorProfile)System.Convert.ToInt32(SettingsStore.bkb(StringLookup.aav(1635195319), (object)StringLookup.aav(1635229709)));
+            var helperType = (ColorProfile)System.Convert.ToInt32(SettingsStore.GetValue(StringLookup.aav(1635195319), (object)StringLookup.aav(1635229709)));
             this.cardImageToolTip.ClearNote();
             for (int i = 0; i < this._layoutImageRectangles.Count; i++)
             {
@@ -748,7 +748,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     this.Cursor = Cursors.Hand;
                     // The setting is compared with the value also passed as its fallback. When
                     // they are equal, notes are not shown.
-                    if (!flag || System.Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635227579), (object)StringLookup.aav(1635227605))) == StringLookup.aav(1635227605))
+                    if (!flag || System.Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635227579), (object)StringLookup.aav(1635227605))) == StringLookup.aav(1635227605))
                     {
                         break;
                     }
@@ -981,7 +981,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                         }
                         catch (Exception exception)
                         {
-                            ErrorReporter.bih(StringLookup.aav(1635211857) + exception.Message);
+                            ErrorReporter.LogError(StringLookup.aav(1635211857) + exception.Message);
                         }
                         try
                         {
@@ -1155,9 +1155,9 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             this.tabControlMain.RightToLeftLayout = false;
             this.treeCategories.RightToLeftLayout = false;
         }
-        this.Text = Localizer.afp(StringLookup.aav(1635211792));
-        this.tabPageFolders.Text = Localizer.afp(StringLookup.aav(1635195558));
-        this.tabPageDecks.Text = Localizer.afp(StringLookup.aav(1635211845));
+        this.Text = Localizer.Translate(StringLookup.aav(1635211792));
+        this.tabPageFolders.Text = Localizer.Translate(StringLookup.aav(1635195558));
+        this.tabPageDecks.Text = Localizer.Translate(StringLookup.aav(1635211845));
         if (this.tabControlMain.SelectedTab == this.tabPageFolders)
         {
             this._currentTabText = this.tabPageFolders.Text;
@@ -1166,7 +1166,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         {
             this._currentTabText = this.tabPageDecks.Text;
         }
-        this.ctlTreeControlButtons.eqj(this._currentTabText, ToolbarControl.IconKind.COMPARE_CARDS_ICON);
+        this.ctlTreeControlButtons.SetTitle(this._currentTabText, ToolbarControl.IconKind.COMPARE_CARDS_ICON);
     }
 
     // Computes the thumbnail grid for the checked decks and draws it
@@ -1232,7 +1232,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             if (this.tabControlMain.SelectedIndex == 1)
             {
                 this._currentTabText = this.tabPageDecks.Text;
-                this.ctlTreeControlButtons.eqj(this._currentTabText, ToolbarControl.IconKind.DECKS_ICON);
+                this.ctlTreeControlButtons.SetTitle(this._currentTabText, ToolbarControl.IconKind.DECKS_ICON);
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 System.Windows.Forms.Application.DoEvents();
                 this.RebuildPreview();
@@ -1240,7 +1240,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             else
             {
                 this._currentTabText = this.tabPageFolders.Text;
-                this.ctlTreeControlButtons.eqj(this._currentTabText, ToolbarControl.IconKind.DECKS_ICON);
+                this.ctlTreeControlButtons.SetTitle(this._currentTabText, ToolbarControl.IconKind.DECKS_ICON);
                 System.Windows.Forms.Application.DoEvents();
             }
         }
@@ -1324,7 +1324,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             // "Maximize" command
             if (msg.WParam == (System.IntPtr)61488 || msg.WParam == (System.IntPtr)61490)
             {
-                if (System.Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635193734), (object)StringLookup.aav(1635227605))) == StringLookup.aav(1635227585))
+                if (System.Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635193734), (object)StringLookup.aav(1635227605))) == StringLookup.aav(1635227585))
                 {
                     System.Windows.Forms.Screen screen = System.Windows.Forms.Screen.FromControl(this);
                     this.SetBounds(screen.Bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height, System.Windows.Forms.BoundsSpecified.All);

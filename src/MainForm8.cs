@@ -166,9 +166,9 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		lwbTabPage.ImageIndex = 0;
 		personalTabPage.ImageIndex = 1;
 		tabControl.SelectedTab = lwbTabPage;
-		listSourceComboBox.Items.Add(Localizer.afp(StringLookup.aav(1635228144)));
-		listSourceComboBox.Items.Add(Localizer.afp(StringLookup.aav(1635228156)));
-		listSourceComboBox.Items.Add(Localizer.afp(StringLookup.aav(1635198297)));
+		listSourceComboBox.Items.Add(Localizer.Translate(StringLookup.aav(1635228144)));
+		listSourceComboBox.Items.Add(Localizer.Translate(StringLookup.aav(1635228156)));
+		listSourceComboBox.Items.Add(Localizer.Translate(StringLookup.aav(1635198297)));
 		listSourceComboBox.SelectedIndex = 0;
 		firstButton.Image = navigationImages.Images[StringLookup.aav(1635198286)];
 		lastButton.Image = navigationImages.Images[StringLookup.aav(1635198334)];
@@ -176,15 +176,15 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		previousButton.Image = navigationImages.Images[StringLookup.aav(1635198616)];
 		// The sync state is restored from settings. Assigning Checked raises CheckedChanged, which
 		// writes the same value back.
-		syncCheckBox.Checked = Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635198607), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585);
+		syncCheckBox.Checked = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635198607), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585);
 		// These handlers are attached after InitializeComponent, so the editors exist and the form
 		// is not yet visible.
-		lwbTextEditor.gjm().TextChanged += Editor_TextChanged;
-		lwbNotesEditor.gjm().TextChanged += Editor_TextChanged;
-		personalTextEditor.gjm().TextChanged += Editor_TextChanged;
-		personalNotesEditor.gjm().TextChanged += Editor_TextChanged;
-		universalTextEditor.gjm().TextChanged += Editor_TextChanged;
-		universalNotesEditor.gjm().TextChanged += Editor_TextChanged;
+		lwbTextEditor.GetTextBox().TextChanged += Editor_TextChanged;
+		lwbNotesEditor.GetTextBox().TextChanged += Editor_TextChanged;
+		personalTextEditor.GetTextBox().TextChanged += Editor_TextChanged;
+		personalNotesEditor.GetTextBox().TextChanged += Editor_TextChanged;
+		universalTextEditor.GetTextBox().TextChanged += Editor_TextChanged;
+		universalNotesEditor.GetTextBox().TextChanged += Editor_TextChanged;
 	}
 
 	protected override void Dispose(bool disposing)
@@ -786,9 +786,9 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 				tree.ShowDialog();
 				Application.DoEvents();
 				// An empty selection from the tree dialog cancels the load.
-				if (tree.fym() != string.Empty)
+				if (tree.GetSelectedPath() != string.Empty)
 				{
-					array = CardCatalog.GetDeckCardNames(tree.fym());
+					array = CardCatalog.GetDeckCardNames(tree.GetSelectedPath());
 				}
 				else
 				{
@@ -810,12 +810,12 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 				array = CardCatalog.GetTraditionalNames();
 			}
 			dialog = new PageListDialog(lwbStore, mainForm);
-			dialog.bjz(array);
+			dialog.SetNames(array);
 			if (dialog.ShowDialog() == DialogResult.OK)
 			{
 				// On OK the dialog's store replaces lwbStore, and the current card is redisplayed
 				// from it.
-				lwbStore = dialog.gaj();
+				lwbStore = dialog.GetStore();
 				ShowPage(currentPage);
 			}
 		}
@@ -900,7 +900,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 
 	private void SyncCheckBox_CheckedChanged(object sender, EventArgs e)
 	{
-		SettingsStore.gar(StringLookup.aav(1635198607), syncCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605));
+		SettingsStore.SetValue(StringLookup.aav(1635198607), syncCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605));
 	}
 
 	internal void ClearImages()
@@ -908,12 +908,12 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		try
 		{
 			isLoading = true;
-			lwbTextEditor.djd();
-			lwbNotesEditor.djd();
-			personalTextEditor.djd();
-			personalNotesEditor.djd();
-			universalTextEditor.djd();
-			universalNotesEditor.djd();
+			lwbTextEditor.Clear();
+			lwbNotesEditor.Clear();
+			personalTextEditor.Clear();
+			personalNotesEditor.Clear();
+			universalTextEditor.Clear();
+			universalNotesEditor.Clear();
 			lwbTextPicture.Image = null;
 			lwbNotesPicture.Image = null;
 			lwbTextPicture.Refresh();
@@ -964,7 +964,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			}
 			else
 			{
-				bool flag = Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635229300), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585);
+				bool flag = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635229300), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585);
 				// Corner masking runs only when the corner percentage is nonzero and the setting
 				// read above does not match the compared value. The radius is the width times that
 				// percentage / 100. For example, 300 px at 5 gives 15 px.
@@ -1161,7 +1161,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 				else if (XamlTextHelper.HasVisibleText(text2))
 				{
 					text = text2;
-					caption = caption + StringLookup.aav(1635250987) + Localizer.afp(StringLookup.aav(1635199611)) + StringLookup.aav(1635251024);
+					caption = caption + StringLookup.aav(1635250987) + Localizer.Translate(StringLookup.aav(1635199611)) + StringLookup.aav(1635251024);
 				}
 			}
 			else if (XamlTextHelper.HasVisibleText(text2))
@@ -1215,7 +1215,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.bih(StringLookup.aav(1635199883) + ex.Message);
+			ErrorReporter.LogError(StringLookup.aav(1635199883) + ex.Message);
 		}
 	}
 
@@ -1263,11 +1263,11 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			text2 = Localizer.afp(StringLookup.aav(1635199997));
+			text2 = Localizer.Translate(StringLookup.aav(1635199997));
 			text2 = text2.Replace(StringLookup.aav(1635226022), text);
 			AppHelper.ShowError(this, text2);
 			text2 = StringLookup.aav(1635199772) + ex.Message;
-			ErrorReporter.bih(text2);
+			ErrorReporter.LogError(text2);
 			// After the error is shown and reported, the owner is told to use
 			// ColorProfile.SuppressAll.
 			AppHelper.dbi.SetProfile(ColorProfile.SuppressAll);
@@ -1460,7 +1460,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.bih(StringLookup.aav(1635199818) + ex.Message);
+			ErrorReporter.LogError(StringLookup.aav(1635199818) + ex.Message);
 		}
 	}
 
@@ -1498,7 +1498,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.bih(StringLookup.aav(1635199853) + ex.Message);
+			ErrorReporter.LogError(StringLookup.aav(1635199853) + ex.Message);
 		}
 	}
 
@@ -1584,18 +1584,18 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			RightToLeft = RightToLeft.No;
 			tabControl.RightToLeftLayout = false;
 		}
-		lwbTabPage.Text = Localizer.afp(StringLookup.aav(1635253130));
-		personalTabPage.Text = Localizer.afp(StringLookup.aav(1635253173));
-		universalTabPage.Text = Localizer.afp(StringLookup.aav(1635228528));
-		lwbHeaderLabel.Text = Localizer.afp(StringLookup.aav(1635198684)) + StringLookup.aav(1635200177);
-		personalHeaderLabel.Text = Localizer.afp(StringLookup.aav(1635198873)) + StringLookup.aav(1635200171);
-		universalHeaderLabel.Text = Localizer.afp(StringLookup.aav(1635199129)) + StringLookup.aav(1635200197);
-		titleLabel.Text = Localizer.afp(StringLookup.aav(1635196186));
-		saveButton.Text = Localizer.afp(StringLookup.aav(1635241348));
-		singleLineCheckBox.Text = Localizer.afp(StringLookup.aav(1635200228));
-		syncCheckBox.Text = Localizer.afp(StringLookup.aav(1635200031));
-		listGroupBox.Text = Localizer.afp(StringLookup.aav(1635200061));
-		loadListButton.Text = Localizer.afp(StringLookup.aav(1635199520));
+		lwbTabPage.Text = Localizer.Translate(StringLookup.aav(1635253130));
+		personalTabPage.Text = Localizer.Translate(StringLookup.aav(1635253173));
+		universalTabPage.Text = Localizer.Translate(StringLookup.aav(1635228528));
+		lwbHeaderLabel.Text = Localizer.Translate(StringLookup.aav(1635198684)) + StringLookup.aav(1635200177);
+		personalHeaderLabel.Text = Localizer.Translate(StringLookup.aav(1635198873)) + StringLookup.aav(1635200171);
+		universalHeaderLabel.Text = Localizer.Translate(StringLookup.aav(1635199129)) + StringLookup.aav(1635200197);
+		titleLabel.Text = Localizer.Translate(StringLookup.aav(1635196186));
+		saveButton.Text = Localizer.Translate(StringLookup.aav(1635241348));
+		singleLineCheckBox.Text = Localizer.Translate(StringLookup.aav(1635200228));
+		syncCheckBox.Text = Localizer.Translate(StringLookup.aav(1635200031));
+		listGroupBox.Text = Localizer.Translate(StringLookup.aav(1635200061));
+		loadListButton.Text = Localizer.Translate(StringLookup.aav(1635199520));
 	}
 
 	private void SetEditorText(string content, ContentPane editor)
@@ -1613,7 +1613,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			text = StringLookup.aav(1635200086) + font.Name + StringLookup.aav(1635245418) + Convert.ToInt16(font.Size) + StringLookup.aav(1635223435) + text + StringLookup.aav(1635230200);
 		}
 		FlowDocument document = XamlTextHelper.ParseFlowDocument(text);
-		editor.djb(document);
+		editor.SetDocument(document);
 	}
 
 	private void UpdateNavigation()
@@ -1663,18 +1663,18 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 	{
 		if (!isLoading && Visible)
 		{
-			// Each editor is matched through its inner control returned by gjm(). That is the
+			// Each editor is matched through its inner control returned by GetTextBox(). That is the
 			// object the handler was attached to in the constructor. An unmatched sender marks all
 			// three collections dirty.
-			if (sender == lwbTextEditor.gjm() || sender == lwbNotesEditor.gjm())
+			if (sender == lwbTextEditor.GetTextBox() || sender == lwbNotesEditor.GetTextBox())
 			{
 				lwbDirty = true;
 			}
-			else if (sender == personalTextEditor.gjm() || sender == personalNotesEditor.gjm())
+			else if (sender == personalTextEditor.GetTextBox() || sender == personalNotesEditor.GetTextBox())
 			{
 				personalDirty = true;
 			}
-			else if (sender == universalTextEditor.gjm() || sender == universalNotesEditor.gjm())
+			else if (sender == universalTextEditor.GetTextBox() || sender == universalNotesEditor.GetTextBox())
 			{
 				universalDirty = true;
 			}
@@ -1693,20 +1693,20 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 	{
 		if (lwbDirty)
 		{
-			string translatedText = lwbTextEditor.gjl();
-			string translatedNotes = lwbNotesEditor.gjl();
+			string translatedText = lwbTextEditor.GetXaml();
+			string translatedNotes = lwbNotesEditor.GetXaml();
 			StoreLwbPage(currentPage, translatedText, translatedNotes);
 		}
 		if (personalDirty)
 		{
-			string translatedText2 = personalTextEditor.gjl();
-			string translatedNotes2 = personalNotesEditor.gjl();
+			string translatedText2 = personalTextEditor.GetXaml();
+			string translatedNotes2 = personalNotesEditor.GetXaml();
 			StorePersonalPage(currentPage, translatedText2, translatedNotes2);
 		}
 		if (universalDirty)
 		{
-			string translatedText3 = universalTextEditor.gjl();
-			string translatedNotes3 = universalNotesEditor.gjl();
+			string translatedText3 = universalTextEditor.GetXaml();
+			string translatedNotes3 = universalNotesEditor.GetXaml();
 			StoreUniversalPage(currentPage, translatedText3, translatedNotes3);
 		}
 		isDirty = false;
@@ -1747,12 +1747,12 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 				// The editors are cleared under isLoading so that clearing does not count as a
 				// user edit.
 				isLoading = true;
-				lwbTextEditor.djd();
-				lwbNotesEditor.djd();
-				personalTextEditor.djd();
-				personalNotesEditor.djd();
-				universalTextEditor.djd();
-				universalNotesEditor.djd();
+				lwbTextEditor.Clear();
+				lwbNotesEditor.Clear();
+				personalTextEditor.Clear();
+				personalNotesEditor.Clear();
+				universalTextEditor.Clear();
+				universalNotesEditor.Clear();
 			}
 			finally
 			{
@@ -1776,7 +1776,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		catch (Exception ex)
 		{
 			string text = StringLookup.aav(1635200423) + ex.Message;
-			ErrorReporter.big(this, text);
+			ErrorReporter.ShowError(this, text);
 		}
 	}
 

@@ -38,7 +38,7 @@ internal sealed class PageListDialog : RoundedBackgroundForm
 	/// The names to apply, in card order. One line per card of the deck: its number and the name it
 	/// gets; cards past the end of the list keep their titles.
 	/// </summary>
-	internal void bjz(string[] names)
+	internal void SetNames(string[] names)
 	{
 		this.names = names;
 		this.namesListBox.Items.Clear();
@@ -52,7 +52,7 @@ internal sealed class PageListDialog : RoundedBackgroundForm
 	/// <summary>
 	/// The store the titles were written to.
 	/// </summary>
-	internal DataStore gaj()
+	internal DataStore GetStore()
 	{
 		return this.store;
 	}

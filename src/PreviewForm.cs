@@ -12,15 +12,15 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
         this.mainForm = AppHelper.dbi;
         this.InitializeComponent();
         this.mainForm.GetSpreadForm().AddLanguageChanged(new System.EventHandler(this.MainForm_LanguageChanged));
-        this.mainForm.GetSettings().GetSettingsPanel().ebi(new System.EventHandler(this.MainForm_ContentChanged));
+        this.mainForm.GetSettings().GetSettingsPanel().AddPreviewChangedHandler(new System.EventHandler(this.MainForm_ContentChanged));
         this.mainForm.AddDecksChangedHandler(new System.EventHandler(this.MainForm_ContentChanged));
         this.explorer.SetDragState(ExplorerControl.DragState.Thumbnails);
         this.explorer.LoadItems();
         // The selection handler is attached after SetDragState and LoadItems run, so anything
         // those calls raise is not handled here.
-        this.explorer.cca(new System.EventHandler(this.Explorer_SelectionChanged));
+        this.explorer.SetSelectionChangedHandler(new System.EventHandler(this.Explorer_SelectionChanged));
         this.ApplyLocalization();
-        this.explorer.cce(new System.EventHandler(this.Explorer_ItemOpened));
+        this.explorer.SetItemOpenedHandler(new System.EventHandler(this.Explorer_ItemOpened));
     }
     
     protected override void Dispose(bool disposing) {
@@ -148,7 +148,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
     private void Explorer_SelectionChanged(object sender, System.EventArgs e) {
         try
         {
-            if ((this.explorer.gcx() == ExplorerControl.DragState.Thumbnails)) {
+            if ((this.explorer.GetDragState() == ExplorerControl.DragState.Thumbnails)) {
                 this.navigateScrollBar.Minimum = 0;
                 this.navigateScrollBar.SmallChange = 1;
                 // With LargeChange 1 the highest reachable Value equals Maximum; this overrides
@@ -156,7 +156,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
                 this.navigateScrollBar.LargeChange = 1;
                 // With no items Maximum becomes -1; WinForms lowers Minimum to match, Value ends
                 // at -1, and ShowPreview returns early for negatives.
-                this.navigateScrollBar.Maximum = (this.explorer.cca() - 1);
+                this.navigateScrollBar.Maximum = (this.explorer.GetSelectedCardCount() - 1);
                 this.navigateScrollBar.Value = System.Math.Min(this.navigateScrollBar.Value, this.navigateScrollBar.Maximum);
                 this.ShowPreview();
             }
@@ -174,7 +174,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
     private void Explorer_ItemOpened(object sender, System.EventArgs e) {
         // Drops the root plus one separator: root C:\D and path C:\D\x\y leave x\y. Nothing is
         // caught here, so a path shorter than the root throws to the caller.
-        string relativePath = this.explorer.gcl().Substring((AppHelper.GetDecksFolder().Length + 1));
+        string relativePath = this.explorer.GetSelectedFullPath().Substring((AppHelper.GetDecksFolder().Length + 1));
         this.mainForm.OpenDeck(relativePath);
     }
     
@@ -227,9 +227,9 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
             this.RightToLeft = System.Windows.Forms.RightToLeft.No;
         }
 
-        this.Text = Localizer.afp(StringLookup.aav(1635219883));
+        this.Text = Localizer.Translate(StringLookup.aav(1635219883));
         this.explorer.RefreshTexts();
-        this.toolbar.eqj(this.Text, App.ToolbarControl.IconKind.DECKS_ICON);
+        this.toolbar.SetTitle(this.Text, App.ToolbarControl.IconKind.DECKS_ICON);
     }
     
     private void ShowPreview() {
@@ -241,7 +241,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
 
             // The scrollbar value is the image index; a null image leaves the previous preview in
             // place.
-            System.Drawing.Image image = AppHelper.LoadCardImage(this.navigateScrollBar.Value, this.explorer.gcl(), false, true, false, 0, 0, false);
+            System.Drawing.Image image = AppHelper.LoadCardImage(this.navigateScrollBar.Value, this.explorer.GetSelectedFullPath(), false, true, false, 0, 0, false);
 
             if ((image == null)) {
                 return;
@@ -249,13 +249,13 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
 
             float angle = 0F;
             
-            // When gco() is true the image is converted against black and the angle stays 0;
+            // When IsSelectedDeckOnBlack() is true the image is converted against black and the angle stays 0;
             // rotation applies only otherwise.
-            if (this.explorer.gco()) {
+            if (this.explorer.IsSelectedDeckOnBlack()) {
                 image = AppHelper.FillBackground(new System.Drawing.Bitmap(image), System.Drawing.Color.Black);
             }
-            else if ((this.explorer.gcm() != 0F)) {
-                angle = this.explorer.gcm();
+            else if ((this.explorer.GetSelectedCornerRatio() != 0F)) {
+                angle = this.explorer.GetSelectedCornerRatio();
             }
             
             this.previewPicture.Image = AppHelper.ResizeImage(image, this.previewPicture.ClientRectangle, 0, angle);
@@ -277,7 +277,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
                         || (((int)(m.WParam)) 
                         == 61490))
             {
-                if ((System.Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635193734), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585)))
+                if ((System.Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635193734), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585)))
                 {
                     System.Windows.Forms.Screen screen = System.Windows.Forms.Screen.FromControl(this);
                     this.SetBounds(screen.Bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height, System.Windows.Forms.BoundsSpecified.All);

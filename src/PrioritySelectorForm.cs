@@ -266,10 +266,10 @@ internal sealed class PrioritySelectorForm : Form
 		{
 			base.RightToLeft = RightToLeft.No;
 		}
-		this.lwbText = Localizer.afp(StringLookup.aav(1635195626));
-		this.personalText = Localizer.afp(StringLookup.aav(1635195422));
-		this.universalText = Localizer.afp(StringLookup.aav(1635195447));
-		this.suppressAllText = Localizer.afp(StringLookup.aav(1635195437));
+		this.lwbText = Localizer.Translate(StringLookup.aav(1635195626));
+		this.personalText = Localizer.Translate(StringLookup.aav(1635195422));
+		this.universalText = Localizer.Translate(StringLookup.aav(1635195447));
+		this.suppressAllText = Localizer.Translate(StringLookup.aav(1635195437));
 	}
 
 	protected override void Dispose(bool disposing)

@@ -25,7 +25,7 @@ public sealed partial class RecordEditorDialog
 		this.changedHandler = (EventHandler)Delegate.Combine(this.changedHandler, handler);
 	}
 
-	internal void bqg(EventHandler handler)
+	internal void RemoveChangedHandler(EventHandler handler)
 	{
 		this.changedHandler = (EventHandler)Delegate.Remove(this.changedHandler, handler);
 	}
@@ -34,12 +34,12 @@ public sealed partial class RecordEditorDialog
 	/// Marks the local deck folder as shared: the marker file that deleting the shared deck
 	/// (ItemBrowserForm) removes again, holding the service's reply to the upload.
 	/// </summary>
-	internal void gbl()
+	internal void WriteSharedMarker()
 	{
 		File.WriteAllText(this.filePath + Path.DirectorySeparatorChar.ToString() + StringLookup.aav(1635158664), this.uploadReply);
 	}
 
-	private void bqp(object sender, EventArgs e)
+	private void OnLanguageChanged(object sender, EventArgs e)
 	{
 		this.ApplyLanguage();
 	}
@@ -194,8 +194,8 @@ public sealed partial class RecordEditorDialog
 			}
 			if (!this.IsDisposed)
 			{
-				this.gbl();
-				AppHelper.ShowInfo(this, Localizer.afp(StringLookup.aav(1635200522)));
+				this.WriteSharedMarker();
+				AppHelper.ShowInfo(this, Localizer.Translate(StringLookup.aav(1635200522)));
 				this.Close();
 			}
 		}
@@ -233,16 +233,16 @@ public sealed partial class RecordEditorDialog
 		{
 			this.RightToLeft = RightToLeft.No;
 		}
-		this.Text = Localizer.afp(StringLookup.aav(1635159420));
-		this.button1.Text = Localizer.afp(StringLookup.aav(1635159420));
-		this.groupBox1.Text = Localizer.afp(StringLookup.aav(1635192972));
+		this.Text = Localizer.Translate(StringLookup.aav(1635159420));
+		this.button1.Text = Localizer.Translate(StringLookup.aav(1635159420));
+		this.groupBox1.Text = Localizer.Translate(StringLookup.aav(1635192972));
 		int selected = this.comboBox1.SelectedIndex;
 		this.comboBox1.Items.Clear();
-		this.comboBox1.Items.Add(Localizer.afp(StringLookup.aav(1635228144)));
+		this.comboBox1.Items.Add(Localizer.Translate(StringLookup.aav(1635228144)));
 		this.comboBox1.SelectedIndex = selected;
 	}
 
-	private void bqm()
+	private void InitializeComponent()
 	{
 		this.components = new Container();
 		this.fileNameTextBox = new TextBox();

@@ -83,21 +83,21 @@ public sealed partial class RecordEditorDialog : RoundedBackgroundForm
 	public RecordEditorDialog()
 	{
 		// This constructor leaves the path and key empty, index 0 and flag false, and skips the
-		// bqp registration.
-		this.bqm();
+		// OnLanguageChanged registration.
+		this.InitializeComponent();
 	}
 
 	public RecordEditorDialog(string path, string key = "", int index = 0, bool flag = false)
 	{
-		this.bqm();
+		this.InitializeComponent();
 		this.recordKey = key;
 		this.recordIndex = index;
 		this.recordFlag = flag;
 		this.filePath = path;
 		this.fileNameTextBox.Text = Path.GetFileName(this.filePath);
-		// bqp is registered here on every path-based construction. Dispose later calls bqf(null)
-		// only when disposing is true.
-		AppHelper.dbi.GetSpreadForm().AddLanguageChanged(this.bqp);
+		// OnLanguageChanged is registered here on every path-based construction. Dispose later calls
+		// AddClosedHandler(null) only when disposing is true.
+		AppHelper.dbi.GetSpreadForm().AddLanguageChanged(this.OnLanguageChanged);
 	}
 
 	protected override void Dispose(bool disposing)

@@ -111,18 +111,18 @@ public sealed class ResultsForm : RoundedBackgroundForm
 		{
 			TreeForm treeForm = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.SelectFolder);
 			treeForm.ShowDialog();
-			if (treeForm.DialogResult != DialogResult.OK || treeForm.fym() == string.Empty)
+			if (treeForm.DialogResult != DialogResult.OK || treeForm.GetSelectedPath() == string.Empty)
 			{
 				return;
 			}
 			string basePath = AppHelper.GetDecksFolder();
 			char separator = Path.DirectorySeparatorChar;
-			string text = basePath + separator + treeForm.fym();
+			string text = basePath + separator + treeForm.GetSelectedPath();
 			string text2 = string.Empty;
 			string destFileName = text + Path.DirectorySeparatorChar + StringLookup.aav(1635226753);
 			if (File.Exists(destFileName))
 			{
-				text2 = Localizer.afp(StringLookup.aav(1635209864));
+				text2 = Localizer.Translate(StringLookup.aav(1635209864));
 				text2 = text2.Replace(StringLookup.aav(1635226022), text);
 				DialogResult dialogResult = MessageDialog.Show(this, text2, AppHelper.GetAppTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				Application.DoEvents();
@@ -146,7 +146,7 @@ public sealed class ResultsForm : RoundedBackgroundForm
 			while (num < AppHelper.dbi.GetSpreadForm().OwnedForms.Length)
 			{
 				MainForm ownedForm = AppHelper.dbi.GetSpreadForm().OwnedForms[num] as MainForm;
-				if (ownedForm != null && ownedForm.GetDeckFolderName() == treeForm.fym())
+				if (ownedForm != null && ownedForm.GetDeckFolderName() == treeForm.GetSelectedPath())
 				{
 					targetForm = ownedForm;
 					break;
@@ -191,9 +191,9 @@ public sealed class ResultsForm : RoundedBackgroundForm
 		{
 			this.RightToLeft = RightToLeft.No;
 		}
-		this.saveButton.Text = Localizer.afp(StringLookup.aav(1635209966));
-		this.headingText = Localizer.afp(StringLookup.aav(1635209753));
-		this.savedMessage = Localizer.afp(StringLookup.aav(1635209732));
+		this.saveButton.Text = Localizer.Translate(StringLookup.aav(1635209966));
+		this.headingText = Localizer.Translate(StringLookup.aav(1635209753));
+		this.savedMessage = Localizer.Translate(StringLookup.aav(1635209732));
 		this.noteHeading = StringLookup.aav(1635199611);
 	}
 

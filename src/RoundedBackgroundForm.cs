@@ -92,7 +92,7 @@ public class RoundedBackgroundForm : Form
    return;
   }
   background = new Bitmap(ClientSize.Width, ClientSize.Height);
-  Color borderColor = Color.FromArgb(AppHelper.ToInt(SettingsStore.bkb(StringLookup.aav(1635225788), Color.DarkSlateGray.ToArgb().ToString())));
+  Color borderColor = Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.aav(1635225788), Color.DarkSlateGray.ToArgb().ToString())));
   using (Graphics graphics = Graphics.FromImage(background))
   {
    graphics.Clear(Color.Transparent);

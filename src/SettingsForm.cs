@@ -37,19 +37,19 @@ public sealed class SettingsForm : RoundedBackgroundForm
 		try
 		{
 			this.loading = true;
-			bool switchOn = Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635169103), StringLookup.aav(1635227585))) == StringLookup.aav(1635227585);
+			bool switchOn = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635169103), StringLookup.aav(1635227585))) == StringLookup.aav(1635227585);
 			this.switchCheckBox.Text = switchOn ? this.checkedText : this.uncheckedText;
 			this.switchCheckBox.Checked = switchOn;
-			this.secondOptionCheckBox.Checked = Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635169396), StringLookup.aav(1635227585))) == StringLookup.aav(1635227585);
-			this.subOptionCheckBox.Checked = Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635240673), StringLookup.aav(1635227585))) == StringLookup.aav(1635227585);
-			this.mainOptionCheckBox.Checked = (string)SettingsStore.bkb(StringLookup.aav(1635159813), StringLookup.aav(1635227585)) == StringLookup.aav(1635227585);
-			this.lastOptionCheckBox.Checked = Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635216875), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585);
+			this.secondOptionCheckBox.Checked = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635169396), StringLookup.aav(1635227585))) == StringLookup.aav(1635227585);
+			this.subOptionCheckBox.Checked = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635240673), StringLookup.aav(1635227585))) == StringLookup.aav(1635227585);
+			this.mainOptionCheckBox.Checked = (string)SettingsStore.GetValue(StringLookup.aav(1635159813), StringLookup.aav(1635227585)) == StringLookup.aav(1635227585);
+			this.lastOptionCheckBox.Checked = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635216875), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585);
 		}
 		finally
 		{
 			this.loading = false;
 		}
-		this.countUpDown.Value = Convert.ToInt32(SettingsStore.bkb(StringLookup.aav(1635169271), StringLookup.aav(1635169258)));
+		this.countUpDown.Value = Convert.ToInt32(SettingsStore.GetValue(StringLookup.aav(1635169271), StringLookup.aav(1635169258)));
 	}
 
 	internal void AddSettingsChanged(EventHandler handler)
@@ -80,17 +80,17 @@ public sealed class SettingsForm : RoundedBackgroundForm
 
 	private void secondOptionCheckBox_Click(object sender, EventArgs e)
 	{
-		SettingsStore.gar(StringLookup.aav(1635169396), (this.secondOptionCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
+		SettingsStore.SetValue(StringLookup.aav(1635169396), (this.secondOptionCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
 	}
 
 	private void lastOptionCheckBox_CheckedChanged(object sender, EventArgs e)
 	{
-		SettingsStore.gar(StringLookup.aav(1635216875), (this.lastOptionCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
+		SettingsStore.SetValue(StringLookup.aav(1635216875), (this.lastOptionCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
 	}
 
 	private void subOptionCheckBox_CheckedChanged(object sender, EventArgs e)
 	{
-		SettingsStore.gar(StringLookup.aav(1635240673), (this.subOptionCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
+		SettingsStore.SetValue(StringLookup.aav(1635240673), (this.subOptionCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
 	}
 
 	private void switchCheckBox_Click(object sender, EventArgs e)
@@ -103,7 +103,7 @@ public sealed class SettingsForm : RoundedBackgroundForm
 		{
 			this.switchCheckBox.Text = this.uncheckedText;
 		}
-		SettingsStore.gar(StringLookup.aav(1635169103), (this.switchCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
+		SettingsStore.SetValue(StringLookup.aav(1635169103), (this.switchCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
 		if (this.settingsChanged != null)
 		{
 			this.settingsChanged(this, new EventArgs());
@@ -114,7 +114,7 @@ public sealed class SettingsForm : RoundedBackgroundForm
 	{
 		if (!this.loading)
 		{
-			SettingsStore.gar(StringLookup.aav(1635159813), (this.mainOptionCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
+			SettingsStore.SetValue(StringLookup.aav(1635159813), (this.mainOptionCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
 			if (!this.mainOptionCheckBox.Checked)
 			{
 				this.subOptionCheckBox.Checked = false;
@@ -125,7 +125,7 @@ public sealed class SettingsForm : RoundedBackgroundForm
 
 	private void countUpDown_ValueChanged(object sender, EventArgs e)
 	{
-		SettingsStore.gar(StringLookup.aav(1635169271), Convert.ToString(this.countUpDown.Value));
+		SettingsStore.SetValue(StringLookup.aav(1635169271), Convert.ToString(this.countUpDown.Value));
 		this.itemOpener.bhi((int)this.countUpDown.Value);
 	}
 
@@ -149,15 +149,15 @@ public sealed class SettingsForm : RoundedBackgroundForm
 		{
 			this.RightToLeft = RightToLeft.No;
 		}
-		this.checkedText = Localizer.afp(StringLookup.aav(1635169975));
-		this.uncheckedText = Localizer.afp(StringLookup.aav(1635169962));
-		this.secondOptionCheckBox.Text = Localizer.afp(StringLookup.aav(1635170826));
-		this.subOptionCheckBox.Text = Localizer.afp(StringLookup.aav(1635241890));
-		this.mainOptionCheckBox.Text = Localizer.afp(StringLookup.aav(1635170879));
-		this.Text = Localizer.afp(StringLookup.aav(1635240496));
-		this.lastOptionCheckBox.Text = Localizer.afp(StringLookup.aav(1635170861));
-		this.optionsGroupBox.Text = Localizer.afp(StringLookup.aav(1635170894));
-		this.countLabel.Text = Localizer.afp(StringLookup.aav(1635170914));
+		this.checkedText = Localizer.Translate(StringLookup.aav(1635169975));
+		this.uncheckedText = Localizer.Translate(StringLookup.aav(1635169962));
+		this.secondOptionCheckBox.Text = Localizer.Translate(StringLookup.aav(1635170826));
+		this.subOptionCheckBox.Text = Localizer.Translate(StringLookup.aav(1635241890));
+		this.mainOptionCheckBox.Text = Localizer.Translate(StringLookup.aav(1635170879));
+		this.Text = Localizer.Translate(StringLookup.aav(1635240496));
+		this.lastOptionCheckBox.Text = Localizer.Translate(StringLookup.aav(1635170861));
+		this.optionsGroupBox.Text = Localizer.Translate(StringLookup.aav(1635170894));
+		this.countLabel.Text = Localizer.Translate(StringLookup.aav(1635170914));
 	}
 
 	protected override void Dispose(bool disposing)

@@ -34,11 +34,6 @@ internal static class SettingsStore
 		return Convert.ToString(GetValue(key, string.Empty), CultureInfo.InvariantCulture);
 	}
 
-	internal static object bkb(string key, object def)
-	{
-		return GetValue(key, def);
-	}
-
 	internal static object Read(string key, object def)
 	{
 		return GetValue(key, def);
@@ -59,11 +54,6 @@ internal static class SettingsStore
 		{
 			Save();
 		}
-	}
-
-	internal static void gar(string key, object value)
-	{
-		SetValue(key, value);
 	}
 
 	internal static void Write(string key, object value)

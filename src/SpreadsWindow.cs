@@ -20,7 +20,7 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
    mainForm = AppHelper.dbi;
 
 	  mainForm.GetSpreadForm().AddLanguageChanged(new EventHandler(OnLanguageChanged));
-   mainForm.GetSettings().GetSettingsPanel().ebk(new EventHandler(OnDataChanged));
+   mainForm.GetSettings().GetSettingsPanel().AddOptionsChangedHandler(new EventHandler(OnDataChanged));
    mainForm.AddDecksChangedHandler(new EventHandler(OnDataChanged));
 
 	  InitializeComponent();
@@ -110,7 +110,7 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
  private void OnFormKeyDown(object sender, KeyEventArgs e)
  {
   // Keys the explorer claims here are not passed on to the shared key handler.
-  if (ExplorerControl.cca(e)) { return; }
+  if (ExplorerControl.IsListKey(e)) { return; }
 	 AppHelper.HandleKeyDown(mainForm, this, e);
  }
 
@@ -146,8 +146,8 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
 		  RightToLeft = RightToLeft.No;
 	 }
   // Text is set before the toolbar call because the toolbar takes it as its title.
-  Text = Localizer.afp("frmDESIGN_SUBSET");
-  toolbar.eqj(Text, ToolbarControl.IconKind.SPREADS_ICON);
+  Text = Localizer.Translate("frmDESIGN_SUBSET");
+  toolbar.SetTitle(Text, ToolbarControl.IconKind.SPREADS_ICON);
   explorer.RefreshTexts();
  }
  
@@ -163,7 +163,7 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
 			  // When the setting is "FALSE", the window is stretched to the whole screen's bounds,
 			  // including the taskbar area, and stays a normal window. The early return stops the
 			  // base handler from also maximizing it.
-			  if (global::System.Convert.ToString(SettingsStore.bkb("WINDOWS",@"MAXIMIZED")) == @"FALSE")
+			  if (global::System.Convert.ToString(SettingsStore.GetValue("WINDOWS",@"MAXIMIZED")) == @"FALSE")
 			  {
 				  global::System.Windows.Forms.Screen objScreen = global::System.Windows.Forms.Screen.FromControl(this);
 

@@ -18,7 +18,7 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 			mainForm = AppHelper.dbi;
 			
 			mainForm.GetSpreadForm().AddLanguageChanged(new EventHandler(OnLanguageChanged));
-			mainForm.GetSettings().GetSettingsPanel().ebq(new EventHandler(OnDataChanged));
+			mainForm.GetSettings().GetSettingsPanel().AddBackFolderChangedHandler(new EventHandler(OnDataChanged));
 			mainForm.AddDecksChangedHandler(new EventHandler(OnDataChanged));
 			
 			InitializeComponent();
@@ -67,8 +67,8 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 		private void ApplyLanguage()
 		{
    if(Program.IsRightToLeftCulture()) {RightToLeft = RightToLeft.Yes;} else {RightToLeft = RightToLeft.No;}
-			Text = Localizer.afp("FORM_SUBSET_HANDLER");
-			toolbar.eqj(Text,ToolbarControl.IconKind.SUBSET_ICON);
+			Text = Localizer.Translate("FORM_SUBSET_HANDLER");
+			toolbar.SetTitle(Text,ToolbarControl.IconKind.SUBSET_ICON);
 			explorer.RefreshTexts();
 		}
 			
@@ -84,7 +84,7 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 				{
 					// When the setting is "FALSE", the window is resized to cover the full screen
 					// bounds, including the taskbar area. Returning early stops the real maximize.
-					if (global::System.Convert.ToString(SettingsStore.bkb("WINDOWS",@"MAXIMIZED")) == @"FALSE")
+					if (global::System.Convert.ToString(SettingsStore.GetValue("WINDOWS",@"MAXIMIZED")) == @"FALSE")
 					{
 						global::System.Windows.Forms.Screen objScreen = global::System.Windows.Forms.Screen.FromControl(this);
 

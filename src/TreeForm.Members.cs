@@ -31,11 +31,6 @@ partial class TreeForm
 		return this.selectedPath;
 	}
 
-	internal string fym()
-	{
-		return this.GetSelectedPath();
-	}
-
 	internal string GetSelection()
 	{
 		return this.GetSelectedPath();

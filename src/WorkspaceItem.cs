@@ -33,7 +33,7 @@ public sealed class WorkspaceItem
 		if (this.folderPath == AppHelper.GetDefaultDeckFolder())
 		{
 			this.itemSize = 32767;
-			this.displayName = Localizer.afp(StringLookup.aav(1635226942));
+			this.displayName = Localizer.Translate(StringLookup.aav(1635226942));
 		}
 		else
 		{
@@ -51,7 +51,7 @@ public sealed class WorkspaceItem
 		{
 			if (this.folderPath == AppHelper.GetDefaultDeckFolder())
 			{
-				return Localizer.afp(StringLookup.aav(1635226942));
+				return Localizer.Translate(StringLookup.aav(1635226942));
 			}
 			return this.displayName;
 		}

@@ -44,7 +44,7 @@ internal sealed class ep
 
 	// The declarations of every rule that applies to an element of this name inside the given ancestors
 	// (outermost first), joined in sheet order so later ones win; null when no rule applies.
-	internal string avd(string elementName, List<XmlElement> sourceContext)
+	internal string GetDeclarations(string elementName, List<XmlElement> sourceContext)
 	{
 		StringBuilder found = null;
 		foreach (KeyValuePair<string, string> rule in this.rules)

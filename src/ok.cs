@@ -8,7 +8,7 @@ internal static class ok
 {
 	// The value of the element's attribute of that name (compared without case, as HTML names are), or null
 	// when the element has no such attribute.
-	internal static string cxz(XmlElement element, string attributeName)
+	internal static string GetAttribute(XmlElement element, string attributeName)
 	{
 		foreach (XmlAttribute attribute in element.Attributes)
 		{
@@ -21,7 +21,7 @@ internal static class ok
 	}
 
 	// The value without one pair of surrounding quotes (" or ').
-	internal static string cxz(string value)
+	internal static string Unquote(string value)
 	{
 		if (value.Length >= 2 && (value[0] == '"' || value[0] == '\'') && value[value.Length - 1] == value[0])
 		{

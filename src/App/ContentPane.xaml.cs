@@ -34,11 +34,6 @@ namespace App
             this.EditorBox.Document = document;
         }
 
-        internal void djb(FlowDocument document)
-        {
-            this.SetDocument(document);
-        }
-
         internal FlowDocument GetDocument()
         {
             return this.EditorBox.Document;
@@ -50,11 +45,6 @@ namespace App
         internal string GetXaml()
         {
             return XamlConverter.FlowDocumentToXaml(this.EditorBox.Document);
-        }
-
-        internal string gjl()
-        {
-            return this.GetXaml();
         }
 
         /// <summary>
@@ -85,19 +75,10 @@ namespace App
             this.EditorBox.Document.Blocks.Clear();
         }
 
-        internal void djd()
-        {
-            this.Clear();
-        }
-
         internal RichTextBox GetTextBox()
         {
             return this.EditorBox;
         }
 
-        internal RichTextBox gjm()
-        {
-            return this.GetTextBox();
-        }
     }
 }

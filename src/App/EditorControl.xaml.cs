@@ -27,7 +27,7 @@ namespace App
 		/// Each text of the report becomes one section, as the notes layout's preview adds its texts;
 		/// the report is written at once to the export's file.
 		/// </summary>
-		internal void dpc(FileRecord record, MainForm[] items)
+		internal void ShowReport(FileRecord record, MainForm[] items)
 		{
 			FlowDocument document = new FlowDocument();
 			foreach (string text in NotesLayout.BuildReport(record, items))
@@ -44,7 +44,7 @@ namespace App
 			this.Save();
 		}
 
-		internal void dpc(string path)
+		internal void LoadReport(string path)
 		{
 			TextRange range = new TextRange(this.ReportBox.Document.ContentStart, this.ReportBox.Document.ContentEnd);
 			using (FileStream stream = File.OpenRead(path))
@@ -70,7 +70,7 @@ namespace App
 		/// An edited report asks as the other editors do: Yes writes it, No closes without, and
 		/// Cancel keeps the window open.
 		/// </summary>
-		internal System.Windows.Forms.DialogResult gko()
+		internal System.Windows.Forms.DialogResult ConfirmClose()
 		{
 			if (!this.modified)
 			{

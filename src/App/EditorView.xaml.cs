@@ -163,7 +163,7 @@ namespace App
         /// Left and Up make the previous card current, Right and Down the next one; Enter changes
         /// nothing.
         /// </summary>
-        internal void dhj(DeckStyle.NavigationDirection direction)
+        internal void Navigate(DeckStyle.NavigationDirection direction)
         {
             if (direction == DeckStyle.NavigationDirection.Left || direction == DeckStyle.NavigationDirection.Up)
             {

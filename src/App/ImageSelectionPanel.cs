@@ -46,7 +46,7 @@ namespace App
             {
                 // The setting holds an ARGB integer as text and defaults to DarkSlateGray. Any
                 // failure is ignored and the border keeps its XAML colour.
-                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.bkb(StringLookup.aav(1635225788), (object)System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.aav(1635225788), (object)System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
                 this.PreviewBorder.BorderBrush = (Brush)new SolidColorBrush(color);
             }
             catch
@@ -61,10 +61,10 @@ namespace App
                 System.Windows.Input.Mouse.OverrideCursor = Cursors.Wait;
                 TreeForm treeForm = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.Decks);
                 treeForm.ShowDialog();
-                if (treeForm.fym() != string.Empty)
+                if (treeForm.GetSelectedPath() != string.Empty)
                 {
                     bool flag = this.PathText.Foreground == System.Windows.Media.Brushes.Red;
-                    string str1 = treeForm.fym();
+                    string str1 = treeForm.GetSelectedPath();
                     this.PathText.Tag = (object)str1;
                     this.PathText.Text = str1;
                     this.PathText.Foreground = (Brush)new SolidColorBrush(WpfInteropHelper.ToDrawingColor(System.Drawing.SystemColors.ControlText));
@@ -117,7 +117,7 @@ namespace App
                 // With unsaved changes, anything but Yes keeps the panel open and the flag set.
                 if (this._CurrentFileIsChanged)
                 {
-                    string c = Localizer.afp(StringLookup.aav(1635192896));
+                    string c = Localizer.Translate(StringLookup.aav(1635192896));
                     if (AppHelper.AskYesNo(this.GetHostForm(), c) != Forms.DialogResult.Yes)
                         return;
                     this._CurrentFileIsChanged = false;
@@ -152,7 +152,7 @@ namespace App
             }
             if (!flag)
             {
-                c = Localizer.afp(StringLookup.aav(1635192953));
+                c = Localizer.Translate(StringLookup.aav(1635192953));
                 AppHelper.ShowError(this.GetHostForm(), c);
                 return;
             }
@@ -163,7 +163,7 @@ namespace App
             {
                 if (this.InitNewStackFile())
                 {
-                    c = Localizer.afp(StringLookup.aav(1635193234));
+                    c = Localizer.Translate(StringLookup.aav(1635193234));
                     if (AppHelper.AskYesNo(this.GetHostForm(), c) == Forms.DialogResult.Yes)
                     {
                         this.Event_ClearAllItems();
@@ -179,7 +179,7 @@ namespace App
                 deckLoader.Load(this._CurrentFile);
                 if (this.SaveCurrentFile(deckLoader))
                 {
-                    c = Localizer.afp(StringLookup.aav(1635193265));
+                    c = Localizer.Translate(StringLookup.aav(1635193265));
                     AppHelper.ShowInfo(this.GetHostForm(), c);
                     this.GetHostForm().DialogResult = Forms.DialogResult.OK;
                     this.GetHostForm().Close();
@@ -411,7 +411,7 @@ namespace App
             // Zero ticks is refused with a message and nothing is written.
             if (num1 == 0)
             {
-                c = Localizer.afp(StringLookup.aav(1635192953));
+                c = Localizer.Translate(StringLookup.aav(1635192953));
                 AppHelper.ShowError(this.GetHostForm(), c);
                 return false;
             }
@@ -473,9 +473,9 @@ namespace App
                 this._EventsOn = true;
                 // The first three entries are localised labels, and the fourth is the deck name
                 // from fxx(). RefreshLabels relies on this layout.
-                this.SourceCombo.Items.Add((object)Localizer.afp(StringLookup.aav(1635228144)));
-                this.SourceCombo.Items.Add((object)Localizer.afp(StringLookup.aav(1635228156)));
-                this.SourceCombo.Items.Add((object)Localizer.afp(StringLookup.aav(1635193257)));
+                this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.aav(1635228144)));
+                this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.aav(1635228156)));
+                this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.aav(1635193257)));
                 this.SourceCombo.Items.Add((object)MyListOfPics.GetDeckFolderName());
                 this.SourceCombo.SelectedIndex = 0;
                 // An empty FileName opens a new stack on the current deck. A name that does not
@@ -503,7 +503,7 @@ namespace App
             }
             catch (Exception ex)
             {
-                ErrorReporter.big(this.GetHostForm(), ex.Message);
+                ErrorReporter.ShowError(this.GetHostForm(), ex.Message);
             }
             finally
             {
@@ -704,7 +704,7 @@ namespace App
                 this._EventsOn = true;
                 this.RangeCombo.Items.Clear();
                 foreach (string key in keys)
-                    this.RangeCombo.Items.Add((object)Localizer.afp(key));
+                    this.RangeCombo.Items.Add((object)Localizer.Translate(key));
                 this.RangeCombo.SelectedIndex = -1;
             }
             finally
@@ -739,7 +739,7 @@ namespace App
             }
             // A matching setting turns rounding off even when the deck folder's file gives a
             // percent.
-            bool skipRounding = Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635229300), (object)StringLookup.aav(1635227605))) == StringLookup.aav(1635227585);
+            bool skipRounding = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635229300), (object)StringLookup.aav(1635227605))) == StringLookup.aav(1635227585);
             if (cornerPercent != 0f && !skipRounding)
             {
                 using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(img))
@@ -769,7 +769,7 @@ namespace App
             // The host is made visible so the question has a visible owner.
             if (!this.GetHostForm().Visible)
                 this.GetHostForm().Visible = true;
-            string text = Localizer.afp(StringLookup.aav(1635193208));
+            string text = Localizer.Translate(StringLookup.aav(1635193208));
             text = text.Replace(StringLookup.aav(1635226022), this._CurrentFile);
             text = text.Replace(StringLookup.aav(1635193193), StringLookup.aav(1635225698));
             Forms.DialogResult dialogResult = MessageDialog.Show((Forms.IWin32Window)this.GetHostForm(), text, AppHelper.GetAppTitle(), Forms.MessageBoxButtons.YesNoCancel, Forms.MessageBoxIcon.Question);
@@ -786,7 +786,7 @@ namespace App
                     catch (Exception ex)
                     {
                         string message = StringLookup.aav(1635193494) + ex.Message;
-                        ErrorReporter.big(this.GetHostForm(), message);
+                        ErrorReporter.ShowError(this.GetHostForm(), message);
                         flag = false;
                     }
                     break;
@@ -813,9 +813,9 @@ namespace App
                 // drop them.
                 if (this.SourceCombo.Items.Count > 2)
                 {
-                    this.SourceCombo.Items[0] = (object)Localizer.afp(StringLookup.aav(1635228144));
-                    this.SourceCombo.Items[1] = (object)Localizer.afp(StringLookup.aav(1635228156));
-                    this.SourceCombo.Items[2] = (object)Localizer.afp(StringLookup.aav(1635193257));
+                    this.SourceCombo.Items[0] = (object)Localizer.Translate(StringLookup.aav(1635228144));
+                    this.SourceCombo.Items[1] = (object)Localizer.Translate(StringLookup.aav(1635228156));
+                    this.SourceCombo.Items[2] = (object)Localizer.Translate(StringLookup.aav(1635193257));
                 }
                 this.SourceCombo.SelectedIndex = selectedIndex1;
                 this.FillItemList();
@@ -830,12 +830,12 @@ namespace App
 
         private void Event_LocalisePage()
         {
-            this.OkButton.Content = (object)Localizer.afp(StringLookup.aav(1635221895));
-            this.SaveButton.Content = (object)Localizer.afp(StringLookup.aav(1635249893));
-            this.CancelButton.Content = (object)Localizer.afp(StringLookup.aav(1635227000));
-            this.SourceLabel.Text = Localizer.afp(StringLookup.aav(1635193522));
-            this.TitleText.Text = Localizer.afp(StringLookup.aav(1635226516));
-            this.HintText.Text = Localizer.afp(StringLookup.aav(1635193505));
+            this.OkButton.Content = (object)Localizer.Translate(StringLookup.aav(1635221895));
+            this.SaveButton.Content = (object)Localizer.Translate(StringLookup.aav(1635249893));
+            this.CancelButton.Content = (object)Localizer.Translate(StringLookup.aav(1635227000));
+            this.SourceLabel.Text = Localizer.Translate(StringLookup.aav(1635193522));
+            this.TitleText.Text = Localizer.Translate(StringLookup.aav(1635226516));
+            this.HintText.Text = Localizer.Translate(StringLookup.aav(1635193505));
         }
 
         private void Event_OpenPageInit(ImageSelectionPanel.SourceState page)

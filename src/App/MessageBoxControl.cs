@@ -67,7 +67,7 @@ public sealed partial class MessageBoxControl : UserControl
         // Any failure reading or converting the setting leaves the border brush as it was.
         try
         {
-            global::System.Windows.Media.Color borderColor = WpfInteropHelper.ToDrawingColor(global::System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.bkb(StringLookup.aav(1635225788), global::System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+            global::System.Windows.Media.Color borderColor = WpfInteropHelper.ToDrawingColor(global::System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.aav(1635225788), global::System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
             frameBorder.BorderBrush = new SolidColorBrush(borderColor);
         }
         catch
@@ -187,10 +187,10 @@ public sealed partial class MessageBoxControl : UserControl
 
     private void LoadButtonTexts()
     {
-        yesText = Localizer.afp(StringLookup.aav(1635246024));
-        noText = Localizer.afp(StringLookup.aav(1635246069));
-        okText = Localizer.afp(StringLookup.aav(1635226995));
-        cancelText = Localizer.afp(StringLookup.aav(1635227000));
+        yesText = Localizer.Translate(StringLookup.aav(1635246024));
+        noText = Localizer.Translate(StringLookup.aav(1635246069));
+        okText = Localizer.Translate(StringLookup.aav(1635226995));
+        cancelText = Localizer.Translate(StringLookup.aav(1635227000));
         // A localized text containing this marker is replaced by a fixed string.
         if (yesText.IndexOf(StringLookup.aav(1635246050)) != -1)
         {
@@ -235,7 +235,7 @@ public sealed partial class MessageBoxControl : UserControl
             button2.Content = noText;
             break;
         case MessageBoxButtons.RetryCancel:
-            button1.Content = Localizer.afp(StringLookup.aav(1635245850));
+            button1.Content = Localizer.Translate(StringLookup.aav(1635245850));
             button2.Content = cancelText;
             button3.Visibility = Visibility.Collapsed;
             break;

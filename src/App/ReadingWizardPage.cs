@@ -44,7 +44,7 @@ namespace App
 				// The colour setting is stored as an ARGB integer in text form, and DarkSlateGray
 				// is the value used when nothing is stored.
 				string defaultColor = System.Drawing.Color.DarkSlateGray.ToArgb().ToString();
-				Color borderColor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.bkb(StringLookup.aav(1635225788), defaultColor))));
+				Color borderColor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.aav(1635225788), defaultColor))));
 				FrameBorder.BorderBrush = new SolidColorBrush(borderColor);
 			}
 			catch
@@ -59,7 +59,7 @@ namespace App
 				Mouse.OverrideCursor = Cursors.Wait;
 				TreeForm dialog = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.Decks);
 				dialog.ShowDialog();
-				string selected = dialog.fym();
+				string selected = dialog.GetSelectedPath();
 				if (selected != string.Empty)
 				{
 					SelectedNameText.Text = selected;
@@ -86,9 +86,9 @@ namespace App
 				Mouse.OverrideCursor = Cursors.Wait;
 				TreeForm dialog = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.DeckFiles);
 				dialog.ShowDialog();
-				if (dialog.fym() != string.Empty)
+				if (dialog.GetSelectedPath() != string.Empty)
 				{
-					string selected = dialog.fym();
+					string selected = dialog.GetSelectedPath();
 					DeckLoader loader = new DeckLoader();
 					// The selected deck file is resolved relative to dcb().
 					string deckFile = AppHelper.GetStacksFolder() + Path.DirectorySeparatorChar + selected;
@@ -103,7 +103,7 @@ namespace App
 						string deckFolder = AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar + deckName;
 						if (!Directory.Exists(deckFolder))
 						{
-							string message = Localizer.afp(StringLookup.aav(1635227040));
+							string message = Localizer.Translate(StringLookup.aav(1635227040));
 							message = message.Replace(StringLookup.aav(1635226022), deckName);
 							AppHelper.ShowError(GetHostForm(), message);
 							return;
@@ -145,7 +145,7 @@ namespace App
 				item.Rank = cardItems.Count;
 				if (UseDefaultDeck.IsChecked == false && SelectedNameText.Text == string.Empty && SelectedPathText.Text == string.Empty)
 				{
-					Localizer.afp(StringLookup.aav(1635250117));
+					Localizer.Translate(StringLookup.aav(1635250117));
 					return;
 				}
 				if (cardItems.Count < GetCardCount())
@@ -163,7 +163,7 @@ namespace App
 						item.SetFilePath(SelectedPathText.Text);
 					}
 					cardItems.Add(item);
-					string countText = Localizer.afp(StringLookup.aav(1635250148));
+					string countText = Localizer.Translate(StringLookup.aav(1635250148));
 					// Shows the number of the next card. For example, after the first card is
 					// added the count is 1 and the text shows 2.
 					CardCountText.Text = countText.Replace(StringLookup.aav(1635226022), (cardItems.Count + 1).ToString());
@@ -344,7 +344,7 @@ namespace App
 				}
 				if (currentStep == 0)
 				{
-					HeaderText.Text = Localizer.afp(StringLookup.aav(1635249943));
+					HeaderText.Text = Localizer.Translate(StringLookup.aav(1635249943));
 					// Each time step 0 is shown, a new list is created, so going back to step 0
 					// discards every card chosen so far.
 					cardItems = new List<WorkspaceItem>();
@@ -352,23 +352,23 @@ namespace App
 				}
 				else if (currentStep == 1)
 				{
-					HeaderText.Text = Localizer.afp(StringLookup.aav(1635249975));
+					HeaderText.Text = Localizer.Translate(StringLookup.aav(1635249975));
 				}
 				else if (currentStep == 2)
 				{
-					HeaderText.Text = Localizer.afp(StringLookup.aav(1635249963));
-					OwnerBox.Text = Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635246919), Environment.UserName));
+					HeaderText.Text = Localizer.Translate(StringLookup.aav(1635249963));
+					OwnerBox.Text = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635246919), Environment.UserName));
 				}
 				else if (currentStep == 3)
 				{
-					HeaderText.Text = Localizer.afp(StringLookup.aav(1635249985));
+					HeaderText.Text = Localizer.Translate(StringLookup.aav(1635249985));
 					string separator = StringLookup.aav(1635228204);
 					StringBuilder summary = new StringBuilder();
-					summary.Append(Localizer.afp(StringLookup.aav(1635250036)) + separator + TitleBox.Text);
+					summary.Append(Localizer.Translate(StringLookup.aav(1635250036)) + separator + TitleBox.Text);
 					summary.Append(Environment.NewLine);
-					summary.Append(Localizer.afp(StringLookup.aav(1635250021)) + separator + OwnerBox.Text);
+					summary.Append(Localizer.Translate(StringLookup.aav(1635250021)) + separator + OwnerBox.Text);
 					summary.Append(Environment.NewLine);
-					summary.Append(Localizer.afp(StringLookup.aav(1635192984)) + separator + GetCardCount().ToString());
+					summary.Append(Localizer.Translate(StringLookup.aav(1635192984)) + separator + GetCardCount().ToString());
 					summary.Append(Environment.NewLine);
 					foreach (WorkspaceItem item in cardItems)
 					{
@@ -376,19 +376,19 @@ namespace App
 						// equal to dcn().
 						if (item.GetFolderPath() == AppHelper.GetDefaultDeckFolder())
 						{
-							summary.Append(Localizer.afp(StringLookup.aav(1635192972)) + separator + Localizer.afp(StringLookup.aav(1635226942)));
+							summary.Append(Localizer.Translate(StringLookup.aav(1635192972)) + separator + Localizer.Translate(StringLookup.aav(1635226942)));
 						}
 						else if (item.GetFilePath() != string.Empty)
 						{
 							// DirectoryInfo is used here only to take the last path segment as the
 							// display name.
 							DirectoryInfo fileEntry = new DirectoryInfo(item.GetFilePath());
-							summary.Append(Localizer.afp(StringLookup.aav(1635239248)) + separator + fileEntry.Name);
+							summary.Append(Localizer.Translate(StringLookup.aav(1635239248)) + separator + fileEntry.Name);
 						}
 						else
 						{
 							DirectoryInfo folderEntry = new DirectoryInfo(item.GetFolderPath());
-							summary.Append(Localizer.afp(StringLookup.aav(1635192972)) + separator + folderEntry.Name);
+							summary.Append(Localizer.Translate(StringLookup.aav(1635192972)) + separator + folderEntry.Name);
 						}
 						summary.Append(Environment.NewLine);
 					}
@@ -425,7 +425,7 @@ namespace App
 						Mouse.OverrideCursor = Cursors.Wait;
 						// Stores the owner under the same key that step 2 reads, so the next
 						// reading starts with this owner filled in.
-						SettingsStore.gar(StringLookup.aav(1635246919), OwnerBox.Text);
+						SettingsStore.SetValue(StringLookup.aav(1635246919), OwnerBox.Text);
 						MainForm3 documentForm = new MainForm3();
 						// The document form is made owned by the main form before it is shown, and
 						// the wizard's host form is closed only after the document has loaded.
@@ -456,17 +456,17 @@ namespace App
 
 		private void ApplyTexts()
 		{
-			OptionOneCard.Content = Localizer.afp(StringLookup.aav(1635193019));
-			OptionTwoCards.Content = Localizer.afp(StringLookup.aav(1635193003));
-			OptionCustomCount.Content = Localizer.afp(StringLookup.aav(1635193051));
-			UseDefaultDeck.Content = Localizer.afp(StringLookup.aav(1635193030));
-			UseNamedDeck.Content = Localizer.afp(StringLookup.aav(1635226923));
-			UseFileDeck.Content = Localizer.afp(StringLookup.aav(1635226974));
-			OwnerLabel.Text = Localizer.afp(StringLookup.aav(1635225832));
-			SummaryText.Text = Localizer.afp(StringLookup.aav(1635193072));
-			TitleLabel.Text = Localizer.afp(StringLookup.aav(1635250036));
-			BackButton.Content = Localizer.afp(StringLookup.aav(1635193061));
-			NextButton.Content = Localizer.afp(StringLookup.aav(1635192848));
+			OptionOneCard.Content = Localizer.Translate(StringLookup.aav(1635193019));
+			OptionTwoCards.Content = Localizer.Translate(StringLookup.aav(1635193003));
+			OptionCustomCount.Content = Localizer.Translate(StringLookup.aav(1635193051));
+			UseDefaultDeck.Content = Localizer.Translate(StringLookup.aav(1635193030));
+			UseNamedDeck.Content = Localizer.Translate(StringLookup.aav(1635226923));
+			UseFileDeck.Content = Localizer.Translate(StringLookup.aav(1635226974));
+			OwnerLabel.Text = Localizer.Translate(StringLookup.aav(1635225832));
+			SummaryText.Text = Localizer.Translate(StringLookup.aav(1635193072));
+			TitleLabel.Text = Localizer.Translate(StringLookup.aav(1635250036));
+			BackButton.Content = Localizer.Translate(StringLookup.aav(1635193061));
+			NextButton.Content = Localizer.Translate(StringLookup.aav(1635192848));
 		}
 
 		private void TitleBox_TextChanged(Object sender, TextChangedEventArgs e)
@@ -486,7 +486,7 @@ namespace App
 				return;
 			}
 			ApplyTexts();
-			Host.eqj(Localizer.afp(StringLookup.aav(1635239261)), ToolbarControl.IconKind.SPREADS_ICON);
+			Host.SetTitle(Localizer.Translate(StringLookup.aav(1635239261)), ToolbarControl.IconKind.SPREADS_ICON);
 			currentStep = 0;
 			ShowStep();
 			PanelStep1.Visibility = Visibility.Visible;

@@ -1814,22 +1814,22 @@ namespace App
 
         // Subscriptions of the windows that follow these changes (PreviewForm, SpreadsWindow,
         // CollectionForm, SubsetWindow).
-        internal void ebi(EventHandler handler)
+        internal void AddPreviewChangedHandler(EventHandler handler)
         {
             this.PreviewChanged += handler;
         }
 
-        internal void ebk(EventHandler handler)
+        internal void AddOptionsChangedHandler(EventHandler handler)
         {
             this.OptionsChanged += handler;
         }
 
-        internal void ebo(EventHandler handler)
+        internal void AddCardFolderChangedHandler(EventHandler handler)
         {
             this.CardFolderChanged += handler;
         }
 
-        internal void ebq(EventHandler handler)
+        internal void AddBackFolderChangedHandler(EventHandler handler)
         {
             this.BackFolderChanged += handler;
         }

@@ -32,11 +32,11 @@ namespace App
         public StartPanel()
         {
             this.InitializeComponent();
-            int num = Convert.ToInt32(SettingsStore.bkb(StringLookup.aav(1635237926), StringLookup.aav(1635231128)));
+            int num = Convert.ToInt32(SettingsStore.GetValue(StringLookup.aav(1635237926), StringLookup.aav(1635231128)));
             this.viewMode = (ViewMode)num;
             this.viewModeCombo.SelectedIndex = (int)this.viewMode;
             this.infoButton.SetValue(clsButtonProperties.ImageProperty, this.FindResource(StringLookup.aav(1635193747)) as DrawingImage);
-            if (Operators.CompareString(Convert.ToString(SettingsStore.bkb(StringLookup.aav(1635193734), StringLookup.aav(1635227605))), StringLookup.aav(1635227585), false) == 0)
+            if (Operators.CompareString(Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635193734), StringLookup.aav(1635227605))), StringLookup.aav(1635227585), false) == 0)
             {
                 this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635227303))));
             }
@@ -82,7 +82,7 @@ namespace App
         {
             try
             {
-                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.bkb(StringLookup.aav(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.aav(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
                 this.toolsBorder.BorderBrush = new SolidColorBrush(color);
                 this.folderBorder.BorderBrush = new SolidColorBrush(color);
                 this.recentBorder.BorderBrush = new SolidColorBrush(color);
@@ -215,9 +215,9 @@ namespace App
                 }
                 MenuItem menuItem = new MenuItem();
                 menuItem.Name = StringLookup.aav(1635194997) + border.Name.Substring(3);
-                menuItem.Header = Localizer.afp(border.Name);
+                menuItem.Header = Localizer.Translate(border.Name);
                 menuItem.IsChecked = border.Visibility == Visibility.Visible;
-                menuItem.Click += this.eki;
+                menuItem.Click += this.GroupMenuItem_Click;
                 contextMenu.Items.Add(menuItem);
             }
             contextMenu.Placement = System.Windows.Controls.Primitives.PlacementMode.Bottom;
@@ -229,7 +229,7 @@ namespace App
         /// Shows or hides the group of the clicked menu item, stores the choice LayoutToolbar reads
         /// and lays the toolbar out again.
         /// </summary>
-        private void eki(object sender, RoutedEventArgs e)
+        private void GroupMenuItem_Click(object sender, RoutedEventArgs e)
         {
             MenuItem menuItem = (MenuItem)sender;
             menuItem.IsChecked = !menuItem.IsChecked;
@@ -238,7 +238,7 @@ namespace App
             {
                 if (Operators.CompareString(StringLookup.aav(1635194997) + border.Name.Substring(3), menuItem.Name, false) == 0)
                 {
-                    SettingsStore.gar(border.Name + StringLookup.aav(1635194985), menuItem.IsChecked ? StringLookup.aav(1635250218) : StringLookup.aav(1635196046));
+                    SettingsStore.SetValue(border.Name + StringLookup.aav(1635194985), menuItem.IsChecked ? StringLookup.aav(1635250218) : StringLookup.aav(1635196046));
                 }
             }
             this.LayoutToolbar();
@@ -322,9 +322,9 @@ namespace App
             {
                 TreeForm treeForm = AppHelper.CreateTreeForm(TreeForm.TreeViewMode.Intuitive);
                 treeForm.ShowDialog();
-                if (Operators.CompareString(treeForm.fym(), string.Empty, false) != 0)
+                if (Operators.CompareString(treeForm.GetSelectedPath(), string.Empty, false) != 0)
                 {
-                    AppHelper.dbi.OpenDeck(treeForm.fym());
+                    AppHelper.dbi.OpenDeck(treeForm.GetSelectedPath());
                 }
             }
             catch (Exception ex)
@@ -434,7 +434,7 @@ namespace App
         private void ViewModeCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             this.viewMode = (ViewMode)this.viewModeCombo.SelectedIndex;
-            SettingsStore.gar(StringLookup.aav(1635237926), Convert.ToString((int)this.viewMode));
+            SettingsStore.SetValue(StringLookup.aav(1635237926), Convert.ToString((int)this.viewMode));
             if (AppHelper.dbi.GetSettings() != null)
             {
                 AppHelper.dbi.GetSettings().GetSettingsPanel().GetViewModeCombo().SelectedIndex = this.viewModeCombo.SelectedIndex;
@@ -505,7 +505,7 @@ namespace App
                     num = 2;
                     break;
             }
-            SettingsStore.gar(StringLookup.aav(1635195319), num);
+            SettingsStore.SetValue(StringLookup.aav(1635195319), num);
             AppHelper.dbi.SetProfile(flag);
             AppHelper.dbi.GetSettings().RaiseRefresh();
             ComboBoxItem comboBoxItem = (ComboBoxItem)this.privacyCombo.SelectedItem;
@@ -597,49 +597,49 @@ namespace App
 
         internal void ApplyLocalizedText()
         {
-            this.summaryFormat = Localizer.afp(StringLookup.aav(1635195353));
-            this.infoButton.ToolTip = Localizer.afp(StringLookup.aav(1635240496));
-            this.themeButton.Content = Localizer.afp(StringLookup.aav(1635193734));
-            this.reportButton.Content = Localizer.afp(StringLookup.aav(1635241145));
-            this.printButton.Content = Localizer.afp(StringLookup.aav(1635239533));
-            this.saveButton.Content = Localizer.afp(StringLookup.aav(1635195336));
-            this.exitButton.Content = Localizer.afp(StringLookup.aav(1635195383));
-            this.syncButton.Content = Localizer.afp(StringLookup.aav(1635195365));
-            this.titleText.Text = Localizer.afp(StringLookup.aav(1635195157));
-            this.browseButton.Content = Localizer.afp(StringLookup.aav(1635195145));
-            this.nameText.Text = Localizer.afp(StringLookup.aav(1635195198));
-            this.moveUpButton.Content = Localizer.afp(StringLookup.aav(1635195180));
-            this.moveDownButton.Content = Localizer.afp(StringLookup.aav(1635195227));
-            this.removeButton.Content = Localizer.afp(StringLookup.aav(1635195208));
-            this.openFolderButton.Content = Localizer.afp(StringLookup.aav(1635195256));
-            this.deleteButton.Content = Localizer.afp(StringLookup.aav(1635195241));
-            this.copyButton.Content = Localizer.afp(StringLookup.aav(1635195551));
-            this.exportButton.Content = Localizer.afp(StringLookup.aav(1635195532));
-            this.refreshButton.Content = Localizer.afp(StringLookup.aav(1635222957));
-            this.aboutButton.Content = Localizer.afp(StringLookup.aav(1635195558));
-            this.updateButton.Content = Localizer.afp(StringLookup.aav(1635195605));
-            this.checkButton.Content = Localizer.afp(StringLookup.aav(1635195584));
-            this.configButton.Content = Localizer.afp(StringLookup.aav(1635195638));
-            this.lwbItem.Content = Localizer.afp(StringLookup.aav(1635195626));
-            this.personalItem.Content = Localizer.afp(StringLookup.aav(1635195422));
-            this.universalItem.Content = Localizer.afp(StringLookup.aav(1635195447));
-            this.suppressItem.Content = Localizer.afp(StringLookup.aav(1635195437));
-            this.diagnoseButton.Content = Localizer.afp(StringLookup.aav(1635195462));
-            this.labelText.Text = Localizer.afp(StringLookup.aav(1635195198));
-            this.infoText.Text = Localizer.afp(StringLookup.aav(1635222507));
-            this.noteText.Text = Localizer.afp(StringLookup.aav(1635195509));
-            this.imageButton.Content = Localizer.afp(StringLookup.aav(1635194949));
-            this.layoutButton.ToolTip = Localizer.afp(StringLookup.aav(1635195493));
-            this.statusText.Text = Localizer.afp(StringLookup.aav(1635195792));
-            this.createdLabel.Text = Localizer.afp(StringLookup.aav(1635195783));
-            this.hintText.Text = Localizer.afp(StringLookup.aav(1635241437));
-            this.gridViewItem.Content = Localizer.afp(StringLookup.aav(1635250218));
-            this.listViewItem.Content = Localizer.afp(StringLookup.aav(1635250260));
-            this.detailViewItem.Content = Localizer.afp(StringLookup.aav(1635250247));
-            this.columnsButton.Content = Localizer.afp(StringLookup.aav(1635195832));
-            this.closeWindowButton.Content = Localizer.afp(StringLookup.aav(1635195816));
-            this.footerText.Text = Localizer.afp(StringLookup.aav(1635241871));
-            this.opacitySlider.ToolTip = Localizer.afp(StringLookup.aav(1635241871));
+            this.summaryFormat = Localizer.Translate(StringLookup.aav(1635195353));
+            this.infoButton.ToolTip = Localizer.Translate(StringLookup.aav(1635240496));
+            this.themeButton.Content = Localizer.Translate(StringLookup.aav(1635193734));
+            this.reportButton.Content = Localizer.Translate(StringLookup.aav(1635241145));
+            this.printButton.Content = Localizer.Translate(StringLookup.aav(1635239533));
+            this.saveButton.Content = Localizer.Translate(StringLookup.aav(1635195336));
+            this.exitButton.Content = Localizer.Translate(StringLookup.aav(1635195383));
+            this.syncButton.Content = Localizer.Translate(StringLookup.aav(1635195365));
+            this.titleText.Text = Localizer.Translate(StringLookup.aav(1635195157));
+            this.browseButton.Content = Localizer.Translate(StringLookup.aav(1635195145));
+            this.nameText.Text = Localizer.Translate(StringLookup.aav(1635195198));
+            this.moveUpButton.Content = Localizer.Translate(StringLookup.aav(1635195180));
+            this.moveDownButton.Content = Localizer.Translate(StringLookup.aav(1635195227));
+            this.removeButton.Content = Localizer.Translate(StringLookup.aav(1635195208));
+            this.openFolderButton.Content = Localizer.Translate(StringLookup.aav(1635195256));
+            this.deleteButton.Content = Localizer.Translate(StringLookup.aav(1635195241));
+            this.copyButton.Content = Localizer.Translate(StringLookup.aav(1635195551));
+            this.exportButton.Content = Localizer.Translate(StringLookup.aav(1635195532));
+            this.refreshButton.Content = Localizer.Translate(StringLookup.aav(1635222957));
+            this.aboutButton.Content = Localizer.Translate(StringLookup.aav(1635195558));
+            this.updateButton.Content = Localizer.Translate(StringLookup.aav(1635195605));
+            this.checkButton.Content = Localizer.Translate(StringLookup.aav(1635195584));
+            this.configButton.Content = Localizer.Translate(StringLookup.aav(1635195638));
+            this.lwbItem.Content = Localizer.Translate(StringLookup.aav(1635195626));
+            this.personalItem.Content = Localizer.Translate(StringLookup.aav(1635195422));
+            this.universalItem.Content = Localizer.Translate(StringLookup.aav(1635195447));
+            this.suppressItem.Content = Localizer.Translate(StringLookup.aav(1635195437));
+            this.diagnoseButton.Content = Localizer.Translate(StringLookup.aav(1635195462));
+            this.labelText.Text = Localizer.Translate(StringLookup.aav(1635195198));
+            this.infoText.Text = Localizer.Translate(StringLookup.aav(1635222507));
+            this.noteText.Text = Localizer.Translate(StringLookup.aav(1635195509));
+            this.imageButton.Content = Localizer.Translate(StringLookup.aav(1635194949));
+            this.layoutButton.ToolTip = Localizer.Translate(StringLookup.aav(1635195493));
+            this.statusText.Text = Localizer.Translate(StringLookup.aav(1635195792));
+            this.createdLabel.Text = Localizer.Translate(StringLookup.aav(1635195783));
+            this.hintText.Text = Localizer.Translate(StringLookup.aav(1635241437));
+            this.gridViewItem.Content = Localizer.Translate(StringLookup.aav(1635250218));
+            this.listViewItem.Content = Localizer.Translate(StringLookup.aav(1635250260));
+            this.detailViewItem.Content = Localizer.Translate(StringLookup.aav(1635250247));
+            this.columnsButton.Content = Localizer.Translate(StringLookup.aav(1635195832));
+            this.closeWindowButton.Content = Localizer.Translate(StringLookup.aav(1635195816));
+            this.footerText.Text = Localizer.Translate(StringLookup.aav(1635241871));
+            this.opacitySlider.ToolTip = Localizer.Translate(StringLookup.aav(1635241871));
             this.LoadOpacity();
             StartPanel.AddShortcutToolTip(this.infoButton, StringLookup.aav(1635195863));
             StartPanel.AddShortcutToolTip(this.reportButton, StringLookup.aav(1635195844));
@@ -727,7 +727,7 @@ namespace App
                 bool flag = false;
                 foreach (Border border in array)
                 {
-                    if (Operators.CompareString(Convert.ToString(SettingsStore.bkb(border.Name + StringLookup.aav(1635194985), StringLookup.aav(1635250218))), StringLookup.aav(1635196046), false) == 0 || flag)
+                    if (Operators.CompareString(Convert.ToString(SettingsStore.GetValue(border.Name + StringLookup.aav(1635194985), StringLookup.aav(1635250218))), StringLookup.aav(1635196046), false) == 0 || flag)
                     {
                         border.Visibility = Visibility.Collapsed;
                     }
@@ -750,7 +750,7 @@ namespace App
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                ErrorReporter.bih(StringLookup.aav(1635196094) + ex.Message);
+                ErrorReporter.LogError(StringLookup.aav(1635196094) + ex.Message);
                 ProjectData.ClearProjectError();
             }
             finally
@@ -764,11 +764,11 @@ namespace App
             if (message != string.Empty)
             {
                 this.warningText.Visibility = Visibility.Visible;
-                this.warningText.Text = Localizer.afp(StringLookup.aav(1635239261)) + StringLookup.aav(1635228204) + message;
+                this.warningText.Text = Localizer.Translate(StringLookup.aav(1635239261)) + StringLookup.aav(1635228204) + message;
                 return;
             }
             this.warningText.Visibility = Visibility.Collapsed;
-            this.warningText.Text = Localizer.afp(StringLookup.aav(1635239261)) + StringLookup.aav(1635228204);
+            this.warningText.Text = Localizer.Translate(StringLookup.aav(1635239261)) + StringLookup.aav(1635228204);
         }
 
         internal void ShowDates(string size, string owner, DateTime modified)
@@ -779,18 +779,18 @@ namespace App
                 this.sizeLabel.Visibility = Visibility.Visible;
                 this.ownerLabel.Visibility = Visibility.Visible;
                 this.modifiedLabel.Visibility = Visibility.Visible;
-                this.sizeLabel.Text = Localizer.afp(StringLookup.aav(1635223377)) + StringLookup.aav(1635228204) + size;
-                this.ownerLabel.Text = Localizer.afp(StringLookup.aav(1635223362)) + StringLookup.aav(1635228204) + owner;
-                this.modifiedLabel.Text = Localizer.afp(StringLookup.aav(1635223421)) + StringLookup.aav(1635228204) + modified.ToShortDateString();
+                this.sizeLabel.Text = Localizer.Translate(StringLookup.aav(1635223377)) + StringLookup.aav(1635228204) + size;
+                this.ownerLabel.Text = Localizer.Translate(StringLookup.aav(1635223362)) + StringLookup.aav(1635228204) + owner;
+                this.modifiedLabel.Text = Localizer.Translate(StringLookup.aav(1635223421)) + StringLookup.aav(1635228204) + modified.ToShortDateString();
                 return;
             }
             this.createdLabel.Visibility = Visibility.Collapsed;
             this.sizeLabel.Visibility = Visibility.Collapsed;
             this.ownerLabel.Visibility = Visibility.Collapsed;
             this.modifiedLabel.Visibility = Visibility.Collapsed;
-            this.sizeLabel.Text = Localizer.afp(StringLookup.aav(1635223377)) + StringLookup.aav(1635228204);
-            this.ownerLabel.Text = Localizer.afp(StringLookup.aav(1635223362)) + StringLookup.aav(1635228204);
-            this.modifiedLabel.Text = Localizer.afp(StringLookup.aav(1635223421)) + StringLookup.aav(1635228204);
+            this.sizeLabel.Text = Localizer.Translate(StringLookup.aav(1635223377)) + StringLookup.aav(1635228204);
+            this.ownerLabel.Text = Localizer.Translate(StringLookup.aav(1635223362)) + StringLookup.aav(1635228204);
+            this.modifiedLabel.Text = Localizer.Translate(StringLookup.aav(1635223421)) + StringLookup.aav(1635228204);
         }
 
         internal void SetDimensions(int width, int height, int depth)
@@ -815,16 +815,16 @@ namespace App
                 this.alertText.MouseDown -= this.AlertText_MouseDown;
                 this.alertText.MouseDown += this.AlertText_MouseDown;
                 this.alertText.Cursor = System.Windows.Input.Cursors.Hand;
-                text = Localizer.afp(StringLookup.aav(1635196118));
+                text = Localizer.Translate(StringLookup.aav(1635196118));
                 this.alertBorder.BorderBrush = Brushes.Black;
                 this.alertBorder.Background = Brushes.Yellow;
                 this.alertText.Background = Brushes.Yellow;
                 this.alertText.Foreground = Brushes.Black;
-                this.alertText.ToolTip = Localizer.afp(StringLookup.aav(1635196105)).Replace(StringLookup.aav(1635226022), System.Windows.Forms.Application.ProductVersion).Replace(StringLookup.aav(1635227107), this.alertMessage);
+                this.alertText.ToolTip = Localizer.Translate(StringLookup.aav(1635196105)).Replace(StringLookup.aav(1635226022), System.Windows.Forms.Application.ProductVersion).Replace(StringLookup.aav(1635227107), this.alertMessage);
             }
             else
             {
-                text = Localizer.afp(StringLookup.aav(1635196138)).Replace(StringLookup.aav(1635226022), this.alertMessage);
+                text = Localizer.Translate(StringLookup.aav(1635196138)).Replace(StringLookup.aav(1635226022), this.alertMessage);
                 this.alertBorder.BorderBrush = Brushes.LightBlue;
                 this.alertText.Background = Brushes.Black;
                 this.alertText.Foreground = Brushes.White;
@@ -851,7 +851,7 @@ namespace App
         {
             try
             {
-                string text = Localizer.afp(StringLookup.aav(1635195935));
+                string text = Localizer.Translate(StringLookup.aav(1635195935));
                 if (AppHelper.AskYesNo(this.GetHostWindow(), text) == System.Windows.Forms.DialogResult.Yes)
                 {
                     Process.Start(StringLookup.aav(1635226365));
@@ -862,14 +862,14 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                ErrorReporter.big(AppHelper.dbi, ex2.Message);
+                ErrorReporter.ShowError(AppHelper.dbi, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
 
         internal void SyncPrivacyCombo()
         {
-            ColorProfile flag = (ColorProfile)Convert.ToInt32(SettingsStore.bkb(StringLookup.aav(1635195319), StringLookup.aav(1635229709)));
+            ColorProfile flag = (ColorProfile)Convert.ToInt32(SettingsStore.GetValue(StringLookup.aav(1635195319), StringLookup.aav(1635229709)));
             switch (flag)
             {
                 case ColorProfile.Lwb:
@@ -911,7 +911,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                ErrorReporter.bih(StringLookup.aav(1635195957) + ex2.Message);
+                ErrorReporter.LogError(StringLookup.aav(1635195957) + ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -925,7 +925,7 @@ namespace App
                     return;
                 }
                 int num = (int)this.opacitySlider.Value;
-                SettingsStore.gar(StringLookup.aav(1635195984), Conversions.ToString(num));
+                SettingsStore.SetValue(StringLookup.aav(1635195984), Conversions.ToString(num));
                 this.ApplyOpacity(num);
                 if (AppHelper.dbi != null && AppHelper.dbi.GetSpreadForm() != null)
                 {
@@ -936,7 +936,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                ErrorReporter.bih(StringLookup.aav(1635195972) + ex2.Message);
+                ErrorReporter.LogError(StringLookup.aav(1635195972) + ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -950,7 +950,7 @@ namespace App
         {
             try
             {
-                int num = AppHelper.ToInt(SettingsStore.bkb(StringLookup.aav(1635195984), 100.ToString()));
+                int num = AppHelper.ToInt(SettingsStore.GetValue(StringLookup.aav(1635195984), 100.ToString()));
                 if (num < this.opacitySlider.Minimum || num > this.opacitySlider.Maximum)
                 {
                     num = 100;
@@ -962,7 +962,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                ErrorReporter.bih(StringLookup.aav(1635196014) + ex2.Message);
+                ErrorReporter.LogError(StringLookup.aav(1635196014) + ex2.Message);
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1007,7 +1007,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                ErrorReporter.bih(StringLookup.aav(1635196292) + ex2.Message);
+                ErrorReporter.LogError(StringLookup.aav(1635196292) + ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }

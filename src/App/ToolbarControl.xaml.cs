@@ -20,11 +20,6 @@ namespace App
             this.IconImage.Source = this.TryFindResource(icon.ToString()) as ImageSource;
         }
 
-        internal void eqj(string text, IconKind icon)
-        {
-            this.SetTitle(text, icon);
-        }
-
         internal void SetCaption(string text, IconKind icon)
         {
             this.SetTitle(text, icon);

@@ -114,10 +114,10 @@ namespace App.Tests
 				Assert.True(ok.Enabled);
 				Assert.NotNull(Field<PictureBox>(form, "pictureBox1").Image);
 				Call(form, "button1_Click", ok, EventArgs.Empty);
-				Assert.Equal("Group" + Separator + "Deck", form.fym());
+				Assert.Equal("Group" + Separator + "Deck", form.GetSelectedPath());
 
 				Call(form, "button2_Click", ok, EventArgs.Empty);
-				Assert.Equal(string.Empty, form.fym());
+				Assert.Equal(string.Empty, form.GetSelectedPath());
 			}
 		}
 
@@ -179,17 +179,17 @@ namespace App.Tests
 				ListView list = Field<ListView>(explorer, "itemList");
 				Assert.Equal(2, list.Items.Count);
 				Assert.Equal(string.Empty, explorer.GetSelectedPath());
-				Assert.Equal(0, explorer.cca());
+				Assert.Equal(0, explorer.GetSelectedCardCount());
 
 				list.Items["Group" + Separator + "Deck"].Selected = true;
 				Assert.Equal("Group" + Separator + "Deck", explorer.GetSelectedPath());
-				Assert.Equal(deck, explorer.gcl());
-				Assert.Equal(3, explorer.cca());
-				Assert.False(explorer.gco());
-				Assert.Equal(0.05f, explorer.gcm());
+				Assert.Equal(deck, explorer.GetSelectedFullPath());
+				Assert.Equal(3, explorer.GetSelectedCardCount());
+				Assert.False(explorer.IsSelectedDeckOnBlack());
+				Assert.Equal(0.05f, explorer.GetSelectedCornerRatio());
 
 				settings.SaveSettings("x", 5, true, 0);
-				Assert.True(explorer.gco());
+				Assert.True(explorer.IsSelectedDeckOnBlack());
 			}
 		}
 
@@ -293,13 +293,13 @@ namespace App.Tests
 
 			using (PageListDialog dialog = new PageListDialog(store, owner))
 			{
-				dialog.bjz(new[] { "Fool", "Magician", "Priestess" });
+				dialog.SetNames(new[] { "Fool", "Magician", "Priestess" });
 				// Listing alone changes nothing.
 				Assert.Equal("old", store.GetCard(0)[StringLookup.Get(1635196186)]);
 
 				Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
 				Assert.Equal(DialogResult.OK, dialog.DialogResult);
-				Assert.Same(store, dialog.gaj());
+				Assert.Same(store, dialog.GetStore());
 				Assert.Equal("Fool", store.GetCard(0)[StringLookup.Get(1635196186)]);
 				Assert.Equal("text 0", store.GetCard(0)[StringLookup.Get(1635227688)]);
 				Assert.Equal("Magician", store.GetCard(1)[StringLookup.Get(1635196186)]);

@@ -24,7 +24,7 @@ namespace App.Tests
 			SettingsStore.SetValue("Colour", -16777216);
 			SettingsStore.Load(file);
 			Assert.Equal("-16777216", SettingsStore.GetValue("Colour"));
-			Assert.Equal("7", SettingsStore.bkb("BeforeLoad", null));
+			Assert.Equal("7", SettingsStore.GetValue("BeforeLoad", null));
 			File.WriteAllText(file, "<settings><setting key=\"Colour\">12</setting></settings>");
 			SettingsStore.Load(file);
 			Assert.Equal("12", SettingsStore.GetValue("Colour", null));
@@ -45,7 +45,7 @@ namespace App.Tests
 			{
 				Thread.CurrentThread.CurrentUICulture = new CultureInfo("fr-FR");
 				Assert.Equal("Translated", Localizer.Translate(StringLookup.Get(1635227585)));
-				Assert.Equal("1635227605", Localizer.afp(StringLookup.Get(1635227605)));
+				Assert.Equal("1635227605", Localizer.Translate(StringLookup.Get(1635227605)));
 				Assert.Equal("fr-FR", Localizer.GetSupportedCulture("fr-FR"));
 				Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
 				Assert.Equal("1635227585", Localizer.Translate(StringLookup.Get(1635227585)));

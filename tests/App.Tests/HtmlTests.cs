@@ -72,8 +72,8 @@ namespace App.Tests
 			properties.Clear();
 			StyleParser.ParseElementStyles(span, Span, sheet, properties, new List<XmlElement> { root });
 			Assert.Equal("#0000ff", properties[Back]);
-			Assert.Equal(Color + ":#111111", sheet.avd(Br, new List<XmlElement>()));
-			Assert.Null(sheet.avd(Div, new List<XmlElement> { root }));
+			Assert.Equal(Color + ":#111111", sheet.GetDeclarations(Br, new List<XmlElement>()));
+			Assert.Null(sheet.GetDeclarations(Div, new List<XmlElement> { root }));
 
 			// A colour word shorter than three letters is no colour: the sheet's stays, and the declarations after it apply.
 			span.SetAttribute(Style, "; " + Color + ": ab; " + Back + ": #654321");
