@@ -31,14 +31,9 @@ internal static class AppHelper
 	/// <summary>The main deck window; MainForm's constructor sets it.</summary>
 	internal static MainForm MainWindow { get; set; }
 
-	internal static MainForm dbi => MainWindow;
 	internal static MainForm MainForm => MainWindow;
 	internal static MainForm MainObject => MainWindow;
 	internal static MainForm MainUserInterface => MainWindow;
-	internal static MainForm foundationController => MainWindow;
-	internal static MainForm currentkeyboard => MainWindow;
-	internal static MainForm Shortcuts => MainWindow;
-	internal static MainForm ShortcutMap => MainWindow;
 	internal static MainForm Host => MainWindow;
 	internal static MainForm HostForm => MainWindow;
 	internal static MainForm Main => MainWindow;
@@ -47,9 +42,6 @@ internal static class AppHelper
 
 	/// <summary>The deck window whose page is current: the main window is the only one kept here.</summary>
 	internal static MainForm CurrentPage => MainWindow;
-
-	/// <summary>The spread desk the notes belong to: the main window.</summary>
-	internal static MainForm formNoteSpreadDesk => MainWindow;
 
 	#endregion
 
@@ -105,7 +97,6 @@ internal static class AppHelper
 	internal static void KeyEvent(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void HandleShortcut(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void HandleKey(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
-	internal static void OpenInvitedFrm(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void HandleFormKeyDown(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
 	internal static void HandleShortcutKey(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
 	internal static void DefaultKeyDownHandler(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
@@ -188,12 +179,9 @@ internal static class AppHelper
 
 	internal static void windowSizePositionPlacement(Form form) => RestoreWindowPosition(form);
 	internal static void LoadFormPosition(Form form) => RestoreWindowPosition(form);
-	internal static void ApplyFormStyle(Form form) => RestoreWindowPosition(form);
-	internal static void ApplyKeyboardShortcuts(Form form, string group) => RestoreWindowPosition(form, group);
 	internal static void SaveStateWhenMovedOrResized(Form form) => SaveWindowPosition(form);
 	internal static void SaveWindowPlacement(Form form) => SaveWindowPosition(form);
 	internal static void SaveFormPosition(Form form) => SaveWindowPosition(form);
-	internal static void UpdateFormBackground(Form form) => SaveWindowPosition(form);
 
 	#endregion
 
@@ -798,7 +786,7 @@ internal static class AppHelper
 	}
 
 	/// <summary>The image of the card a note window shows: its host's selected card.</summary>
-	internal static Bitmap CrawlHostNoteForBitmap(MainForm note, bool showText, bool altView)
+	internal static Bitmap GetNoteCardImage(MainForm note, bool showText, bool altView)
 	{
 		return LoadCardImage(note.GetSelectedCardIndex(), note, showText, altView, false);
 	}
@@ -981,7 +969,6 @@ internal static class AppHelper
 	internal static Bitmap CreateBitmapFromFile(int index, string path, bool fillBackground, bool keepAspect, bool fitToBox, int width, int height, bool ownCorners) => LoadCardImage(index, path, fillBackground, keepAspect, fitToBox, width, height, ownCorners);
 	internal static Bitmap CreateBitmap(int index, string path, bool fillBackground, bool keepAspect, bool fitToBox, int width, int height, bool ownCorners) => LoadCardImage(index, path, fillBackground, keepAspect, fitToBox, width, height, ownCorners);
 	internal static Bitmap GetSlotImage(int index, MainForm deck, bool marked, bool useDeckSettings, bool masked) => LoadCardImage(index, deck, marked, useDeckSettings, masked);
-	internal static Bitmap CrawlHostNoteForBitmap(int index, MainForm note, bool showText, bool altView, bool masked) => LoadCardImage(index, note, showText, altView, masked);
 	internal static Bitmap ApplyBackgroundColor(Bitmap image, Color color) => FillBackground(image, color);
 	internal static bool FitsWidth(RectangleF box, RectangleF source) => FitsByWidth(box, source);
 

@@ -25,10 +25,10 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
     /// </summary>
     private void WebBrowserNavigating(object sender, System.Windows.Forms.WebBrowserNavigatingEventArgs e) {
         try {
-            if ((e.Url.ToString().ToLower().Contains(StringLookup.aav(1635161529)) 
+            if ((e.Url.ToString().ToLower().Contains(StringLookup.Get(1635161529)) 
                         && (this.enteringCardName == false))) {
                 e.Cancel = true;
-                System.Diagnostics.Process.Start(StringLookup.aav(1635215336));
+                System.Diagnostics.Process.Start(StringLookup.Get(1635215336));
             }
         }
         catch (System.Exception ex) {
@@ -54,13 +54,13 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
         // 
         // buttonBrowse
         // 
-        this.buttonBrowse.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.aav(1635161317))));
+        this.buttonBrowse.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(1635161317))));
         this.buttonBrowse.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.buttonBrowse.Location = new System.Drawing.Point(268, 374);
-        this.buttonBrowse.Name = StringLookup.aav(1635210006);
+        this.buttonBrowse.Name = StringLookup.Get(1635210006);
         this.buttonBrowse.Size = new System.Drawing.Size(124, 25);
         this.buttonBrowse.TabIndex = 4;
-        this.buttonBrowse.Text = StringLookup.aav(1635226995);
+        this.buttonBrowse.Text = StringLookup.Get(1635226995);
         this.buttonBrowse.UseVisualStyleBackColor = true;
         this.buttonBrowse.Click += new System.EventHandler(this.CloseClick);
         // 
@@ -71,7 +71,7 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
         this.panelMain.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
         this.panelMain.Controls.Add(this.webBrowser);
         this.panelMain.Location = new System.Drawing.Point(29, 27);
-        this.panelMain.Name = StringLookup.aav(1635162991);
+        this.panelMain.Name = StringLookup.Get(1635162991);
         this.panelMain.Size = new System.Drawing.Size(640, 341);
         this.panelMain.TabIndex = 3;
         // 
@@ -80,7 +80,7 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
         this.webBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
         this.webBrowser.Location = new System.Drawing.Point(0, 0);
         this.webBrowser.MinimumSize = new System.Drawing.Size(20, 20);
-        this.webBrowser.Name = StringLookup.aav(1635163266);
+        this.webBrowser.Name = StringLookup.Get(1635163266);
         this.webBrowser.Size = new System.Drawing.Size(636, 337);
         this.webBrowser.TabIndex = 0;
         this.webBrowser.Navigating += new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.WebBrowserNavigating);
@@ -93,12 +93,12 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
         this.Controls.Add(this.buttonBrowse);
         this.Controls.Add(this.panelMain);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringLookup.aav(1635197655))));
+        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringLookup.Get(1635197655))));
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = StringLookup.aav(1635163277);
+        this.Name = StringLookup.Get(1635163277);
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-        this.Text = StringLookup.aav(1635251218);
+        this.Text = StringLookup.Get(1635251218);
         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CloseClick);
         this.Load += new System.EventHandler(this.NavigateEnableShown);
         this.Shown += new System.EventHandler(this.NavigateEnable);
@@ -129,7 +129,7 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
         if (((m.Msg == 256) 
                     || (m.Msg == 260))) {
             System.Windows.Forms.KeyEventArgs eventArgs = new System.Windows.Forms.KeyEventArgs(keyData);
-            AppHelper.HandleKeyDown(AppHelper.dbi, this, eventArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.MainWindow, this, eventArgs, true);
         }
         return base.ProcessCmdKey(ref m, keyData);
     }
@@ -141,7 +141,7 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
         try {
             this.enteringCardName = true;
             this.panelMain.AutoScrollPosition = new System.Drawing.Point(0, 0);
-            this.webBrowser.Navigate(StringLookup.aav(1635162971));
+            this.webBrowser.Navigate(StringLookup.Get(1635162971));
         }
         catch (System.Exception ex) {
             AppHelper.ShowError(this, ex.Message);
@@ -158,6 +158,6 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
         else {
             this.RightToLeft = System.Windows.Forms.RightToLeft.No;
         }
-        this.buttonBrowse.Text = Localizer.Translate(StringLookup.aav(1635226995));
+        this.buttonBrowse.Text = Localizer.Translate(StringLookup.Get(1635226995));
     }
 }

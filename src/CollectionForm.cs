@@ -17,7 +17,7 @@ public sealed class CollectionForm : RoundedBackgroundForm
         InitializeComponent();
         // Repaints the whole client area on every resize, not only the newly exposed strips.
         ResizeRedraw = true;
-        mainForm = AppHelper.dbi;
+        mainForm = AppHelper.MainWindow;
         mainForm.GetSpreadForm().AddLanguageChanged(OnLanguageChanged);
         mainForm.GetSettings().GetSettingsPanel().AddCardFolderChangedHandler(OnDataChanged);
         mainForm.AddDecksChangedHandler(OnDataChanged);
@@ -83,7 +83,7 @@ protected override bool ProcessCmdKey(ref Message x, Keys y)
     if((((x.Msg == 256) || (x.Msg == 260))))
     {
         KeyEventArgs keyArgs = new KeyEventArgs(y);
-        AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
+        AppHelper.HandleKeyDown(AppHelper.MainWindow, this, keyArgs, true);
     }
 
     return base.ProcessCmdKey(ref x, y);
@@ -106,7 +106,7 @@ protected override bool ProcessCmdKey(ref Message x, Keys y)
 
         // The title is set before it is passed to the toolbar, so the toolbar shows the localized
         // text.
-        this.Text = Localizer.Translate(StringLookup.aav(1635210533));
+        this.Text = Localizer.Translate(StringLookup.Get(1635210533));
         toolbar.SetTitle(this.Text, ToolbarControl.IconKind.COLLECTION_ICON);
         explorer.RefreshTexts();
     }
@@ -122,7 +122,7 @@ protected override bool ProcessCmdKey(ref Message x, Keys y)
         {
             if((((int)x.WParam == 61488) || ((int)x.WParam == 61490)))
             {
-                if(System.Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635193734), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585))
+                if(System.Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635193734), StringLookup.Get(1635227605))) == StringLookup.Get(1635227585))
                 {
                     Screen screen = Screen.FromControl(this);
                     this.SetBounds(screen.Bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height, BoundsSpecified.All);
@@ -158,27 +158,27 @@ protected override bool ProcessCmdKey(ref Message x, Keys y)
         toolbar = new ToolbarControl();
         this.SuspendLayout();
         explorer.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right));
-        explorer.Font = new Font(StringLookup.aav(1635223584), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        explorer.Font = new Font(StringLookup.Get(1635223584), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
         explorer.Location = new Point(129, 23);
-        explorer.Name = StringLookup.aav(1635210560);
+        explorer.Name = StringLookup.Get(1635210560);
         explorer.Size = new Size(698, 565);
         explorer.TabIndex = 530;
         elementHost.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left)));
         elementHost.Location = new Point(21, 23);
-        elementHost.Name = StringLookup.aav(1635197600);
+        elementHost.Name = StringLookup.Get(1635197600);
         elementHost.Size = new Size(100, 565);
         elementHost.TabIndex = 531;
-        elementHost.Text = StringLookup.aav(1635197600);
+        elementHost.Text = StringLookup.Get(1635197600);
         elementHost.Child = toolbar;
         this.AutoScaleMode = AutoScaleMode.None;
         ClientSize = new Size(850, 612);
         this.Controls.Add(elementHost);
         this.Controls.Add(explorer);
-        Icon = (Icon)resources.GetObject(StringLookup.aav(1635197655));
+        Icon = (Icon)resources.GetObject(StringLookup.Get(1635197655));
         this.MinimumSize = new Size(800, 600);
-        this.Name = StringLookup.aav(1635191831);
+        this.Name = StringLookup.Get(1635191831);
         StartPosition = FormStartPosition.Manual;
-        this.Text = StringLookup.aav(1635210615);
+        this.Text = StringLookup.Get(1635210615);
         FormClosing += CollectionForm_FormClosing;
         Load += CollectionForm_Load;
         this.Move += CollectionForm_MoveOrResize;

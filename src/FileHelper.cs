@@ -21,16 +21,16 @@ internal sealed class FileHelper {
                 of = new System.Windows.Forms.OpenFileDialog();
                 try {
                     of.InitialDirectory = dir;
-                    of.Title = Localizer.Translate(StringLookup.aav(1635204665));
+                    of.Title = Localizer.Translate(StringLookup.Get(1635204665));
                     string s = string.Empty;
                     // OpenFileDialog.Filter needs the joined parts to form "description|pattern"
                     // pairs separated by '|'. Otherwise setting it throws ArgumentException.
-                    s = (s + StringLookup.aav(1635204653));
-                    s = (s + StringLookup.aav(1635240182));
-                    s = (s + StringLookup.aav(1635240096));
-                    s = (s + StringLookup.aav(1635239973));
-                    s = (s + StringLookup.aav(1635240052));
-                    s = (s + StringLookup.aav(1635240344));
+                    s = (s + StringLookup.Get(1635204653));
+                    s = (s + StringLookup.Get(1635240182));
+                    s = (s + StringLookup.Get(1635240096));
+                    s = (s + StringLookup.Get(1635239973));
+                    s = (s + StringLookup.Get(1635240052));
+                    s = (s + StringLookup.Get(1635240344));
                     of.Filter = s;
                     of.AddExtension = true;
                     System.Windows.Forms.DialogResult r = of.ShowDialog(main);
@@ -46,7 +46,7 @@ internal sealed class FileHelper {
                             ret = string.Empty;
                             return ret;
                         }
-                        string ls = Localizer.Translate(StringLookup.aav(1635205015));
+                        string ls = Localizer.Translate(StringLookup.Get(1635205015));
                         AppHelper.ShowInfo(main, ls);
                     }
                 }
@@ -58,8 +58,8 @@ internal sealed class FileHelper {
                 // Extensions are tried in ggj order. For each one the first base name wins over
                 // the second, and the first hit ends the search.
                 for (ii = 0; (ii < exts.Length); ii = (ii + 1)) {
-                    ff = (dir + (System.IO.Path.DirectorySeparatorChar + (StringLookup.aav(1635196813) + exts[ii])));
-                    f = (dir + (System.IO.Path.DirectorySeparatorChar + (StringLookup.aav(1635229709) + exts[ii])));
+                    ff = (dir + (System.IO.Path.DirectorySeparatorChar + (StringLookup.Get(1635196813) + exts[ii])));
+                    f = (dir + (System.IO.Path.DirectorySeparatorChar + (StringLookup.Get(1635229709) + exts[ii])));
                     if (System.IO.File.Exists(ff)) {
                         name = ff;
                         break;
@@ -93,7 +93,7 @@ internal sealed class FileHelper {
         ICSharpCode.SharpZipLib.Checksum.Crc32 c = new ICSharpCode.SharpZipLib.Checksum.Crc32();
         fontIncluded = false;
         System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(dir);
-        string zipFileName = (System.IO.Path.GetTempPath() + (nam + StringLookup.aav(1635189115)));
+        string zipFileName = (System.IO.Path.GetTempPath() + (nam + StringLookup.Get(1635189115)));
         exts = AppHelper.GetImageExtensions();
         ICSharpCode.SharpZipLib.Zip.ZipOutputStream zos = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create(zipFileName));
         try {
@@ -111,24 +111,24 @@ internal sealed class FileHelper {
                 }
                 // Later checks override earlier ones, so their order decides the result.
                 if ((found 
-                            || (f.ToLower() == StringLookup.aav(1635193556)))) {
+                            || (f.ToLower() == StringLookup.Get(1635193556)))) {
                     allow = true;
                 }
-                if ((f.ToLower() == StringLookup.aav(1635205006))) {
+                if ((f.ToLower() == StringLookup.Get(1635205006))) {
                     allow = laHidden;
                 }
-                if ((f.ToLower() == StringLookup.aav(1635193556))) {
+                if ((f.ToLower() == StringLookup.Get(1635193556))) {
                     allow = true;
                 }
                 // This runs before the exclusion below, so a file excluded only by that rule is
                 // not counted here.
-                if (((fi.Extension.ToLower() != StringLookup.aav(1635221802)) 
+                if (((fi.Extension.ToLower() != StringLookup.Get(1635221802)) 
                             && (allow == false))) {
                     fontIncluded = true;
                 }
                 // Files already using the card entry's base name are left out, so the card added
                 // below is the only entry with that name.
-                if ((fileNameWithoutExtension == StringLookup.aav(1635248877))) {
+                if ((fileNameWithoutExtension == StringLookup.Get(1635248877))) {
                     allow = false;
                 }
                 if ((allow == true)) {
@@ -149,7 +149,7 @@ internal sealed class FileHelper {
             if ((cardFileName != string.Empty)) {
                 System.IO.FileInfo ff = new System.IO.FileInfo(cardFileName);
                 bff = System.IO.File.ReadAllBytes(cardFileName);
-                entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry((StringLookup.aav(1635248877) + System.IO.Path.GetExtension(ff.FullName)));
+                entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry((StringLookup.Get(1635248877) + System.IO.Path.GetExtension(ff.FullName)));
                 entry.DateTime = System.DateTime.Now;
                 entry.Size = bff.Length;
                 c.Reset();

@@ -17,8 +17,8 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
         this.ApplyLocalization();
         // Both path labels show the same localized placeholder until a selection or a Set call
         // replaces it.
-        this.cardImagePathLabel.Text = Localizer.Translate(StringLookup.aav(1635231263));
-        this.backImagePathLabel.Text = Localizer.Translate(StringLookup.aav(1635231263));
+        this.cardImagePathLabel.Text = Localizer.Translate(StringLookup.Get(1635231263));
+        this.backImagePathLabel.Text = Localizer.Translate(StringLookup.Get(1635231263));
     }
     protected override void Dispose(bool disposing) {
         if ((disposing && (this.components != null))) {
@@ -40,70 +40,70 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
         this.SuspendLayout();
         this.okButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(236)))), ((int)(((byte)(233)))), ((int)(((byte)(216)))));
         this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-        this.okButton.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.aav(1635161317))));
+        this.okButton.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(1635161317))));
         this.okButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.okButton.Location = new System.Drawing.Point(32, 145);
-        this.okButton.Name = StringLookup.aav(1635210006);
+        this.okButton.Name = StringLookup.Get(1635210006);
         this.okButton.Size = new System.Drawing.Size(80, 24);
         this.okButton.TabIndex = 1;
-        this.okButton.Text = StringLookup.aav(1635226995);
+        this.okButton.Text = StringLookup.Get(1635226995);
         this.okButton.UseVisualStyleBackColor = false;
         this.cardImageLabel.Location = new System.Drawing.Point(32, 34);
-        this.cardImageLabel.Name = StringLookup.aav(1635161735);
+        this.cardImageLabel.Name = StringLookup.Get(1635161735);
         this.cardImageLabel.Size = new System.Drawing.Size(232, 20);
         this.cardImageLabel.TabIndex = 4;
-        this.cardImageLabel.Text = StringLookup.aav(1635161777);
+        this.cardImageLabel.Text = StringLookup.Get(1635161777);
         this.cardImageLabel.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
         this.backImageLabel.Location = new System.Drawing.Point(32, 82);
-        this.backImageLabel.Name = StringLookup.aav(1635161771);
+        this.backImageLabel.Name = StringLookup.Get(1635161771);
         this.backImageLabel.Size = new System.Drawing.Size(232, 20);
         this.backImageLabel.TabIndex = 5;
-        this.backImageLabel.Text = StringLookup.aav(1635161819);
+        this.backImageLabel.Text = StringLookup.Get(1635161819);
         this.backImageLabel.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
         this.cancelButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(236)))), ((int)(((byte)(233)))), ((int)(((byte)(216)))));
         this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-        this.cancelButton.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.aav(1635211020))));
+        this.cancelButton.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(1635211020))));
         this.cancelButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.cancelButton.Location = new System.Drawing.Point(120, 145);
-        this.cancelButton.Name = StringLookup.aav(1635209986);
+        this.cancelButton.Name = StringLookup.Get(1635209986);
         this.cancelButton.Size = new System.Drawing.Size(80, 24);
         this.cancelButton.TabIndex = 6;
-        this.cancelButton.Text = StringLookup.aav(1635227000);
+        this.cancelButton.Text = StringLookup.Get(1635227000);
         this.cancelButton.UseVisualStyleBackColor = false;
         this.cardImagePathLabel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
         this.cardImagePathLabel.Location = new System.Drawing.Point(32, 57);
-        this.cardImagePathLabel.Name = StringLookup.aav(1635161843);
+        this.cardImagePathLabel.Name = StringLookup.Get(1635161843);
         this.cardImagePathLabel.Size = new System.Drawing.Size(232, 16);
         this.cardImagePathLabel.TabIndex = 7;
         this.backImagePathLabel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
         this.backImagePathLabel.Location = new System.Drawing.Point(32, 105);
-        this.backImagePathLabel.Name = StringLookup.aav(1635161829);
+        this.backImagePathLabel.Name = StringLookup.Get(1635161829);
         this.backImagePathLabel.Size = new System.Drawing.Size(232, 16);
         this.backImagePathLabel.TabIndex = 8;
         this.cardImagePathButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(236)))), ((int)(((byte)(233)))), ((int)(((byte)(216)))));
         this.cardImagePathButton.Location = new System.Drawing.Point(272, 53);
-        this.cardImagePathButton.Name = StringLookup.aav(1635161629);
+        this.cardImagePathButton.Name = StringLookup.Get(1635161629);
         this.cardImagePathButton.Size = new System.Drawing.Size(24, 24);
         this.cardImagePathButton.TabIndex = 9;
-        this.cardImagePathButton.Text = StringLookup.aav(1635247515);
+        this.cardImagePathButton.Text = StringLookup.Get(1635247515);
         this.cardImagePathButton.UseVisualStyleBackColor = false;
         this.cardImagePathButton.Click += new System.EventHandler(this.CardImagePathButton_Click);
         this.backImagePathButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(236)))), ((int)(((byte)(233)))), ((int)(((byte)(216)))));
         this.backImagePathButton.Location = new System.Drawing.Point(272, 101);
-        this.backImagePathButton.Name = StringLookup.aav(1635161654);
+        this.backImagePathButton.Name = StringLookup.Get(1635161654);
         this.backImagePathButton.Size = new System.Drawing.Size(24, 24);
         this.backImagePathButton.TabIndex = 10;
-        this.backImagePathButton.Text = StringLookup.aav(1635247515);
+        this.backImagePathButton.Text = StringLookup.Get(1635247515);
         this.backImagePathButton.UseVisualStyleBackColor = false;
         this.backImagePathButton.Click += new System.EventHandler(this.BackImagePathButton_Click);
         this.noImageButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(236)))), ((int)(((byte)(233)))), ((int)(((byte)(216)))));
-        this.noImageButton.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.aav(1635161641))));
+        this.noImageButton.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(1635161641))));
         this.noImageButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.noImageButton.Location = new System.Drawing.Point(208, 145);
-        this.noImageButton.Name = StringLookup.aav(1635161666);
+        this.noImageButton.Name = StringLookup.Get(1635161666);
         this.noImageButton.Size = new System.Drawing.Size(80, 24);
         this.noImageButton.TabIndex = 11;
-        this.noImageButton.Text = StringLookup.aav(1635249284);
+        this.noImageButton.Text = StringLookup.Get(1635249284);
         this.noImageButton.UseVisualStyleBackColor = false;
         this.noImageButton.Click += new System.EventHandler(this.NoImageButton_Click);
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -117,14 +117,14 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
         this.Controls.Add(this.cardImagePathLabel);
         this.Controls.Add(this.backImageLabel);
         this.Controls.Add(this.cardImageLabel);
-        this.Font = new System.Drawing.Font(StringLookup.aav(1635209487), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.Font = new System.Drawing.Font(StringLookup.Get(1635209487), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringLookup.aav(1635197655))));
+        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringLookup.Get(1635197655))));
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = StringLookup.aav(1635161677);
+        this.Name = StringLookup.Get(1635161677);
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-        this.Text = StringLookup.aav(1635241822);
+        this.Text = StringLookup.Get(1635241822);
         this.Load += new System.EventHandler(this.FileSelectionForm_Load);
         this.ResumeLayout(false);
     }
@@ -160,7 +160,7 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
                 // Keeps only the text before the last occurrence of the lookup string, so a folder
                 // is stored rather than the picked entry. If the string is absent, LastIndexOf
                 // gives -1, Substring throws and the catch below shows the message.
-                this.selectedFolder = this.selectedFolder.Substring(0, this.selectedFolder.LastIndexOf(StringLookup.aav(1635222384)));
+                this.selectedFolder = this.selectedFolder.Substring(0, this.selectedFolder.LastIndexOf(StringLookup.Get(1635222384)));
                 this.backImagePathLabel.Text = this.selectedFolder;
             }
         }
@@ -201,7 +201,7 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
     
     private void FileSelectionForm_Load(object sender, System.EventArgs e) {
         // Load reads the index once, so SetSelectedIndex must be called before the form is shown.
-        this.Text = (StringLookup.aav(1635161696) + this.selectedIndex.ToString());
+        this.Text = (StringLookup.Get(1635161696) + this.selectedIndex.ToString());
     }
 
     internal int GetSelectedIndex() {
@@ -218,7 +218,7 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
         if (((msg.Msg == 256) 
                     || (msg.Msg == 260))) {
             System.Windows.Forms.KeyEventArgs keyArgs = new System.Windows.Forms.KeyEventArgs(keyData);
-            AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.MainWindow, this, keyArgs, true);
         }
         return base.ProcessCmdKey(ref msg, keyData);
     }
@@ -230,11 +230,11 @@ internal sealed class FileSelectionForm : RoundedBackgroundForm {
         else {
             this.RightToLeft = System.Windows.Forms.RightToLeft.No;
         }
-        this.cardImageLabel.Text = Localizer.Translate(StringLookup.aav(1635192972));
-        this.backImageLabel.Text = Localizer.Translate(StringLookup.aav(1635239261));
-        this.okButton.Text = Localizer.Translate(StringLookup.aav(1635226995));
-        this.cancelButton.Text = Localizer.Translate(StringLookup.aav(1635227000));
-        this.noImageButton.Text = Localizer.Translate(StringLookup.aav(1635249284));
+        this.cardImageLabel.Text = Localizer.Translate(StringLookup.Get(1635192972));
+        this.backImageLabel.Text = Localizer.Translate(StringLookup.Get(1635239261));
+        this.okButton.Text = Localizer.Translate(StringLookup.Get(1635226995));
+        this.cancelButton.Text = Localizer.Translate(StringLookup.Get(1635227000));
+        this.noImageButton.Text = Localizer.Translate(StringLookup.Get(1635249284));
     }
 
     internal string GetSelectedFolder() {

@@ -10,7 +10,7 @@ internal sealed class FormHelpLinks
 
 	private static string GetHelpPage(Form form)
 	{
-		string result = StringLookup.aav(1635192739);
+		string result = StringLookup.Get(1635192739);
 		Type type = form == null ? null : form.GetType();
 		try
 		{
@@ -25,12 +25,12 @@ internal sealed class FormHelpLinks
 				{
 					case 0:
 						{
-							result = StringLookup.aav(1635192795);
+							result = StringLookup.Get(1635192795);
 							break;
 						}
 					case 1:
 						{
-							result = StringLookup.aav(1635192827);
+							result = StringLookup.Get(1635192827);
 							break;
 						}
 					case 2:
@@ -40,17 +40,17 @@ internal sealed class FormHelpLinks
 						{
 							case 0:
 							{
-								result = StringLookup.aav(1635192597);
+								result = StringLookup.Get(1635192597);
 								break;
 							}
 							case 1:
 							{
-								result = StringLookup.aav(1635192638);
+								result = StringLookup.Get(1635192638);
 								break;
 							}
 							case 2:
 							{
-								result = StringLookup.aav(1635192648);
+								result = StringLookup.Get(1635192648);
 								break;
 							}
 						}
@@ -63,12 +63,12 @@ internal sealed class FormHelpLinks
 						{
 							case 0:
 							{
-								result = StringLookup.aav(1635201173);
+								result = StringLookup.Get(1635201173);
 								break;
 							}
 							case 1:
 							{
-								result = StringLookup.aav(1635201213);
+								result = StringLookup.Get(1635201213);
 								break;
 							}
 						}
@@ -76,17 +76,17 @@ internal sealed class FormHelpLinks
 					}
 					case 4:
 					{
-						result = StringLookup.aav(1635201266);
+						result = StringLookup.Get(1635201266);
 						break;
 					}
 					case 5:
 					{
-						result = StringLookup.aav(1635201042);
+						result = StringLookup.Get(1635201042);
 						break;
 					}
 					case 6:
 					{
-						result = StringLookup.aav(1635201072);
+						result = StringLookup.Get(1635201072);
 						break;
 					}
 				}
@@ -95,55 +95,55 @@ internal sealed class FormHelpLinks
 			{
 				if (type == typeof(he))
 				{
-					result = StringLookup.aav(1635201069);
+					result = StringLookup.Get(1635201069);
 				}
 				else
 				{
 					if (type == typeof(SpreadForm))
 					{
-						result = StringLookup.aav(1635201095);
+						result = StringLookup.Get(1635201095);
 					}
 					else
 					{
 						if (type == typeof(NoteWindow))
 						{
-							result = StringLookup.aav(1635201127);
+							result = StringLookup.Get(1635201127);
 						}
 						else
 						{
 							if (type == typeof(PagedGridForm))
 							{
-								result = StringLookup.aav(1635201458);
+								result = StringLookup.Get(1635201458);
 							}
 							else
 							{
 								if (type == typeof(ResultsForm))
 								{
-									result = StringLookup.aav(1635201458);
+									result = StringLookup.Get(1635201458);
 								}
 								else
 								{
 									if (type == typeof(PageListDialog))
 									{
-										result = StringLookup.aav(1635201499);
+										result = StringLookup.Get(1635201499);
 									}
 									else
 									{
 										if (type == typeof(CollectionForm))
 										{
-											result = StringLookup.aav(1635201531);
+											result = StringLookup.Get(1635201531);
 										}
 										else
 										{
 											if (type == typeof(ExplorerForm))
 											{
-												result = StringLookup.aav(1635201306);
+												result = StringLookup.Get(1635201306);
 											}
 											else
 											{
 												if (type == typeof(MainForm7))
 												{
-													result = StringLookup.aav(1635201316);
+													result = StringLookup.Get(1635201316);
 												}
 												else
 												{
@@ -151,240 +151,240 @@ internal sealed class FormHelpLinks
 													{
 														if (((MainForm)form).IsReading())
 														{
-															result = StringLookup.aav(1635201352);
+															result = StringLookup.Get(1635201352);
 														}
 														else
 														{
-															result = StringLookup.aav(1635192739);
+															result = StringLookup.Get(1635192739);
 														}
 													}
 													else
 													{
 														if (type == typeof(PreviewForm))
 														{
-															result = StringLookup.aav(1635201389);
+															result = StringLookup.Get(1635201389);
 														}
 														else
 														{
 															if (type == typeof(NotesForm))
 															{
-																result = StringLookup.aav(1635201722);
+																result = StringLookup.Get(1635201722);
 															}
 															else
 															{
 																if (type == typeof(ItemListDialog))
 																{
-																	result = StringLookup.aav(1635192739);
+																	result = StringLookup.Get(1635192739);
 																}
 																else
 																{
 																	if (type == typeof(mb))
 																	{
-																		result = StringLookup.aav(1635201756);
+																		result = StringLookup.Get(1635201756);
 																	}
 																	else
 																	{
 																		if (type == typeof(RecentItemsForm))
 																		{
-																			result = StringLookup.aav(1635201790);
+																			result = StringLookup.Get(1635201790);
 																		}
 																		else
 																		{
 																			if (type == typeof(FileSelectionForm))
 																			{
-																				result = StringLookup.aav(1635201072);
+																				result = StringLookup.Get(1635201072);
 																			}
 																			else
 																			{
 																				if (type == typeof(CultureSelectionForm))
 																				{
-																					result = StringLookup.aav(1635201547);
+																					result = StringLookup.Get(1635201547);
 																				}
 																				else
 																				{
 																					if (type == typeof(EntryDialog))
 																					{
-																						result = StringLookup.aav(1635201574);
+																						result = StringLookup.Get(1635201574);
 																					}
 																					else
 																					{
 																						if (type == typeof(TableEditDialog))
 																						{
-																							result = StringLookup.aav(1635201613);
+																							result = StringLookup.Get(1635201613);
 																						}
 																						else
 																						{
 																							if (type == typeof(BrowserDialog))
 																							{
-																								result = StringLookup.aav(1635201942);
+																								result = StringLookup.Get(1635201942);
 																							}
 																							else
 																							{
 																								if (type == typeof(PageLayoutForm))
 																								{
-																									result = StringLookup.aav(1635201957);
+																									result = StringLookup.Get(1635201957);
 																								}
 																								else
 																								{
 																									if (type == typeof(StartupForm))
 																									{
-																										result = StringLookup.aav(1635201988);
+																										result = StringLookup.Get(1635201988);
 																									}
 																									else
 																									{
 																										if (type == typeof(ProfileEditorForm))
 																										{
-																											result = StringLookup.aav(1635202017);
+																											result = StringLookup.Get(1635202017);
 																										}
 																										else
 																										{
 																											if (type == typeof(MainWindow2))
 																											{
-																												result = StringLookup.aav(1635201834);
+																												result = StringLookup.Get(1635201834);
 																											}
 																											else
 																											{
 																												if (type == typeof(ReaderForm))
 																												{
-																													result = StringLookup.aav(1635201869);
+																													result = StringLookup.Get(1635201869);
 																												}
 																												else
 																												{
 																													if (type == typeof(MainWindow))
 																													{
-																														result = StringLookup.aav(1635202200);
+																														result = StringLookup.Get(1635202200);
 																													}
 																													else
 																													{
 																														if (type == typeof(MainForm4))
 																														{
-																															result = StringLookup.aav(1635201869);
+																															result = StringLookup.Get(1635201869);
 																														}
 																														else
 																														{
 																															if (type == typeof(ReadingDialog))
 																															{
-																																result = StringLookup.aav(1635201869);
+																																result = StringLookup.Get(1635201869);
 																															}
 																															else
 																															{
 																																if (type == typeof(ImagePreviewForm))
 																																{
-																																	result = StringLookup.aav(1635202267);
+																																	result = StringLookup.Get(1635202267);
 																																}
 																																else
 																																{
 																																	if (type == typeof(InputDialog))
 																																	{
-																																		result = StringLookup.aav(1635202302);
+																																		result = StringLookup.Get(1635202302);
 																																	}
 																																	else
 																																	{
 																																		if (type == typeof(RecordEditorDialog))
 																																		{
-																																			result = StringLookup.aav(1635202048);
+																																			result = StringLookup.Get(1635202048);
 																																		}
 																																		else
 																																		{
 																																			if (type == typeof(ItemBrowserForm))
 																																			{
-																																				result = StringLookup.aav(1635202138);
+																																				result = StringLookup.Get(1635202138);
 																																			}
 																																			else
 																																			{
 																																				if (type == typeof(DocumentForm))
 																																				{
-																																					result = StringLookup.aav(1635202153);
+																																					result = StringLookup.Get(1635202153);
 																																				}
 																																				else
 																																				{
 																																					if (type == typeof(IItemOpener))
 																																					{
-																																						result = StringLookup.aav(1635202153);
+																																						result = StringLookup.Get(1635202153);
 																																					}
 																																					else
 																																					{
 																																						if (type == typeof(SettingsForm))
 																																						{
-																																							result = StringLookup.aav(1635202490);
+																																							result = StringLookup.Get(1635202490);
 																																						}
 																																						else
 																																						{
 																																							if (type == typeof(DataSourceProvider))
 																																							{
-																																								result = StringLookup.aav(1635202490);
+																																								result = StringLookup.Get(1635202490);
 																																							}
 																																							else
 																																							{
 																																								if (type == typeof(en))
 																																								{
-																																									result = StringLookup.aav(1635202501);
+																																									result = StringLookup.Get(1635202501);
 																																								}
 																																								else
 																																								{
 																																									if (type == typeof(MainForm6))
 																																									{
-																																										result = StringLookup.aav(1635202557);
+																																										result = StringLookup.Get(1635202557);
 																																									}
 																																									else
 																																									{
 																																										if (type == typeof(SpreadsWindow))
 																																										{
-																																											result = StringLookup.aav(1635202316);
+																																											result = StringLookup.Get(1635202316);
 																																										}
 																																										else
 																																										{
 																																											if (type == typeof(ResultViewerForm))
 																																											{
-																																												result = StringLookup.aav(1635202557);
+																																												result = StringLookup.Get(1635202557);
 																																											}
 																																											else
 																																											{
 																																												if (type == typeof(ConfirmCloseForm))
 																																												{
-																																													result = StringLookup.aav(1635202390);
+																																													result = StringLookup.Get(1635202390);
 																																												}
 																																												else
 																																												{
 																																													if (type == typeof(PreviewDialog))
 																																													{
-																																														result = StringLookup.aav(1635202390);
+																																														result = StringLookup.Get(1635202390);
 																																													}
 																																													else
 																																													{
 																																														if (type == typeof(MainForm3))
 																																														{
-																																															result = StringLookup.aav(1635202390);
+																																															result = StringLookup.Get(1635202390);
 																																														}
 																																														else
 																																														{
 																																															if (type == typeof(SubsetWindow))
 																																															{
-																																																result = StringLookup.aav(1635202428);
+																																																result = StringLookup.Get(1635202428);
 																																															}
 																																															else
 																																															{
 																																																if (type == typeof(MainForm5))
 																																																{
-																																																	result = StringLookup.aav(1635202694);
+																																																	result = StringLookup.Get(1635202694);
 																																																}
 																																																else
 																																																{
 																																																	if (type == typeof(PrioritySelectorForm))
 																																																	{
-																																																		result = StringLookup.aav(1635202732);
+																																																		result = StringLookup.Get(1635202732);
 																																																	}
 																																																	else
 																																																	{
 																																																		if (type == typeof(MainForm2))
 																																																		{
-																																																			result = StringLookup.aav(1635202806);
+																																																			result = StringLookup.Get(1635202806);
 																																																		}
 																																																		else
 																																																		{
 																																																			if (type == typeof(ImageViewerForm))
 																																																			{
-																																																				result = StringLookup.aav(1635202591);
+																																																				result = StringLookup.Get(1635202591);
 																																																			}
 																																																		}
 																																																	}
@@ -443,15 +443,15 @@ internal sealed class FormHelpLinks
 
 	internal static void OpenHelpPage(MainForm mainForm, Form form)
 	{
-		string page = StringLookup.aav(1635192739);
+		string page = StringLookup.Get(1635192739);
 		if (mainForm.GetEditor().Visible)
 		{
-			page = StringLookup.aav(1635202595);
+			page = StringLookup.Get(1635202595);
 		}
 		else
 		{
 			page = FormHelpLinks.GetHelpPage(form);
 		}
-		Process.Start(StringLookup.aav(1635202643) + page);
+		Process.Start(StringLookup.Get(1635202643) + page);
 	}
 }

@@ -71,7 +71,7 @@ public sealed class IItemOpener : RoundedBackgroundForm {
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
         if (msg.Msg == 256 || msg.Msg == 260) {
             KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-            AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.MainWindow, this, keyArgs, true);
         }
         return base.ProcessCmdKey(ref msg, keyData);
     }
@@ -82,8 +82,8 @@ public sealed class IItemOpener : RoundedBackgroundForm {
         } else {
             RightToLeft = RightToLeft.No;
         }
-        this.sharedDecksButton.Text = Localizer.Translate(StringLookup.aav(1635159740));
-        this.optionsButton.Text = Localizer.Translate(StringLookup.aav(1635240496));
+        this.sharedDecksButton.Text = Localizer.Translate(StringLookup.Get(1635159740));
+        this.optionsButton.Text = Localizer.Translate(StringLookup.Get(1635240496));
     }
 
     protected override void Dispose(bool disposing) {

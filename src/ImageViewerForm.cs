@@ -70,7 +70,7 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 		this.mainForm.GetCardViewer().AddSelectionChangedHandler(new System.EventHandler(MainForm_SelectionChanged));
 		this.mainForm.GetCardViewer().AddCardChangedHandler(new System.EventHandler(MainForm_CardChanged));
 		this.mainForm.GetCardViewer().AddDecksChangedHandler(new System.EventHandler(MainForm_DecksChanged));
-		AppHelper.ApplyFormStyle((System.Windows.Forms.Form)this);
+		AppHelper.RestoreWindowPosition((System.Windows.Forms.Form)this);
 		if (!AppHelper.IsFullVersion())
 		{
 			this.allowedDecks = this.mainForm.GetAllowedDecks(string.Empty);

@@ -31,8 +31,8 @@ internal sealed class InputDialog : RoundedBackgroundForm {
             System.Drawing.Rectangle rc = System.Windows.Forms.Screen.GetWorkingArea(this);
             // The default string puts the dialog at the bottom of the work area. For example, a
             // work area 900 high and a dialog 235 high give 665.
-            string str = StringLookup.aav(1635158408) + System.Convert.ToString((rc.Height - this.Height));
-            string ls = ((string)(SettingsStore.GetValue(StringLookup.aav(1635158449), str)));
+            string str = StringLookup.Get(1635158408) + System.Convert.ToString((rc.Height - this.Height));
+            string ls = ((string)(SettingsStore.GetValue(StringLookup.Get(1635158449), str)));
             char[] arX = new char[1] { 'X' };
             // The saved value has the form "LeftXTop". A count of 2 splits only at the first X. A
             // missing part or non-number throws, and the empty catch keeps the designer location.
@@ -65,19 +65,19 @@ internal sealed class InputDialog : RoundedBackgroundForm {
         // lblTitle
         // 
         this.lblTitle.BackColor = System.Drawing.SystemColors.Control;
-        this.lblTitle.Font = new System.Drawing.Font(StringLookup.aav(1635223584), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.lblTitle.Font = new System.Drawing.Font(StringLookup.Get(1635223584), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.lblTitle.ForeColor = System.Drawing.SystemColors.ControlText;
         this.lblTitle.Location = new System.Drawing.Point(33, 27);
-        this.lblTitle.Name = StringLookup.aav(1635212176);
+        this.lblTitle.Name = StringLookup.Get(1635212176);
         this.lblTitle.Size = new System.Drawing.Size(264, 48);
         this.lblTitle.TabIndex = 0;
-        this.lblTitle.Text = StringLookup.aav(1635158480);
+        this.lblTitle.Text = StringLookup.Get(1635158480);
         // 
         // text
         // 
         this.text.Location = new System.Drawing.Point(33, 67);
         this.text.Multiline = true;
-        this.text.Name = StringLookup.aav(1635158300);
+        this.text.Name = StringLookup.Get(1635158300);
         this.text.Size = new System.Drawing.Size(264, 112);
         this.text.TabIndex = 0;
         this.text.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextKeyDown);
@@ -85,26 +85,26 @@ internal sealed class InputDialog : RoundedBackgroundForm {
         // btnCancel
         // 
         this.btnCancel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(236)))), ((int)(((byte)(233)))), ((int)(((byte)(216)))));
-        this.btnCancel.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.aav(1635211020))));
+        this.btnCancel.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(1635211020))));
         this.btnCancel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.btnCancel.Location = new System.Drawing.Point(182, 187);
-        this.btnCancel.Name = StringLookup.aav(1635209986);
+        this.btnCancel.Name = StringLookup.Get(1635209986);
         this.btnCancel.Size = new System.Drawing.Size(83, 24);
         this.btnCancel.TabIndex = 2;
-        this.btnCancel.Text = StringLookup.aav(1635227000);
+        this.btnCancel.Text = StringLookup.Get(1635227000);
         this.btnCancel.UseVisualStyleBackColor = false;
         this.btnCancel.Click += new System.EventHandler(this.CancelClick);
         // 
         // btnOK
         // 
         this.btnOK.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(236)))), ((int)(((byte)(233)))), ((int)(((byte)(216)))));
-        this.btnOK.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.aav(1635161317))));
+        this.btnOK.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(1635161317))));
         this.btnOK.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.btnOK.Location = new System.Drawing.Point(74, 187);
-        this.btnOK.Name = StringLookup.aav(1635210006);
+        this.btnOK.Name = StringLookup.Get(1635210006);
         this.btnOK.Size = new System.Drawing.Size(80, 24);
         this.btnOK.TabIndex = 1;
-        this.btnOK.Text = StringLookup.aav(1635226995);
+        this.btnOK.Text = StringLookup.Get(1635226995);
         this.btnOK.UseVisualStyleBackColor = false;
         this.btnOK.Click += new System.EventHandler(this.TextKeyDown);
         // 
@@ -116,15 +116,15 @@ internal sealed class InputDialog : RoundedBackgroundForm {
         this.Controls.Add(this.btnCancel);
         this.Controls.Add(this.text);
         this.Controls.Add(this.lblTitle);
-        this.Font = new System.Drawing.Font(StringLookup.aav(1635223584), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.Font = new System.Drawing.Font(StringLookup.Get(1635223584), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringLookup.aav(1635197655))));
+        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringLookup.Get(1635197655))));
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = StringLookup.aav(1635158286);
+        this.Name = StringLookup.Get(1635158286);
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-        this.Text = StringLookup.aav(1635212614);
+        this.Text = StringLookup.Get(1635212614);
         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CancelClick);
         this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CancelClick);
         this.Move += new System.EventHandler(this.ScreenPosition);
@@ -187,7 +187,7 @@ internal sealed class InputDialog : RoundedBackgroundForm {
             allow = true;
         }
         if ((allow == false)) {
-            AppHelper.HandleKeyDown(AppHelper.dbi, this, e);
+            AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e);
         }
     }
 
@@ -200,7 +200,7 @@ internal sealed class InputDialog : RoundedBackgroundForm {
         sb.Append(System.Convert.ToString(this.Left));
         sb.Append('X');
         sb.Append(System.Convert.ToString(this.Top));
-        SettingsStore.SetValue(StringLookup.aav(1635158449), sb.ToString());
+        SettingsStore.SetValue(StringLookup.Get(1635158449), sb.ToString());
     }
 
     private void Translate() {
@@ -210,8 +210,8 @@ internal sealed class InputDialog : RoundedBackgroundForm {
         else {
             this.RightToLeft = System.Windows.Forms.RightToLeft.No;
         }
-        this.btnCancel.Text = Localizer.Translate(StringLookup.aav(1635227000));
-        this.lblTitle.Text = Localizer.Translate(StringLookup.aav(1635158305));
+        this.btnCancel.Text = Localizer.Translate(StringLookup.Get(1635227000));
+        this.lblTitle.Text = Localizer.Translate(StringLookup.Get(1635158305));
     }
 
     private void TextKeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {

@@ -40,7 +40,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         // Delete stays disabled until a row is selected; OnGridSelectionChanged keeps it in step.
         deleteButton.Enabled = false;
         ApplyLocalization();
-        AppHelper.dbi.GetSpreadForm().AddLanguageChanged(new EventHandler(this.OnLanguageChanged));
+        AppHelper.MainWindow.GetSpreadForm().AddLanguageChanged(new EventHandler(this.OnLanguageChanged));
         // OnFormClosed removes the language handler added above, so the main form's event no
         // longer references this closed window.
         FormClosed += new FormClosedEventHandler(this.OnFormClosed);
@@ -56,16 +56,16 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
                 return;
             }
             DataGridViewRow row = this.resultsGrid.SelectedRows[0];
-            int deckId = Convert.ToInt32(((row.Cells[StringLookup.aav(1635159321)].Value)));
-            string deckName = Convert.ToString(row.Cells[StringLookup.aav(1635200623)].Value);
-            string deckDetail = Convert.ToString(row.Cells[StringLookup.aav(1635190657)].Value);
-            int deckValue = Convert.ToInt32(row.Cells[StringLookup.aav(1635159306)].Value);
-            int deckCount = Convert.ToInt32(row.Cells[StringLookup.aav(1635159356)].Value);
+            int deckId = Convert.ToInt32(((row.Cells[StringLookup.Get(1635159321)].Value)));
+            string deckName = Convert.ToString(row.Cells[StringLookup.Get(1635200623)].Value);
+            string deckDetail = Convert.ToString(row.Cells[StringLookup.Get(1635190657)].Value);
+            int deckValue = Convert.ToInt32(row.Cells[StringLookup.Get(1635159306)].Value);
+            int deckCount = Convert.ToInt32(row.Cells[StringLookup.Get(1635159356)].Value);
             // The size is read as Int32 and then widened, so a stored value outside the int range
             // throws and is shown as an error.
-            long deckSize = (long) Convert.ToInt32(row.Cells[StringLookup.aav(1635159383)].Value);
+            long deckSize = (long) Convert.ToInt32(row.Cells[StringLookup.Get(1635159383)].Value);
             // If a local deck matches the shared name, the first local name is passed on instead.
-            System.Collections.ArrayList localNames = AppHelper.dbi.GetLocalDecks(deckName);
+            System.Collections.ArrayList localNames = AppHelper.MainWindow.GetLocalDecks(deckName);
             if (localNames.Count != 0) {
                 deckName = Convert.ToString(localNames[0]);
             }
@@ -121,7 +121,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         try {
             RecordEditorDialog editor = (RecordEditorDialog) sender;
             editor.WriteSharedMarker();
-            string message = Localizer.Translate(StringLookup.aav(1635200522));
+            string message = Localizer.Translate(StringLookup.Get(1635200522));
             AppHelper.ShowInfo(this, message);
             // The handler is removed before Close so the closing editor does not raise this again,
             // then the list is reloaded to include the new share.
@@ -134,8 +134,8 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
     }
 
     private void OnFormClosed(object sender, FormClosedEventArgs e) {
-        if (AppHelper.dbi != null && AppHelper.dbi.GetSpreadForm() != null) {
-            AppHelper.dbi.GetSpreadForm().RemoveLanguageChanged(new EventHandler(OnLanguageChanged));
+        if (AppHelper.MainWindow != null && AppHelper.MainWindow.GetSpreadForm() != null) {
+            AppHelper.MainWindow.GetSpreadForm().RemoveLanguageChanged(new EventHandler(OnLanguageChanged));
         }
     }
 
@@ -161,16 +161,16 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
             return;
         }
         // Refresh and local cleanup run only when the service returns this exact text.
-        if (e.ResultText() == StringLookup.aav(1635200541)) {
+        if (e.ResultText() == StringLookup.Get(1635200541)) {
             try {
                 this.shareClient.GetSharedDecks2016Async(AppHelper.GetUserId(), AppHelper.GetUserName(), Guid.NewGuid().ToString());
-                AppHelper.ShowInfo(this, Localizer.Translate(StringLookup.aav(1635200327)));
-                MainForm mainForm = AppHelper.dbi;
+                AppHelper.ShowInfo(this, Localizer.Translate(StringLookup.Get(1635200327)));
+                MainForm mainForm = AppHelper.MainWindow;
                 string deckName = Convert.ToString(e.UserState);
                 // The user state is GUID + separator + name, built in DeleteSelected. Everything
                 // after the first separator is kept; if none is found, IndexOf gives -1 and the
                 // whole string stays.
-                deckName = deckName.Substring(deckName.IndexOf(StringLookup.aav(1635159366)) + 1);
+                deckName = deckName.Substring(deckName.IndexOf(StringLookup.Get(1635159366)) + 1);
                 System.Collections.ArrayList localNames = mainForm.GetLocalDecks(deckName);
                 for (int index = 0; index < localNames.Count; index++) {
                     string localName = Convert.ToString(localNames[index]);
@@ -179,7 +179,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
                     // Only folders whose last segment equals the deck name lose their marker file.
                     // The folder itself is kept.
                     if (directory.Name == deckName) {
-                        string markerFile = System.Convert.ToString(string.Concat(folder + Path.DirectorySeparatorChar.ToString(), StringLookup.aav(1635158664)));
+                        string markerFile = System.Convert.ToString(string.Concat(folder + Path.DirectorySeparatorChar.ToString(), StringLookup.Get(1635158664)));
                         if (File.Exists(markerFile)) {
                             File.Delete(markerFile);
                         }
@@ -217,7 +217,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
         if (msg.Msg == 256 || msg.Msg == 260) {
             KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-            AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.MainWindow, this, keyArgs, true);
         }
         return base.ProcessCmdKey(ref msg, keyData);
     }
@@ -226,30 +226,30 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         try {
             this.resultsGrid.DataSource = this.deckTable;
 
-            this.resultsGrid.Columns[StringLookup.aav(1635159321)].Visible = false;
-            this.resultsGrid.Columns[StringLookup.aav(1635200623)].HeaderText = this.firstHeaderText;
-            this.resultsGrid.Columns[StringLookup.aav(1635190657)].HeaderText = this.secondHeaderText;
-            this.resultsGrid.Columns[StringLookup.aav(1635159374)].HeaderText = this.thirdHeaderText;
-            this.resultsGrid.Columns[StringLookup.aav(1635159356)].HeaderText = this.fourthHeaderText;
+            this.resultsGrid.Columns[StringLookup.Get(1635159321)].Visible = false;
+            this.resultsGrid.Columns[StringLookup.Get(1635200623)].HeaderText = this.firstHeaderText;
+            this.resultsGrid.Columns[StringLookup.Get(1635190657)].HeaderText = this.secondHeaderText;
+            this.resultsGrid.Columns[StringLookup.Get(1635159374)].HeaderText = this.thirdHeaderText;
+            this.resultsGrid.Columns[StringLookup.Get(1635159356)].HeaderText = this.fourthHeaderText;
 
-            this.resultsGrid.Columns[StringLookup.aav(1635200623)].Width = 200;
-            this.resultsGrid.Columns[StringLookup.aav(1635190657)].Width = 200;
-            this.resultsGrid.Columns[StringLookup.aav(1635159374)].Width = 200;
-            this.resultsGrid.Columns[StringLookup.aav(1635159356)].Width = 100;
-            this.resultsGrid.Columns[StringLookup.aav(1635159306)].Width = 100;
-            this.resultsGrid.Columns[StringLookup.aav(1635159383)].Width = 100;
+            this.resultsGrid.Columns[StringLookup.Get(1635200623)].Width = 200;
+            this.resultsGrid.Columns[StringLookup.Get(1635190657)].Width = 200;
+            this.resultsGrid.Columns[StringLookup.Get(1635159374)].Width = 200;
+            this.resultsGrid.Columns[StringLookup.Get(1635159356)].Width = 100;
+            this.resultsGrid.Columns[StringLookup.Get(1635159306)].Width = 100;
+            this.resultsGrid.Columns[StringLookup.Get(1635159383)].Width = 100;
             // Overrides the 200 set above; this column ends up 100 wide.
-            this.resultsGrid.Columns[StringLookup.aav(1635159374)].Width = 100;
+            this.resultsGrid.Columns[StringLookup.Get(1635159374)].Width = 100;
 
             this.resultsGrid.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-            this.resultsGrid.Columns[StringLookup.aav(1635159356)].DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            this.resultsGrid.Columns[StringLookup.aav(1635159306)].DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            this.resultsGrid.Columns[StringLookup.aav(1635159383)].DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.resultsGrid.Columns[StringLookup.Get(1635159356)].DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.resultsGrid.Columns[StringLookup.Get(1635159306)].DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.resultsGrid.Columns[StringLookup.Get(1635159383)].DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
 
             // These two headers are localized only here, so they follow a language change only at
             // the next bind.
-            this.resultsGrid.Columns[StringLookup.aav(1635159306)].HeaderText = Localizer.Translate(StringLookup.aav(1635159306));
-            this.resultsGrid.Columns[StringLookup.aav(1635159383)].HeaderText = Localizer.Translate(StringLookup.aav(1635159383));
+            this.resultsGrid.Columns[StringLookup.Get(1635159306)].HeaderText = Localizer.Translate(StringLookup.Get(1635159306));
+            this.resultsGrid.Columns[StringLookup.Get(1635159383)].HeaderText = Localizer.Translate(StringLookup.Get(1635159383));
         } catch (EncoderFallbackException ex) {
             this.InvokeShowError(ex.Message);
         }
@@ -264,13 +264,13 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         } else {
             RightToLeft = RightToLeft.No;
         }
-        this.shareButton.Text = Localizer.Translate(StringLookup.aav(1635159420));
-        this.deleteButton.Text = Localizer.Translate(StringLookup.aav(1635159696));
-        this.firstHeaderText = Localizer.Translate(StringLookup.aav(1635192972));
-        this.secondHeaderText = Localizer.Translate(StringLookup.aav(1635190657));
-        this.fourthHeaderText = Localizer.Translate(StringLookup.aav(1635159690));
-        this.thirdHeaderText = Localizer.Translate(StringLookup.aav(1635159374));
-        this.Text = Localizer.Translate(StringLookup.aav(1635159740));
+        this.shareButton.Text = Localizer.Translate(StringLookup.Get(1635159420));
+        this.deleteButton.Text = Localizer.Translate(StringLookup.Get(1635159696));
+        this.firstHeaderText = Localizer.Translate(StringLookup.Get(1635192972));
+        this.secondHeaderText = Localizer.Translate(StringLookup.Get(1635190657));
+        this.fourthHeaderText = Localizer.Translate(StringLookup.Get(1635159690));
+        this.thirdHeaderText = Localizer.Translate(StringLookup.Get(1635159374));
+        this.Text = Localizer.Translate(StringLookup.Get(1635159740));
     }
 
     private void OpenEditor(string deckName) {
@@ -306,14 +306,14 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
             if (this.resultsGrid.SelectedRows.Count == 0) {
                 return;
             }
-            string deckName = Convert.ToString(this.resultsGrid.SelectedRows[0].Cells[StringLookup.aav(1635200623)].Value);
-            string question = Localizer.Translate(StringLookup.aav(1635158766));
+            string deckName = Convert.ToString(this.resultsGrid.SelectedRows[0].Cells[StringLookup.Get(1635200623)].Value);
+            string question = Localizer.Translate(StringLookup.Get(1635158766));
             // The placeholder in the localized question is replaced by the deck name.
-            question = question.Replace(StringLookup.aav(1635226022), deckName);
+            question = question.Replace(StringLookup.Get(1635226022), deckName);
             if (AppHelper.AskYesNo(this, question) == System.Windows.Forms.DialogResult.Yes) {
                 // The deck name rides in the user state so OnDeleteCompleted knows which local
                 // folders to clean up.
-                this.shareClient.DeleteDeckAsync(AppHelper.GetUserId(), AppHelper.GetUserName(), deckName, Guid.NewGuid().ToString() + StringLookup.aav(1635159366) + deckName);
+                this.shareClient.DeleteDeckAsync(AppHelper.GetUserId(), AppHelper.GetUserName(), deckName, Guid.NewGuid().ToString() + StringLookup.Get(1635159366) + deckName);
             }
         } catch(Exception exception) {
             AppHelper.ShowError(this, exception.Message);
@@ -340,45 +340,45 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         ((ISupportInitialize) this.resultsGrid).BeginInit();
         this.SuspendLayout();
 
-        this.imageList.ImageStream = (ImageListStreamer) resources.GetObject(StringLookup.aav(1635224787));
+        this.imageList.ImageStream = (ImageListStreamer) resources.GetObject(StringLookup.Get(1635224787));
         this.imageList.TransparentColor = System.Drawing.Color.Transparent;
-        this.imageList.Images.SetKeyName(0, StringLookup.aav(1635224818));
-        this.imageList.Images.SetKeyName(1, StringLookup.aav(1635224805));
-        this.imageList.Images.SetKeyName(2, StringLookup.aav(1635159760));
-        this.imageList.Images.SetKeyName(3, StringLookup.aav(1635159749));
-        this.imageList.Images.SetKeyName(4, StringLookup.aav(1635159798));
-        this.imageList.Images.SetKeyName(5, StringLookup.aav(1635209070));
+        this.imageList.Images.SetKeyName(0, StringLookup.Get(1635224818));
+        this.imageList.Images.SetKeyName(1, StringLookup.Get(1635224805));
+        this.imageList.Images.SetKeyName(2, StringLookup.Get(1635159760));
+        this.imageList.Images.SetKeyName(3, StringLookup.Get(1635159749));
+        this.imageList.Images.SetKeyName(4, StringLookup.Get(1635159798));
+        this.imageList.Images.SetKeyName(5, StringLookup.Get(1635209070));
 
         this.deleteButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-        this.deleteButton.Image = (Image) resources.GetObject(StringLookup.aav(1635159777));
+        this.deleteButton.Image = (Image) resources.GetObject(StringLookup.Get(1635159777));
         this.deleteButton.ImageAlign = ContentAlignment.MiddleLeft;
         this.deleteButton.Location = new Point(600, 104);
-        this.deleteButton.Name = StringLookup.aav(1635159580);
+        this.deleteButton.Name = StringLookup.Get(1635159580);
         this.deleteButton.Size = new Size(161, 35);
         this.deleteButton.TabIndex = 2;
-        this.deleteButton.Text = StringLookup.aav(1635159601);
+        this.deleteButton.Text = StringLookup.Get(1635159601);
         this.deleteButton.UseVisualStyleBackColor = true;
         this.deleteButton.Click += new EventHandler(this.OnDeleteClick);
 
         this.shareButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-        this.shareButton.Image = (Image) resources.GetObject(StringLookup.aav(1635159588));
+        this.shareButton.Image = (Image) resources.GetObject(StringLookup.Get(1635159588));
         this.shareButton.ImageAlign = ContentAlignment.MiddleLeft;
         this.shareButton.Location = new Point(600, 24);
-        this.shareButton.Name = StringLookup.aav(1635159645);
+        this.shareButton.Name = StringLookup.Get(1635159645);
         this.shareButton.Size = new Size(161, 35);
         this.shareButton.TabIndex = 3;
-        this.shareButton.Text = StringLookup.aav(1635159664);
+        this.shareButton.Text = StringLookup.Get(1635159664);
         this.shareButton.UseVisualStyleBackColor = true;
         this.shareButton.Click += new EventHandler(this.OnShareClick);
 
         this.openButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-        this.openButton.Image = (Image) resources.GetObject(StringLookup.aav(1635159652));
+        this.openButton.Image = (Image) resources.GetObject(StringLookup.Get(1635159652));
         this.openButton.ImageAlign = ContentAlignment.MiddleLeft;
         this.openButton.Location = new Point(600, 64);
-        this.openButton.Name = StringLookup.aav(1635159967);
+        this.openButton.Name = StringLookup.Get(1635159967);
         this.openButton.Size = new Size(161, 35);
         this.openButton.TabIndex = 5;
-        this.openButton.Text = StringLookup.aav(1635159948);
+        this.openButton.Text = StringLookup.Get(1635159948);
         this.openButton.UseVisualStyleBackColor = true;
         this.openButton.Click += new EventHandler(this.OnOpenClick);
 
@@ -388,7 +388,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         this.resultsGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         headerStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
         headerStyle.BackColor = SystemColors.Control;
-        headerStyle.Font = new System.Drawing.Font(StringLookup.aav(1635209487), 8.25f, FontStyle.Bold);
+        headerStyle.Font = new System.Drawing.Font(StringLookup.Get(1635209487), 8.25f, FontStyle.Bold);
         headerStyle.ForeColor = SystemColors.WindowText;
         headerStyle.SelectionBackColor = SystemColors.Highlight;
         headerStyle.SelectionForeColor = SystemColors.HighlightText;
@@ -397,7 +397,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         this.resultsGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
         cellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
         cellStyle.BackColor = SystemColors.Window;
-        cellStyle.Font = new System.Drawing.Font(StringLookup.aav(1635209487), 8.25f, FontStyle.Bold);
+        cellStyle.Font = new System.Drawing.Font(StringLookup.Get(1635209487), 8.25f, FontStyle.Bold);
         cellStyle.ForeColor = SystemColors.ControlText;
         cellStyle.SelectionBackColor = SystemColors.Highlight;
         cellStyle.SelectionForeColor = SystemColors.HighlightText;
@@ -405,7 +405,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         this.resultsGrid.DefaultCellStyle = cellStyle;
         this.resultsGrid.Location = new Point(25, 23);
         this.resultsGrid.MultiSelect = false;
-        this.resultsGrid.Name = StringLookup.aav(1635159975);
+        this.resultsGrid.Name = StringLookup.Get(1635159975);
         this.resultsGrid.ReadOnly = true;
         this.resultsGrid.RowHeadersWidth = 20;
         this.resultsGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
@@ -420,11 +420,11 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         this.Controls.Add(this.resultsGrid);
         this.Controls.Add(this.shareButton);
         this.Controls.Add(this.deleteButton);
-        this.Icon = (Icon) resources.GetObject(StringLookup.aav(1635197655));
+        this.Icon = (Icon) resources.GetObject(StringLookup.Get(1635197655));
         this.MinimumSize = new Size(800, 500);
-        this.Name = StringLookup.aav(1635160024);
+        this.Name = StringLookup.Get(1635160024);
         this.StartPosition = FormStartPosition.Manual;
-        this.Text = StringLookup.aav(1635160059);
+        this.Text = StringLookup.Get(1635160059);
         this.Load += new EventHandler(this.OnFormLoad);
         this.Move += new EventHandler(this.OnFormMoveOrResize);
         this.Resize += new EventHandler(this.OnFormMoveOrResize);

@@ -27,11 +27,11 @@ public sealed class LayoutPreset {
     /// <summary>
     /// Static readonly fixes only the reference. SetPadding on a preset changes it for every user.
     /// </summary>
-    public static readonly LayoutPreset Default = new LayoutPreset(StringLookup.aav(1635251076), StringLookup.aav(1635251121), StringLookup.aav(1635251132), StringLookup.aav(1635251113));
+    public static readonly LayoutPreset Default = new LayoutPreset(StringLookup.Get(1635251076), StringLookup.Get(1635251121), StringLookup.Get(1635251132), StringLookup.Get(1635251113));
 
-    public static readonly LayoutPreset Compact = new LayoutPreset(StringLookup.aav(1635251076), StringLookup.aav(1635251121), StringLookup.aav(1635251162), StringLookup.aav(1635251162));
+    public static readonly LayoutPreset Compact = new LayoutPreset(StringLookup.Get(1635251076), StringLookup.Get(1635251121), StringLookup.Get(1635251162), StringLookup.Get(1635251162));
 
-    public static readonly LayoutPreset Roomy = new LayoutPreset(StringLookup.aav(1635251076), StringLookup.aav(1635251121), StringLookup.aav(1635251143), StringLookup.aav(1635251113));
+    public static readonly LayoutPreset Roomy = new LayoutPreset(StringLookup.Get(1635251076), StringLookup.Get(1635251121), StringLookup.Get(1635251143), StringLookup.Get(1635251113));
 
     public System.Windows.Thickness GetPadding() {
         return this.padding;

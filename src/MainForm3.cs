@@ -51,7 +51,7 @@ public sealed partial class MainForm3 : Form
 
 	private void AnalyzeCopyForm_Load(object sender, System.EventArgs e)
 	{
-		AppHelper.ApplyKeyboardShortcuts(this, "Application");
+		AppHelper.RestoreWindowPosition(this, "Application");
 	}
 
 	private void AnalyzeCopyForm_Shown(object sender, System.EventArgs e)

@@ -35,7 +35,7 @@ public sealed class MainForm4 : Form
 	{
 		// This notification runs before the editor can veto the close. It fires even when the
 		// close ends up cancelled.
-		AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.ReadingWindow);
+		AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.ReadingWindow);
 		// Only user-initiated closes can be vetoed, when the editor's ConfirmClose returns Cancel. Every
 		// other close reason goes through.
 		if (e.CloseReason == CloseReason.UserClosing && this.editor.ConfirmClose() == DialogResult.Cancel)
@@ -46,7 +46,7 @@ public sealed class MainForm4 : Form
 
 	private void MainForm4_Load(object sender, EventArgs e)
 	{
-		AppHelper.RestoreWindowPosition(this, StringLookup.aav(1635189907));
+		AppHelper.RestoreWindowPosition(this, StringLookup.Get(1635189907));
 	}
 
 	private void MainForm4_MoveOrResize(object sender, EventArgs e)
@@ -58,7 +58,7 @@ public sealed class MainForm4 : Form
 	{
 		try
 		{
-			this.toolbar.SetTitle(Localizer.Translate(StringLookup.aav(1635215917)), ToolbarControl.IconKind.READING_ICON);
+			this.toolbar.SetTitle(Localizer.Translate(StringLookup.Get(1635215917)), ToolbarControl.IconKind.READING_ICON);
 			this.editor.ShowReport(record, items);
 		}
 		catch (Exception ex)
@@ -71,7 +71,7 @@ public sealed class MainForm4 : Form
 	{
 		try
 		{
-			this.toolbar.SetTitle(Localizer.Translate(StringLookup.aav(1635222799)), ToolbarControl.IconKind.READING_ICON);
+			this.toolbar.SetTitle(Localizer.Translate(StringLookup.Get(1635222799)), ToolbarControl.IconKind.READING_ICON);
 			// The title is set before loading, so it stays even when LoadReport throws and the error is
 			// shown.
 			this.Text = Path.GetFileNameWithoutExtension(path);
@@ -90,7 +90,7 @@ public sealed class MainForm4 : Form
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-			AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, keyArgs, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}
@@ -117,28 +117,28 @@ public sealed class MainForm4 : Form
 		base.SuspendLayout();
 		this.editorHost.Dock = DockStyle.Fill;
 		this.editorHost.Location = new Point(100, 0);
-		this.editorHost.Name = StringLookup.aav(1635197600);
+		this.editorHost.Name = StringLookup.Get(1635197600);
 		this.editorHost.Size = new Size(859, 584);
 		this.editorHost.TabIndex = 529;
-		this.editorHost.Text = StringLookup.aav(1635198510);
+		this.editorHost.Text = StringLookup.Get(1635198510);
 		this.editorHost.Child = null;
 		this.toolbarHost.Dock = DockStyle.Left;
 		this.toolbarHost.Location = new Point(0, 0);
-		this.toolbarHost.Name = StringLookup.aav(1635198510);
+		this.toolbarHost.Name = StringLookup.Get(1635198510);
 		this.toolbarHost.Size = new Size(100, 584);
 		this.toolbarHost.TabIndex = 530;
-		this.toolbarHost.Text = StringLookup.aav(1635198510);
+		this.toolbarHost.Text = StringLookup.Get(1635198510);
 		this.toolbarHost.Child = this.toolbar;
 		base.AutoScaleDimensions = new SizeF(6f, 13f);
 		base.AutoScaleMode = AutoScaleMode.Font;
 		base.ClientSize = new Size(959, 584);
 		base.Controls.Add(this.editorHost);
 		base.Controls.Add(this.toolbarHost);
-		base.Icon = (Icon)resources.GetObject(StringLookup.aav(1635197655));
+		base.Icon = (Icon)resources.GetObject(StringLookup.Get(1635197655));
 		base.MinimumSize = new Size(800, 600);
-		base.Name = StringLookup.aav(1635188918);
+		base.Name = StringLookup.Get(1635188918);
 		base.StartPosition = FormStartPosition.Manual;
-		this.Text = StringLookup.aav(1635157119);
+		this.Text = StringLookup.Get(1635157119);
 		base.FormClosing += this.MainForm4_FormClosing;
 		base.Load += this.MainForm4_Load;
 		base.Move += this.MainForm4_MoveOrResize;

@@ -62,11 +62,11 @@ public sealed class MainForm5
             }
         }
 
-        if (AppHelper.dbi != null && AppHelper.dbi.GetSpreadForm() != null)
+        if (AppHelper.MainWindow != null && AppHelper.MainWindow.GetSpreadForm() != null)
         {
             // A new delegate for the same method and target compares equal to the one given to awp
             // in Load, so this call pairs with that one.
-            AppHelper.dbi.GetSpreadForm().RemoveLanguageChanged(new EventHandler(OnRefreshRequested));
+            AppHelper.MainWindow.GetSpreadForm().RemoveLanguageChanged(new EventHandler(OnRefreshRequested));
         }
     }
 
@@ -75,7 +75,7 @@ public sealed class MainForm5
         try
         {
             AppHelper.RestoreWindowPosition(this);
-            AppHelper.dbi.GetSpreadForm().AddLanguageChanged(new EventHandler(OnRefreshRequested));
+            AppHelper.MainWindow.GetSpreadForm().AddLanguageChanged(new EventHandler(OnRefreshRequested));
         }
         catch (Exception ex)
         {
@@ -116,7 +116,7 @@ public sealed class MainForm5
         if (msg.Msg == 0x0100 || msg.Msg == 0x0104)
         {
             KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-            AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.MainWindow, this, keyArgs, true);
         }
 
         // The base call still runs, so the form's own shortcuts keep working.

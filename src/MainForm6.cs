@@ -13,7 +13,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
     private const int WM_KEYDOWN = 0x100;
     private const int WM_SYSKEYDOWN = 0x104;
 
-    MainForm dbi;
+    MainForm mainWindow;
     DataService guia_p;
     private string strResultado_sp = string.Empty;
     private string strResultado_e = string.Empty;
@@ -75,7 +75,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
     #region Inicializar objetos
     internal MainForm6()
     {
-        dbi = AppHelper.dbi;
+        mainWindow = AppHelper.MainWindow;
         InitializeComponent();
         this.Text = Localizer.Translate(strings.OpenReadSpreads);
         toolbar.SetTitle(Text, App.ToolbarControl.IconKind.SPREADS_ICON);
@@ -532,7 +532,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
             {
                 // The viewer is owned by the main MDI form, so it outlives this window.
                 ResultViewerForm frmDes = new ResultViewerForm(x, txtDescription.Text);
-                dbi.GetAppMdi().AddOwnedForm(frmDes);
+                mainWindow.GetAppMdi().AddOwnedForm(frmDes);
                 frmDes.Show();
             }
             catch { }
@@ -664,7 +664,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
         if ((msg.Msg == WM_KEYDOWN) || (msg.Msg == WM_SYSKEYDOWN))
         {
             KeyEventArgs e = new KeyEventArgs(keyData);
-            AppHelper.OpenInvitedFrm(AppHelper.dbi, this, e, true);
+            AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
         }
         return base.ProcessCmdKey(ref msg, keyData);
     }

@@ -64,7 +64,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         this.SetStyle(ControlStyles.DoubleBuffer, true);
         this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
 
-        this._app = AppHelper.dbi;
+        this._app = AppHelper.MainWindow;
 
         this.InitializeComponent();
 
@@ -133,7 +133,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         this.treeCategories.CheckBoxes = true;
         this.treeCategories.HideSelection = false;
         this.treeCategories.Location = new System.Drawing.Point(3, 2);
-        this.treeCategories.Name = StringLookup.aav(1635224759);
+        this.treeCategories.Name = StringLookup.Get(1635224759);
         this.treeCategories.Size = new System.Drawing.Size(657, 686);
         this.treeCategories.TabIndex = 0;
         this.treeCategories.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.CheckCardTreeViewClicked);
@@ -148,7 +148,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         this.tabControlMain.Controls.Add(this.tabPageFolders);
         this.tabControlMain.Controls.Add(this.tabPageDecks);
         this.tabControlMain.Location = new System.Drawing.Point(126, 21);
-        this.tabControlMain.Name = StringLookup.aav(1635198625);
+        this.tabControlMain.Name = StringLookup.Get(1635198625);
         this.tabControlMain.SelectedIndex = 0;
         this.tabControlMain.Size = new System.Drawing.Size(953, 718);
         this.tabControlMain.TabIndex = 2;
@@ -159,19 +159,19 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         this.tabPageFolders.Controls.Add(this.elementHostDeckLayout);
         this.tabPageFolders.Controls.Add(this.treeCategories);
         this.tabPageFolders.Location = new System.Drawing.Point(4, 25);
-        this.tabPageFolders.Name = StringLookup.aav(1635211606);
+        this.tabPageFolders.Name = StringLookup.Get(1635211606);
         this.tabPageFolders.Size = new System.Drawing.Size(945, 689);
         this.tabPageFolders.TabIndex = 0;
-        this.tabPageFolders.Text = StringLookup.aav(1635211588);
+        this.tabPageFolders.Text = StringLookup.Get(1635211588);
         //
         // elementHostDeckLayout
         //
         this.elementHostDeckLayout.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
         this.elementHostDeckLayout.Location = new System.Drawing.Point(661, 3);
-        this.elementHostDeckLayout.Name = StringLookup.aav(1635211643);
+        this.elementHostDeckLayout.Name = StringLookup.Get(1635211643);
         this.elementHostDeckLayout.Size = new System.Drawing.Size(283, 678);
         this.elementHostDeckLayout.TabIndex = 1;
-        this.elementHostDeckLayout.Text = StringLookup.aav(1635198510);
+        this.elementHostDeckLayout.Text = StringLookup.Get(1635198510);
         this.elementHostDeckLayout.Child = this.deckLayout;
         //
         // tabPageDecks
@@ -179,17 +179,17 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         this.tabPageDecks.BackColor = System.Drawing.SystemColors.Control;
         this.tabPageDecks.Controls.Add(this.splitContainerDecks);
         this.tabPageDecks.Location = new System.Drawing.Point(4, 25);
-        this.tabPageDecks.Name = StringLookup.aav(1635211631);
+        this.tabPageDecks.Name = StringLookup.Get(1635211631);
         this.tabPageDecks.Size = new System.Drawing.Size(945, 689);
         this.tabPageDecks.TabIndex = 1;
-        this.tabPageDecks.Text = StringLookup.aav(1635211929);
+        this.tabPageDecks.Text = StringLookup.Get(1635211929);
         //
         // splitContainerDecks
         //
         this.splitContainerDecks.Dock = System.Windows.Forms.DockStyle.Fill;
         this.splitContainerDecks.FixedPanel = System.Windows.Forms.FixedPanel.Panel2;
         this.splitContainerDecks.Location = new System.Drawing.Point(0, 0);
-        this.splitContainerDecks.Name = StringLookup.aav(1635224919);
+        this.splitContainerDecks.Name = StringLookup.Get(1635224919);
         this.splitContainerDecks.Orientation = System.Windows.Forms.Orientation.Horizontal;
         this.splitContainerDecks.Panel1.Controls.Add(this.panelDecks);
         this.splitContainerDecks.Panel2.Controls.Add(this.elementHostStatusArea);
@@ -204,7 +204,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         this.panelDecks.Controls.Add(this.pictureBoxDecks);
         this.panelDecks.Dock = System.Windows.Forms.DockStyle.Fill;
         this.panelDecks.Location = new System.Drawing.Point(0, 0);
-        this.panelDecks.Name = StringLookup.aav(1635211918);
+        this.panelDecks.Name = StringLookup.Get(1635211918);
         this.panelDecks.Size = new System.Drawing.Size(945, 565);
         this.panelDecks.TabIndex = 3;
         this.panelDecks.Scroll += new System.Windows.Forms.ScrollEventHandler(this.panelDecks_Scroll);
@@ -214,7 +214,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         this.pictureBoxDecks.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
         this.pictureBoxDecks.BackColor = System.Drawing.Color.Black;
         this.pictureBoxDecks.Location = new System.Drawing.Point(3, 13);
-        this.pictureBoxDecks.Name = StringLookup.aav(1635211966);
+        this.pictureBoxDecks.Name = StringLookup.Get(1635211966);
         this.pictureBoxDecks.Size = new System.Drawing.Size(918, 448);
         this.pictureBoxDecks.TabIndex = 1;
         this.pictureBoxDecks.TabStop = false;
@@ -227,10 +227,10 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         //
         this.elementHostStatusArea.Dock = System.Windows.Forms.DockStyle.Fill;
         this.elementHostStatusArea.Location = new System.Drawing.Point(0, 0);
-        this.elementHostStatusArea.Name = StringLookup.aav(1635197600);
+        this.elementHostStatusArea.Name = StringLookup.Get(1635197600);
         this.elementHostStatusArea.Size = new System.Drawing.Size(945, 120);
         this.elementHostStatusArea.TabIndex = 4;
-        this.elementHostStatusArea.Text = StringLookup.aav(1635197600);
+        this.elementHostStatusArea.Text = StringLookup.Get(1635197600);
         this.elementHostStatusArea.Child = null;
         //
         // timerDelayRefreshDecksTab
@@ -240,21 +240,21 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         //
         // imageListTree
         //
-        this.imageListTree.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject(StringLookup.aav(1635224787));
+        this.imageListTree.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject(StringLookup.Get(1635224787));
         this.imageListTree.TransparentColor = System.Drawing.Color.Transparent;
-        this.imageListTree.Images.SetKeyName(0, StringLookup.aav(1635224818));
-        this.imageListTree.Images.SetKeyName(1, StringLookup.aav(1635224805));
-        this.imageListTree.Images.SetKeyName(2, StringLookup.aav(1635224606));
-        this.imageListTree.Images.SetKeyName(3, StringLookup.aav(1635224590));
+        this.imageListTree.Images.SetKeyName(0, StringLookup.Get(1635224818));
+        this.imageListTree.Images.SetKeyName(1, StringLookup.Get(1635224805));
+        this.imageListTree.Images.SetKeyName(2, StringLookup.Get(1635224606));
+        this.imageListTree.Images.SetKeyName(3, StringLookup.Get(1635224590));
         this.imageListTree.Images.SetKeyName(4, string.Empty);
         this.imageListTree.Images.SetKeyName(5, string.Empty);
         this.imageListTree.Images.SetKeyName(6, string.Empty);
         this.imageListTree.Images.SetKeyName(7, string.Empty);
-        this.imageListTree.Images.SetKeyName(8, StringLookup.aav(1635224640));
+        this.imageListTree.Images.SetKeyName(8, StringLookup.Get(1635224640));
         //
         // imageListDecks
         //
-        this.imageListDecks.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject(StringLookup.aav(1635211944));
+        this.imageListDecks.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject(StringLookup.Get(1635211944));
         this.imageListDecks.TransparentColor = System.Drawing.Color.Transparent;
         this.imageListDecks.Images.SetKeyName(0, string.Empty);
         this.imageListDecks.Images.SetKeyName(1, string.Empty);
@@ -266,10 +266,10 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         //
         this.elementHostTreeControlButtons.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
         this.elementHostTreeControlButtons.Location = new System.Drawing.Point(20, 21);
-        this.elementHostTreeControlButtons.Name = StringLookup.aav(1635211977);
+        this.elementHostTreeControlButtons.Name = StringLookup.Get(1635211977);
         this.elementHostTreeControlButtons.Size = new System.Drawing.Size(100, 716);
         this.elementHostTreeControlButtons.TabIndex = 3;
-        this.elementHostTreeControlButtons.Text = StringLookup.aav(1635197600);
+        this.elementHostTreeControlButtons.Text = StringLookup.Get(1635197600);
         this.elementHostTreeControlButtons.Child = this.ctlTreeControlButtons;
         //
         // MainForm7
@@ -278,13 +278,13 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         this.ClientSize = new System.Drawing.Size(1101, 758);
         this.Controls.Add(this.elementHostTreeControlButtons);
         this.Controls.Add(this.tabControlMain);
-        this.Font = new System.Drawing.Font(StringLookup.aav(1635209487), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
-        this.Icon = (System.Drawing.Icon)resources.GetObject(StringLookup.aav(1635197655));
+        this.Font = new System.Drawing.Font(StringLookup.Get(1635209487), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+        this.Icon = (System.Drawing.Icon)resources.GetObject(StringLookup.Get(1635197655));
         this.KeyPreview = true;
         this.MinimumSize = new System.Drawing.Size(800, 600);
-        this.Name = StringLookup.aav(1635212030);
+        this.Name = StringLookup.Get(1635212030);
         this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-        this.Text = StringLookup.aav(1635211792);
+        this.Text = StringLookup.Get(1635211792);
         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm7_Closing);
         this.Load += new System.EventHandler(this.MainForm7_Load);
         this.VisibleChanged += new System.EventHandler(this.MainForm7_VisibleChanged);
@@ -388,7 +388,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 array[i] = (string)this._layoutCards[i];
             }
 
-            var explorerForm = (ExplorerForm)(object)this._app.OpenChildForm(typeof(ExplorerForm), StringLookup.aav(1635191857));
+            var explorerForm = (ExplorerForm)(object)this._app.OpenChildForm(typeof(ExplorerForm), StringLookup.Get(1635191857));
             explorerForm.ShowFolder(string.Empty);
             explorerForm.ListDecks(array);
         }
@@ -424,7 +424,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         // Load to have run first.
         this.statusArea = new DeckNavigationPanel();
         this.elementHostStatusArea.Child = this.statusArea;
-        this.cardImageToolTip = AppHelper.dbi.GetSpreadForm().GetOverlay();
+        this.cardImageToolTip = AppHelper.MainWindow.GetSpreadForm().GetOverlay();
         this._app.GetSpreadForm().AddLanguageChanged(new EventHandler(this.OnDataChanged));
         this.treeCategories.ImageList = this.imageListTree;
         this.ApplyLanguage();
@@ -570,7 +570,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 // Rows whose folder no longer exists under dbn() are skipped.
                 for (int i = dataView.Count - 1; i >= 0; i--)
                 {
-                    text = System.Convert.ToString(dataView[i][StringLookup.aav(1635196583)]);
+                    text = System.Convert.ToString(dataView[i][StringLookup.Get(1635196583)]);
                     if (text != string.Empty)
                     {
                         string path2 = AppHelper.GetDecksFolder();
@@ -584,14 +584,14 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     // failure here affects only this row, and the loop goes on.
                     try
                     {
-                        if (dataTable.Columns.Contains(StringLookup.aav(1635246548)))
+                        if (dataTable.Columns.Contains(StringLookup.Get(1635246548)))
                         {
-                            string text2 = AppHelper.ToText(dataView[i][StringLookup.aav(1635246548)]);
+                            string text2 = AppHelper.ToText(dataView[i][StringLookup.Get(1635246548)]);
                             if (text2 != string.Empty)
                             {
                                 string text3 = AppHelper.GetStacksFolder();
                                 directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
-                                text = text3 + directorySeparatorChar.ToString() + text2 + StringLookup.aav(1635221802);
+                                text = text3 + directorySeparatorChar.ToString() + text2 + StringLookup.Get(1635221802);
                                 if (System.IO.File.Exists(text))
                                 {
                                     var dataSet2 = new DeckLoader();
@@ -654,8 +654,8 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             {
                 string a = System.Convert.ToString(this._layoutCards[selectedCardImageIndex]);
                 string selectedCardImagePath = a.Substring(a.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
-                string msg = Localizer.Translate(StringLookup.aav(1635211782));
-                msg = msg.Replace(StringLookup.aav(1635226022), selectedCardImagePath);
+                string msg = Localizer.Translate(StringLookup.Get(1635211782));
+                msg = msg.Replace(StringLookup.Get(1635226022), selectedCardImagePath);
                 if (AppHelper.AskYesNo(this, msg) == System.Windows.Forms.DialogResult.No)
                 {
                     return;
@@ -732,7 +732,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             string filename;
             string iD = string.Empty;
             string filename2 = string.Empty;
-            var helperType = (ColorProfile)System.Convert.ToInt32(SettingsStore.GetValue(StringLookup.aav(1635195319), (object)StringLookup.aav(1635229709)));
+            var helperType = (ColorProfile)System.Convert.ToInt32(SettingsStore.GetValue(StringLookup.Get(1635195319), (object)StringLookup.Get(1635229709)));
             this.cardImageToolTip.ClearNote();
             for (int i = 0; i < this._layoutImageRectangles.Count; i++)
             {
@@ -748,7 +748,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     this.Cursor = Cursors.Hand;
                     // The setting is compared with the value also passed as its fallback. When
                     // they are equal, notes are not shown.
-                    if (!flag || System.Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635227579), (object)StringLookup.aav(1635227605))) == StringLookup.aav(1635227605))
+                    if (!flag || System.Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635227579), (object)StringLookup.Get(1635227605))) == StringLookup.Get(1635227605))
                     {
                         break;
                     }
@@ -759,11 +759,11 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     // Here 0 and Personal read a notes file inside the deck folder. Every other
                     // profile reads one shared file under dbn(), where the card-text editor keeps it.
                     if (helperType == 0)
-                        filename += StringLookup.aav(1635226753);
+                        filename += StringLookup.Get(1635226753);
                     else if (helperType == ColorProfile.Personal)
-                        filename += StringLookup.aav(1635199914);
+                        filename += StringLookup.Get(1635199914);
                     else
-                        filename = AppHelper.GetDecksFolder() + System.IO.Path.DirectorySeparatorChar + StringLookup.aav(1635199937);
+                        filename = AppHelper.GetDecksFolder() + System.IO.Path.DirectorySeparatorChar + StringLookup.Get(1635199937);
                     flag = System.IO.File.Exists(filename);
                     if (flag)
                     {
@@ -772,8 +772,8 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                             var kbHelpRecord = new DataStore();
                             kbHelpRecord.Load(filename);
                             System.Data.DataRowView dataView = kbHelpRecord.GetCard(this._selectedIndex);
-                            iD = System.Convert.ToString(dataView[StringLookup.aav(1635227688)]);
-                            filename2 = System.Convert.ToString(dataView[StringLookup.aav(1635196186)]);
+                            iD = System.Convert.ToString(dataView[StringLookup.Get(1635227688)]);
+                            filename2 = System.Convert.ToString(dataView[StringLookup.Get(1635196186)]);
                             // The tooltip is shown only for a record with a non-empty ID. Any read
                             // failure hides it instead.
                             flag = (iD != string.Empty);
@@ -830,10 +830,10 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         }
         catch (Exception ex)
         {
-            MessageDialog.Show(this, StringLookup.aav(1635222392) + ex.Message);
+            MessageDialog.Show(this, StringLookup.Get(1635222392) + ex.Message);
             return;
         }
-        clsGenericSorting = new TarotNamespace.clsGenericSorting(StringLookup.aav(1635222363), StringLookup.aav(1635222346));
+        clsGenericSorting = new TarotNamespace.clsGenericSorting(StringLookup.Get(1635222363), StringLookup.Get(1635222346));
         dirs = new System.Collections.ArrayList();
         foreach (System.IO.DirectoryInfo subDirectory in directoryInfo.GetDirectories())
         {
@@ -875,7 +875,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             deckDirectory = (System.IO.DirectoryInfo)dirs[j];
             // A deck needs files, no subfolders and a passing dbn check. One whose name starts
             // with the excluded prefix appears nowhere in the tree.
-            if(deckDirectory.GetFiles().Length != 0 && deckDirectory.GetDirectories().Length == 0 && AppHelper.IsDeckFolder(deckDirectory) && deckDirectory.Name.Substring(0, 1) != StringLookup.aav(1635210773))
+            if(deckDirectory.GetFiles().Length != 0 && deckDirectory.GetDirectories().Length == 0 && AppHelper.IsDeckFolder(deckDirectory) && deckDirectory.Name.Substring(0, 1) != StringLookup.Get(1635210773))
             {
                 treeNode2 = new TreeNode(deckDirectory.Name, SealedFolderImage, SealedFolderImage);
                 treeNode.Nodes.Add(treeNode2);
@@ -923,7 +923,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         if (msg.Msg == 256 || msg.Msg == 260)
         {
             var e = new System.Windows.Forms.KeyEventArgs(keyData);
-            AppHelper.HandleKeyDown(AppHelper.dbi, this, e, true);
+            AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
         }
         return base.ProcessCmdKey(ref msg, keyData);
     }
@@ -953,7 +953,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     }
                     else
                     {
-                        filepath = AppHelper.GetCardImageFile(filepath, StringLookup.aav(1635193061), true);
+                        filepath = AppHelper.GetCardImageFile(filepath, StringLookup.Get(1635193061), true);
                     }
                     if (!(filepath == string.Empty))
                     {
@@ -965,7 +965,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                         // Load the deck configuration file, if it exists
                         try
                         {
-                            string path = fileInfo.Directory.FullName + StringLookup.aav(1635225813);
+                            string path = fileInfo.Directory.FullName + StringLookup.Get(1635225813);
                             if (System.IO.File.Exists(path))
                             {
                                 settings.Load(path);
@@ -975,13 +975,13 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                                     // The setting is a percentage. For example, 25 becomes 0.25
                                     // before it goes to the thumbnail call. Recoloured decks keep
                                     // 0.
-                                    num = AppHelper.ToInt(settings.GetValue(StringLookup.aav(1635229030), 0)) / 100f;
+                                    num = AppHelper.ToInt(settings.GetValue(StringLookup.Get(1635229030), 0)) / 100f;
                                 }
                             }
                         }
                         catch (Exception exception)
                         {
-                            ErrorReporter.LogError(StringLookup.aav(1635211857) + exception.Message);
+                            ErrorReporter.LogError(StringLookup.Get(1635211857) + exception.Message);
                         }
                         try
                         {
@@ -1155,9 +1155,9 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             this.tabControlMain.RightToLeftLayout = false;
             this.treeCategories.RightToLeftLayout = false;
         }
-        this.Text = Localizer.Translate(StringLookup.aav(1635211792));
-        this.tabPageFolders.Text = Localizer.Translate(StringLookup.aav(1635195558));
-        this.tabPageDecks.Text = Localizer.Translate(StringLookup.aav(1635211845));
+        this.Text = Localizer.Translate(StringLookup.Get(1635211792));
+        this.tabPageFolders.Text = Localizer.Translate(StringLookup.Get(1635195558));
+        this.tabPageDecks.Text = Localizer.Translate(StringLookup.Get(1635211845));
         if (this.tabControlMain.SelectedTab == this.tabPageFolders)
         {
             this._currentTabText = this.tabPageFolders.Text;
@@ -1324,7 +1324,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             // "Maximize" command
             if (msg.WParam == (System.IntPtr)61488 || msg.WParam == (System.IntPtr)61490)
             {
-                if (System.Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635193734), (object)StringLookup.aav(1635227605))) == StringLookup.aav(1635227585))
+                if (System.Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635193734), (object)StringLookup.Get(1635227605))) == StringLookup.Get(1635227585))
                 {
                     System.Windows.Forms.Screen screen = System.Windows.Forms.Screen.FromControl(this);
                     this.SetBounds(screen.Bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height, System.Windows.Forms.BoundsSpecified.All);
@@ -1337,7 +1337,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
 
     internal static string GetAppName()
     {
-        return StringLookup.aav(1635211893);
+        return StringLookup.Get(1635211893);
     }
 
     private void panelDecks_Scroll(object sender, ScrollEventArgs e)

@@ -166,17 +166,17 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		lwbTabPage.ImageIndex = 0;
 		personalTabPage.ImageIndex = 1;
 		tabControl.SelectedTab = lwbTabPage;
-		listSourceComboBox.Items.Add(Localizer.Translate(StringLookup.aav(1635228144)));
-		listSourceComboBox.Items.Add(Localizer.Translate(StringLookup.aav(1635228156)));
-		listSourceComboBox.Items.Add(Localizer.Translate(StringLookup.aav(1635198297)));
+		listSourceComboBox.Items.Add(Localizer.Translate(StringLookup.Get(1635228144)));
+		listSourceComboBox.Items.Add(Localizer.Translate(StringLookup.Get(1635228156)));
+		listSourceComboBox.Items.Add(Localizer.Translate(StringLookup.Get(1635198297)));
 		listSourceComboBox.SelectedIndex = 0;
-		firstButton.Image = navigationImages.Images[StringLookup.aav(1635198286)];
-		lastButton.Image = navigationImages.Images[StringLookup.aav(1635198334)];
-		nextButton.Image = navigationImages.Images[StringLookup.aav(1635198313)];
-		previousButton.Image = navigationImages.Images[StringLookup.aav(1635198616)];
+		firstButton.Image = navigationImages.Images[StringLookup.Get(1635198286)];
+		lastButton.Image = navigationImages.Images[StringLookup.Get(1635198334)];
+		nextButton.Image = navigationImages.Images[StringLookup.Get(1635198313)];
+		previousButton.Image = navigationImages.Images[StringLookup.Get(1635198616)];
 		// The sync state is restored from settings. Assigning Checked raises CheckedChanged, which
 		// writes the same value back.
-		syncCheckBox.Checked = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635198607), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585);
+		syncCheckBox.Checked = Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635198607), StringLookup.Get(1635227605))) == StringLookup.Get(1635227585);
 		// These handlers are attached after InitializeComponent, so the editors exist and the form
 		// is not yet visible.
 		lwbTextEditor.GetTextBox().TextChanged += Editor_TextChanged;
@@ -304,27 +304,27 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		tabControl.Controls.Add(personalTabPage);
 		tabControl.Controls.Add(universalTabPage);
 		tabControl.Location = new Point(21, 69);
-		tabControl.Name = StringLookup.aav(1635198625);
+		tabControl.Name = StringLookup.Get(1635198625);
 		tabControl.SelectedIndex = 0;
 		tabControl.Size = new Size(912, 672);
 		tabControl.TabIndex = 9;
 		lwbTabPage.Controls.Add(lwbPanel);
 		lwbTabPage.Controls.Add(lwbHeaderLabel);
 		lwbTabPage.Location = new Point(4, 23);
-		lwbTabPage.Name = StringLookup.aav(1635198675);
+		lwbTabPage.Name = StringLookup.Get(1635198675);
 		lwbTabPage.Size = new Size(904, 645);
 		lwbTabPage.TabIndex = 0;
-		lwbTabPage.Text = StringLookup.aav(1635198684);
+		lwbTabPage.Text = StringLookup.Get(1635198684);
 		lwbPanel.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
 		lwbPanel.BackColor = SystemColors.Control;
 		lwbPanel.Controls.Add(lwbSplit);
 		lwbPanel.Location = new Point(8, 51);
-		lwbPanel.Name = StringLookup.aav(1635198666);
+		lwbPanel.Name = StringLookup.Get(1635198666);
 		lwbPanel.Size = new Size(888, 575);
 		lwbPanel.TabIndex = 21;
 		lwbSplit.Dock = DockStyle.Fill;
 		lwbSplit.Location = new Point(0, 0);
-		lwbSplit.Name = StringLookup.aav(1635198708);
+		lwbSplit.Name = StringLookup.Get(1635198708);
 		lwbSplit.Orientation = Orientation.Horizontal;
 		lwbSplit.Panel1.Controls.Add(lwbTextSplit);
 		lwbSplit.Panel2.Controls.Add(lwbNotesSplit);
@@ -334,7 +334,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		lwbSplit.TabStop = false;
 		lwbTextSplit.Dock = DockStyle.Fill;
 		lwbTextSplit.Location = new Point(0, 0);
-		lwbTextSplit.Name = StringLookup.aav(1635198688);
+		lwbTextSplit.Name = StringLookup.Get(1635198688);
 		lwbTextSplit.Panel1.Controls.Add(lwbTextPicture);
 		lwbTextSplit.Panel2.Controls.Add(lwbTextHost);
 		lwbTextSplit.Size = new Size(888, 285);
@@ -345,7 +345,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		lwbTextPicture.BorderStyle = BorderStyle.Fixed3D;
 		lwbTextPicture.Dock = DockStyle.Fill;
 		lwbTextPicture.Location = new Point(0, 0);
-		lwbTextPicture.Name = StringLookup.aav(1635198483);
+		lwbTextPicture.Name = StringLookup.Get(1635198483);
 		lwbTextPicture.Size = new Size(206, 285);
 		lwbTextPicture.TabIndex = 14;
 		lwbTextPicture.TabStop = false;
@@ -353,14 +353,14 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		lwbTextPicture.Resize += LwbTextPicture_Resize;
 		lwbTextHost.Dock = DockStyle.Fill;
 		lwbTextHost.Location = new Point(0, 0);
-		lwbTextHost.Name = StringLookup.aav(1635197600);
+		lwbTextHost.Name = StringLookup.Get(1635197600);
 		lwbTextHost.Size = new Size(678, 285);
 		lwbTextHost.TabIndex = 0;
-		lwbTextHost.Text = StringLookup.aav(1635197600);
+		lwbTextHost.Text = StringLookup.Get(1635197600);
 		lwbTextHost.Child = lwbTextEditor;
 		lwbNotesSplit.Dock = DockStyle.Fill;
 		lwbNotesSplit.Location = new Point(0, 0);
-		lwbNotesSplit.Name = StringLookup.aav(1635198471);
+		lwbNotesSplit.Name = StringLookup.Get(1635198471);
 		lwbNotesSplit.Panel1.Controls.Add(lwbNotesPicture);
 		lwbNotesSplit.Panel2.Controls.Add(lwbNotesHost);
 		lwbNotesSplit.Size = new Size(888, 286);
@@ -371,7 +371,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		lwbNotesPicture.BorderStyle = BorderStyle.Fixed3D;
 		lwbNotesPicture.Dock = DockStyle.Fill;
 		lwbNotesPicture.Location = new Point(0, 0);
-		lwbNotesPicture.Name = StringLookup.aav(1635198517);
+		lwbNotesPicture.Name = StringLookup.Get(1635198517);
 		lwbNotesPicture.Size = new Size(209, 286);
 		lwbNotesPicture.TabIndex = 15;
 		lwbNotesPicture.TabStop = false;
@@ -379,39 +379,39 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		lwbNotesPicture.Resize += LwbNotesPicture_Resize;
 		lwbNotesHost.Dock = DockStyle.Fill;
 		lwbNotesHost.Location = new Point(0, 0);
-		lwbNotesHost.Name = StringLookup.aav(1635198510);
+		lwbNotesHost.Name = StringLookup.Get(1635198510);
 		lwbNotesHost.Size = new Size(675, 286);
 		lwbNotesHost.TabIndex = 0;
-		lwbNotesHost.Text = StringLookup.aav(1635198510);
+		lwbNotesHost.Text = StringLookup.Get(1635198510);
 		lwbNotesHost.Child = lwbNotesEditor;
 		lwbHeaderLabel.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
 		lwbHeaderLabel.BackColor = Color.Blue;
 		lwbHeaderLabel.BorderStyle = BorderStyle.Fixed3D;
-		lwbHeaderLabel.Font = new Font(StringLookup.aav(1635223584), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		lwbHeaderLabel.Font = new Font(StringLookup.Get(1635223584), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
 		lwbHeaderLabel.ForeColor = Color.White;
 		lwbHeaderLabel.Location = new Point(8, 8);
-		lwbHeaderLabel.Name = StringLookup.aav(1635198557);
+		lwbHeaderLabel.Name = StringLookup.Get(1635198557);
 		lwbHeaderLabel.Size = new Size(888, 32);
 		lwbHeaderLabel.TabIndex = 1;
-		lwbHeaderLabel.Text = StringLookup.aav(1635198578);
+		lwbHeaderLabel.Text = StringLookup.Get(1635198578);
 		lwbHeaderLabel.TextAlign = ContentAlignment.MiddleLeft;
 		personalTabPage.Controls.Add(personalPanel);
 		personalTabPage.Controls.Add(personalHeaderLabel);
 		personalTabPage.Location = new Point(4, 23);
-		personalTabPage.Name = StringLookup.aav(1635198571);
+		personalTabPage.Name = StringLookup.Get(1635198571);
 		personalTabPage.Size = new Size(904, 645);
 		personalTabPage.TabIndex = 1;
-		personalTabPage.Text = StringLookup.aav(1635198873);
+		personalTabPage.Text = StringLookup.Get(1635198873);
 		personalPanel.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
 		personalPanel.BackColor = SystemColors.Control;
 		personalPanel.Controls.Add(personalSplit);
 		personalPanel.Location = new Point(8, 49);
-		personalPanel.Name = StringLookup.aav(1635198856);
+		personalPanel.Name = StringLookup.Get(1635198856);
 		personalPanel.Size = new Size(831, 533);
 		personalPanel.TabIndex = 22;
 		personalSplit.Dock = DockStyle.Fill;
 		personalSplit.Location = new Point(0, 0);
-		personalSplit.Name = StringLookup.aav(1635198901);
+		personalSplit.Name = StringLookup.Get(1635198901);
 		personalSplit.Orientation = Orientation.Horizontal;
 		personalSplit.Panel1.Controls.Add(personalTextSplit);
 		personalSplit.Panel2.Controls.Add(personalNotesSplit);
@@ -421,7 +421,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		personalSplit.TabStop = false;
 		personalTextSplit.Dock = DockStyle.Fill;
 		personalTextSplit.Location = new Point(0, 0);
-		personalTextSplit.Name = StringLookup.aav(1635198890);
+		personalTextSplit.Name = StringLookup.Get(1635198890);
 		personalTextSplit.Panel1.Controls.Add(personalTextHost);
 		personalTextSplit.Panel2.Controls.Add(personalTextPicture);
 		personalTextSplit.Size = new Size(831, 282);
@@ -430,16 +430,16 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		personalTextSplit.TabStop = false;
 		personalTextHost.Dock = DockStyle.Fill;
 		personalTextHost.Location = new Point(0, 0);
-		personalTextHost.Name = StringLookup.aav(1635198942);
+		personalTextHost.Name = StringLookup.Get(1635198942);
 		personalTextHost.Size = new Size(633, 282);
 		personalTextHost.TabIndex = 0;
-		personalTextHost.Text = StringLookup.aav(1635198942);
+		personalTextHost.Text = StringLookup.Get(1635198942);
 		personalTextHost.Child = personalTextEditor;
 		personalTextPicture.BackColor = Color.Black;
 		personalTextPicture.BorderStyle = BorderStyle.Fixed3D;
 		personalTextPicture.Dock = DockStyle.Fill;
 		personalTextPicture.Location = new Point(0, 0);
-		personalTextPicture.Name = StringLookup.aav(1635198925);
+		personalTextPicture.Name = StringLookup.Get(1635198925);
 		personalTextPicture.Size = new Size(194, 282);
 		personalTextPicture.TabIndex = 14;
 		personalTextPicture.TabStop = false;
@@ -447,7 +447,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		personalTextPicture.Resize += PersonalTextPicture_Resize;
 		personalNotesSplit.Dock = DockStyle.Fill;
 		personalNotesSplit.Location = new Point(0, 0);
-		personalNotesSplit.Name = StringLookup.aav(1635198954);
+		personalNotesSplit.Name = StringLookup.Get(1635198954);
 		personalNotesSplit.Panel1.Controls.Add(personalNotesHost);
 		personalNotesSplit.Panel2.Controls.Add(personalNotesPicture);
 		personalNotesSplit.Size = new Size(831, 247);
@@ -456,16 +456,16 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		personalNotesSplit.TabStop = false;
 		personalNotesHost.Dock = DockStyle.Fill;
 		personalNotesHost.Location = new Point(0, 0);
-		personalNotesHost.Name = StringLookup.aav(1635198749);
+		personalNotesHost.Name = StringLookup.Get(1635198749);
 		personalNotesHost.Size = new Size(633, 247);
 		personalNotesHost.TabIndex = 0;
-		personalNotesHost.Text = StringLookup.aav(1635198749);
+		personalNotesHost.Text = StringLookup.Get(1635198749);
 		personalNotesHost.Child = personalNotesEditor;
 		personalNotesPicture.BackColor = Color.Black;
 		personalNotesPicture.BorderStyle = BorderStyle.Fixed3D;
 		personalNotesPicture.Dock = DockStyle.Fill;
 		personalNotesPicture.Location = new Point(0, 0);
-		personalNotesPicture.Name = StringLookup.aav(1635198768);
+		personalNotesPicture.Name = StringLookup.Get(1635198768);
 		personalNotesPicture.Size = new Size(194, 247);
 		personalNotesPicture.TabIndex = 15;
 		personalNotesPicture.TabStop = false;
@@ -474,32 +474,32 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		personalHeaderLabel.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
 		personalHeaderLabel.BackColor = Color.Blue;
 		personalHeaderLabel.BorderStyle = BorderStyle.Fixed3D;
-		personalHeaderLabel.Font = new Font(StringLookup.aav(1635223584), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		personalHeaderLabel.Font = new Font(StringLookup.Get(1635223584), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
 		personalHeaderLabel.ForeColor = Color.White;
 		personalHeaderLabel.Location = new Point(8, 8);
-		personalHeaderLabel.Name = StringLookup.aav(1635198766);
+		personalHeaderLabel.Name = StringLookup.Get(1635198766);
 		personalHeaderLabel.Size = new Size(831, 32);
 		personalHeaderLabel.TabIndex = 2;
-		personalHeaderLabel.Text = StringLookup.aav(1635198784);
+		personalHeaderLabel.Text = StringLookup.Get(1635198784);
 		personalHeaderLabel.TextAlign = ContentAlignment.MiddleLeft;
 		universalTabPage.Controls.Add(universalPanel);
 		universalTabPage.Controls.Add(universalHeaderLabel);
 		universalTabPage.Location = new Point(4, 23);
-		universalTabPage.Name = StringLookup.aav(1635198826);
+		universalTabPage.Name = StringLookup.Get(1635198826);
 		universalTabPage.Size = new Size(904, 645);
 		universalTabPage.TabIndex = 2;
-		universalTabPage.Text = StringLookup.aav(1635199129);
+		universalTabPage.Text = StringLookup.Get(1635199129);
 		universalTabPage.UseVisualStyleBackColor = true;
 		universalPanel.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
 		universalPanel.BackColor = SystemColors.Control;
 		universalPanel.Controls.Add(universalSplit);
 		universalPanel.Location = new Point(8, 49);
-		universalPanel.Name = StringLookup.aav(1635199113);
+		universalPanel.Name = StringLookup.Get(1635199113);
 		universalPanel.Size = new Size(845, 531);
 		universalPanel.TabIndex = 23;
 		universalSplit.Dock = DockStyle.Fill;
 		universalSplit.Location = new Point(0, 0);
-		universalSplit.Name = StringLookup.aav(1635199162);
+		universalSplit.Name = StringLookup.Get(1635199162);
 		universalSplit.Orientation = Orientation.Horizontal;
 		universalSplit.Panel1.Controls.Add(universalTextSplit);
 		universalSplit.Panel2.Controls.Add(universalNotesSplit);
@@ -509,7 +509,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		universalSplit.TabStop = false;
 		universalTextSplit.Dock = DockStyle.Fill;
 		universalTextSplit.Location = new Point(0, 0);
-		universalTextSplit.Name = StringLookup.aav(1635199144);
+		universalTextSplit.Name = StringLookup.Get(1635199144);
 		universalTextSplit.Panel1.Controls.Add(universalTextPicture);
 		universalTextSplit.Panel2.Controls.Add(universalTextHost);
 		universalTextSplit.Size = new Size(845, 285);
@@ -520,7 +520,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		universalTextPicture.BorderStyle = BorderStyle.Fixed3D;
 		universalTextPicture.Dock = DockStyle.Fill;
 		universalTextPicture.Location = new Point(0, 0);
-		universalTextPicture.Name = StringLookup.aav(1635199197);
+		universalTextPicture.Name = StringLookup.Get(1635199197);
 		universalTextPicture.Size = new Size(199, 285);
 		universalTextPicture.TabIndex = 14;
 		universalTextPicture.TabStop = false;
@@ -528,14 +528,14 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		universalTextPicture.Resize += UniversalTextPicture_Resize;
 		universalTextHost.Dock = DockStyle.Fill;
 		universalTextHost.Location = new Point(0, 0);
-		universalTextHost.Name = StringLookup.aav(1635199227);
+		universalTextHost.Name = StringLookup.Get(1635199227);
 		universalTextHost.Size = new Size(642, 285);
 		universalTextHost.TabIndex = 0;
-		universalTextHost.Text = StringLookup.aav(1635199227);
+		universalTextHost.Text = StringLookup.Get(1635199227);
 		universalTextHost.Child = universalTextEditor;
 		universalNotesSplit.Dock = DockStyle.Fill;
 		universalNotesSplit.Location = new Point(0, 0);
-		universalNotesSplit.Name = StringLookup.aav(1635199214);
+		universalNotesSplit.Name = StringLookup.Get(1635199214);
 		universalNotesSplit.Panel1.Controls.Add(universalNotesPicture);
 		universalNotesSplit.Panel2.Controls.Add(universalNotesHost);
 		universalNotesSplit.Size = new Size(845, 242);
@@ -546,7 +546,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		universalNotesPicture.BorderStyle = BorderStyle.Fixed3D;
 		universalNotesPicture.Dock = DockStyle.Fill;
 		universalNotesPicture.Location = new Point(0, 0);
-		universalNotesPicture.Name = StringLookup.aav(1635198982);
+		universalNotesPicture.Name = StringLookup.Get(1635198982);
 		universalNotesPicture.Size = new Size(199, 242);
 		universalNotesPicture.TabIndex = 15;
 		universalNotesPicture.TabStop = false;
@@ -554,103 +554,103 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		universalNotesPicture.Resize += UniversalNotesPicture_Resize;
 		universalNotesHost.Dock = DockStyle.Fill;
 		universalNotesHost.Location = new Point(0, 0);
-		universalNotesHost.Name = StringLookup.aav(1635199037);
+		universalNotesHost.Name = StringLookup.Get(1635199037);
 		universalNotesHost.Size = new Size(642, 242);
 		universalNotesHost.TabIndex = 0;
-		universalNotesHost.Text = StringLookup.aav(1635199037);
+		universalNotesHost.Text = StringLookup.Get(1635199037);
 		universalNotesHost.Child = universalNotesEditor;
 		universalHeaderLabel.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
 		universalHeaderLabel.BackColor = Color.Blue;
 		universalHeaderLabel.BorderStyle = BorderStyle.Fixed3D;
-		universalHeaderLabel.Font = new Font(StringLookup.aav(1635223584), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		universalHeaderLabel.Font = new Font(StringLookup.Get(1635223584), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
 		universalHeaderLabel.ForeColor = Color.White;
 		universalHeaderLabel.Location = new Point(8, 6);
-		universalHeaderLabel.Name = StringLookup.aav(1635199056);
+		universalHeaderLabel.Name = StringLookup.Get(1635199056);
 		universalHeaderLabel.Size = new Size(845, 32);
 		universalHeaderLabel.TabIndex = 22;
-		universalHeaderLabel.Text = StringLookup.aav(1635199051);
+		universalHeaderLabel.Text = StringLookup.Get(1635199051);
 		universalHeaderLabel.TextAlign = ContentAlignment.MiddleLeft;
 		pageCountLabel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 		pageCountLabel.AutoSize = true;
 		pageCountLabel.Location = new Point(154, 784);
-		pageCountLabel.Name = StringLookup.aav(1635199376);
+		pageCountLabel.Name = StringLookup.Get(1635199376);
 		pageCountLabel.Size = new Size(32, 14);
 		pageCountLabel.TabIndex = 38;
-		pageCountLabel.Text = StringLookup.aav(1635199360);
+		pageCountLabel.Text = StringLookup.Get(1635199360);
 		pageTextBox.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 		pageTextBox.Location = new Point(95, 782);
-		pageTextBox.Name = StringLookup.aav(1635199372);
+		pageTextBox.Name = StringLookup.Get(1635199372);
 		pageTextBox.Size = new Size(51, 20);
 		pageTextBox.TabIndex = 37;
 		pageTextBox.TextChanged += PageTextBox_TextChanged;
 		lastButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 		lastButton.Location = new Point(258, 780);
-		lastButton.Name = StringLookup.aav(1635199420);
+		lastButton.Name = StringLookup.Get(1635199420);
 		lastButton.Size = new Size(29, 24);
 		lastButton.TabIndex = 36;
 		lastButton.UseVisualStyleBackColor = true;
 		lastButton.Click += NavigationButton_Click;
 		nextButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 		nextButton.Location = new Point(223, 780);
-		nextButton.Name = StringLookup.aav(1635199406);
+		nextButton.Name = StringLookup.Get(1635199406);
 		nextButton.Size = new Size(29, 24);
 		nextButton.TabIndex = 35;
 		nextButton.UseVisualStyleBackColor = true;
 		nextButton.Click += NavigationButton_Click;
 		previousButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 		previousButton.Location = new Point(56, 780);
-		previousButton.Name = StringLookup.aav(1635199448);
+		previousButton.Name = StringLookup.Get(1635199448);
 		previousButton.Size = new Size(29, 24);
 		previousButton.TabIndex = 34;
 		previousButton.UseVisualStyleBackColor = true;
 		previousButton.Click += NavigationButton_Click;
 		firstButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 		firstButton.Location = new Point(21, 780);
-		firstButton.Name = StringLookup.aav(1635199438);
+		firstButton.Name = StringLookup.Get(1635199438);
 		firstButton.Size = new Size(29, 24);
 		firstButton.TabIndex = 33;
 		firstButton.UseVisualStyleBackColor = true;
 		firstButton.Click += NavigationButton_Click;
 		syncCheckBox.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
 		syncCheckBox.Location = new Point(646, 772);
-		syncCheckBox.Name = StringLookup.aav(1635199481);
+		syncCheckBox.Name = StringLookup.Get(1635199481);
 		syncCheckBox.Size = new Size(282, 32);
 		syncCheckBox.TabIndex = 39;
-		syncCheckBox.Text = StringLookup.aav(1635199254);
+		syncCheckBox.Text = StringLookup.Get(1635199254);
 		syncCheckBox.UseVisualStyleBackColor = true;
 		syncCheckBox.CheckedChanged += SyncCheckBox_CheckedChanged;
 		saveButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 		saveButton.Enabled = false;
-		saveButton.Image = (Image)resources.GetObject(StringLookup.aav(1635199267));
+		saveButton.Image = (Image)resources.GetObject(StringLookup.Get(1635199267));
 		saveButton.ImageAlign = ContentAlignment.MiddleLeft;
 		saveButton.Location = new Point(56, 743);
-		saveButton.Name = StringLookup.aav(1635199316);
+		saveButton.Name = StringLookup.Get(1635199316);
 		saveButton.Size = new Size(165, 33);
 		saveButton.TabIndex = 40;
-		saveButton.Text = StringLookup.aav(1635241348);
+		saveButton.Text = StringLookup.Get(1635241348);
 		saveButton.UseVisualStyleBackColor = true;
 		saveButton.Click += SaveButton_Click;
-		navigationImages.ImageStream = (ImageListStreamer)resources.GetObject(StringLookup.aav(1635199303));
+		navigationImages.ImageStream = (ImageListStreamer)resources.GetObject(StringLookup.Get(1635199303));
 		navigationImages.TransparentColor = Color.Transparent;
-		navigationImages.Images.SetKeyName(0, StringLookup.aav(1635198286));
-		navigationImages.Images.SetKeyName(1, StringLookup.aav(1635198334));
-		navigationImages.Images.SetKeyName(2, StringLookup.aav(1635198313));
-		navigationImages.Images.SetKeyName(3, StringLookup.aav(1635198616));
+		navigationImages.Images.SetKeyName(0, StringLookup.Get(1635198286));
+		navigationImages.Images.SetKeyName(1, StringLookup.Get(1635198334));
+		navigationImages.Images.SetKeyName(2, StringLookup.Get(1635198313));
+		navigationImages.Images.SetKeyName(3, StringLookup.Get(1635198616));
 		singleLineCheckBox.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
 		singleLineCheckBox.Location = new Point(646, 747);
-		singleLineCheckBox.Name = StringLookup.aav(1635199340);
+		singleLineCheckBox.Name = StringLookup.Get(1635199340);
 		singleLineCheckBox.Size = new Size(282, 26);
 		singleLineCheckBox.TabIndex = 41;
-		singleLineCheckBox.Text = StringLookup.aav(1635199626);
+		singleLineCheckBox.Text = StringLookup.Get(1635199626);
 		singleLineCheckBox.UseVisualStyleBackColor = true;
 		titleLabel.Location = new Point(22, 24);
-		titleLabel.Name = StringLookup.aav(1635199651);
+		titleLabel.Name = StringLookup.Get(1635199651);
 		titleLabel.Size = new Size(165, 22);
 		titleLabel.TabIndex = 42;
-		titleLabel.Text = StringLookup.aav(1635199697);
+		titleLabel.Text = StringLookup.Get(1635199697);
 		titleLabel.TextAlign = ContentAlignment.MiddleLeft;
 		titleTextBox.Location = new Point(22, 46);
-		titleTextBox.Name = StringLookup.aav(1635199681);
+		titleTextBox.Name = StringLookup.Get(1635199681);
 		titleTextBox.Size = new Size(260, 20);
 		titleTextBox.TabIndex = 43;
 		titleTextBox.TextChanged += TitleTextBox_TextChanged;
@@ -658,23 +658,23 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		listSourceComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 		listSourceComboBox.FormattingEnabled = true;
 		listSourceComboBox.Location = new Point(18, 26);
-		listSourceComboBox.Name = StringLookup.aav(1635199735);
+		listSourceComboBox.Name = StringLookup.Get(1635199735);
 		listSourceComboBox.Size = new Size(192, 22);
 		listSourceComboBox.TabIndex = 538;
 		listGroupBox.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 		listGroupBox.Controls.Add(loadListButton);
 		listGroupBox.Controls.Add(listSourceComboBox);
 		listGroupBox.Location = new Point(584, 24);
-		listGroupBox.Name = StringLookup.aav(1635199719);
+		listGroupBox.Name = StringLookup.Get(1635199719);
 		listGroupBox.Size = new Size(344, 59);
 		listGroupBox.TabIndex = 540;
 		listGroupBox.TabStop = false;
-		listGroupBox.Text = StringLookup.aav(1635199512);
+		listGroupBox.Text = StringLookup.Get(1635199512);
 		loadListButton.Location = new Point(216, 24);
-		loadListButton.Name = StringLookup.aav(1635199536);
+		loadListButton.Name = StringLookup.Get(1635199536);
 		loadListButton.Size = new Size(114, 26);
 		loadListButton.TabIndex = 539;
-		loadListButton.Text = StringLookup.aav(1635199520);
+		loadListButton.Text = StringLookup.Get(1635199520);
 		loadListButton.UseVisualStyleBackColor = true;
 		loadListButton.Click += LoadListButton_Click;
 		base.AutoScaleMode = AutoScaleMode.None;
@@ -692,11 +692,11 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		base.Controls.Add(previousButton);
 		base.Controls.Add(firstButton);
 		base.Controls.Add(tabControl);
-		base.Font = new Font(StringLookup.aav(1635223584), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-		Icon = (Icon)resources.GetObject(StringLookup.aav(1635197655));
+		base.Font = new Font(StringLookup.Get(1635223584), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+		Icon = (Icon)resources.GetObject(StringLookup.Get(1635197655));
 		KeyPreview = true;
 		base.MinimumSize = new Size(680, 448);
-		Name = StringLookup.aav(1635199533);
+		Name = StringLookup.Get(1635199533);
 		ShowInTaskbar = false;
 		StartPosition = FormStartPosition.Manual;
 		FormClosing += Form_Closing;
@@ -805,7 +805,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 				// reported as an error.
 				if (listSourceComboBox.SelectedIndex != 1)
 				{
-					throw new Exception(StringLookup.aav(1635199555));
+					throw new Exception(StringLookup.Get(1635199555));
 				}
 				array = CardCatalog.GetTraditionalNames();
 			}
@@ -832,21 +832,21 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			Button button = (Button)sender;
 			int num = currentPage;
 			string name = button.Name;
-			if (name == StringLookup.aav(1635199438))
+			if (name == StringLookup.Get(1635199438))
 			{
 				num = 0;
 			}
-			else if (name == StringLookup.aav(1635199420))
+			else if (name == StringLookup.Get(1635199420))
 			{
 				// Last is the card count minus one. Next and previous are not bounded here;
 				// ShowPage handles the result.
 				num = mainForm.GetCardCount() - 1;
 			}
-			else if (name == StringLookup.aav(1635199406))
+			else if (name == StringLookup.Get(1635199406))
 			{
 				num++;
 			}
-			else if (name == StringLookup.aav(1635199448))
+			else if (name == StringLookup.Get(1635199448))
 			{
 				num--;
 			}
@@ -900,7 +900,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 
 	private void SyncCheckBox_CheckedChanged(object sender, EventArgs e)
 	{
-		SettingsStore.SetValue(StringLookup.aav(1635198607), syncCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605));
+		SettingsStore.SetValue(StringLookup.Get(1635198607), syncCheckBox.Checked ? StringLookup.Get(1635227585) : StringLookup.Get(1635227605));
 	}
 
 	internal void ClearImages()
@@ -964,7 +964,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			}
 			else
 			{
-				bool flag = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635229300), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585);
+				bool flag = Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635229300), StringLookup.Get(1635227605))) == StringLookup.Get(1635227585);
 				// Corner masking runs only when the corner percentage is nonzero and the setting
 				// read above does not match the compared value. The radius is the width times that
 				// percentage / 100. For example, 300 px at 5 gives 15 px.
@@ -1146,10 +1146,10 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 				store = universalStore;
 			}
 			DataRowView row = store.GetCard(index);
-			currentTitle = Convert.ToString(row[StringLookup.aav(1635196186)]).Trim();
+			currentTitle = Convert.ToString(row[StringLookup.Get(1635196186)]).Trim();
 			caption = currentTitle;
-			string text2 = Convert.ToString(row[StringLookup.aav(1635227688)]);
-			string text3 = Convert.ToString(row[StringLookup.aav(1635196165)]);
+			string text2 = Convert.ToString(row[StringLookup.Get(1635227688)]);
+			string text3 = Convert.ToString(row[StringLookup.Get(1635196165)]);
 			// For notes, the notes column is preferred. When it has no visible text, the card's
 			// main text is shown instead, and the caption gets a suffix marking it.
 			if (notes)
@@ -1161,7 +1161,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 				else if (XamlTextHelper.HasVisibleText(text2))
 				{
 					text = text2;
-					caption = caption + StringLookup.aav(1635250987) + Localizer.Translate(StringLookup.aav(1635199611)) + StringLookup.aav(1635251024);
+					caption = caption + StringLookup.Get(1635250987) + Localizer.Translate(StringLookup.Get(1635199611)) + StringLookup.Get(1635251024);
 				}
 			}
 			else if (XamlTextHelper.HasVisibleText(text2))
@@ -1178,7 +1178,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		catch (Exception ex)
 		{
 			// On failure the caller receives a prefixed error message instead of XAML.
-			return StringLookup.aav(1635199594) + ex.Message;
+			return StringLookup.Get(1635199594) + ex.Message;
 		}
 	}
 
@@ -1215,7 +1215,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.LogError(StringLookup.aav(1635199883) + ex.Message);
+			ErrorReporter.LogError(StringLookup.Get(1635199883) + ex.Message);
 		}
 	}
 
@@ -1235,12 +1235,12 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			DataStore store;
 			if (profile == ColorProfile.Personal)
 			{
-				text = text + Path.DirectorySeparatorChar + StringLookup.aav(1635199914);
+				text = text + Path.DirectorySeparatorChar + StringLookup.Get(1635199914);
 				store = personalStore;
 			}
 			else if (profile == ColorProfile.Lwb)
 			{
-				text = text + Path.DirectorySeparatorChar + StringLookup.aav(1635226753);
+				text = text + Path.DirectorySeparatorChar + StringLookup.Get(1635226753);
 				store = lwbStore;
 			}
 			else
@@ -1248,7 +1248,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 				// The universal file sits directly under the base folder rather than in the deck
 				// folder. That makes it one file shared by every deck.
 				text3 = AppHelper.GetDecksFolder();
-				text = text3 + Path.DirectorySeparatorChar + StringLookup.aav(1635199937);
+				text = text3 + Path.DirectorySeparatorChar + StringLookup.Get(1635199937);
 				store = universalStore;
 			}
 			// An existing file is opened. Otherwise one is created at that path.
@@ -1263,14 +1263,14 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			text2 = Localizer.Translate(StringLookup.aav(1635199997));
-			text2 = text2.Replace(StringLookup.aav(1635226022), text);
+			text2 = Localizer.Translate(StringLookup.Get(1635199997));
+			text2 = text2.Replace(StringLookup.Get(1635226022), text);
 			AppHelper.ShowError(this, text2);
-			text2 = StringLookup.aav(1635199772) + ex.Message;
+			text2 = StringLookup.Get(1635199772) + ex.Message;
 			ErrorReporter.LogError(text2);
 			// After the error is shown and reported, the owner is told to use
 			// ColorProfile.SuppressAll.
-			AppHelper.dbi.SetProfile(ColorProfile.SuppressAll);
+			AppHelper.MainWindow.SetProfile(ColorProfile.SuppressAll);
 		}
 	}
 
@@ -1343,16 +1343,16 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			try
 			{
 				DataRowView row = store.GetCard(currentPage);
-				text = Convert.ToString(row[StringLookup.aav(1635227688)]);
-				text2 = Convert.ToString(row[StringLookup.aav(1635196165)]);
+				text = Convert.ToString(row[StringLookup.Get(1635227688)]);
+				text2 = Convert.ToString(row[StringLookup.Get(1635196165)]);
 				if (profile == ColorProfile.Lwb)
 				{
-					titleTextBox.Text = Convert.ToString(row[StringLookup.aav(1635196186)]);
+					titleTextBox.Text = Convert.ToString(row[StringLookup.Get(1635196186)]);
 				}
 			}
 			catch (Exception ex)
 			{
-				text = StringLookup.aav(1635199778) + ex.Message;
+				text = StringLookup.Get(1635199778) + ex.Message;
 			}
 			try
 			{
@@ -1440,17 +1440,17 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			{
 				// Rows are matched by the index in the filter column, not by position. A card with
 				// no matching row is left unchanged.
-				view.RowFilter = StringLookup.aav(1635203243) + i.ToString();
+				view.RowFilter = StringLookup.Get(1635203243) + i.ToString();
 				if (view.Count > 0)
 				{
 					DataRowView row = view[0];
 					// The title is read only when the source table has that column.
-					if (dataTable.Columns.Contains(StringLookup.aav(1635196186)))
+					if (dataTable.Columns.Contains(StringLookup.Get(1635196186)))
 					{
-						text = Convert.ToString(row[StringLookup.aav(1635196186)]);
+						text = Convert.ToString(row[StringLookup.Get(1635196186)]);
 					}
-					translatedText = Convert.ToString(row[StringLookup.aav(1635227688)]);
-					translatedNotes = Convert.ToString(row[StringLookup.aav(1635196165)]);
+					translatedText = Convert.ToString(row[StringLookup.Get(1635227688)]);
+					translatedNotes = Convert.ToString(row[StringLookup.Get(1635196165)]);
 					lwbStore.SetCardText(i, translatedText, text);
 					lwbStore.SetCardNotes(i, translatedNotes, text);
 				}
@@ -1460,7 +1460,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.LogError(StringLookup.aav(1635199818) + ex.Message);
+			ErrorReporter.LogError(StringLookup.Get(1635199818) + ex.Message);
 		}
 	}
 
@@ -1473,18 +1473,18 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			DataStore store;
 			if (profile == ColorProfile.Personal)
 			{
-				text2 = text2 + Path.DirectorySeparatorChar + StringLookup.aav(1635199914);
+				text2 = text2 + Path.DirectorySeparatorChar + StringLookup.Get(1635199914);
 				store = personalStore;
 			}
 			else if (profile == ColorProfile.Lwb)
 			{
-				text2 = text2 + Path.DirectorySeparatorChar + StringLookup.aav(1635226753);
+				text2 = text2 + Path.DirectorySeparatorChar + StringLookup.Get(1635226753);
 				store = lwbStore;
 			}
 			else
 			{
 				text = AppHelper.GetDecksFolder();
-				text2 = text + Path.DirectorySeparatorChar + StringLookup.aav(1635199937);
+				text2 = text + Path.DirectorySeparatorChar + StringLookup.Get(1635199937);
 				store = universalStore;
 			}
 			if (File.Exists(text2))
@@ -1498,7 +1498,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.LogError(StringLookup.aav(1635199853) + ex.Message);
+			ErrorReporter.LogError(StringLookup.Get(1635199853) + ex.Message);
 		}
 	}
 
@@ -1514,8 +1514,8 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 				// storing.
 				if (singleLineCheckBox.Checked)
 				{
-					translatedText = translatedText.Replace(Environment.NewLine, StringLookup.aav(1635225698));
-					translatedNotes = translatedNotes.Replace(Environment.NewLine, StringLookup.aav(1635225698));
+					translatedText = translatedText.Replace(Environment.NewLine, StringLookup.Get(1635225698));
+					translatedNotes = translatedNotes.Replace(Environment.NewLine, StringLookup.Get(1635225698));
 				}
 				lwbStore.SetCardText(index, translatedText, titleTextBox.Text);
 				lwbStore.SetCardNotes(index, translatedNotes, titleTextBox.Text);
@@ -1536,8 +1536,8 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			{
 				if (singleLineCheckBox.Checked)
 				{
-					translatedText = translatedText.Replace(Environment.NewLine, StringLookup.aav(1635225698));
-					translatedNotes = translatedNotes.Replace(Environment.NewLine, StringLookup.aav(1635225698));
+					translatedText = translatedText.Replace(Environment.NewLine, StringLookup.Get(1635225698));
+					translatedNotes = translatedNotes.Replace(Environment.NewLine, StringLookup.Get(1635225698));
 				}
 				personalStore.SetCardText(index, translatedText, titleTextBox.Text);
 				personalStore.SetCardNotes(index, translatedNotes, titleTextBox.Text);
@@ -1558,8 +1558,8 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			{
 				if (singleLineCheckBox.Checked)
 				{
-					translatedText = translatedText.Replace(Environment.NewLine, StringLookup.aav(1635225698));
-					translatedNotes = translatedNotes.Replace(Environment.NewLine, StringLookup.aav(1635225698));
+					translatedText = translatedText.Replace(Environment.NewLine, StringLookup.Get(1635225698));
+					translatedNotes = translatedNotes.Replace(Environment.NewLine, StringLookup.Get(1635225698));
 				}
 				universalStore.SetCardText(index, translatedText, titleTextBox.Text);
 				universalStore.SetCardNotes(index, translatedNotes, titleTextBox.Text);
@@ -1584,18 +1584,18 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 			RightToLeft = RightToLeft.No;
 			tabControl.RightToLeftLayout = false;
 		}
-		lwbTabPage.Text = Localizer.Translate(StringLookup.aav(1635253130));
-		personalTabPage.Text = Localizer.Translate(StringLookup.aav(1635253173));
-		universalTabPage.Text = Localizer.Translate(StringLookup.aav(1635228528));
-		lwbHeaderLabel.Text = Localizer.Translate(StringLookup.aav(1635198684)) + StringLookup.aav(1635200177);
-		personalHeaderLabel.Text = Localizer.Translate(StringLookup.aav(1635198873)) + StringLookup.aav(1635200171);
-		universalHeaderLabel.Text = Localizer.Translate(StringLookup.aav(1635199129)) + StringLookup.aav(1635200197);
-		titleLabel.Text = Localizer.Translate(StringLookup.aav(1635196186));
-		saveButton.Text = Localizer.Translate(StringLookup.aav(1635241348));
-		singleLineCheckBox.Text = Localizer.Translate(StringLookup.aav(1635200228));
-		syncCheckBox.Text = Localizer.Translate(StringLookup.aav(1635200031));
-		listGroupBox.Text = Localizer.Translate(StringLookup.aav(1635200061));
-		loadListButton.Text = Localizer.Translate(StringLookup.aav(1635199520));
+		lwbTabPage.Text = Localizer.Translate(StringLookup.Get(1635253130));
+		personalTabPage.Text = Localizer.Translate(StringLookup.Get(1635253173));
+		universalTabPage.Text = Localizer.Translate(StringLookup.Get(1635228528));
+		lwbHeaderLabel.Text = Localizer.Translate(StringLookup.Get(1635198684)) + StringLookup.Get(1635200177);
+		personalHeaderLabel.Text = Localizer.Translate(StringLookup.Get(1635198873)) + StringLookup.Get(1635200171);
+		universalHeaderLabel.Text = Localizer.Translate(StringLookup.Get(1635199129)) + StringLookup.Get(1635200197);
+		titleLabel.Text = Localizer.Translate(StringLookup.Get(1635196186));
+		saveButton.Text = Localizer.Translate(StringLookup.Get(1635241348));
+		singleLineCheckBox.Text = Localizer.Translate(StringLookup.Get(1635200228));
+		syncCheckBox.Text = Localizer.Translate(StringLookup.Get(1635200031));
+		listGroupBox.Text = Localizer.Translate(StringLookup.Get(1635200061));
+		loadListButton.Text = Localizer.Translate(StringLookup.Get(1635199520));
 	}
 
 	private void SetEditorText(string content, ContentPane editor)
@@ -1605,12 +1605,12 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		// Substring(0, 13) throws when the XAML is shorter than 13 characters. LoadEditors
 		// swallows that, so the editor keeps its previous content. A document without the expected
 		// lowercase prefix is wrapped in a section carrying the configured font.
-		if (text.Substring(0, 13).ToLower() != StringLookup.aav(1635230163))
+		if (text.Substring(0, 13).ToLower() != StringLookup.Get(1635230163))
 		{
 			Font font = AppHelper.GetCardFont();
 			// Convert.ToInt16 rounds the point size to the nearest integer, ties to even. For
 			// example, 8.25 becomes 8 and 9.5 becomes 10.
-			text = StringLookup.aav(1635200086) + font.Name + StringLookup.aav(1635245418) + Convert.ToInt16(font.Size) + StringLookup.aav(1635223435) + text + StringLookup.aav(1635230200);
+			text = StringLookup.Get(1635200086) + font.Name + StringLookup.Get(1635245418) + Convert.ToInt16(font.Size) + StringLookup.Get(1635223435) + text + StringLookup.Get(1635230200);
 		}
 		FlowDocument document = XamlTextHelper.ParseFlowDocument(text);
 		editor.SetDocument(document);
@@ -1625,7 +1625,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		lastButton.Enabled = currentPage != lastIndex;
 		nextButton.Enabled = currentPage <= lastIndex - 1;
 		previousButton.Enabled = currentPage >= 1;
-		pageCountLabel.Text = StringLookup.aav(1635200442) + Convert.ToString(lastIndex);
+		pageCountLabel.Text = StringLookup.Get(1635200442) + Convert.ToString(lastIndex);
 	}
 
 	internal void SaveAllData()
@@ -1775,7 +1775,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		}
 		catch (Exception ex)
 		{
-			string text = StringLookup.aav(1635200423) + ex.Message;
+			string text = StringLookup.Get(1635200423) + ex.Message;
 			ErrorReporter.ShowError(this, text);
 		}
 	}

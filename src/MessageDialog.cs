@@ -32,7 +32,7 @@ internal sealed class MessageDialog
 		DialogResult result;
 		// For this one language code the standard MessageBox is used with right-aligned,
 		// right-to-left reading. The custom form below is not used for it.
-		if (Program.GetCurrentCulture().TwoLetterISOLanguageName.ToLower() == StringLookup.aav(1635251791))
+		if (Program.GetCurrentCulture().TwoLetterISOLanguageName.ToLower() == StringLookup.Get(1635251791))
 		{
 			result = MessageBox.Show(owner, text, caption, buttons, icon, defaultButton, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
 		}

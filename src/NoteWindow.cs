@@ -752,7 +752,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 				/*********************************************
 		     * Set Masked Image
 		     *********************************************/
-				theImage = AppHelper.CrawlHostNoteForBitmap(_intNoteID, myNote, bolShowNoteText, bolAltView, true);
+				theImage = AppHelper.LoadCardImage(_intNoteID, myNote, bolShowNoteText, bolAltView, true);
 				// With no masked bitmap the window shows blank and reports false.
 				if (theImage == null)
 				{
@@ -771,7 +771,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 				/*********************************************
 		     * Set Full Image
 		     *********************************************/
-				Bitmap fullbmp = AppHelper.CrawlHostNoteForBitmap(myNote, bolShowNoteText, bolAltView);				
+				Bitmap fullbmp = AppHelper.GetNoteCardImage(myNote, bolShowNoteText, bolAltView);				
 				if (fullbmp != null)
 					this.SetFullImage(fullbmp, true);
 				else
@@ -786,7 +786,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 			{
 				// This bitmap is crawled only to shape the window region and is disposed right
 				// after. The displayed bitmaps are kept separately.
-				theImage = AppHelper.CrawlHostNoteForBitmap(_intNoteID, myNote, bolShowNoteText, bolAltView, true);
+				theImage = AppHelper.LoadCardImage(_intNoteID, myNote, bolShowNoteText, bolAltView, true);
 				if (theImage == null) return false;
 
 				try
@@ -878,7 +878,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 						return;
 					NoteFolder noteType;
 					// A non-empty spread ID on the desk overrides the note type.
-					if (AppHelper.formNoteSpreadDesk.get_SpreadID() != string.Empty)
+					if (AppHelper.MainWindow.get_SpreadID() != string.Empty)
 						noteType = NoteFolder.SpreadNotesRuntime;
 					else if (myNote.GetNoteType() == ColorProfile.Lwb)
 						noteType = NoteFolder.LwbNotes;

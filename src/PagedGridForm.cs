@@ -121,12 +121,12 @@ public sealed class PagedGridForm : RoundedBackgroundForm
 		try
 		{
 			ResultsForm form = new ResultsForm(e.GetDataSet(), this.searchText, string.Empty);
-			AppHelper.dbi.GetSpreadForm().AddOwnedForm(form);
+			AppHelper.MainWindow.GetSpreadForm().AddOwnedForm(form);
 			form.Show();
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ShowError(AppHelper.dbi, ex.Message);
+			AppHelper.ShowError(AppHelper.MainWindow, ex.Message);
 		}
 	}
 
@@ -164,7 +164,7 @@ public sealed class PagedGridForm : RoundedBackgroundForm
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs e = new KeyEventArgs(keyData);
-			AppHelper.HandleKeyDown(AppHelper.dbi, this, e, true);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}

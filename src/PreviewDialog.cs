@@ -38,7 +38,7 @@ public sealed class PreviewDialog : Form
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-			AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, keyArgs, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}
@@ -64,10 +64,10 @@ public sealed class PreviewDialog : Form
 		base.SuspendLayout();
 		this.host.Anchor = (AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom | AnchorStyles.Top);
 		this.host.Location = new Point(1, -2);
-		this.host.Name = StringLookup.aav(1635198510);
+		this.host.Name = StringLookup.Get(1635198510);
 		this.host.Size = new Size(583, 416);
 		this.host.TabIndex = 1;
-		this.host.Text = StringLookup.aav(1635198510);
+		this.host.Text = StringLookup.Get(1635198510);
 		this.host.ChildChanged += this.host_ChildChanged;
 		this.host.Child = this.wizardPage;
 		base.AutoScaleDimensions = new SizeF(6f, 13f);
@@ -75,14 +75,14 @@ public sealed class PreviewDialog : Form
 		base.ClientSize = new Size(584, 411);
 		base.Controls.Add(this.host);
 		base.FormBorderStyle = FormBorderStyle.FixedDialog;
-		base.Icon = (Icon)resources.GetObject(StringLookup.aav(1635197655));
+		base.Icon = (Icon)resources.GetObject(StringLookup.Get(1635197655));
 		base.MaximizeBox = false;
 		base.MinimizeBox = false;
 		base.MinimumSize = new Size(400, 300);
-		base.Name = StringLookup.aav(1635165074);
+		base.Name = StringLookup.Get(1635165074);
 		base.SizeGripStyle = SizeGripStyle.Hide;
 		base.StartPosition = FormStartPosition.CenterScreen;
-		this.Text = StringLookup.aav(1635165068);
+		this.Text = StringLookup.Get(1635165068);
 		base.FormClosing += this.PreviewDialog_FormClosing;
 		base.Resize += this.PreviewDialog_Resize;
 		base.ResumeLayout(false);

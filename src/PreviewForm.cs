@@ -9,7 +9,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
     private MainForm mainForm;
     internal PreviewForm() {
         this.ResizeRedraw = true;
-        this.mainForm = AppHelper.dbi;
+        this.mainForm = AppHelper.MainWindow;
         this.InitializeComponent();
         this.mainForm.GetSpreadForm().AddLanguageChanged(new System.EventHandler(this.MainForm_LanguageChanged));
         this.mainForm.GetSettings().GetSettingsPanel().AddPreviewChangedHandler(new System.EventHandler(this.MainForm_ContentChanged));
@@ -44,37 +44,37 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
         this.navigatePanel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
         this.navigatePanel.Controls.Add(this.navigateScrollBar);
         this.navigatePanel.Location = new System.Drawing.Point(680, 269);
-        this.navigatePanel.Name = StringLookup.aav(1635198856);
+        this.navigatePanel.Name = StringLookup.Get(1635198856);
         this.navigatePanel.Size = new System.Drawing.Size(184, 24);
         this.navigatePanel.TabIndex = 529;
         this.navigateScrollBar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
         this.navigateScrollBar.LargeChange = 5;
         this.navigateScrollBar.Location = new System.Drawing.Point(4, 1);
-        this.navigateScrollBar.Name = StringLookup.aav(1635160312);
+        this.navigateScrollBar.Name = StringLookup.Get(1635160312);
         this.navigateScrollBar.Size = new System.Drawing.Size(174, 17);
         this.navigateScrollBar.TabIndex = 17;
         this.navigateScrollBar.ValueChanged += new System.EventHandler(this.NavigateScrollBar_ValueChanged);
         this.toolbarHost.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
                         | System.Windows.Forms.AnchorStyles.Left))));
         this.toolbarHost.Location = new System.Drawing.Point(21, 22);
-        this.toolbarHost.Name = StringLookup.aav(1635197600);
+        this.toolbarHost.Name = StringLookup.Get(1635197600);
         this.toolbarHost.Size = new System.Drawing.Size(100, 572);
         this.toolbarHost.TabIndex = 528;
-        this.toolbarHost.Text = StringLookup.aav(1635197600);
+        this.toolbarHost.Text = StringLookup.Get(1635197600);
         this.toolbarHost.Child = this.toolbar;
         this.explorer.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
                         | System.Windows.Forms.AnchorStyles.Left) 
                         | System.Windows.Forms.AnchorStyles.Right)));
-        this.explorer.Font = new System.Drawing.Font(StringLookup.aav(1635223584), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.explorer.Font = new System.Drawing.Font(StringLookup.Get(1635223584), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.explorer.Location = new System.Drawing.Point(127, 22);
-        this.explorer.Name = StringLookup.aav(1635210560);
+        this.explorer.Name = StringLookup.Get(1635210560);
         this.explorer.Size = new System.Drawing.Size(538, 572);
         this.explorer.TabIndex = 527;
         this.previewPicture.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
         this.previewPicture.BackColor = System.Drawing.Color.Black;
         this.previewPicture.Cursor = System.Windows.Forms.Cursors.Hand;
         this.previewPicture.Location = new System.Drawing.Point(688, 39);
-        this.previewPicture.Name = StringLookup.aav(1635160303);
+        this.previewPicture.Name = StringLookup.Get(1635160303);
         this.previewPicture.Size = new System.Drawing.Size(168, 216);
         this.previewPicture.TabIndex = 13;
         this.previewPicture.TabStop = false;
@@ -83,7 +83,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
         this.previewBorderPicture.BackColor = System.Drawing.Color.Black;
         this.previewBorderPicture.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
         this.previewBorderPicture.Location = new System.Drawing.Point(680, 31);
-        this.previewBorderPicture.Name = StringLookup.aav(1635160095);
+        this.previewBorderPicture.Name = StringLookup.Get(1635160095);
         this.previewBorderPicture.Size = new System.Drawing.Size(184, 232);
         this.previewBorderPicture.TabIndex = 15;
         this.previewBorderPicture.TabStop = false;
@@ -94,13 +94,13 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
         this.Controls.Add(this.explorer);
         this.Controls.Add(this.previewPicture);
         this.Controls.Add(this.previewBorderPicture);
-        this.Font = new System.Drawing.Font(StringLookup.aav(1635209487), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringLookup.aav(1635197655))));
+        this.Font = new System.Drawing.Font(StringLookup.Get(1635209487), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringLookup.Get(1635197655))));
         this.KeyPreview = true;
         this.MinimumSize = new System.Drawing.Size(800, 600);
-        this.Name = StringLookup.aav(1635216644);
+        this.Name = StringLookup.Get(1635216644);
         this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-        this.Text = StringLookup.aav(1635160079);
+        this.Text = StringLookup.Get(1635160079);
         this.Closing += new System.ComponentModel.CancelEventHandler(this.PreviewForm_Closing);
         this.Load += new System.EventHandler(this.PreviewForm_Load);
         this.Move += new System.EventHandler(this.PreviewForm_MoveOrResize);
@@ -195,7 +195,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
         if (((msg.Msg == 256) 
                     || (msg.Msg == 260))) {
             System.Windows.Forms.KeyEventArgs keyArgs = new System.Windows.Forms.KeyEventArgs(keyData);
-            AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.MainWindow, this, keyArgs, true);
         }
 
         return base.ProcessCmdKey(ref msg, keyData);
@@ -227,7 +227,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
             this.RightToLeft = System.Windows.Forms.RightToLeft.No;
         }
 
-        this.Text = Localizer.Translate(StringLookup.aav(1635219883));
+        this.Text = Localizer.Translate(StringLookup.Get(1635219883));
         this.explorer.RefreshTexts();
         this.toolbar.SetTitle(this.Text, App.ToolbarControl.IconKind.DECKS_ICON);
     }
@@ -277,7 +277,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
                         || (((int)(m.WParam)) 
                         == 61490))
             {
-                if ((System.Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635193734), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585)))
+                if ((System.Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635193734), StringLookup.Get(1635227605))) == StringLookup.Get(1635227585)))
                 {
                     System.Windows.Forms.Screen screen = System.Windows.Forms.Screen.FromControl(this);
                     this.SetBounds(screen.Bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height, System.Windows.Forms.BoundsSpecified.All);

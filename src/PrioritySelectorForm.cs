@@ -245,7 +245,7 @@ internal sealed class PrioritySelectorForm : Form
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-			AppHelper.HandleKeyDown(AppHelper.dbi, this, keyArgs, true);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, keyArgs, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}
@@ -266,10 +266,10 @@ internal sealed class PrioritySelectorForm : Form
 		{
 			base.RightToLeft = RightToLeft.No;
 		}
-		this.lwbText = Localizer.Translate(StringLookup.aav(1635195626));
-		this.personalText = Localizer.Translate(StringLookup.aav(1635195422));
-		this.universalText = Localizer.Translate(StringLookup.aav(1635195447));
-		this.suppressAllText = Localizer.Translate(StringLookup.aav(1635195437));
+		this.lwbText = Localizer.Translate(StringLookup.Get(1635195626));
+		this.personalText = Localizer.Translate(StringLookup.Get(1635195422));
+		this.universalText = Localizer.Translate(StringLookup.Get(1635195447));
+		this.suppressAllText = Localizer.Translate(StringLookup.Get(1635195437));
 	}
 
 	protected override void Dispose(bool disposing)
@@ -289,14 +289,14 @@ internal sealed class PrioritySelectorForm : Form
 		this.pictureBox = new KeyAwarePictureBox();
 		((ISupportInitialize)this.pictureBox).BeginInit();
 		base.SuspendLayout();
-		this.imageList.ImageStream = (ImageListStreamer)resources.GetObject(StringLookup.aav(1635165872));
+		this.imageList.ImageStream = (ImageListStreamer)resources.GetObject(StringLookup.Get(1635165872));
 		this.imageList.TransparentColor = Color.Transparent;
-		this.imageList.Images.SetKeyName(0, StringLookup.aav(1635165904));
-		this.imageList.Images.SetKeyName(1, StringLookup.aav(1635198873));
-		this.imageList.Images.SetKeyName(2, StringLookup.aav(1635199129));
+		this.imageList.Images.SetKeyName(0, StringLookup.Get(1635165904));
+		this.imageList.Images.SetKeyName(1, StringLookup.Get(1635198873));
+		this.imageList.Images.SetKeyName(2, StringLookup.Get(1635199129));
 		this.pictureBox.BackColor = Color.White;
 		this.pictureBox.Location = new Point(2, 3);
-		this.pictureBox.Name = StringLookup.aav(1635165918);
+		this.pictureBox.Name = StringLookup.Get(1635165918);
 		this.pictureBox.Size = new Size(162, 103);
 		this.pictureBox.TabIndex = 0;
 		this.pictureBox.TabStop = false;
@@ -308,15 +308,15 @@ internal sealed class PrioritySelectorForm : Form
 		base.BackColor = Color.Black;
 		base.ClientSize = new Size(207, 129);
 		base.Controls.Add(this.pictureBox);
-		base.Font = new Font(StringLookup.aav(1635209487), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+		base.Font = new Font(StringLookup.Get(1635209487), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		base.FormBorderStyle = FormBorderStyle.None;
 		base.KeyPreview = true;
 		base.MaximizeBox = false;
 		base.MinimizeBox = false;
-		base.Name = StringLookup.aav(1635165902);
+		base.Name = StringLookup.Get(1635165902);
 		base.ShowInTaskbar = false;
 		base.StartPosition = FormStartPosition.CenterScreen;
-		this.Text = StringLookup.aav(1635165902);
+		this.Text = StringLookup.Get(1635165902);
 		base.KeyDown += this.PrioritySelectorForm_KeyDown;
 		((ISupportInitialize)this.pictureBox).EndInit();
 		base.ResumeLayout(false);

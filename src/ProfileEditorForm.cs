@@ -360,7 +360,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
     {
         try
         {
-            AppHelper.ApplyFormStyle(this);
+            AppHelper.RestoreWindowPosition(this);
             ApplyLocalization();
             statusPictureBox.Image = Program.ThemeIcons.GetBusyImage();
             toolbar.SetTitle(Text, ToolbarControl.IconKind.PROFILE_ICON);
@@ -381,7 +381,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
 
     private void ProfileEditorForm_MoveOrResize(object sender, EventArgs e)
     {
-        AppHelper.UpdateFormBackground(this);
+        AppHelper.SaveWindowPosition(this);
     }
 
     private void ProfileEditorForm_Shown(object sender, EventArgs e)
@@ -511,7 +511,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
         if (message.Msg == 256 || message.Msg == 260)
         {
             KeyEventArgs keyEventArgs = new KeyEventArgs(keys);
-            AppHelper.HandleShortcut(AppHelper.ShortcutMap, this, keyEventArgs, true);
+            AppHelper.HandleShortcut(AppHelper.MainWindow, this, keyEventArgs, true);
         }
         return base.ProcessCmdKey(ref message, keys);
     }

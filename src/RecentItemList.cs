@@ -6,14 +6,14 @@ internal sealed class RecentItemList : CachedDataSetBase {
 
     protected override DataSet CreateDataSet() {
         System.Data.DataSet dataSet = new System.Data.DataSet();
-        System.Data.DataTable table = dataSet.Tables.Add(StringLookup.aav(1635222287));
-        table.Columns.Add(StringLookup.aav(1635196626), typeof(int));
-        table.Columns.Add(StringLookup.aav(1635247212), typeof(string));
+        System.Data.DataTable table = dataSet.Tables.Add(StringLookup.Get(1635222287));
+        table.Columns.Add(StringLookup.Get(1635196626), typeof(int));
+        table.Columns.Add(StringLookup.Get(1635247212), typeof(string));
         table.AcceptChanges();
         return dataSet;
     }
     internal DataView GetView() {
-        return new System.Data.DataView(axj.Tables[StringLookup.aav(1635222287)]);
+        return new System.Data.DataView(axj.Tables[StringLookup.Get(1635222287)]);
     }
     /// <summary>
     /// Moves item to the front of a ten-slot list. Any earlier copy of item is dropped, the other
@@ -25,7 +25,7 @@ internal sealed class RecentItemList : CachedDataSetBase {
         System.Data.DataTable table;
         int index;
         string[] previousItems = new string[10];
-        table = axj.Tables[StringLookup.aav(1635222287)];
+        table = axj.Tables[StringLookup.Get(1635222287)];
         System.Data.DataRow row = null;
         int count = 0;
         for (index = 0; index < 10; index++) {
@@ -34,15 +34,15 @@ internal sealed class RecentItemList : CachedDataSetBase {
             // slots stay empty strings.
             try {
                 row = table.Rows[index];
-                if (System.Convert.ToString(row[StringLookup.aav(1635247212)]) != item) {
-                    previousItems[count] = System.Convert.ToString(row[StringLookup.aav(1635247212)]);
+                if (System.Convert.ToString(row[StringLookup.Get(1635247212)]) != item) {
+                    previousItems[count] = System.Convert.ToString(row[StringLookup.Get(1635247212)]);
                     count++;
                 }
             } catch {
             }
         }
         if (table.Rows.Count > 0) {
-            table.Rows[0][StringLookup.aav(1635247212)] = (object)item;
+            table.Rows[0][StringLookup.Get(1635247212)] = (object)item;
         } else {
             table.Rows.Add(0, item);
         }
@@ -50,8 +50,8 @@ internal sealed class RecentItemList : CachedDataSetBase {
         // column equals its position.
         for (position = 1; position < 10; position++) {
             if (table.Rows.Count > position) {
-                table.Rows[position][StringLookup.aav(1635196626)] = (object)position;
-                table.Rows[position][StringLookup.aav(1635247212)] = (object)previousItems[position - 1];
+                table.Rows[position][StringLookup.Get(1635196626)] = (object)position;
+                table.Rows[position][StringLookup.Get(1635247212)] = (object)previousItems[position - 1];
             } else {
                 table.Rows.Add(position, previousItems[position - 1]);
             }

@@ -185,7 +185,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 		this.lstBackLight.Items.Clear();
 		RecentItemList recentList = new RecentItemList();
 		string path = AppHelper.GetDataFolder();
-		string listFile = Path.Combine(path, StringLookup.aav(1635195303));
+		string listFile = Path.Combine(path, StringLookup.Get(1635195303));
 		// With no list file, the back light list stays empty.
 		if (File.Exists(listFile))
 		{
@@ -200,7 +200,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 		while (row < dataView.Count)
 		{
 			// Convert.ToString turns a DBNull cell into an empty string, so such rows are skipped.
-			string itemPath = Convert.ToString(dataView[row][StringLookup.aav(1635247212)]);
+			string itemPath = Convert.ToString(dataView[row][StringLookup.Get(1635247212)]);
 			if (itemPath != string.Empty)
 			{
 				if (AppHelper.IsSingleUser() || this.allowedItems.Contains(itemPath))
@@ -288,7 +288,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 	{
 		RecentItemList recentList = new RecentItemList();
 		string path = AppHelper.GetDataFolder();
-		string listFile = Path.Combine(path, StringLookup.aav(1635195303));
+		string listFile = Path.Combine(path, StringLookup.Get(1635195303));
 		if (File.Exists(listFile))
 		{
 			recentList.Load(listFile);

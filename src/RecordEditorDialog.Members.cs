@@ -36,7 +36,7 @@ public sealed partial class RecordEditorDialog
 	/// </summary>
 	internal void WriteSharedMarker()
 	{
-		File.WriteAllText(this.filePath + Path.DirectorySeparatorChar.ToString() + StringLookup.aav(1635158664), this.uploadReply);
+		File.WriteAllText(this.filePath + Path.DirectorySeparatorChar.ToString() + StringLookup.Get(1635158664), this.uploadReply);
 	}
 
 	private void OnLanguageChanged(object sender, EventArgs e)
@@ -195,7 +195,7 @@ public sealed partial class RecordEditorDialog
 			if (!this.IsDisposed)
 			{
 				this.WriteSharedMarker();
-				AppHelper.ShowInfo(this, Localizer.Translate(StringLookup.aav(1635200522)));
+				AppHelper.ShowInfo(this, Localizer.Translate(StringLookup.Get(1635200522)));
 				this.Close();
 			}
 		}
@@ -218,7 +218,7 @@ public sealed partial class RecordEditorDialog
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs e = new KeyEventArgs(keyData);
-			AppHelper.HandleKeyDown(AppHelper.dbi, this, e, true);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}
@@ -233,12 +233,12 @@ public sealed partial class RecordEditorDialog
 		{
 			this.RightToLeft = RightToLeft.No;
 		}
-		this.Text = Localizer.Translate(StringLookup.aav(1635159420));
-		this.button1.Text = Localizer.Translate(StringLookup.aav(1635159420));
-		this.groupBox1.Text = Localizer.Translate(StringLookup.aav(1635192972));
+		this.Text = Localizer.Translate(StringLookup.Get(1635159420));
+		this.button1.Text = Localizer.Translate(StringLookup.Get(1635159420));
+		this.groupBox1.Text = Localizer.Translate(StringLookup.Get(1635192972));
 		int selected = this.comboBox1.SelectedIndex;
 		this.comboBox1.Items.Clear();
-		this.comboBox1.Items.Add(Localizer.Translate(StringLookup.aav(1635228144)));
+		this.comboBox1.Items.Add(Localizer.Translate(StringLookup.Get(1635228144)));
 		this.comboBox1.SelectedIndex = selected;
 	}
 

@@ -97,7 +97,7 @@ public sealed partial class RecordEditorDialog : RoundedBackgroundForm
 		this.fileNameTextBox.Text = Path.GetFileName(this.filePath);
 		// OnLanguageChanged is registered here on every path-based construction. Dispose later calls
 		// AddClosedHandler(null) only when disposing is true.
-		AppHelper.dbi.GetSpreadForm().AddLanguageChanged(this.OnLanguageChanged);
+		AppHelper.MainWindow.GetSpreadForm().AddLanguageChanged(this.OnLanguageChanged);
 	}
 
 	protected override void Dispose(bool disposing)

@@ -9,6 +9,6 @@ internal sealed class RemoteHookHandler : System.MarshalByRefObject, IRemoteHook
     }
     
     public void RunRemoteAction() {
-        AppHelper.dbi.BringToFrontNow(); 
+        AppHelper.MainWindow.BringToFrontNow(); 
     }
 }

@@ -27,7 +27,7 @@ public sealed class ResultsForm : RoundedBackgroundForm
 
 	internal ResultsForm(DataSet dataSet, string searchText, string header)
 	{
-		this.mainForm = AppHelper.dbi;
+		this.mainForm = AppHelper.MainWindow;
 		this.dataSet = dataSet;
 		this.searchText = searchText.ToLower();
 		this.InitializeComponent();
@@ -119,23 +119,23 @@ public sealed class ResultsForm : RoundedBackgroundForm
 			char separator = Path.DirectorySeparatorChar;
 			string text = basePath + separator + treeForm.GetSelectedPath();
 			string text2 = string.Empty;
-			string destFileName = text + Path.DirectorySeparatorChar + StringLookup.aav(1635226753);
+			string destFileName = text + Path.DirectorySeparatorChar + StringLookup.Get(1635226753);
 			if (File.Exists(destFileName))
 			{
-				text2 = Localizer.Translate(StringLookup.aav(1635209864));
-				text2 = text2.Replace(StringLookup.aav(1635226022), text);
+				text2 = Localizer.Translate(StringLookup.Get(1635209864));
+				text2 = text2.Replace(StringLookup.Get(1635226022), text);
 				DialogResult dialogResult = MessageDialog.Show(this, text2, AppHelper.GetAppTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				Application.DoEvents();
 				if (dialogResult == DialogResult.Yes)
 				{
 					try
 					{
-						string destFileName2 = text + Path.DirectorySeparatorChar + StringLookup.aav(1635209894) + DateTime.Now.ToString(StringLookup.aav(1635209945)) + StringLookup.aav(1635221802);
+						string destFileName2 = text + Path.DirectorySeparatorChar + StringLookup.Get(1635209894) + DateTime.Now.ToString(StringLookup.Get(1635209945)) + StringLookup.Get(1635221802);
 						File.Copy(destFileName, destFileName2, overwrite: true);
 					}
 					catch (Exception ex)
 					{
-						string messageBoxCaption = StringLookup.aav(1635209970) + ex.Message;
+						string messageBoxCaption = StringLookup.Get(1635209970) + ex.Message;
 						MessageDialog.Show(this, messageBoxCaption, AppHelper.GetAppTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
 					}
@@ -143,9 +143,9 @@ public sealed class ResultsForm : RoundedBackgroundForm
 			}
 			MainForm targetForm = null;
 			int num = 0;
-			while (num < AppHelper.dbi.GetSpreadForm().OwnedForms.Length)
+			while (num < AppHelper.MainWindow.GetSpreadForm().OwnedForms.Length)
 			{
-				MainForm ownedForm = AppHelper.dbi.GetSpreadForm().OwnedForms[num] as MainForm;
+				MainForm ownedForm = AppHelper.MainWindow.GetSpreadForm().OwnedForms[num] as MainForm;
 				if (ownedForm != null && ownedForm.GetDeckFolderName() == treeForm.GetSelectedPath())
 				{
 					targetForm = ownedForm;
@@ -155,7 +155,7 @@ public sealed class ResultsForm : RoundedBackgroundForm
 			}
 			if (targetForm != null)
 			{
-				targetForm.GetEditor().ImportPages(this.dataSet.Tables[StringLookup.aav(1635226804)]);
+				targetForm.GetEditor().ImportPages(this.dataSet.Tables[StringLookup.Get(1635226804)]);
 			}
 			else
 			{
@@ -163,7 +163,7 @@ public sealed class ResultsForm : RoundedBackgroundForm
 				copy.Tables.Remove(copy.Tables[copy.Tables.Count - 1]);
 				copy.WriteXml(destFileName);
 			}
-			AppHelper.dbi.ShowMessage(this.savedMessage);
+			AppHelper.MainWindow.ShowMessage(this.savedMessage);
 		}
 		catch (Exception ex2)
 		{
@@ -176,7 +176,7 @@ public sealed class ResultsForm : RoundedBackgroundForm
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs e = new KeyEventArgs(keyData);
-			AppHelper.HandleKeyDown(AppHelper.dbi, this, e, true);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}
@@ -191,19 +191,19 @@ public sealed class ResultsForm : RoundedBackgroundForm
 		{
 			this.RightToLeft = RightToLeft.No;
 		}
-		this.saveButton.Text = Localizer.Translate(StringLookup.aav(1635209966));
-		this.headingText = Localizer.Translate(StringLookup.aav(1635209753));
-		this.savedMessage = Localizer.Translate(StringLookup.aav(1635209732));
-		this.noteHeading = StringLookup.aav(1635199611);
+		this.saveButton.Text = Localizer.Translate(StringLookup.Get(1635209966));
+		this.headingText = Localizer.Translate(StringLookup.Get(1635209753));
+		this.savedMessage = Localizer.Translate(StringLookup.Get(1635209732));
+		this.noteHeading = StringLookup.Get(1635199611);
 	}
 
 	private void FillResults(string header)
 	{
 		try
 		{
-			DataView dataView = new DataView(this.dataSet.Tables[StringLookup.aav(1635226804)]);
-			dataView.Sort = StringLookup.aav(1635209789);
-			string text = StringLookup.aav(1635226029);
+			DataView dataView = new DataView(this.dataSet.Tables[StringLookup.Get(1635226804)]);
+			dataView.Sort = StringLookup.Get(1635209789);
+			string text = StringLookup.Get(1635226029);
 			if (header != string.Empty)
 			{
 				this.AppendPlain(text);
@@ -213,25 +213,25 @@ public sealed class ResultsForm : RoundedBackgroundForm
 			{
 				try
 				{
-					dataView.RowFilter = StringLookup.aav(1635203243) + i;
+					dataView.RowFilter = StringLookup.Get(1635203243) + i;
 					DataRowView dataRowView = dataView[0];
 					if (header != string.Empty || i != 0)
 					{
 						this.AppendPlain(text);
 						this.AppendPlain(text);
 					}
-					this.AppendPlain(this.headingText + StringLookup.aav(1635228204));
-					this.AppendPlain(dataRowView[StringLookup.aav(1635227538)].ToString());
+					this.AppendPlain(this.headingText + StringLookup.Get(1635228204));
+					this.AppendPlain(dataRowView[StringLookup.Get(1635227538)].ToString());
 					this.AppendPlain(text);
-					this.AppendHighlighted(dataRowView[StringLookup.aav(1635227688)].ToString());
+					this.AppendHighlighted(dataRowView[StringLookup.Get(1635227688)].ToString());
 					this.AppendPlain(text);
 					try
 					{
-						string text2 = dataRowView[StringLookup.aav(1635196165)].ToString();
+						string text2 = dataRowView[StringLookup.Get(1635196165)].ToString();
 						if (text2 != string.Empty)
 						{
 							this.AppendPlain(text);
-							this.AppendPlain(this.noteHeading + StringLookup.aav(1635228204));
+							this.AppendPlain(this.noteHeading + StringLookup.Get(1635228204));
 							this.AppendHighlighted(text2);
 							this.AppendPlain(text);
 						}
@@ -270,22 +270,22 @@ public sealed class ResultsForm : RoundedBackgroundForm
 		this.resultsTextBox = new System.Windows.Forms.RichTextBox();
 		base.SuspendLayout();
 		this.saveButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-		this.saveButton.Image = (System.Drawing.Image)componentResourceManager.GetObject(StringLookup.aav(1635209773));
+		this.saveButton.Image = (System.Drawing.Image)componentResourceManager.GetObject(StringLookup.Get(1635209773));
 		this.saveButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		this.saveButton.Location = new System.Drawing.Point(255, 600);
-		this.saveButton.Name = StringLookup.aav(1635209793);
+		this.saveButton.Name = StringLookup.Get(1635209793);
 		this.saveButton.Size = new System.Drawing.Size(165, 27);
 		this.saveButton.TabIndex = 537;
-		this.saveButton.Text = StringLookup.aav(1635209843);
+		this.saveButton.Text = StringLookup.Get(1635209843);
 		this.saveButton.UseVisualStyleBackColor = true;
 		this.saveButton.Click += new System.EventHandler(this.saveButton_Click);
 		this.resultsTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
         | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right));
 		this.resultsTextBox.BackColor = System.Drawing.SystemColors.Window;
-		this.resultsTextBox.Font = new System.Drawing.Font(StringLookup.aav(1635209487), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+		this.resultsTextBox.Font = new System.Drawing.Font(StringLookup.Get(1635209487), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 		this.resultsTextBox.Location = new System.Drawing.Point(26, 27);
-		this.resultsTextBox.Name = StringLookup.aav(1635209827);
+		this.resultsTextBox.Name = StringLookup.Get(1635209827);
 		this.resultsTextBox.ReadOnly = true;
 		this.resultsTextBox.Size = new System.Drawing.Size(636, 567);
 		this.resultsTextBox.TabIndex = 538;
@@ -294,11 +294,11 @@ public sealed class ResultsForm : RoundedBackgroundForm
 		base.ClientSize = new System.Drawing.Size(689, 650);
 		base.Controls.Add(this.resultsTextBox);
 		base.Controls.Add(this.saveButton);
-		base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject(StringLookup.aav(1635197655));
-		base.Name = StringLookup.aav(1635210130);
+		base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject(StringLookup.Get(1635197655));
+		base.Name = StringLookup.Get(1635210130);
 		base.ShowInTaskbar = false;
 		base.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-		this.Text = StringLookup.aav(1635210122);
+		this.Text = StringLookup.Get(1635210122);
 		base.ResumeLayout(false);
 	}
 }

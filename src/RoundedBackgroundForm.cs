@@ -23,9 +23,9 @@ public class RoundedBackgroundForm : Form
 
  private void OnFormLoad(object sender, EventArgs e)
  {
-  if (AppHelper.dbi != null)
+  if (AppHelper.MainWindow != null)
   {
-   AppHelper.dbi.GetSpreadForm().AddThemeChanged(new EventHandler(OnThemeChanged));
+   AppHelper.MainWindow.GetSpreadForm().AddThemeChanged(new EventHandler(OnThemeChanged));
   }
  }
 
@@ -92,7 +92,7 @@ public class RoundedBackgroundForm : Form
    return;
   }
   background = new Bitmap(ClientSize.Width, ClientSize.Height);
-  Color borderColor = Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.aav(1635225788), Color.DarkSlateGray.ToArgb().ToString())));
+  Color borderColor = Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), Color.DarkSlateGray.ToArgb().ToString())));
   using (Graphics graphics = Graphics.FromImage(background))
   {
    graphics.Clear(Color.Transparent);

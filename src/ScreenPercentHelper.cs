@@ -5,7 +5,7 @@ internal sealed class ScreenPercentHelper
 	
 	internal static double PercentOfScreenWidth(double x)
   {
-   double screenWidth  = global::System.Windows.Forms.Screen.FromControl(AppHelper.dbi).WorkingArea.Width;
+   double screenWidth  = global::System.Windows.Forms.Screen.FromControl(AppHelper.MainWindow).WorkingArea.Width;
 
 			// Example: 960 px on a 1920 px working area gives 50. A zero width gives Infinity or
 			// NaN rather than an exception.
@@ -14,13 +14,13 @@ internal sealed class ScreenPercentHelper
 
 	internal static double PercentOfScreenHeight(double x)
   {
-   double screenHeight = global::System.Windows.Forms.Screen.FromControl(AppHelper.dbi).WorkingArea.Height;
+   double screenHeight = global::System.Windows.Forms.Screen.FromControl(AppHelper.MainWindow).WorkingArea.Height;
 			return x*100 / screenHeight;
 		}
 
 		internal static double ScreenWidthFromPercent(double x)
   {
-   double screenWidth = global::System.Windows.Forms.Screen.FromControl(AppHelper.dbi).WorkingArea.Width;
+   double screenWidth = global::System.Windows.Forms.Screen.FromControl(AppHelper.MainWindow).WorkingArea.Width;
 			
 			return (x/100) * screenWidth;
 		}
@@ -38,7 +38,7 @@ internal sealed class ScreenPercentHelper
 
 		internal static double ScreenHeightFromPercent(double x)
   {
-   double screenHeight = global::System.Windows.Forms.Screen.FromControl(AppHelper.dbi).WorkingArea.Height;
+   double screenHeight = global::System.Windows.Forms.Screen.FromControl(AppHelper.MainWindow).WorkingArea.Height;
 
 			return (x/100) * screenHeight;
 		}

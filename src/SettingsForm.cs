@@ -37,19 +37,19 @@ public sealed class SettingsForm : RoundedBackgroundForm
 		try
 		{
 			this.loading = true;
-			bool switchOn = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635169103), StringLookup.aav(1635227585))) == StringLookup.aav(1635227585);
+			bool switchOn = Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635169103), StringLookup.Get(1635227585))) == StringLookup.Get(1635227585);
 			this.switchCheckBox.Text = switchOn ? this.checkedText : this.uncheckedText;
 			this.switchCheckBox.Checked = switchOn;
-			this.secondOptionCheckBox.Checked = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635169396), StringLookup.aav(1635227585))) == StringLookup.aav(1635227585);
-			this.subOptionCheckBox.Checked = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635240673), StringLookup.aav(1635227585))) == StringLookup.aav(1635227585);
-			this.mainOptionCheckBox.Checked = (string)SettingsStore.GetValue(StringLookup.aav(1635159813), StringLookup.aav(1635227585)) == StringLookup.aav(1635227585);
-			this.lastOptionCheckBox.Checked = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635216875), StringLookup.aav(1635227605))) == StringLookup.aav(1635227585);
+			this.secondOptionCheckBox.Checked = Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635169396), StringLookup.Get(1635227585))) == StringLookup.Get(1635227585);
+			this.subOptionCheckBox.Checked = Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635240673), StringLookup.Get(1635227585))) == StringLookup.Get(1635227585);
+			this.mainOptionCheckBox.Checked = (string)SettingsStore.GetValue(StringLookup.Get(1635159813), StringLookup.Get(1635227585)) == StringLookup.Get(1635227585);
+			this.lastOptionCheckBox.Checked = Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635216875), StringLookup.Get(1635227605))) == StringLookup.Get(1635227585);
 		}
 		finally
 		{
 			this.loading = false;
 		}
-		this.countUpDown.Value = Convert.ToInt32(SettingsStore.GetValue(StringLookup.aav(1635169271), StringLookup.aav(1635169258)));
+		this.countUpDown.Value = Convert.ToInt32(SettingsStore.GetValue(StringLookup.Get(1635169271), StringLookup.Get(1635169258)));
 	}
 
 	internal void AddSettingsChanged(EventHandler handler)
@@ -80,17 +80,17 @@ public sealed class SettingsForm : RoundedBackgroundForm
 
 	private void secondOptionCheckBox_Click(object sender, EventArgs e)
 	{
-		SettingsStore.SetValue(StringLookup.aav(1635169396), (this.secondOptionCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
+		SettingsStore.SetValue(StringLookup.Get(1635169396), (this.secondOptionCheckBox.Checked ? StringLookup.Get(1635227585) : StringLookup.Get(1635227605)));
 	}
 
 	private void lastOptionCheckBox_CheckedChanged(object sender, EventArgs e)
 	{
-		SettingsStore.SetValue(StringLookup.aav(1635216875), (this.lastOptionCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
+		SettingsStore.SetValue(StringLookup.Get(1635216875), (this.lastOptionCheckBox.Checked ? StringLookup.Get(1635227585) : StringLookup.Get(1635227605)));
 	}
 
 	private void subOptionCheckBox_CheckedChanged(object sender, EventArgs e)
 	{
-		SettingsStore.SetValue(StringLookup.aav(1635240673), (this.subOptionCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
+		SettingsStore.SetValue(StringLookup.Get(1635240673), (this.subOptionCheckBox.Checked ? StringLookup.Get(1635227585) : StringLookup.Get(1635227605)));
 	}
 
 	private void switchCheckBox_Click(object sender, EventArgs e)
@@ -103,7 +103,7 @@ public sealed class SettingsForm : RoundedBackgroundForm
 		{
 			this.switchCheckBox.Text = this.uncheckedText;
 		}
-		SettingsStore.SetValue(StringLookup.aav(1635169103), (this.switchCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
+		SettingsStore.SetValue(StringLookup.Get(1635169103), (this.switchCheckBox.Checked ? StringLookup.Get(1635227585) : StringLookup.Get(1635227605)));
 		if (this.settingsChanged != null)
 		{
 			this.settingsChanged(this, new EventArgs());
@@ -114,7 +114,7 @@ public sealed class SettingsForm : RoundedBackgroundForm
 	{
 		if (!this.loading)
 		{
-			SettingsStore.SetValue(StringLookup.aav(1635159813), (this.mainOptionCheckBox.Checked ? StringLookup.aav(1635227585) : StringLookup.aav(1635227605)));
+			SettingsStore.SetValue(StringLookup.Get(1635159813), (this.mainOptionCheckBox.Checked ? StringLookup.Get(1635227585) : StringLookup.Get(1635227605)));
 			if (!this.mainOptionCheckBox.Checked)
 			{
 				this.subOptionCheckBox.Checked = false;
@@ -125,7 +125,7 @@ public sealed class SettingsForm : RoundedBackgroundForm
 
 	private void countUpDown_ValueChanged(object sender, EventArgs e)
 	{
-		SettingsStore.SetValue(StringLookup.aav(1635169271), Convert.ToString(this.countUpDown.Value));
+		SettingsStore.SetValue(StringLookup.Get(1635169271), Convert.ToString(this.countUpDown.Value));
 		this.itemOpener.bhi((int)this.countUpDown.Value);
 	}
 
@@ -134,7 +134,7 @@ public sealed class SettingsForm : RoundedBackgroundForm
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs e = new KeyEventArgs(keyData);
-			AppHelper.HandleKeyDown(AppHelper.dbi, this, e, true);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}
@@ -149,15 +149,15 @@ public sealed class SettingsForm : RoundedBackgroundForm
 		{
 			this.RightToLeft = RightToLeft.No;
 		}
-		this.checkedText = Localizer.Translate(StringLookup.aav(1635169975));
-		this.uncheckedText = Localizer.Translate(StringLookup.aav(1635169962));
-		this.secondOptionCheckBox.Text = Localizer.Translate(StringLookup.aav(1635170826));
-		this.subOptionCheckBox.Text = Localizer.Translate(StringLookup.aav(1635241890));
-		this.mainOptionCheckBox.Text = Localizer.Translate(StringLookup.aav(1635170879));
-		this.Text = Localizer.Translate(StringLookup.aav(1635240496));
-		this.lastOptionCheckBox.Text = Localizer.Translate(StringLookup.aav(1635170861));
-		this.optionsGroupBox.Text = Localizer.Translate(StringLookup.aav(1635170894));
-		this.countLabel.Text = Localizer.Translate(StringLookup.aav(1635170914));
+		this.checkedText = Localizer.Translate(StringLookup.Get(1635169975));
+		this.uncheckedText = Localizer.Translate(StringLookup.Get(1635169962));
+		this.secondOptionCheckBox.Text = Localizer.Translate(StringLookup.Get(1635170826));
+		this.subOptionCheckBox.Text = Localizer.Translate(StringLookup.Get(1635241890));
+		this.mainOptionCheckBox.Text = Localizer.Translate(StringLookup.Get(1635170879));
+		this.Text = Localizer.Translate(StringLookup.Get(1635240496));
+		this.lastOptionCheckBox.Text = Localizer.Translate(StringLookup.Get(1635170861));
+		this.optionsGroupBox.Text = Localizer.Translate(StringLookup.Get(1635170894));
+		this.countLabel.Text = Localizer.Translate(StringLookup.Get(1635170914));
 	}
 
 	protected override void Dispose(bool disposing)
@@ -184,17 +184,17 @@ public sealed class SettingsForm : RoundedBackgroundForm
 		this.countUpDown.BeginInit();
 		base.SuspendLayout();
 		this.secondOptionCheckBox.Location = new System.Drawing.Point(14, 48);
-		this.secondOptionCheckBox.Name = StringLookup.aav(1635171217);
+		this.secondOptionCheckBox.Name = StringLookup.Get(1635171217);
 		this.secondOptionCheckBox.Size = new System.Drawing.Size(332, 23);
 		this.secondOptionCheckBox.TabIndex = 21;
-		this.secondOptionCheckBox.Text = StringLookup.aav(1635171210);
+		this.secondOptionCheckBox.Text = StringLookup.Get(1635171210);
 		this.secondOptionCheckBox.UseVisualStyleBackColor = true;
 		this.secondOptionCheckBox.Click += new System.EventHandler(this.secondOptionCheckBox_Click);
 		this.switchCheckBox.Location = new System.Drawing.Point(14, 27);
-		this.switchCheckBox.Name = StringLookup.aav(1635171257);
+		this.switchCheckBox.Name = StringLookup.Get(1635171257);
 		this.switchCheckBox.Size = new System.Drawing.Size(332, 18);
 		this.switchCheckBox.TabIndex = 20;
-		this.switchCheckBox.Text = StringLookup.aav(1635171245);
+		this.switchCheckBox.Text = StringLookup.Get(1635171245);
 		this.switchCheckBox.UseVisualStyleBackColor = true;
 		this.switchCheckBox.Click += new System.EventHandler(this.switchCheckBox_Click);
 		this.optionsGroupBox.Controls.Add(this.lastOptionCheckBox);
@@ -205,29 +205,29 @@ public sealed class SettingsForm : RoundedBackgroundForm
 		this.optionsGroupBox.Controls.Add(this.secondOptionCheckBox);
 		this.optionsGroupBox.Controls.Add(this.switchCheckBox);
 		this.optionsGroupBox.Location = new System.Drawing.Point(20, 21);
-		this.optionsGroupBox.Name = StringLookup.aav(1635171269);
+		this.optionsGroupBox.Name = StringLookup.Get(1635171269);
 		this.optionsGroupBox.Size = new System.Drawing.Size(364, 201);
 		this.optionsGroupBox.TabIndex = 22;
 		this.optionsGroupBox.TabStop = false;
-		this.optionsGroupBox.Text = StringLookup.aav(1635171324);
+		this.optionsGroupBox.Text = StringLookup.Get(1635171324);
 		this.lastOptionCheckBox.Location = new System.Drawing.Point(14, 119);
-		this.lastOptionCheckBox.Name = StringLookup.aav(1635171089);
+		this.lastOptionCheckBox.Name = StringLookup.Get(1635171089);
 		this.lastOptionCheckBox.Size = new System.Drawing.Size(332, 23);
 		this.lastOptionCheckBox.TabIndex = 26;
-		this.lastOptionCheckBox.Text = StringLookup.aav(1635171121);
+		this.lastOptionCheckBox.Text = StringLookup.Get(1635171121);
 		this.lastOptionCheckBox.UseVisualStyleBackColor = true;
 		this.lastOptionCheckBox.CheckedChanged += new System.EventHandler(this.lastOptionCheckBox_CheckedChanged);
 		this.mainOptionCheckBox.Location = new System.Drawing.Point(14, 72);
-		this.mainOptionCheckBox.Name = StringLookup.aav(1635171163);
+		this.mainOptionCheckBox.Name = StringLookup.Get(1635171163);
 		this.mainOptionCheckBox.Size = new System.Drawing.Size(332, 20);
 		this.mainOptionCheckBox.TabIndex = 26;
-		this.mainOptionCheckBox.Text = StringLookup.aav(1635171148);
+		this.mainOptionCheckBox.Text = StringLookup.Get(1635171148);
 		this.mainOptionCheckBox.CheckedChanged += new System.EventHandler(this.mainOptionCheckBox_CheckedChanged);
 		this.subOptionCheckBox.Location = new System.Drawing.Point(14, 94);
-		this.subOptionCheckBox.Name = StringLookup.aav(1635171457);
+		this.subOptionCheckBox.Name = StringLookup.Get(1635171457);
 		this.subOptionCheckBox.Size = new System.Drawing.Size(332, 23);
 		this.subOptionCheckBox.TabIndex = 25;
-		this.subOptionCheckBox.Text = StringLookup.aav(1635171510);
+		this.subOptionCheckBox.Text = StringLookup.Get(1635171510);
 		this.subOptionCheckBox.UseVisualStyleBackColor = true;
 		this.subOptionCheckBox.CheckedChanged += new System.EventHandler(this.subOptionCheckBox_CheckedChanged);
 		this.countUpDown.Location = new System.Drawing.Point(256, 159);
@@ -245,7 +245,7 @@ public sealed class SettingsForm : RoundedBackgroundForm
 			0,
 			0
 		});
-		this.countUpDown.Name = StringLookup.aav(1635171526);
+		this.countUpDown.Name = StringLookup.Get(1635171526);
 		this.countUpDown.Size = new System.Drawing.Size(89, 20);
 		this.countUpDown.TabIndex = 24;
 		this.countUpDown.Value = new decimal(new int[]
@@ -257,22 +257,22 @@ public sealed class SettingsForm : RoundedBackgroundForm
 		});
 		this.countUpDown.ValueChanged += new System.EventHandler(this.countUpDown_ValueChanged);
 		this.countLabel.Location = new System.Drawing.Point(25, 161);
-		this.countLabel.Name = StringLookup.aav(1635171575);
+		this.countLabel.Name = StringLookup.Get(1635171575);
 		this.countLabel.Size = new System.Drawing.Size(225, 17);
 		this.countLabel.TabIndex = 23;
-		this.countLabel.Text = StringLookup.aav(1635171556);
+		this.countLabel.Text = StringLookup.Get(1635171556);
 		this.countLabel.TextAlign = System.Drawing.ContentAlignment.TopRight;
 		base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 		base.ClientSize = new System.Drawing.Size(408, 246);
 		base.Controls.Add(this.optionsGroupBox);
 		base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-		base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject(StringLookup.aav(1635197655));
+		base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject(StringLookup.Get(1635197655));
 		base.MaximizeBox = false;
 		base.MinimizeBox = false;
-		base.Name = StringLookup.aav(1635171353);
+		base.Name = StringLookup.Get(1635171353);
 		base.ShowInTaskbar = false;
 		base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-		this.Text = StringLookup.aav(1635240496);
+		this.Text = StringLookup.Get(1635240496);
 		this.optionsGroupBox.ResumeLayout(false);
 		this.countUpDown.EndInit();
 		base.ResumeLayout(false);

@@ -49,7 +49,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private UploadDeckCompletedEventHandler uploadDeckCompleted;
     public ShareHelperClient() {
         string url = global::Tarot.Properties.Settings.Default.ShareHelperServiceUrl;
-        this.SetUrl(((url != string.Empty) ? url : StringLookup.aav(1635167419)));
+        this.SetUrl(((url != string.Empty) ? url : StringLookup.Get(1635167419)));
         if ((this.IsLocalFileSystemWebService(this.GetUrl()) == true)) {
             this.SetUseDefaultCredentials(true);
             this.useDefaultCredentialsSetExplicitly = false;
@@ -352,7 +352,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetAvailableDecks", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public System.Data.DataSet GetAvailableDecks(int UserID, string SearchCriteria, bool SafeSearch, bool IncludeMine, int DeckTypeFilter, int PageNum, int PerPage) {
-        object[] results = this.Invoke(StringLookup.aav(1635167432), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635167432), new object[] {
                     UserID,
                     SearchCriteria,
                     SafeSearch,
@@ -364,7 +364,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     
     public System.IAsyncResult BeginGetAvailableDecks(int userID, string searchCriteria, bool safeSearch, bool includeMine, int deckTypeFilter, int pageNum, int perPage, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167432), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167432), new object[] {
                     userID,
                     searchCriteria,
                     safeSearch,
@@ -387,7 +387,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.getAvailableDecksOperationCompleted == null)) {
             this.getAvailableDecksOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetAvailableDecksOperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167432), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167432), new object[] {
                     userID,
                     searchCriteria,
                     safeSearch,
@@ -405,7 +405,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetAvailableDecks2016", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public System.Data.DataSet GetAvailableDecks2016(int UserID, string SearchCriteria, bool SafeSearch, bool IncludeMine, int DeckTypeFilter, int PageNum, int PerPage, int SortOrderKey) {
-        object[] results = this.Invoke(StringLookup.aav(1635167456), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635167456), new object[] {
                     UserID,
                     SearchCriteria,
                     SafeSearch,
@@ -418,7 +418,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     
     public System.IAsyncResult BeginGetAvailableDecks2016(int userID, string searchCriteria, bool safeSearch, bool includeMine, int deckTypeFilter, int pageNum, int perPage, int sortOrderKey, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167456), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167456), new object[] {
                     userID,
                     searchCriteria,
                     safeSearch,
@@ -442,7 +442,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.getAvailableDecks2016OperationCompleted == null)) {
             this.getAvailableDecks2016OperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetAvailableDecks2016OperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167456), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167456), new object[] {
                     userID,
                     searchCriteria,
                     safeSearch,
@@ -461,7 +461,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetAvailableDecks2016_B", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public System.Data.DataSet GetAvailableDecks2016_B(int UserID, string SearchCriteria, bool SafeSearch, bool IncludeMine, int DeckTypeFilter, int PageNum, int PerPage, int SortOrderKey) {
-        object[] results = this.Invoke(StringLookup.aav(1635167260), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635167260), new object[] {
                     UserID,
                     SearchCriteria,
                     SafeSearch,
@@ -474,7 +474,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     
     public System.IAsyncResult BeginGetAvailableDecks2016B(int userID, string searchCriteria, bool safeSearch, bool includeMine, int deckTypeFilter, int pageNum, int perPage, int sortOrderKey, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167260), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167260), new object[] {
                     userID,
                     searchCriteria,
                     safeSearch,
@@ -498,7 +498,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.getAvailableDecks2016BOperationCompleted == null)) {
             this.getAvailableDecks2016BOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetAvailableDecks2016BOperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167260), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167260), new object[] {
                     userID,
                     searchCriteria,
                     safeSearch,
@@ -517,7 +517,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetAvailableDecks2016_C", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public System.Data.DataSet GetAvailableDecks2016_C(int UserID, string UnlockName, int MachineID, string SearchCriteria, bool SafeSearch, bool IncludeMine, int DeckTypeFilter, int PageNum, int PerPage, int SortOrderKey) {
-        object[] results = this.Invoke(StringLookup.aav(1635167294), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635167294), new object[] {
                     UserID,
                     UnlockName,
                     MachineID,
@@ -532,7 +532,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     
     public System.IAsyncResult BeginGetAvailableDecks2016C(int userID, string unlockName, int machineID, string searchCriteria, bool safeSearch, bool includeMine, int deckTypeFilter, int pageNum, int perPage, int sortOrderKey, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167294), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167294), new object[] {
                     userID,
                     unlockName,
                     machineID,
@@ -558,7 +558,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.getAvailableDecks2016COperationCompleted == null)) {
             this.getAvailableDecks2016COperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetAvailableDecks2016COperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167294), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167294), new object[] {
                     userID,
                     unlockName,
                     machineID,
@@ -579,13 +579,13 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetComments", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public System.Data.DataSet GetComments(int FileID) {
-        object[] results = this.Invoke(StringLookup.aav(1635166821), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635166821), new object[] {
                     FileID});
         return ((System.Data.DataSet)(results[0]));
     }
     
     public System.IAsyncResult BeginGetComments(int fileID, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635166821), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635166821), new object[] {
                     fileID}, callback, asyncState);
     }
     
@@ -602,7 +602,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.getCommentsOperationCompleted == null)) {
             this.getCommentsOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetCommentsOperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635166821), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635166821), new object[] {
                     fileID}, this.getCommentsOperationCompleted, userState);
     }
     
@@ -615,7 +615,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetDeck", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
     public byte[] GetDeck(int FileID, bool IsPreview, int UserID, string UnlockName) {
-        object[] results = this.Invoke(StringLookup.aav(1635167320), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635167320), new object[] {
                     FileID,
                     IsPreview,
                     UserID,
@@ -624,7 +624,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     
     public System.IAsyncResult BeginGetDeck(int fileID, bool isPreview, int userID, string unlockName, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167320), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167320), new object[] {
                     fileID,
                     isPreview,
                     userID,
@@ -644,7 +644,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.getDeckOperationCompleted == null)) {
             this.getDeckOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetDeckOperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167320), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167320), new object[] {
                     fileID,
                     isPreview,
                     userID,
@@ -659,14 +659,14 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetSharedDecks", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public System.Data.DataSet GetSharedDecks(int UserID, string UnlockName) {
-        object[] results = this.Invoke(StringLookup.aav(1635167306), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635167306), new object[] {
                     UserID,
                     UnlockName});
         return ((System.Data.DataSet)(results[0]));
     }
     
     public System.IAsyncResult BeginGetSharedDecks(int userID, string unlockName, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167306), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167306), new object[] {
                     userID,
                     unlockName}, callback, asyncState);
     }
@@ -684,7 +684,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.getSharedDecksOperationCompleted == null)) {
             this.getSharedDecksOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetSharedDecksOperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167306), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167306), new object[] {
                     userID,
                     unlockName}, this.getSharedDecksOperationCompleted, userState);
     }
@@ -697,14 +697,14 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetSharedDecks2016", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public System.Data.DataSet GetSharedDecks2016(int UserID, string UnlockName) {
-        object[] results = this.Invoke(StringLookup.aav(1635167359), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635167359), new object[] {
                     UserID,
                     UnlockName});
         return ((System.Data.DataSet)(results[0]));
     }
     
     public System.IAsyncResult BeginGetSharedDecks2016(int userID, string unlockName, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167359), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167359), new object[] {
                     userID,
                     unlockName}, callback, asyncState);
     }
@@ -722,7 +722,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.getSharedDecks2016OperationCompleted == null)) {
             this.getSharedDecks2016OperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetSharedDecks2016OperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167359), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167359), new object[] {
                     userID,
                     unlockName}, this.getSharedDecks2016OperationCompleted, userState);
     }
@@ -735,14 +735,14 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetSharedFileCount", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public System.Data.DataSet GetSharedFileCount(int UserID, string UnlockName) {
-        object[] results = this.Invoke(StringLookup.aav(1635167636), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635167636), new object[] {
                     UserID,
                     UnlockName});
         return ((System.Data.DataSet)(results[0]));
     }
     
     public System.IAsyncResult BeginGetSharedFileCount(int userID, string unlockName, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167636), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167636), new object[] {
                     userID,
                     unlockName}, callback, asyncState);
     }
@@ -760,7 +760,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.getSharedFileCountOperationCompleted == null)) {
             this.getSharedFileCountOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetSharedFileCountOperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167636), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167636), new object[] {
                     userID,
                     unlockName}, this.getSharedFileCountOperationCompleted, userState);
     }
@@ -773,12 +773,12 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/HelloWorld", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public string HelloWorld() {
-        object[] results = this.Invoke(StringLookup.aav(1635167629), new object[0]);
+        object[] results = this.Invoke(StringLookup.Get(1635167629), new object[0]);
         return ((string)(results[0]));
     }
     
     public System.IAsyncResult BeginHelloWorld(System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167629), new object[0], callback, asyncState);
+        return this.BeginInvoke(StringLookup.Get(1635167629), new object[0], callback, asyncState);
     }
     
     public string EndHelloWorld(System.IAsyncResult asyncResult) {
@@ -794,7 +794,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.helloWorldOperationCompleted == null)) {
             this.helloWorldOperationCompleted = new System.Threading.SendOrPostCallback(this.OnHelloWorldOperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167629), new object[0], this.helloWorldOperationCompleted, userState);
+        this.InvokeAsync(StringLookup.Get(1635167629), new object[0], this.helloWorldOperationCompleted, userState);
     }
     
     private void OnHelloWorldOperationCompleted(object arg) {
@@ -805,7 +805,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/InsertComment", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public void InsertComment(int UserID, string UnlockName, int FileID, string Comment) {
-        this.Invoke(StringLookup.aav(1635167650), new object[] {
+        this.Invoke(StringLookup.Get(1635167650), new object[] {
                     UserID,
                     UnlockName,
                     FileID,
@@ -813,7 +813,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     
     public System.IAsyncResult BeginInsertComment(int userID, string unlockName, int fileID, string comment, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167650), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167650), new object[] {
                     userID,
                     unlockName,
                     fileID,
@@ -832,7 +832,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.insertCommentOperationCompleted == null)) {
             this.insertCommentOperationCompleted = new System.Threading.SendOrPostCallback(this.OnInsertCommentOperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167650), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167650), new object[] {
                     userID,
                     unlockName,
                     fileID,
@@ -847,13 +847,13 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/CheckDeckForDuplicates", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public int CheckDeckForDuplicates(string DeckName) {
-        object[] results = this.Invoke(StringLookup.aav(1635167702), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635167702), new object[] {
                     DeckName});
         return ((int)(results[0]));
     }
     
     public System.IAsyncResult BeginCheckDeckForDuplicates(string deckName, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167702), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167702), new object[] {
                     deckName}, callback, asyncState);
     }
     
@@ -870,7 +870,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.checkDeckForDuplicatesOperationCompleted == null)) {
             this.checkDeckForDuplicatesOperationCompleted = new System.Threading.SendOrPostCallback(this.OnCheckDeckForDuplicatesOperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167702), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167702), new object[] {
                     deckName}, this.checkDeckForDuplicatesOperationCompleted, userState);
     }
     
@@ -882,7 +882,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DeleteDeck", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public string DeleteDeck(int UserID, string UnlockName, string FileName) {
-        object[] results = this.Invoke(StringLookup.aav(1635167731), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635167731), new object[] {
                     UserID,
                     UnlockName,
                     FileName});
@@ -890,7 +890,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     
     public System.IAsyncResult BeginDeleteDeck(int userID, string unlockName, string fileName, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167731), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167731), new object[] {
                     userID,
                     unlockName,
                     fileName}, callback, asyncState);
@@ -909,7 +909,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.deleteDeckOperationCompleted == null)) {
             this.deleteDeckOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeleteDeckOperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167731), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167731), new object[] {
                     userID,
                     unlockName,
                     fileName}, this.deleteDeckOperationCompleted, userState);
@@ -923,7 +923,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DeleteDeckAdministrative", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public string DeleteDeckAdministrative(int UserID, string UnlockName, int FileID, string FileName) {
-        object[] results = this.Invoke(StringLookup.aav(1635167712), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635167712), new object[] {
                     UserID,
                     UnlockName,
                     FileID,
@@ -932,7 +932,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     
     public System.IAsyncResult BeginDeleteDeckAdministrative(int userID, string unlockName, int fileID, string fileName, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167712), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167712), new object[] {
                     userID,
                     unlockName,
                     fileID,
@@ -952,7 +952,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.deleteDeckAdministrativeOperationCompleted == null)) {
             this.deleteDeckAdministrativeOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeleteDeckAdministrativeOperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167712), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167712), new object[] {
                     userID,
                     unlockName,
                     fileID,
@@ -967,7 +967,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UploadDeck", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public string UploadDeck(int UserID, string UnlockName, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] FileBytes, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] ThumbnailBytes, string FileName, string CreatedBy, string SharedBy, int DeckTypeID, bool ContentWarning, int FileSize, bool Background, bool CardData, string Comment) {
-        object[] results = this.Invoke(StringLookup.aav(1635167491), new object[] {
+        object[] results = this.Invoke(StringLookup.Get(1635167491), new object[] {
                     UserID,
                     UnlockName,
                     FileBytes,
@@ -985,7 +985,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     }
     
     public System.IAsyncResult BeginUploadDeck(int userID, string unlockName, byte[] fileBytes, byte[] thumbnailBytes, string fileName, string createdBy, string sharedBy, int deckTypeID, bool contentWarning, int fileSize, bool background, bool cardData, string comment, System.AsyncCallback callback, object asyncState) {
-        return this.BeginInvoke(StringLookup.aav(1635167491), new object[] {
+        return this.BeginInvoke(StringLookup.Get(1635167491), new object[] {
                     userID,
                     unlockName,
                     fileBytes,
@@ -1014,7 +1014,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         if ((this.uploadDeckOperationCompleted == null)) {
             this.uploadDeckOperationCompleted = new System.Threading.SendOrPostCallback(this.OnUploadDeckOperationCompleted);
         }
-        this.InvokeAsync(StringLookup.aav(1635167491), new object[] {
+        this.InvokeAsync(StringLookup.Get(1635167491), new object[] {
                     userID,
                     unlockName,
                     fileBytes,
@@ -1072,7 +1072,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         }
         System.Uri wsUri = new System.Uri(url);
         if (((wsUri.Port >= 1024) 
-                    && (string.Compare(wsUri.Host, StringLookup.aav(1635166663), System.StringComparison.OrdinalIgnoreCase) == 0))) {
+                    && (string.Compare(wsUri.Host, StringLookup.Get(1635166663), System.StringComparison.OrdinalIgnoreCase) == 0))) {
             return true;
         }
         return false;

@@ -17,7 +17,7 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
  internal SpreadsWindow()
  {
    ResizeRedraw = true; 
-   mainForm = AppHelper.dbi;
+   mainForm = AppHelper.MainWindow;
 
 	  mainForm.GetSpreadForm().AddLanguageChanged(new EventHandler(OnLanguageChanged));
    mainForm.GetSettings().GetSettingsPanel().AddOptionsChangedHandler(new EventHandler(OnDataChanged));

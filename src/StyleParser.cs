@@ -11,321 +11,321 @@ internal static class StyleParser {
     /// entry wins when more than one matches.
     /// </summary>
     private static readonly string[] NamedColors = new string[] {
-        StringLookup.aav(1635225233),
-        StringLookup.aav(1635225217),
-        StringLookup.aav(1635225268),
-        StringLookup.aav(1635225251),
-        StringLookup.aav(1635225296),
-        StringLookup.aav(1635225308),
-        StringLookup.aav(1635225288),
-        StringLookup.aav(1635225333),
-        StringLookup.aav(1635225313),
-        StringLookup.aav(1635225114),
-        StringLookup.aav(1635225089),
-        StringLookup.aav(1635225142),
-        StringLookup.aav(1635225122),
-        StringLookup.aav(1635225170),
-        StringLookup.aav(1635225154),
-        StringLookup.aav(1635225203),
-        StringLookup.aav(1635225187),
-        StringLookup.aav(1635225199),
-        StringLookup.aav(1635225472),
-        StringLookup.aav(1635225523),
-        StringLookup.aav(1635225533),
-        StringLookup.aav(1635225512),
-        StringLookup.aav(1635225563),
-        StringLookup.aav(1635225546),
-        StringLookup.aav(1635225598),
-        StringLookup.aav(1635225577),
-        StringLookup.aav(1635225369),
-        StringLookup.aav(1635225353),
-        StringLookup.aav(1635225407),
-        StringLookup.aav(1635225424),
-        StringLookup.aav(1635225409),
-        StringLookup.aav(1635225462),
-        StringLookup.aav(1635225440),
-        StringLookup.aav(1635233937),
-        StringLookup.aav(1635233924),
-        StringLookup.aav(1635233976),
-        StringLookup.aav(1635233964),
-        StringLookup.aav(1635233984),
-        StringLookup.aav(1635234033),
-        StringLookup.aav(1635234016),
-        StringLookup.aav(1635233814),
-        StringLookup.aav(1635233792),
-        StringLookup.aav(1635233841),
-        StringLookup.aav(1635233825),
-        StringLookup.aav(1635233879),
-        StringLookup.aav(1635233861),
-        StringLookup.aav(1635233911),
-        StringLookup.aav(1635233895),
-        StringLookup.aav(1635234196),
-        StringLookup.aav(1635234179),
-        StringLookup.aav(1635234227),
-        StringLookup.aav(1635234238),
-        StringLookup.aav(1635234218),
-        StringLookup.aav(1635234264),
-        StringLookup.aav(1635234251),
-        StringLookup.aav(1635234293),
-        StringLookup.aav(1635234277),
-        StringLookup.aav(1635234070),
-        StringLookup.aav(1635234050),
-        StringLookup.aav(1635234062),
-        StringLookup.aav(1635234105),
-        StringLookup.aav(1635234093),
-        StringLookup.aav(1635234141),
-        StringLookup.aav(1635234160),
-        StringLookup.aav(1635234144),
-        StringLookup.aav(1635234449),
-        StringLookup.aav(1635234433),
-        StringLookup.aav(1635234492),
-        StringLookup.aav(1635234477),
-        StringLookup.aav(1635234525),
-        StringLookup.aav(1635234509),
-        StringLookup.aav(1635234531),
-        StringLookup.aav(1635234327),
-        StringLookup.aav(1635234314),
-        StringLookup.aav(1635234367),
-        StringLookup.aav(1635234384),
-        StringLookup.aav(1635234374),
-        StringLookup.aav(1635234381),
-        StringLookup.aav(1635234429),
-        StringLookup.aav(1635234409),
-        StringLookup.aav(1635234715),
-        StringLookup.aav(1635234692),
-        StringLookup.aav(1635234751),
-        StringLookup.aav(1635234732),
-        StringLookup.aav(1635234755),
-        StringLookup.aav(1635234806),
-        StringLookup.aav(1635234795),
-        StringLookup.aav(1635234589),
-        StringLookup.aav(1635234613),
-        StringLookup.aav(1635234607),
-        StringLookup.aav(1635234625),
-        StringLookup.aav(1635234676),
-        StringLookup.aav(1635234660),
-        StringLookup.aav(1635234964),
-        StringLookup.aav(1635234951),
-        StringLookup.aav(1635234997),
-        StringLookup.aav(1635234976),
-        StringLookup.aav(1635235026),
-        StringLookup.aav(1635235038),
-        StringLookup.aav(1635235022),
-        StringLookup.aav(1635235067),
-        StringLookup.aav(1635235051),
-        StringLookup.aav(1635234836),
-        StringLookup.aav(1635234824),
-        StringLookup.aav(1635234872),
-        StringLookup.aav(1635234860),
-        StringLookup.aav(1635234880),
-        StringLookup.aav(1635234929),
-        StringLookup.aav(1635234913),
-        StringLookup.aav(1635234924),
-        StringLookup.aav(1635235227),
-        StringLookup.aav(1635235206),
-        StringLookup.aav(1635235255),
-        StringLookup.aav(1635235232),
-        StringLookup.aav(1635235246),
-        StringLookup.aav(1635235294),
-        StringLookup.aav(1635235278),
-        StringLookup.aav(1635235324),
-        StringLookup.aav(1635235305),
-        StringLookup.aav(1635235102),
-        StringLookup.aav(1635235081),
-        StringLookup.aav(1635235128),
-        StringLookup.aav(1635235109),
-        StringLookup.aav(1635235158),
-        StringLookup.aav(1635235136),
-        StringLookup.aav(1635235184),
-        StringLookup.aav(1635235168),
-        StringLookup.aav(1635235183),
-        StringLookup.aav(1635235485),
-        StringLookup.aav(1635235469),
-        StringLookup.aav(1635235515),
-        StringLookup.aav(1635235494),
-        StringLookup.aav(1635235536),
-        StringLookup.aav(1635235549),
-        StringLookup.aav(1635235533),
-        StringLookup.aav(1635235582),
-        StringLookup.aav(1635235562),
-        StringLookup.aav(1635235350),
-        StringLookup.aav(1635235335),
-        StringLookup.aav(1635235376)
+        StringLookup.Get(1635225233),
+        StringLookup.Get(1635225217),
+        StringLookup.Get(1635225268),
+        StringLookup.Get(1635225251),
+        StringLookup.Get(1635225296),
+        StringLookup.Get(1635225308),
+        StringLookup.Get(1635225288),
+        StringLookup.Get(1635225333),
+        StringLookup.Get(1635225313),
+        StringLookup.Get(1635225114),
+        StringLookup.Get(1635225089),
+        StringLookup.Get(1635225142),
+        StringLookup.Get(1635225122),
+        StringLookup.Get(1635225170),
+        StringLookup.Get(1635225154),
+        StringLookup.Get(1635225203),
+        StringLookup.Get(1635225187),
+        StringLookup.Get(1635225199),
+        StringLookup.Get(1635225472),
+        StringLookup.Get(1635225523),
+        StringLookup.Get(1635225533),
+        StringLookup.Get(1635225512),
+        StringLookup.Get(1635225563),
+        StringLookup.Get(1635225546),
+        StringLookup.Get(1635225598),
+        StringLookup.Get(1635225577),
+        StringLookup.Get(1635225369),
+        StringLookup.Get(1635225353),
+        StringLookup.Get(1635225407),
+        StringLookup.Get(1635225424),
+        StringLookup.Get(1635225409),
+        StringLookup.Get(1635225462),
+        StringLookup.Get(1635225440),
+        StringLookup.Get(1635233937),
+        StringLookup.Get(1635233924),
+        StringLookup.Get(1635233976),
+        StringLookup.Get(1635233964),
+        StringLookup.Get(1635233984),
+        StringLookup.Get(1635234033),
+        StringLookup.Get(1635234016),
+        StringLookup.Get(1635233814),
+        StringLookup.Get(1635233792),
+        StringLookup.Get(1635233841),
+        StringLookup.Get(1635233825),
+        StringLookup.Get(1635233879),
+        StringLookup.Get(1635233861),
+        StringLookup.Get(1635233911),
+        StringLookup.Get(1635233895),
+        StringLookup.Get(1635234196),
+        StringLookup.Get(1635234179),
+        StringLookup.Get(1635234227),
+        StringLookup.Get(1635234238),
+        StringLookup.Get(1635234218),
+        StringLookup.Get(1635234264),
+        StringLookup.Get(1635234251),
+        StringLookup.Get(1635234293),
+        StringLookup.Get(1635234277),
+        StringLookup.Get(1635234070),
+        StringLookup.Get(1635234050),
+        StringLookup.Get(1635234062),
+        StringLookup.Get(1635234105),
+        StringLookup.Get(1635234093),
+        StringLookup.Get(1635234141),
+        StringLookup.Get(1635234160),
+        StringLookup.Get(1635234144),
+        StringLookup.Get(1635234449),
+        StringLookup.Get(1635234433),
+        StringLookup.Get(1635234492),
+        StringLookup.Get(1635234477),
+        StringLookup.Get(1635234525),
+        StringLookup.Get(1635234509),
+        StringLookup.Get(1635234531),
+        StringLookup.Get(1635234327),
+        StringLookup.Get(1635234314),
+        StringLookup.Get(1635234367),
+        StringLookup.Get(1635234384),
+        StringLookup.Get(1635234374),
+        StringLookup.Get(1635234381),
+        StringLookup.Get(1635234429),
+        StringLookup.Get(1635234409),
+        StringLookup.Get(1635234715),
+        StringLookup.Get(1635234692),
+        StringLookup.Get(1635234751),
+        StringLookup.Get(1635234732),
+        StringLookup.Get(1635234755),
+        StringLookup.Get(1635234806),
+        StringLookup.Get(1635234795),
+        StringLookup.Get(1635234589),
+        StringLookup.Get(1635234613),
+        StringLookup.Get(1635234607),
+        StringLookup.Get(1635234625),
+        StringLookup.Get(1635234676),
+        StringLookup.Get(1635234660),
+        StringLookup.Get(1635234964),
+        StringLookup.Get(1635234951),
+        StringLookup.Get(1635234997),
+        StringLookup.Get(1635234976),
+        StringLookup.Get(1635235026),
+        StringLookup.Get(1635235038),
+        StringLookup.Get(1635235022),
+        StringLookup.Get(1635235067),
+        StringLookup.Get(1635235051),
+        StringLookup.Get(1635234836),
+        StringLookup.Get(1635234824),
+        StringLookup.Get(1635234872),
+        StringLookup.Get(1635234860),
+        StringLookup.Get(1635234880),
+        StringLookup.Get(1635234929),
+        StringLookup.Get(1635234913),
+        StringLookup.Get(1635234924),
+        StringLookup.Get(1635235227),
+        StringLookup.Get(1635235206),
+        StringLookup.Get(1635235255),
+        StringLookup.Get(1635235232),
+        StringLookup.Get(1635235246),
+        StringLookup.Get(1635235294),
+        StringLookup.Get(1635235278),
+        StringLookup.Get(1635235324),
+        StringLookup.Get(1635235305),
+        StringLookup.Get(1635235102),
+        StringLookup.Get(1635235081),
+        StringLookup.Get(1635235128),
+        StringLookup.Get(1635235109),
+        StringLookup.Get(1635235158),
+        StringLookup.Get(1635235136),
+        StringLookup.Get(1635235184),
+        StringLookup.Get(1635235168),
+        StringLookup.Get(1635235183),
+        StringLookup.Get(1635235485),
+        StringLookup.Get(1635235469),
+        StringLookup.Get(1635235515),
+        StringLookup.Get(1635235494),
+        StringLookup.Get(1635235536),
+        StringLookup.Get(1635235549),
+        StringLookup.Get(1635235533),
+        StringLookup.Get(1635235582),
+        StringLookup.Get(1635235562),
+        StringLookup.Get(1635235350),
+        StringLookup.Get(1635235335),
+        StringLookup.Get(1635235376)
     };
     private static readonly string[] SystemColorNames = new string[] {
-        StringLookup.aav(1635235366),
-        StringLookup.aav(1635235413),
-        StringLookup.aav(1635235401),
-        StringLookup.aav(1635235452),
-        StringLookup.aav(1635235437),
-        StringLookup.aav(1635235714),
-        StringLookup.aav(1635235764),
-        StringLookup.aav(1635235755),
-        StringLookup.aav(1635235800),
-        StringLookup.aav(1635235790),
-        StringLookup.aav(1635235833),
-        StringLookup.aav(1635235817),
-        StringLookup.aav(1635235613),
-        StringLookup.aav(1635235638),
-        StringLookup.aav(1635235624),
-        StringLookup.aav(1635235654),
-        StringLookup.aav(1635235707),
-        StringLookup.aav(1635235690),
-        StringLookup.aav(1635235985),
-        StringLookup.aav(1635235968),
-        StringLookup.aav(1635236016),
-        StringLookup.aav(1635236011),
-        StringLookup.aav(1635236056),
-        StringLookup.aav(1635236082),
-        StringLookup.aav(1635236074),
-        StringLookup.aav(1635235865),
-        StringLookup.aav(1635235850),
-        StringLookup.aav(1635235896)
+        StringLookup.Get(1635235366),
+        StringLookup.Get(1635235413),
+        StringLookup.Get(1635235401),
+        StringLookup.Get(1635235452),
+        StringLookup.Get(1635235437),
+        StringLookup.Get(1635235714),
+        StringLookup.Get(1635235764),
+        StringLookup.Get(1635235755),
+        StringLookup.Get(1635235800),
+        StringLookup.Get(1635235790),
+        StringLookup.Get(1635235833),
+        StringLookup.Get(1635235817),
+        StringLookup.Get(1635235613),
+        StringLookup.Get(1635235638),
+        StringLookup.Get(1635235624),
+        StringLookup.Get(1635235654),
+        StringLookup.Get(1635235707),
+        StringLookup.Get(1635235690),
+        StringLookup.Get(1635235985),
+        StringLookup.Get(1635235968),
+        StringLookup.Get(1635236016),
+        StringLookup.Get(1635236011),
+        StringLookup.Get(1635236056),
+        StringLookup.Get(1635236082),
+        StringLookup.Get(1635236074),
+        StringLookup.Get(1635235865),
+        StringLookup.Get(1635235850),
+        StringLookup.Get(1635235896)
     };
     private static readonly string[] GenericFontFamilies = new string[] {
-        StringLookup.aav(1635235881),
-        StringLookup.aav(1635235925),
-        StringLookup.aav(1635235914),
-        StringLookup.aav(1635235962),
-        StringLookup.aav(1635235940)
+        StringLookup.Get(1635235881),
+        StringLookup.Get(1635235925),
+        StringLookup.Get(1635235914),
+        StringLookup.Get(1635235962),
+        StringLookup.Get(1635235940)
     };
     private static readonly string[] FontStyles = new string[] {
-        StringLookup.aav(1635236246),
-        StringLookup.aav(1635236227),
-        StringLookup.aav(1635236236)
+        StringLookup.Get(1635236246),
+        StringLookup.Get(1635236227),
+        StringLookup.Get(1635236236)
     };
     private static readonly string[] FontVariants = new string[] {
-        StringLookup.aav(1635236246),
-        StringLookup.aav(1635236286)
+        StringLookup.Get(1635236246),
+        StringLookup.Get(1635236286)
     };
     private static readonly string[] FontWeights = new string[] {
-        StringLookup.aav(1635236246),
-        StringLookup.aav(1635236271),
-        StringLookup.aav(1635236314),
-        StringLookup.aav(1635236295),
-        StringLookup.aav(1635236337),
-        StringLookup.aav(1635236351),
-        StringLookup.aav(1635236325),
-        StringLookup.aav(1635236115),
-        StringLookup.aav(1635236121),
-        StringLookup.aav(1635236103),
-        StringLookup.aav(1635236109),
-        StringLookup.aav(1635236155),
-        StringLookup.aav(1635236129)
+        StringLookup.Get(1635236246),
+        StringLookup.Get(1635236271),
+        StringLookup.Get(1635236314),
+        StringLookup.Get(1635236295),
+        StringLookup.Get(1635236337),
+        StringLookup.Get(1635236351),
+        StringLookup.Get(1635236325),
+        StringLookup.Get(1635236115),
+        StringLookup.Get(1635236121),
+        StringLookup.Get(1635236103),
+        StringLookup.Get(1635236109),
+        StringLookup.Get(1635236155),
+        StringLookup.Get(1635236129)
     };
     private static readonly string[] AbsoluteFontSizes = new string[] {
-        StringLookup.aav(1635236143),
-        StringLookup.aav(1635236190),
-        StringLookup.aav(1635236168),
-        StringLookup.aav(1635236212),
-        StringLookup.aav(1635236193),
-        StringLookup.aav(1635236205),
-        StringLookup.aav(1635236511)
+        StringLookup.Get(1635236143),
+        StringLookup.Get(1635236190),
+        StringLookup.Get(1635236168),
+        StringLookup.Get(1635236212),
+        StringLookup.Get(1635236193),
+        StringLookup.Get(1635236205),
+        StringLookup.Get(1635236511)
     };
     private static readonly string[] RelativeFontSizes = new string[] {
-        StringLookup.aav(1635236494),
-        StringLookup.aav(1635236539)
+        StringLookup.Get(1635236494),
+        StringLookup.Get(1635236539)
     };
     /// <summary>
     /// The first entry is the unit assumed when a length has none.
     /// </summary>
     private static readonly string[] LengthUnits = new string[] {
-        StringLookup.aav(1635236517),
-        StringLookup.aav(1635236562),
-        StringLookup.aav(1635236571),
-        StringLookup.aav(1635236544),
-        StringLookup.aav(1635236553),
-        StringLookup.aav(1635236598),
-        StringLookup.aav(1635236607),
-        StringLookup.aav(1635236580),
-        StringLookup.aav(1635236589)
+        StringLookup.Get(1635236517),
+        StringLookup.Get(1635236562),
+        StringLookup.Get(1635236571),
+        StringLookup.Get(1635236544),
+        StringLookup.Get(1635236553),
+        StringLookup.Get(1635236598),
+        StringLookup.Get(1635236607),
+        StringLookup.Get(1635236580),
+        StringLookup.Get(1635236589)
     };
     private static readonly string[] ListStyleTypes = new string[] {
-        StringLookup.aav(1635236373),
-        StringLookup.aav(1635236352),
-        StringLookup.aav(1635236365),
-        StringLookup.aav(1635236414),
-        StringLookup.aav(1635236392),
-        StringLookup.aav(1635236446),
-        StringLookup.aav(1635236428),
-        StringLookup.aav(1635236450),
-        StringLookup.aav(1635236752)
+        StringLookup.Get(1635236373),
+        StringLookup.Get(1635236352),
+        StringLookup.Get(1635236365),
+        StringLookup.Get(1635236414),
+        StringLookup.Get(1635236392),
+        StringLookup.Get(1635236446),
+        StringLookup.Get(1635236428),
+        StringLookup.Get(1635236450),
+        StringLookup.Get(1635236752)
     };
     private static readonly string[] ListStylePositions = new string[] {
-        StringLookup.aav(1635236767),
-        StringLookup.aav(1635236744)
+        StringLookup.Get(1635236767),
+        StringLookup.Get(1635236744)
     };
     /// <summary>
     /// Entry 0 acts as the terminator in ParseTextDecoration and never gets a flag of its own.
     /// </summary>
     private static readonly string[] TextDecorations = new string[] {
-        StringLookup.aav(1635236752),
-        StringLookup.aav(1635236794),
-        StringLookup.aav(1635236778),
-        StringLookup.aav(1635236821),
-        StringLookup.aav(1635236808)
+        StringLookup.Get(1635236752),
+        StringLookup.Get(1635236794),
+        StringLookup.Get(1635236778),
+        StringLookup.Get(1635236821),
+        StringLookup.Get(1635236808)
     };
     private static readonly string[] TextTransforms = new string[] {
-        StringLookup.aav(1635236752),
-        StringLookup.aav(1635236852),
-        StringLookup.aav(1635236837),
-        StringLookup.aav(1635236629)
+        StringLookup.Get(1635236752),
+        StringLookup.Get(1635236852),
+        StringLookup.Get(1635236837),
+        StringLookup.Get(1635236629)
     };
     private static readonly string[] TextAlignments = new string[] {
-        StringLookup.aav(1635236613),
-        StringLookup.aav(1635236656),
-        StringLookup.aav(1635236668),
-        StringLookup.aav(1635236649)
+        StringLookup.Get(1635236613),
+        StringLookup.Get(1635236656),
+        StringLookup.Get(1635236668),
+        StringLookup.Get(1635236649)
     };
     private static readonly string[] VerticalAlignments = new string[] {
-        StringLookup.aav(1635236699),
-        StringLookup.aav(1635236682),
-        StringLookup.aav(1635236720),
-        StringLookup.aav(1635236732),
-        StringLookup.aav(1635236714),
-        StringLookup.aav(1635237013),
-        StringLookup.aav(1635236998),
-        StringLookup.aav(1635237043)
+        StringLookup.Get(1635236699),
+        StringLookup.Get(1635236682),
+        StringLookup.Get(1635236720),
+        StringLookup.Get(1635236732),
+        StringLookup.Get(1635236714),
+        StringLookup.Get(1635237013),
+        StringLookup.Get(1635236998),
+        StringLookup.Get(1635237043)
     };
     private static readonly string[] FloatValues = new string[] {
-        StringLookup.aav(1635236613),
-        StringLookup.aav(1635236656),
-        StringLookup.aav(1635236752)
+        StringLookup.Get(1635236613),
+        StringLookup.Get(1635236656),
+        StringLookup.Get(1635236752)
     };
     private static readonly string[] ClearValues = new string[] {
-        StringLookup.aav(1635236752),
-        StringLookup.aav(1635236613),
-        StringLookup.aav(1635236656),
-        StringLookup.aav(1635237025)
+        StringLookup.Get(1635236752),
+        StringLookup.Get(1635236613),
+        StringLookup.Get(1635236656),
+        StringLookup.Get(1635237025)
     };
     private static readonly string[] BorderStyles = new string[] {
-        StringLookup.aav(1635236752),
-        StringLookup.aav(1635237036),
-        StringLookup.aav(1635237081),
-        StringLookup.aav(1635237066),
-        StringLookup.aav(1635237110),
-        StringLookup.aav(1635237091),
-        StringLookup.aav(1635237100),
-        StringLookup.aav(1635236888),
-        StringLookup.aav(1635236868)
+        StringLookup.Get(1635236752),
+        StringLookup.Get(1635237036),
+        StringLookup.Get(1635237081),
+        StringLookup.Get(1635237066),
+        StringLookup.Get(1635237110),
+        StringLookup.Get(1635237091),
+        StringLookup.Get(1635237100),
+        StringLookup.Get(1635236888),
+        StringLookup.Get(1635236868)
     };
     private static string[] DisplayValues = new string[] {
-        StringLookup.aav(1635236913),
-        StringLookup.aav(1635236925),
-        StringLookup.aav(1635236910),
-        StringLookup.aav(1635236752)
+        StringLookup.Get(1635236913),
+        StringLookup.Get(1635236925),
+        StringLookup.Get(1635236910),
+        StringLookup.Get(1635236752)
     };
     // Combines the style-sheet declarations for the tag with the element's own style attribute
     // and stores every recognised property into properties.
     internal static void ParseElementStyles(XmlElement element, string tagName, ep styleSheet, Hashtable properties, List<XmlElement> ancestors) {
         string sheetStyle = styleSheet.GetDeclarations(tagName, ancestors);
         string name, value, styles;
-        string inlineStyle = ok.GetAttribute(element, StringLookup.aav(1635228314));
+        string inlineStyle = ok.GetAttribute(element, StringLookup.Get(1635228314));
         styles = sheetStyle;
         if (inlineStyle != null) {
             // Sheet declarations come first and inline ones after. When both set the same
             // property, the inline value is written into properties later and wins.
-            styles = styles == null ? inlineStyle : styles + StringLookup.aav(1635236958) + inlineStyle;
+            styles = styles == null ? inlineStyle : styles + StringLookup.Get(1635236958) + inlineStyle;
         }
         if (styles != null) {
             foreach (string declaration in styles.Split(new char[] {
@@ -347,70 +347,70 @@ internal static class StyleParser {
                     // The shorthand writes the same keys as the individual font declarations
                     // below. For each key, whichever declaration comes later in the combined text
                     // wins.
-                    if (name == StringLookup.aav(1635236934)) {
+                    if (name == StringLookup.Get(1635236934)) {
                         ParseFont(value, properties);
                     }
-                    else if (name == StringLookup.aav(1635236941)) {
+                    else if (name == StringLookup.Get(1635236941)) {
                         ParseFontFamily(value, ref index, properties);
                     }
-                    else if (name == StringLookup.aav(1635237265)) {
-                        ParseLengthProperty(value, ref index, properties, StringLookup.aav(1635237265), true);
+                    else if (name == StringLookup.Get(1635237265)) {
+                        ParseLengthProperty(value, ref index, properties, StringLookup.Get(1635237265), true);
                     }
-                    else if (name == StringLookup.aav(1635237375)) {
+                    else if (name == StringLookup.Get(1635237375)) {
                         ParseFontStyle(value, ref index, properties);
                     }
-                    else if (name == StringLookup.aav(1635236963)) {
+                    else if (name == StringLookup.Get(1635236963)) {
                         ParseFontWeight(value, ref index, properties);
                     }
-                    else if (name == StringLookup.aav(1635237155)) {
+                    else if (name == StringLookup.Get(1635237155)) {
                         ParseFontVariant(value, ref index, properties);
                     }
-                    else if (name == StringLookup.aav(1635237391)) {
-                        ParseColorProperty(value, ref index, properties, StringLookup.aav(1635237391));
+                    else if (name == StringLookup.Get(1635237391)) {
+                        ParseColorProperty(value, ref index, properties, StringLookup.Get(1635237391));
                     }
-                    else if (name == StringLookup.aav(1635237489)) {
-                        ParseColorProperty(value, ref index, properties, StringLookup.aav(1635237489));
+                    else if (name == StringLookup.Get(1635237489)) {
+                        ParseColorProperty(value, ref index, properties, StringLookup.Get(1635237489));
                     }
-                    else if (name == StringLookup.aav(1635237471)) {
+                    else if (name == StringLookup.Get(1635237471)) {
                         ParseTextDecoration(value, ref index, properties);
                     }
-                    else if (name == StringLookup.aav(1635237580)) {
+                    else if (name == StringLookup.Get(1635237580)) {
                         ParseTextTransform(value, ref index, properties);
                     }
-                    else if (name == StringLookup.aav(1635237255)) {
-                        ParseLengthProperty(value, ref index, properties, StringLookup.aav(1635237255), false);
+                    else if (name == StringLookup.Get(1635237255)) {
+                        ParseLengthProperty(value, ref index, properties, StringLookup.Get(1635237255), false);
                     }
-                    else if (name == StringLookup.aav(1635237601)) {
+                    else if (name == StringLookup.Get(1635237601)) {
                         ParseVerticalAlign(value, ref index, properties);
                     }
-                    else if (name == StringLookup.aav(1635237415)) {
+                    else if (name == StringLookup.Get(1635237415)) {
                         ParseFloat(value, ref index, properties);
                     }
-                    else if (name == StringLookup.aav(1635237459)) {
+                    else if (name == StringLookup.Get(1635237459)) {
                         ParseClear(value, ref index, properties);
                     }
-                    else if (name == StringLookup.aav(1635237149)) {
+                    else if (name == StringLookup.Get(1635237149)) {
                         ParseTextAlign(value, ref index, properties);
                     }
-                    else if (name == StringLookup.aav(1635235452)) {
+                    else if (name == StringLookup.Get(1635235452)) {
                         ParseBackground(value, ref index, properties);
                     }
-                    else if (name == StringLookup.aav(1635237327)) {
-                        ParseLengthProperty(value, ref index, properties, StringLookup.aav(1635237327), true);
+                    else if (name == StringLookup.Get(1635237327)) {
+                        ParseLengthProperty(value, ref index, properties, StringLookup.Get(1635237327), true);
                     }
-                    else if (name == StringLookup.aav(1635237435) || name == StringLookup.aav(1635237805)) {
+                    else if (name == StringLookup.Get(1635237435) || name == StringLookup.Get(1635237805)) {
                         ParseLengthProperty(value, ref index, properties, name, true);
                     }
-                    else if (name == StringLookup.aav(1635237170) || name == StringLookup.aav(1635237301) || name == StringLookup.aav(1635237189) || name == StringLookup.aav(1635237876)) {
+                    else if (name == StringLookup.Get(1635237170) || name == StringLookup.Get(1635237301) || name == StringLookup.Get(1635237189) || name == StringLookup.Get(1635237876)) {
                         ParseLengthProperty(value, ref index, properties, name, true);
                     }
-                    else if (name == StringLookup.aav(1635237291) || name == StringLookup.aav(1635237231) || name == StringLookup.aav(1635237402) || name == StringLookup.aav(1635237864)) {
+                    else if (name == StringLookup.Get(1635237291) || name == StringLookup.Get(1635237231) || name == StringLookup.Get(1635237402) || name == StringLookup.Get(1635237864)) {
                         ParseLengthProperty(value, ref index, properties, name, true);
                     }
-                    else if (name == StringLookup.aav(1635237835)) {
+                    else if (name == StringLookup.Get(1635237835)) {
                         ParseBorder(value, ref index, properties);
                     }
-                    else if (name == StringLookup.aav(1635237506) || name == StringLookup.aav(1635237553) || name == StringLookup.aav(1635237540) || name == StringLookup.aav(1635237854) || name == StringLookup.aav(1635237680)) {
+                    else if (name == StringLookup.Get(1635237506) || name == StringLookup.Get(1635237553) || name == StringLookup.Get(1635237540) || name == StringLookup.Get(1635237854) || name == StringLookup.Get(1635237680)) {
                         ParseBoxSides(value, ref index, properties, name);
                     }
                 }
@@ -476,12 +476,12 @@ internal static class StyleParser {
             // With no unit after the number, the first LengthUnits entry is appended, so "12"
             // becomes "12" plus that unit. Whitespace between number and unit is allowed, because
             // the unit match skips it.
-            string unit = MatchAnyKeyword(LengthUnits, text, ref index) ?? StringLookup.aav(1635236517);
+            string unit = MatchAnyKeyword(LengthUnits, text, ref index) ?? StringLookup.Get(1635236517);
             // By this point index is already past the number and its unit, so a rejected negative
             // length is still consumed. It yields a fixed replacement value instead of null, so
             // the property is still written.
             if (nonNegative && (text[start] == '-')) {
-                return StringLookup.aav(1635229709);
+                return StringLookup.Get(1635229709);
             }
             return number + unit;
         }
@@ -516,7 +516,7 @@ internal static class StyleParser {
                     color = text.Substring(start, index - start);
                 }
             }
-            else if ((index + 3 <= text.Length) && text.Substring(index, 3).ToLower() == StringLookup.aav(1635229749)) {
+            else if ((index + 3 <= text.Length) && text.Substring(index, 3).ToLower() == StringLookup.Get(1635229749)) {
                 // The rgb form is consumed through the closing ')', or to the end, and always
                 // reduced to one fixed named colour; its components are not read.
                 while ((index < text.Length) && (text[index] != ')')) {
@@ -525,7 +525,7 @@ internal static class StyleParser {
                 if (index < text.Length) {
                     index++;
                 }
-                color = StringLookup.aav(1635234227);
+                color = StringLookup.Get(1635234227);
             }
             else if (char.IsLetter(current)) {
                 // Named colours are tried before system colour names.
@@ -533,7 +533,7 @@ internal static class StyleParser {
                 if (color == null) {
                     color = MatchAnyKeyword(SystemColorNames, text, ref index);
                     if (color != null) {
-                        color = StringLookup.aav(1635225333);
+                        color = StringLookup.Get(1635225333);
                     }
                 }
             }
@@ -553,24 +553,24 @@ internal static class StyleParser {
         ParseFontStyle(text, ref index, properties);
         ParseFontVariant(text, ref index, properties);
         ParseFontWeight(text, ref index, properties);
-        ParseLengthProperty(text, ref index, properties, StringLookup.aav(1635237327), true);
+        ParseLengthProperty(text, ref index, properties, StringLookup.Get(1635237327), true);
         SkipWhitespace(text, ref index);
         // A '/' after the size introduces a second length, stored under the key also used by its
         // own standalone declaration.
         if (((index < text.Length) && (text[index] == '/'))) {
             index++;
-            ParseLengthProperty(text, ref index, properties, StringLookup.aav(1635237265), true);
+            ParseLengthProperty(text, ref index, properties, StringLookup.Get(1635237265), true);
         }
         ParseFontFamily(text, ref index, properties);
     }
     private static void ParseFontStyle(string text, ref int index, Hashtable properties) {
-        ParseKeyword(FontStyles, text, ref index, properties, StringLookup.aav(1635237375));
+        ParseKeyword(FontStyles, text, ref index, properties, StringLookup.Get(1635237375));
     }
     private static void ParseFontVariant(string text, ref int index, Hashtable properties) {
-        ParseKeyword(FontVariants, text, ref index, properties, StringLookup.aav(1635237155));
+        ParseKeyword(FontVariants, text, ref index, properties, StringLookup.Get(1635237155));
     }
     private static void ParseFontWeight(string text, ref int index, Hashtable properties) {
-        ParseKeyword(FontWeights, text, ref index, properties, StringLookup.aav(1635236963));
+        ParseKeyword(FontWeights, text, ref index, properties, StringLookup.Get(1635236963));
     }
     /// <summary>
     /// Reads a comma-separated list but stores only the first family, without its surrounding
@@ -592,7 +592,7 @@ internal static class StyleParser {
                     while ((index < text.Length) && (text[index] != quote)) {
                         index++;
                     }
-                    family = StringLookup.aav(1635222448) + text.Substring(nameStart, index - nameStart) + StringLookup.aav(1635222448);
+                    family = StringLookup.Get(1635222448) + text.Substring(nameStart, index - nameStart) + StringLookup.Get(1635222448);
                 }
                 if (family == null) {
                     int start = index;
@@ -626,7 +626,7 @@ internal static class StyleParser {
             }
         }
         if (firstFamily != null) {
-            properties[StringLookup.aav(1635236941)] = firstFamily;
+            properties[StringLookup.Get(1635236941)] = firstFamily;
         }
     }
     private static void ParseListStyle(string text, Hashtable properties) {
@@ -637,17 +637,17 @@ internal static class StyleParser {
         while (index < text.Length) {
             string type = ParseListStyleType(text, ref index);
             if (type != null) {
-                properties[StringLookup.aav(1635229731)] = type;
+                properties[StringLookup.Get(1635229731)] = type;
                 continue;
             }
             string position = ParseListStylePosition(text, ref index);
             if (position != null) {
-                properties[StringLookup.aav(1635229781)] = position;
+                properties[StringLookup.Get(1635229781)] = position;
                 continue;
             }
             string image = ParseListStyleImage(text, ref index);
             if (image != null) {
-                properties[StringLookup.aav(1635229811)] = image;
+                properties[StringLookup.Get(1635229811)] = image;
                 continue;
             }
             break;
@@ -667,53 +667,53 @@ internal static class StyleParser {
         // then writes the other value. A declaration therefore replaces earlier decorations
         // instead of adding to them.
         for (int i = 1; i < TextDecorations.Length; i++) {
-            properties[StringLookup.aav(1635229802) + TextDecorations[i]] = StringLookup.aav(1635227605);
+            properties[StringLookup.Get(1635229802) + TextDecorations[i]] = StringLookup.Get(1635227605);
         }
         while (index < text.Length) {
             string decoration = MatchAnyKeyword(TextDecorations, text, ref index);
             // Entry 0 of TextDecorations ends the list, as does any unrecognised token; flags
             // already written stay.
-            if ((decoration == null) || (decoration == StringLookup.aav(1635236752))) {
+            if ((decoration == null) || (decoration == StringLookup.Get(1635236752))) {
                 break;
             }
-            properties[StringLookup.aav(1635229802) + decoration] = StringLookup.aav(1635227585);
+            properties[StringLookup.Get(1635229802) + decoration] = StringLookup.Get(1635227585);
         }
     }
     private static void ParseTextTransform(string text, ref int index, Hashtable properties) {
-        ParseKeyword(TextTransforms, text, ref index, properties, StringLookup.aav(1635237580));
+        ParseKeyword(TextTransforms, text, ref index, properties, StringLookup.Get(1635237580));
     }
     private static void ParseTextAlign(string text, ref int index, Hashtable properties) {
-        ParseKeyword(TextAlignments, text, ref index, properties, StringLookup.aav(1635237149));
+        ParseKeyword(TextAlignments, text, ref index, properties, StringLookup.Get(1635237149));
     }
     private static void ParseVerticalAlign(string text, ref int index, Hashtable properties) {
-        ParseKeyword(VerticalAlignments, text, ref index, properties, StringLookup.aav(1635237601));
+        ParseKeyword(VerticalAlignments, text, ref index, properties, StringLookup.Get(1635237601));
     }
     private static void ParseFloat(string text, ref int index, Hashtable properties) {
-        ParseKeyword(FloatValues, text, ref index, properties, StringLookup.aav(1635237415));
+        ParseKeyword(FloatValues, text, ref index, properties, StringLookup.Get(1635237415));
     }
     private static void ParseClear(string text, ref int index, Hashtable properties) {
-        ParseKeyword(ClearValues, text, ref index, properties, StringLookup.aav(1635237459));
+        ParseKeyword(ClearValues, text, ref index, properties, StringLookup.Get(1635237459));
     }
     // Parses up to four values (a color, a border style or a length, depending on propertyName) and sets the properties of each side accordingly.
     private static bool ParseBoxSides(string text, ref int index, Hashtable properties, string propertyName) {
         // The kind of value read depends on propertyName. One key reads colours, another reads
         // border-style keywords, and every other key reads non-negative lengths.
-        string value = propertyName == StringLookup.aav(1635237540) ? ParseColor(text, ref index) : propertyName == StringLookup.aav(1635237506) ? ParseBorderStyle(text, ref index) : ParseLength(text, ref index, true);
+        string value = propertyName == StringLookup.Get(1635237540) ? ParseColor(text, ref index) : propertyName == StringLookup.Get(1635237506) ? ParseBorderStyle(text, ref index) : ParseLength(text, ref index, true);
         if (value != null) {
-            properties[propertyName + StringLookup.aav(1635230109)] = value;
-            properties[propertyName + StringLookup.aav(1635230088)] = value;
-            properties[propertyName + StringLookup.aav(1635230138)] = value;
-            properties[propertyName + StringLookup.aav(1635230119)] = value;
-            value = propertyName == StringLookup.aav(1635237540) ? ParseColor(text, ref index) : propertyName == StringLookup.aav(1635237506) ? ParseBorderStyle(text, ref index) : ParseLength(text, ref index, true);
+            properties[propertyName + StringLookup.Get(1635230109)] = value;
+            properties[propertyName + StringLookup.Get(1635230088)] = value;
+            properties[propertyName + StringLookup.Get(1635230138)] = value;
+            properties[propertyName + StringLookup.Get(1635230119)] = value;
+            value = propertyName == StringLookup.Get(1635237540) ? ParseColor(text, ref index) : propertyName == StringLookup.Get(1635237506) ? ParseBorderStyle(text, ref index) : ParseLength(text, ref index, true);
             if (value != null) {
-                properties[propertyName + StringLookup.aav(1635230138)] = value;
-                properties[propertyName + StringLookup.aav(1635230119)] = value;
-                value = propertyName == StringLookup.aav(1635237540) ? ParseColor(text, ref index) : propertyName == StringLookup.aav(1635237506) ? ParseBorderStyle(text, ref index) : ParseLength(text, ref index, true);
+                properties[propertyName + StringLookup.Get(1635230138)] = value;
+                properties[propertyName + StringLookup.Get(1635230119)] = value;
+                value = propertyName == StringLookup.Get(1635237540) ? ParseColor(text, ref index) : propertyName == StringLookup.Get(1635237506) ? ParseBorderStyle(text, ref index) : ParseLength(text, ref index, true);
                 if (value != null) {
-                    properties[propertyName + StringLookup.aav(1635230088)] = value;
-                    value = propertyName == StringLookup.aav(1635237540) ? ParseColor(text, ref index) : propertyName == StringLookup.aav(1635237506) ? ParseBorderStyle(text, ref index) : ParseLength(text, ref index, true);
+                    properties[propertyName + StringLookup.Get(1635230088)] = value;
+                    value = propertyName == StringLookup.Get(1635237540) ? ParseColor(text, ref index) : propertyName == StringLookup.Get(1635237506) ? ParseBorderStyle(text, ref index) : ParseLength(text, ref index, true);
                     if (value != null) {
-                        properties[propertyName + StringLookup.aav(1635230119)] = value;
+                        properties[propertyName + StringLookup.Get(1635230119)] = value;
                     }
                 }
             }
@@ -727,7 +727,7 @@ internal static class StyleParser {
         // styles before colours. Consecutive values of one kind are therefore taken together as
         // that kind's per-side list: "1px 2px" followed by a style keyword gives two per-side
         // widths and one style for all sides.
-        while (ParseBoxSides(text, ref index, properties, StringLookup.aav(1635237553)) || ParseBoxSides(text, ref index, properties, StringLookup.aav(1635237506)) || ParseBoxSides(text, ref index, properties, StringLookup.aav(1635237540))) {
+        while (ParseBoxSides(text, ref index, properties, StringLookup.Get(1635237553)) || ParseBoxSides(text, ref index, properties, StringLookup.Get(1635237506)) || ParseBoxSides(text, ref index, properties, StringLookup.Get(1635237540))) {
             ;
         }
     }

@@ -15,7 +15,7 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 		internal SubsetWindow () {
 			ResizeRedraw = true;
 			
-			mainForm = AppHelper.dbi;
+			mainForm = AppHelper.MainWindow;
 			
 			mainForm.GetSpreadForm().AddLanguageChanged(new EventHandler(OnLanguageChanged));
 			mainForm.GetSettings().GetSettingsPanel().AddBackFolderChangedHandler(new EventHandler(OnDataChanged));

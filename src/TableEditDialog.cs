@@ -49,7 +49,7 @@ public sealed partial class TableEditDialog : RoundedBackgroundForm
   if (msg.Msg == 256 || msg.Msg == 260)
   {
    KeyEventArgs e = new KeyEventArgs(keyData);
-   AppHelper.HandleKeyDown(AppHelper.dbi, this, e, true);
+   AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
   }
 
   return base.ProcessCmdKey(ref msg, keyData);

@@ -15,7 +15,7 @@ internal sealed class VigenereCipher
 		// The key must be non-null. It must also be non-empty once the text holds any alphabet
 		// character, or Substring throws.
 		this.key = key.ToLower();
-		this.alphabet = StringLookup.aav(1635192111);
+		this.alphabet = StringLookup.Get(1635192111);
 		this.alphabetLength = this.alphabet.Length;
 		this.rotatedAlphabets = new string[this.alphabetLength];
 		// Row i is the alphabet rotated left by i. With "abcd", row 1 is "bcda" and row 3 is

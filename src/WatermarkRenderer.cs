@@ -105,7 +105,7 @@ internal sealed class WatermarkRenderer
         try {
             // Colored cells are used only when the setting equals this exact value. Otherwise the
             // gray strip is rebuilt on every call.
-            bool colored = (string) SettingsStore.GetValue(StringLookup.aav(1635192716), StringLookup.aav(1635227605)) == StringLookup.aav(1635227585);
+            bool colored = (string) SettingsStore.GetValue(StringLookup.Get(1635192716), StringLookup.Get(1635227605)) == StringLookup.Get(1635227585);
             result = new Bitmap(pictureBox.Width, pictureBox.Height);
             resultGraphics = Graphics.FromImage(result);
             try {

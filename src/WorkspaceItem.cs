@@ -13,7 +13,7 @@ public sealed class WorkspaceItem
 
 	private string displayName = string.Empty;
 
-	private string textColor = StringLookup.aav(1635228228);
+	private string textColor = StringLookup.Get(1635228228);
 
 	public int GetItemSize()
 	{
@@ -33,7 +33,7 @@ public sealed class WorkspaceItem
 		if (this.folderPath == AppHelper.GetDefaultDeckFolder())
 		{
 			this.itemSize = 32767;
-			this.displayName = Localizer.Translate(StringLookup.aav(1635226942));
+			this.displayName = Localizer.Translate(StringLookup.Get(1635226942));
 		}
 		else
 		{
@@ -51,7 +51,7 @@ public sealed class WorkspaceItem
 		{
 			if (this.folderPath == AppHelper.GetDefaultDeckFolder())
 			{
-				return Localizer.Translate(StringLookup.aav(1635226942));
+				return Localizer.Translate(StringLookup.Get(1635226942));
 			}
 			return this.displayName;
 		}
@@ -84,7 +84,7 @@ public sealed class WorkspaceItem
 			{
 				// A missing deck file only changes the name; size and folder keep their previous
 				// values.
-				this.displayName = StringLookup.aav(1635228272);
+				this.displayName = StringLookup.Get(1635228272);
 			}
 		}
 	}

@@ -79,7 +79,7 @@ internal sealed class XamlConverter
 		{
 			return string.Empty;
 		}
-		if (xaml.Substring(0, 1) != StringLookup.aav(1635223550))
+		if (xaml.Substring(0, 1) != StringLookup.Get(1635223550))
 		{
 			return xaml;
 		}

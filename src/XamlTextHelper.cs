@@ -3,9 +3,9 @@ internal sealed class XamlTextHelper {
     public XamlTextHelper() {
     }
 
-    private static readonly System.Text.RegularExpressions.Regex firstStripRegex = new System.Text.RegularExpressions.Regex(StringLookup.aav(1635245475), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+    private static readonly System.Text.RegularExpressions.Regex firstStripRegex = new System.Text.RegularExpressions.Regex(StringLookup.Get(1635245475), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
     
-    private static readonly System.Text.RegularExpressions.Regex secondStripRegex = new System.Text.RegularExpressions.Regex(StringLookup.aav(1635223489), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+    private static readonly System.Text.RegularExpressions.Regex secondStripRegex = new System.Text.RegularExpressions.Regex(StringLookup.Get(1635223489), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
     
     /// <summary>
     /// Text is visible if anything remains after removing matches of both patterns,
@@ -27,14 +27,14 @@ internal sealed class XamlTextHelper {
     /// first form, unless tokens of different pairs overlap.
     /// </summary>
     internal static string SwapMarkupTokens(string text) {
-        return text.Replace(StringLookup.aav(1635223355), StringLookup.aav(1635225693)).Replace(StringLookup.aav(1635223526), StringLookup.aav(1635223533)).Replace(StringLookup.aav(1635223539), StringLookup.aav(1635223550)).Replace(StringLookup.aav(1635223302), StringLookup.aav(1635223347)).Replace(StringLookup.aav(1635223317), StringLookup.aav(1635222448))
-                        .Replace(StringLookup.aav(1635225693), StringLookup.aav(1635223355)).Replace(StringLookup.aav(1635223533), StringLookup.aav(1635223526)).Replace(StringLookup.aav(1635223550), StringLookup.aav(1635223539)).Replace(StringLookup.aav(1635223347), StringLookup.aav(1635223302)).Replace(StringLookup.aav(1635222448), StringLookup.aav(1635223317));
+        return text.Replace(StringLookup.Get(1635223355), StringLookup.Get(1635225693)).Replace(StringLookup.Get(1635223526), StringLookup.Get(1635223533)).Replace(StringLookup.Get(1635223539), StringLookup.Get(1635223550)).Replace(StringLookup.Get(1635223302), StringLookup.Get(1635223347)).Replace(StringLookup.Get(1635223317), StringLookup.Get(1635222448))
+                        .Replace(StringLookup.Get(1635225693), StringLookup.Get(1635223355)).Replace(StringLookup.Get(1635223533), StringLookup.Get(1635223526)).Replace(StringLookup.Get(1635223550), StringLookup.Get(1635223539)).Replace(StringLookup.Get(1635223347), StringLookup.Get(1635223302)).Replace(StringLookup.Get(1635222448), StringLookup.Get(1635223317));
     }
     
     private static string ConvertLines(string text, bool wrapLines) {
         // After the first replacement every remaining CR becomes LF, so a lone CR also ends a
         // line; empty input yields one empty line.
-        string[] lines = text.Replace(StringLookup.aav(1635226029), StringLookup.aav(1635223060)).Replace('\x0D', '\x0A').Split(new char[] {
+        string[] lines = text.Replace(StringLookup.Get(1635226029), StringLookup.Get(1635223060)).Replace('\x0D', '\x0A').Split(new char[] {
                     '\x0A'});
         
         System.Text.StringBuilder builder = new System.Text.StringBuilder();
@@ -42,13 +42,13 @@ internal sealed class XamlTextHelper {
         for (int index = 0; (index < lines.Length); index = (index + 1)) {
             // Separators go between lines only, never after the last one.
             if ((index > 0)) {
-                builder.Append(StringLookup.aav(1635223265));
+                builder.Append(StringLookup.Get(1635223265));
             }
             
             if (wrapLines) {
-                builder.Append(StringLookup.aav(1635245553));
+                builder.Append(StringLookup.Get(1635245553));
                 builder.Append(SwapMarkupTokens(lines[index]));
-                builder.Append(StringLookup.aav(1635245337));
+                builder.Append(StringLookup.Get(1635245337));
             }
             else {
                 builder.Append(SwapMarkupTokens(lines[index]));
@@ -75,13 +75,13 @@ internal sealed class XamlTextHelper {
         }
         
         // Convert.ToInt16 rounds half to even: 8.25 gives 8, 9.5 gives 10, 10.5 gives 10.
-        builder.Append((StringLookup.aav(1635245322) 
+        builder.Append((StringLookup.Get(1635245322) 
                         + (defaultFont.Name 
-                        + (StringLookup.aav(1635245418) 
-                        + (System.Convert.ToInt16(defaultFont.Size).ToString() + StringLookup.aav(1635223435))))));
+                        + (StringLookup.Get(1635245418) 
+                        + (System.Convert.ToInt16(defaultFont.Size).ToString() + StringLookup.Get(1635223435))))));
         
         builder.Append(ConvertLines(text, wrapLines));
-        builder.Append(StringLookup.aav(1635223180));
+        builder.Append(StringLookup.Get(1635223180));
         
         xaml = builder.ToString();
 
@@ -91,7 +91,7 @@ internal sealed class XamlTextHelper {
             return xaml;
         }
 
-        System.Console.WriteLine(StringLookup.aav(1635245781));
+        System.Console.WriteLine(StringLookup.Get(1635245781));
 
         return string.Empty;
     }
@@ -104,15 +104,15 @@ internal sealed class XamlTextHelper {
 
         // Only text starting and ending with these tokens is parsed, after being placed into a
         // format template; external resolution is off.
-        if ((text.StartsWith(StringLookup.aav(1635223550)) 
-                    && text.EndsWith(StringLookup.aav(1635223533))))
+        if ((text.StartsWith(StringLookup.Get(1635223550)) 
+                    && text.EndsWith(StringLookup.Get(1635223533))))
         {
             System.Xml.XmlDocument document = new System.Xml.XmlDocument();
             document.XmlResolver = null;
 
             try
             {
-                using (System.IO.StringReader reader = new System.IO.StringReader(string.Format(StringLookup.aav(1635245803), text)))
+                using (System.IO.StringReader reader = new System.IO.StringReader(string.Format(StringLookup.Get(1635245803), text)))
                 {
                     document.Load(reader);
                 }
@@ -143,8 +143,8 @@ internal sealed class XamlTextHelper {
                 text = BuildXamlDocument(text, false);
             }
             
-            System.IO.StringReader reader = new System.IO.StringReader((StringLookup.aav(1635245570) 
-                            + (text + StringLookup.aav(1635230200))));
+            System.IO.StringReader reader = new System.IO.StringReader((StringLookup.Get(1635245570) 
+                            + (text + StringLookup.Get(1635230200))));
 
             System.Collections.Generic.List<System.Windows.Documents.Block> blocks = new System.Collections.Generic.List<System.Windows.Documents.Block>();
 
@@ -173,9 +173,9 @@ internal sealed class XamlTextHelper {
         }
         
         // The replacement runs only when the first lookup string is absent.
-        if ((text.IndexOf(StringLookup.aav(1635245690)) == -1))
+        if ((text.IndexOf(StringLookup.Get(1635245690)) == -1))
         {
-            text = text.Replace(StringLookup.aav(1635245670), StringLookup.aav(1635245972));
+            text = text.Replace(StringLookup.Get(1635245670), StringLookup.Get(1635245972));
         }
 
         // Unlike ParseBlocks, nothing is caught here; null input throws inside ConvertLines.

@@ -16,7 +16,7 @@ internal sealed class ep
 	{
 		this.rules = new List<KeyValuePair<string, string>>();
 		StringBuilder sheet = new StringBuilder();
-		foreach (XmlElement style in htmlRoot.GetElementsByTagName(StringLookup.aav(1635228314), "http://www.w3.org/1999/xhtml"))
+		foreach (XmlElement style in htmlRoot.GetElementsByTagName(StringLookup.Get(1635228314), "http://www.w3.org/1999/xhtml"))
 		{
 			foreach (XmlNode node in style.ChildNodes)
 			{

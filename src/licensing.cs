@@ -276,7 +276,7 @@ sealed class CultureSelectionForm : RoundedBackgroundForm
 	  if (msg.Msg==256 || msg.Msg==260)
 	  {
 	  KeyEventArgs ek = new KeyEventArgs(keyData);
-      AppHelper.KeyEvent(AppHelper.currentkeyboard, this, ek, true);
+      AppHelper.KeyEvent(AppHelper.MainWindow, this, ek, true);
 	  }
     return (base.ProcessCmdKey(ref msg, keyData));
   }

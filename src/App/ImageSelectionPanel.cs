@@ -33,8 +33,8 @@ namespace App
             this.InitializeComponent();
             // The border colour is re-applied whenever new defaults load, and applied once now for
             // the current settings.
-            if (AppHelper.dbi != null)
-                AppHelper.dbi.GetSpreadForm().AddThemeChanged(new EventHandler(this.Event_NewDefaultsForStacksLoaded));
+            if (AppHelper.MainWindow != null)
+                AppHelper.MainWindow.GetSpreadForm().AddThemeChanged(new EventHandler(this.Event_NewDefaultsForStacksLoaded));
             this.Event_NewDefaultsForStacksLoaded();
         }
 
@@ -46,7 +46,7 @@ namespace App
             {
                 // The setting holds an ARGB integer as text and defaults to DarkSlateGray. Any
                 // failure is ignored and the border keeps its XAML colour.
-                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.aav(1635225788), (object)System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), (object)System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
                 this.PreviewBorder.BorderBrush = (Brush)new SolidColorBrush(color);
             }
             catch
@@ -91,7 +91,7 @@ namespace App
                         {
                             // After the loop, index is the last restored row, and that card is
                             // previewed. With no rows, or no red path, card 0 is previewed.
-                            index = Convert.ToInt32(row[StringLookup.aav(1635227538)]);
+                            index = Convert.ToInt32(row[StringLookup.Get(1635227538)]);
                             if (index < this.ItemList.Items.Count)
                                 ((CheckableItem<string>)this.ItemList.Items[index]).IsChecked = true;
                         }
@@ -117,7 +117,7 @@ namespace App
                 // With unsaved changes, anything but Yes keeps the panel open and the flag set.
                 if (this._CurrentFileIsChanged)
                 {
-                    string c = Localizer.Translate(StringLookup.aav(1635192896));
+                    string c = Localizer.Translate(StringLookup.Get(1635192896));
                     if (AppHelper.AskYesNo(this.GetHostForm(), c) != Forms.DialogResult.Yes)
                         return;
                     this._CurrentFileIsChanged = false;
@@ -152,7 +152,7 @@ namespace App
             }
             if (!flag)
             {
-                c = Localizer.Translate(StringLookup.aav(1635192953));
+                c = Localizer.Translate(StringLookup.Get(1635192953));
                 AppHelper.ShowError(this.GetHostForm(), c);
                 return;
             }
@@ -163,7 +163,7 @@ namespace App
             {
                 if (this.InitNewStackFile())
                 {
-                    c = Localizer.Translate(StringLookup.aav(1635193234));
+                    c = Localizer.Translate(StringLookup.Get(1635193234));
                     if (AppHelper.AskYesNo(this.GetHostForm(), c) == Forms.DialogResult.Yes)
                     {
                         this.Event_ClearAllItems();
@@ -179,7 +179,7 @@ namespace App
                 deckLoader.Load(this._CurrentFile);
                 if (this.SaveCurrentFile(deckLoader))
                 {
-                    c = Localizer.Translate(StringLookup.aav(1635193265));
+                    c = Localizer.Translate(StringLookup.Get(1635193265));
                     AppHelper.ShowInfo(this.GetHostForm(), c);
                     this.GetHostForm().DialogResult = Forms.DialogResult.OK;
                     this.GetHostForm().Close();
@@ -366,7 +366,7 @@ namespace App
             deckLoader.Create(fileNameToSave);
             if (this.SaveCurrentFile(deckLoader))
             {
-                AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.DeckListChanged);
+                AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.DeckListChanged);
                 // _CurrentFile moves to the new name only once the save succeeds. A cancelled
                 // dialog returns false and leaves it unchanged.
                 this._CurrentFile = fileNameToSave;
@@ -411,7 +411,7 @@ namespace App
             // Zero ticks is refused with a message and nothing is written.
             if (num1 == 0)
             {
-                c = Localizer.Translate(StringLookup.aav(1635192953));
+                c = Localizer.Translate(StringLookup.Get(1635192953));
                 AppHelper.ShowError(this.GetHostForm(), c);
                 return false;
             }
@@ -446,12 +446,12 @@ namespace App
         internal Forms.Form GetHostForm()
         {
             // Outside an ElementHost, with no window handle yet or a different host, the form
-            // returned by dbi.fvq() is used as owner.
+            // returned by AppHelper.MainWindow.GetSpreadForm() is used as owner.
             HwndSource presentationSource = PresentationSource.FromVisual((Visual)this) as HwndSource;
             if (presentationSource == null)
-                return AppHelper.dbi.GetSpreadForm();
+                return AppHelper.MainWindow.GetSpreadForm();
             if (!(Forms.Control.FromChildHandle(presentationSource.Handle) is Forms.Integration.ElementHost elementHost))
-                return AppHelper.dbi.GetSpreadForm();
+                return AppHelper.MainWindow.GetSpreadForm();
             return elementHost.FindForm();
         }
 
@@ -459,8 +459,8 @@ namespace App
         {
             Forms.SaveFileDialog saveFileDialog = new Forms.SaveFileDialog();
             saveFileDialog.InitialDirectory = AppHelper.GetStacksFolder();
-            saveFileDialog.DefaultExt = StringLookup.aav(1635221802);
-            saveFileDialog.Filter = StringLookup.aav(1635249602);
+            saveFileDialog.DefaultExt = StringLookup.Get(1635221802);
+            saveFileDialog.Filter = StringLookup.Get(1635249602);
             saveFileDialog.AddExtension = true;
             // Only Cancel gives an empty name, and callers treat the empty name as "abort".
             return saveFileDialog.ShowDialog((Forms.IWin32Window)this.GetHostForm()) == Forms.DialogResult.Cancel ? string.Empty : saveFileDialog.FileName;
@@ -473,9 +473,9 @@ namespace App
                 this._EventsOn = true;
                 // The first three entries are localised labels, and the fourth is the deck name
                 // from fxx(). RefreshLabels relies on this layout.
-                this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.aav(1635228144)));
-                this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.aav(1635228156)));
-                this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.aav(1635193257)));
+                this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.Get(1635228144)));
+                this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.Get(1635228156)));
+                this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.Get(1635193257)));
                 this.SourceCombo.Items.Add((object)MyListOfPics.GetDeckFolderName());
                 this.SourceCombo.SelectedIndex = 0;
                 // An empty FileName opens a new stack on the current deck. A name that does not
@@ -550,7 +550,7 @@ namespace App
                 this._EventsOn = true;
                 foreach (DataRow row in dataTable.Rows)
                 {
-                    int index = Convert.ToInt32(row[StringLookup.aav(1635227538)]);
+                    int index = Convert.ToInt32(row[StringLookup.Get(1635227538)]);
                     if (index < this.ItemList.Items.Count)
                         ((CheckableItem<string>)this.ItemList.Items[index]).IsChecked = true;
                 }
@@ -640,7 +640,7 @@ namespace App
                 }
                 for (int index = 0; index < names.Length; ++index)
                     this.AddItem(names[index] != string.Empty ? names[index] : index.ToString(), index);
-                this.SetRangeChoices(StringLookup.aav(1635193307), StringLookup.aav(1635193291));
+                this.SetRangeChoices(StringLookup.Get(1635193307), StringLookup.Get(1635193291));
             }
             catch (Exception ex)
             {
@@ -655,12 +655,12 @@ namespace App
             for (int index = 0; index < count; ++index)
                 this.AddItem(index < names.Length ? names[index] : index.ToString(), index);
             this.SetRangeChoices(
-                StringLookup.aav(1635193337),
-                StringLookup.aav(1635193322),
-                StringLookup.aav(1635193111),
-                StringLookup.aav(1635193094),
-                StringLookup.aav(1635193307),
-                StringLookup.aav(1635193291));
+                StringLookup.Get(1635193337),
+                StringLookup.Get(1635193322),
+                StringLookup.Get(1635193111),
+                StringLookup.Get(1635193094),
+                StringLookup.Get(1635193307),
+                StringLookup.Get(1635193291));
         }
 
         private void FillTarotItems(int count)
@@ -669,14 +669,14 @@ namespace App
             for (int index = 0; index < count; ++index)
                 this.AddItem(index < names.Length ? names[index] : index.ToString(), index);
             this.SetRangeChoices(
-                StringLookup.aav(1635193138),
-                StringLookup.aav(1635193151),
-                StringLookup.aav(1635193128),
-                StringLookup.aav(1635193172),
-                StringLookup.aav(1635193155),
-                StringLookup.aav(1635193164),
-                StringLookup.aav(1635193307),
-                StringLookup.aav(1635193291));
+                StringLookup.Get(1635193138),
+                StringLookup.Get(1635193151),
+                StringLookup.Get(1635193128),
+                StringLookup.Get(1635193172),
+                StringLookup.Get(1635193155),
+                StringLookup.Get(1635193164),
+                StringLookup.Get(1635193307),
+                StringLookup.Get(1635193291));
         }
 
         private void FillNumberedItems(int count)
@@ -684,7 +684,7 @@ namespace App
             this.ItemList.Items.Clear();
             for (int index = 0; index < count; ++index)
                 this.AddItem(index.ToString(), index);
-            this.SetRangeChoices(StringLookup.aav(1635193307), StringLookup.aav(1635193291));
+            this.SetRangeChoices(StringLookup.Get(1635193307), StringLookup.Get(1635193291));
         }
 
         private void AddItem(string text, int index)
@@ -728,18 +728,18 @@ namespace App
                 this.PreviewImage.Source = (ImageSource)null;
                 return;
             }
-            string path = AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar.ToString() + str + Path.DirectorySeparatorChar.ToString() + StringLookup.aav(1635193556);
+            string path = AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar.ToString() + str + Path.DirectorySeparatorChar.ToString() + StringLookup.Get(1635193556);
             float cornerPercent = 0f;
             if (File.Exists(path))
             {
                 ConfigDataStore configDataStore = new ConfigDataStore();
                 configDataStore.Load(path);
                 // A non-numeric stored value throws here, and this method has no catch of its own.
-                cornerPercent = Convert.ToInt16(configDataStore.GetValue(StringLookup.aav(1635229030), (object)StringLookup.aav(1635229709))) / 100f;
+                cornerPercent = Convert.ToInt16(configDataStore.GetValue(StringLookup.Get(1635229030), (object)StringLookup.Get(1635229709))) / 100f;
             }
             // A matching setting turns rounding off even when the deck folder's file gives a
             // percent.
-            bool skipRounding = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635229300), (object)StringLookup.aav(1635227605))) == StringLookup.aav(1635227585);
+            bool skipRounding = Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635229300), (object)StringLookup.Get(1635227605))) == StringLookup.Get(1635227585);
             if (cornerPercent != 0f && !skipRounding)
             {
                 using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(img))
@@ -769,9 +769,9 @@ namespace App
             // The host is made visible so the question has a visible owner.
             if (!this.GetHostForm().Visible)
                 this.GetHostForm().Visible = true;
-            string text = Localizer.Translate(StringLookup.aav(1635193208));
-            text = text.Replace(StringLookup.aav(1635226022), this._CurrentFile);
-            text = text.Replace(StringLookup.aav(1635193193), StringLookup.aav(1635225698));
+            string text = Localizer.Translate(StringLookup.Get(1635193208));
+            text = text.Replace(StringLookup.Get(1635226022), this._CurrentFile);
+            text = text.Replace(StringLookup.Get(1635193193), StringLookup.Get(1635225698));
             Forms.DialogResult dialogResult = MessageDialog.Show((Forms.IWin32Window)this.GetHostForm(), text, AppHelper.GetAppTitle(), Forms.MessageBoxButtons.YesNoCancel, Forms.MessageBoxIcon.Question);
             bool flag;
             // True lets the caller go on (No, or Yes with a successful save). False, from Cancel
@@ -785,7 +785,7 @@ namespace App
                     }
                     catch (Exception ex)
                     {
-                        string message = StringLookup.aav(1635193494) + ex.Message;
+                        string message = StringLookup.Get(1635193494) + ex.Message;
                         ErrorReporter.ShowError(this.GetHostForm(), message);
                         flag = false;
                     }
@@ -813,9 +813,9 @@ namespace App
                 // drop them.
                 if (this.SourceCombo.Items.Count > 2)
                 {
-                    this.SourceCombo.Items[0] = (object)Localizer.Translate(StringLookup.aav(1635228144));
-                    this.SourceCombo.Items[1] = (object)Localizer.Translate(StringLookup.aav(1635228156));
-                    this.SourceCombo.Items[2] = (object)Localizer.Translate(StringLookup.aav(1635193257));
+                    this.SourceCombo.Items[0] = (object)Localizer.Translate(StringLookup.Get(1635228144));
+                    this.SourceCombo.Items[1] = (object)Localizer.Translate(StringLookup.Get(1635228156));
+                    this.SourceCombo.Items[2] = (object)Localizer.Translate(StringLookup.Get(1635193257));
                 }
                 this.SourceCombo.SelectedIndex = selectedIndex1;
                 this.FillItemList();
@@ -830,12 +830,12 @@ namespace App
 
         private void Event_LocalisePage()
         {
-            this.OkButton.Content = (object)Localizer.Translate(StringLookup.aav(1635221895));
-            this.SaveButton.Content = (object)Localizer.Translate(StringLookup.aav(1635249893));
-            this.CancelButton.Content = (object)Localizer.Translate(StringLookup.aav(1635227000));
-            this.SourceLabel.Text = Localizer.Translate(StringLookup.aav(1635193522));
-            this.TitleText.Text = Localizer.Translate(StringLookup.aav(1635226516));
-            this.HintText.Text = Localizer.Translate(StringLookup.aav(1635193505));
+            this.OkButton.Content = (object)Localizer.Translate(StringLookup.Get(1635221895));
+            this.SaveButton.Content = (object)Localizer.Translate(StringLookup.Get(1635249893));
+            this.CancelButton.Content = (object)Localizer.Translate(StringLookup.Get(1635227000));
+            this.SourceLabel.Text = Localizer.Translate(StringLookup.Get(1635193522));
+            this.TitleText.Text = Localizer.Translate(StringLookup.Get(1635226516));
+            this.HintText.Text = Localizer.Translate(StringLookup.Get(1635193505));
         }
 
         private void Event_OpenPageInit(ImageSelectionPanel.SourceState page)

@@ -48,11 +48,11 @@ public sealed partial class MessageBoxControl : UserControl
             savedCursor = Mouse.OverrideCursor;
             Mouse.OverrideCursor = null;
         }
-        if (AppHelper.dbi != null)
+        if (AppHelper.MainWindow != null)
         {
-            // Only when AppHelper.dbi exists is the handler registered, so without it the border
+            // Only when AppHelper.MainWindow exists is the handler registered, so without it the border
             // color is applied once and not refreshed.
-            AppHelper.dbi.GetSpreadForm().AddThemeChanged(OnBorderColorChanged);
+            AppHelper.MainWindow.GetSpreadForm().AddThemeChanged(OnBorderColorChanged);
         }
         ApplyBorderColor();
     }
@@ -67,7 +67,7 @@ public sealed partial class MessageBoxControl : UserControl
         // Any failure reading or converting the setting leaves the border brush as it was.
         try
         {
-            global::System.Windows.Media.Color borderColor = WpfInteropHelper.ToDrawingColor(global::System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.aav(1635225788), global::System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+            global::System.Windows.Media.Color borderColor = WpfInteropHelper.ToDrawingColor(global::System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), global::System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
             frameBorder.BorderBrush = new SolidColorBrush(borderColor);
         }
         catch
@@ -126,18 +126,18 @@ public sealed partial class MessageBoxControl : UserControl
     }
 
     /// <summary>
-    /// When the control is not hosted through an ElementHost, AppHelper.dbi.fvq() is used as the form
-    /// to close, and AppHelper.dbi must then be non-null.
+    /// When the control is not hosted through an ElementHost, AppHelper.MainWindow.fvq() is used as the form
+    /// to close, and AppHelper.MainWindow must then be non-null.
     /// </summary>
     internal Form FindHostForm()
     {
         if (PresentationSource.FromVisual(this) is not HwndSource hwndSource)
         {
-            return AppHelper.dbi.GetSpreadForm();
+            return AppHelper.MainWindow.GetSpreadForm();
         }
         if (System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) is not ElementHost elementHost)
         {
-            return AppHelper.dbi.GetSpreadForm();
+            return AppHelper.MainWindow.GetSpreadForm();
         }
         return elementHost.FindForm();
     }
@@ -187,26 +187,26 @@ public sealed partial class MessageBoxControl : UserControl
 
     private void LoadButtonTexts()
     {
-        yesText = Localizer.Translate(StringLookup.aav(1635246024));
-        noText = Localizer.Translate(StringLookup.aav(1635246069));
-        okText = Localizer.Translate(StringLookup.aav(1635226995));
-        cancelText = Localizer.Translate(StringLookup.aav(1635227000));
+        yesText = Localizer.Translate(StringLookup.Get(1635246024));
+        noText = Localizer.Translate(StringLookup.Get(1635246069));
+        okText = Localizer.Translate(StringLookup.Get(1635226995));
+        cancelText = Localizer.Translate(StringLookup.Get(1635227000));
         // A localized text containing this marker is replaced by a fixed string.
-        if (yesText.IndexOf(StringLookup.aav(1635246050)) != -1)
+        if (yesText.IndexOf(StringLookup.Get(1635246050)) != -1)
         {
-            yesText = StringLookup.aav(1635246060);
+            yesText = StringLookup.Get(1635246060);
         }
-        if (noText.IndexOf(StringLookup.aav(1635246050)) != -1)
+        if (noText.IndexOf(StringLookup.Get(1635246050)) != -1)
         {
-            noText = StringLookup.aav(1635246069);
+            noText = StringLookup.Get(1635246069);
         }
-        if (okText.IndexOf(StringLookup.aav(1635246050)) != -1)
+        if (okText.IndexOf(StringLookup.Get(1635246050)) != -1)
         {
-            okText = StringLookup.aav(1635226995);
+            okText = StringLookup.Get(1635226995);
         }
-        if (cancelText.IndexOf(StringLookup.aav(1635246050)) != -1)
+        if (cancelText.IndexOf(StringLookup.Get(1635246050)) != -1)
         {
-            cancelText = StringLookup.aav(1635227000);
+            cancelText = StringLookup.Get(1635227000);
         }
     }
 
@@ -235,7 +235,7 @@ public sealed partial class MessageBoxControl : UserControl
             button2.Content = noText;
             break;
         case MessageBoxButtons.RetryCancel:
-            button1.Content = Localizer.Translate(StringLookup.aav(1635245850));
+            button1.Content = Localizer.Translate(StringLookup.Get(1635245850));
             button2.Content = cancelText;
             button3.Visibility = Visibility.Collapsed;
             break;
@@ -256,7 +256,7 @@ public sealed partial class MessageBoxControl : UserControl
         {
         case MessageBoxIcon.Hand:
         {
-            if (FindResource(StringLookup.aav(1635245913)) is DrawingImage handImage)
+            if (FindResource(StringLookup.Get(1635245913)) is DrawingImage handImage)
             {
                 iconImage.Source = handImage;
             }
@@ -264,7 +264,7 @@ public sealed partial class MessageBoxControl : UserControl
         }
         case MessageBoxIcon.Question:
         {
-            if (FindResource(StringLookup.aav(1635245861)) is DrawingImage questionImage)
+            if (FindResource(StringLookup.Get(1635245861)) is DrawingImage questionImage)
             {
                 iconImage.Source = questionImage;
             }
@@ -272,7 +272,7 @@ public sealed partial class MessageBoxControl : UserControl
         }
         case MessageBoxIcon.Exclamation:
         {
-            if (FindResource(StringLookup.aav(1635245878)) is DrawingImage exclamationImage)
+            if (FindResource(StringLookup.Get(1635245878)) is DrawingImage exclamationImage)
             {
                 iconImage.Source = exclamationImage;
             }
@@ -280,7 +280,7 @@ public sealed partial class MessageBoxControl : UserControl
         }
         case MessageBoxIcon.Asterisk:
         {
-            if (FindResource(StringLookup.aav(1635245830)) is DrawingImage asteriskImage)
+            if (FindResource(StringLookup.Get(1635245830)) is DrawingImage asteriskImage)
             {
                 iconImage.Source = asteriskImage;
             }

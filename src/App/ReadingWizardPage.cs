@@ -21,11 +21,11 @@ namespace App
 		public ReadingWizardPage()
 		{
 			InitializeComponent();
-			BackButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635227894))));
-			NextButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635227807))));
-			if (AppHelper.dbi != null)
+			BackButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635227894))));
+			NextButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635227807))));
+			if (AppHelper.MainWindow != null)
 			{
-				AppHelper.dbi.GetSpreadForm().AddThemeChanged(new EventHandler(OnColorSettingsChanged));
+				AppHelper.MainWindow.GetSpreadForm().AddThemeChanged(new EventHandler(OnColorSettingsChanged));
 			}
 			ApplyBorderColor();
 		}
@@ -44,7 +44,7 @@ namespace App
 				// The colour setting is stored as an ARGB integer in text form, and DarkSlateGray
 				// is the value used when nothing is stored.
 				string defaultColor = System.Drawing.Color.DarkSlateGray.ToArgb().ToString();
-				Color borderColor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.aav(1635225788), defaultColor))));
+				Color borderColor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), defaultColor))));
 				FrameBorder.BorderBrush = new SolidColorBrush(borderColor);
 			}
 			catch
@@ -103,8 +103,8 @@ namespace App
 						string deckFolder = AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar + deckName;
 						if (!Directory.Exists(deckFolder))
 						{
-							string message = Localizer.Translate(StringLookup.aav(1635227040));
-							message = message.Replace(StringLookup.aav(1635226022), deckName);
+							string message = Localizer.Translate(StringLookup.Get(1635227040));
+							message = message.Replace(StringLookup.Get(1635226022), deckName);
 							AppHelper.ShowError(GetHostForm(), message);
 							return;
 						}
@@ -145,7 +145,7 @@ namespace App
 				item.Rank = cardItems.Count;
 				if (UseDefaultDeck.IsChecked == false && SelectedNameText.Text == string.Empty && SelectedPathText.Text == string.Empty)
 				{
-					Localizer.Translate(StringLookup.aav(1635250117));
+					Localizer.Translate(StringLookup.Get(1635250117));
 					return;
 				}
 				if (cardItems.Count < GetCardCount())
@@ -163,10 +163,10 @@ namespace App
 						item.SetFilePath(SelectedPathText.Text);
 					}
 					cardItems.Add(item);
-					string countText = Localizer.Translate(StringLookup.aav(1635250148));
+					string countText = Localizer.Translate(StringLookup.Get(1635250148));
 					// Shows the number of the next card. For example, after the first card is
 					// added the count is 1 and the text shows 2.
-					CardCountText.Text = countText.Replace(StringLookup.aav(1635226022), (cardItems.Count + 1).ToString());
+					CardCountText.Text = countText.Replace(StringLookup.Get(1635226022), (cardItems.Count + 1).ToString());
 					SelectedNameText.Text = string.Empty;
 					SelectedPathText.Text = string.Empty;
 					// Resets the deck choice for the next card. In ShowStep this switches to the
@@ -239,20 +239,20 @@ namespace App
 
 		internal System.Windows.Forms.Form GetHostForm()
 		{
-			// Outside an ElementHost, or before the page has a window, the main form from dbi is
+			// Outside an ElementHost, or before the page has a window, AppHelper.MainWindow is
 			// used as the dialog owner.
 			HwndSource hwndSource = (PresentationSource.FromVisual(this) as HwndSource);
 			System.Windows.Forms.Form result;
 			if (hwndSource == null)
 			{
-				result = AppHelper.dbi.GetSpreadForm();
+				result = AppHelper.MainWindow.GetSpreadForm();
 			}
 			else
 			{
 				System.Windows.Forms.Integration.ElementHost elementHost = (System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) as System.Windows.Forms.Integration.ElementHost);
 				if (elementHost == null)
 				{
-					result = AppHelper.dbi.GetSpreadForm();
+					result = AppHelper.MainWindow.GetSpreadForm();
 				}
 				else
 				{
@@ -344,31 +344,31 @@ namespace App
 				}
 				if (currentStep == 0)
 				{
-					HeaderText.Text = Localizer.Translate(StringLookup.aav(1635249943));
+					HeaderText.Text = Localizer.Translate(StringLookup.Get(1635249943));
 					// Each time step 0 is shown, a new list is created, so going back to step 0
 					// discards every card chosen so far.
 					cardItems = new List<WorkspaceItem>();
-					CardCountText.Text = StringLookup.aav(1635249930);
+					CardCountText.Text = StringLookup.Get(1635249930);
 				}
 				else if (currentStep == 1)
 				{
-					HeaderText.Text = Localizer.Translate(StringLookup.aav(1635249975));
+					HeaderText.Text = Localizer.Translate(StringLookup.Get(1635249975));
 				}
 				else if (currentStep == 2)
 				{
-					HeaderText.Text = Localizer.Translate(StringLookup.aav(1635249963));
-					OwnerBox.Text = Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635246919), Environment.UserName));
+					HeaderText.Text = Localizer.Translate(StringLookup.Get(1635249963));
+					OwnerBox.Text = Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635246919), Environment.UserName));
 				}
 				else if (currentStep == 3)
 				{
-					HeaderText.Text = Localizer.Translate(StringLookup.aav(1635249985));
-					string separator = StringLookup.aav(1635228204);
+					HeaderText.Text = Localizer.Translate(StringLookup.Get(1635249985));
+					string separator = StringLookup.Get(1635228204);
 					StringBuilder summary = new StringBuilder();
-					summary.Append(Localizer.Translate(StringLookup.aav(1635250036)) + separator + TitleBox.Text);
+					summary.Append(Localizer.Translate(StringLookup.Get(1635250036)) + separator + TitleBox.Text);
 					summary.Append(Environment.NewLine);
-					summary.Append(Localizer.Translate(StringLookup.aav(1635250021)) + separator + OwnerBox.Text);
+					summary.Append(Localizer.Translate(StringLookup.Get(1635250021)) + separator + OwnerBox.Text);
 					summary.Append(Environment.NewLine);
-					summary.Append(Localizer.Translate(StringLookup.aav(1635192984)) + separator + GetCardCount().ToString());
+					summary.Append(Localizer.Translate(StringLookup.Get(1635192984)) + separator + GetCardCount().ToString());
 					summary.Append(Environment.NewLine);
 					foreach (WorkspaceItem item in cardItems)
 					{
@@ -376,19 +376,19 @@ namespace App
 						// equal to dcn().
 						if (item.GetFolderPath() == AppHelper.GetDefaultDeckFolder())
 						{
-							summary.Append(Localizer.Translate(StringLookup.aav(1635192972)) + separator + Localizer.Translate(StringLookup.aav(1635226942)));
+							summary.Append(Localizer.Translate(StringLookup.Get(1635192972)) + separator + Localizer.Translate(StringLookup.Get(1635226942)));
 						}
 						else if (item.GetFilePath() != string.Empty)
 						{
 							// DirectoryInfo is used here only to take the last path segment as the
 							// display name.
 							DirectoryInfo fileEntry = new DirectoryInfo(item.GetFilePath());
-							summary.Append(Localizer.Translate(StringLookup.aav(1635239248)) + separator + fileEntry.Name);
+							summary.Append(Localizer.Translate(StringLookup.Get(1635239248)) + separator + fileEntry.Name);
 						}
 						else
 						{
 							DirectoryInfo folderEntry = new DirectoryInfo(item.GetFolderPath());
-							summary.Append(Localizer.Translate(StringLookup.aav(1635192972)) + separator + folderEntry.Name);
+							summary.Append(Localizer.Translate(StringLookup.Get(1635192972)) + separator + folderEntry.Name);
 						}
 						summary.Append(Environment.NewLine);
 					}
@@ -400,8 +400,8 @@ namespace App
 					{
 						System.Windows.Forms.SaveFileDialog saveDialog = new System.Windows.Forms.SaveFileDialog();
 						saveDialog.InitialDirectory = AppHelper.GetSpreadsFolder();
-						saveDialog.DefaultExt = StringLookup.aav(1635221802);
-						saveDialog.Filter = StringLookup.aav(1635249602);
+						saveDialog.DefaultExt = StringLookup.Get(1635221802);
+						saveDialog.Filter = StringLookup.Get(1635249602);
 						saveDialog.AddExtension = true;
 						saveDialog.FileName = TitleBox.Text;
 						// On cancel the wizard stays on step 4, and the outer finally still
@@ -425,11 +425,11 @@ namespace App
 						Mouse.OverrideCursor = Cursors.Wait;
 						// Stores the owner under the same key that step 2 reads, so the next
 						// reading starts with this owner filled in.
-						SettingsStore.SetValue(StringLookup.aav(1635246919), OwnerBox.Text);
+						SettingsStore.SetValue(StringLookup.Get(1635246919), OwnerBox.Text);
 						MainForm3 documentForm = new MainForm3();
 						// The document form is made owned by the main form before it is shown, and
 						// the wizard's host form is closed only after the document has loaded.
-						AppHelper.dbi.GetSpreadForm().AddOwnedForm(documentForm);
+						AppHelper.MainWindow.GetSpreadForm().AddOwnedForm(documentForm);
 						documentForm.Show();
 						documentForm.LoadDocument(record, cardItems);
 						GetHostForm().Close();
@@ -456,17 +456,17 @@ namespace App
 
 		private void ApplyTexts()
 		{
-			OptionOneCard.Content = Localizer.Translate(StringLookup.aav(1635193019));
-			OptionTwoCards.Content = Localizer.Translate(StringLookup.aav(1635193003));
-			OptionCustomCount.Content = Localizer.Translate(StringLookup.aav(1635193051));
-			UseDefaultDeck.Content = Localizer.Translate(StringLookup.aav(1635193030));
-			UseNamedDeck.Content = Localizer.Translate(StringLookup.aav(1635226923));
-			UseFileDeck.Content = Localizer.Translate(StringLookup.aav(1635226974));
-			OwnerLabel.Text = Localizer.Translate(StringLookup.aav(1635225832));
-			SummaryText.Text = Localizer.Translate(StringLookup.aav(1635193072));
-			TitleLabel.Text = Localizer.Translate(StringLookup.aav(1635250036));
-			BackButton.Content = Localizer.Translate(StringLookup.aav(1635193061));
-			NextButton.Content = Localizer.Translate(StringLookup.aav(1635192848));
+			OptionOneCard.Content = Localizer.Translate(StringLookup.Get(1635193019));
+			OptionTwoCards.Content = Localizer.Translate(StringLookup.Get(1635193003));
+			OptionCustomCount.Content = Localizer.Translate(StringLookup.Get(1635193051));
+			UseDefaultDeck.Content = Localizer.Translate(StringLookup.Get(1635193030));
+			UseNamedDeck.Content = Localizer.Translate(StringLookup.Get(1635226923));
+			UseFileDeck.Content = Localizer.Translate(StringLookup.Get(1635226974));
+			OwnerLabel.Text = Localizer.Translate(StringLookup.Get(1635225832));
+			SummaryText.Text = Localizer.Translate(StringLookup.Get(1635193072));
+			TitleLabel.Text = Localizer.Translate(StringLookup.Get(1635250036));
+			BackButton.Content = Localizer.Translate(StringLookup.Get(1635193061));
+			NextButton.Content = Localizer.Translate(StringLookup.Get(1635192848));
 		}
 
 		private void TitleBox_TextChanged(Object sender, TextChangedEventArgs e)
@@ -486,7 +486,7 @@ namespace App
 				return;
 			}
 			ApplyTexts();
-			Host.SetTitle(Localizer.Translate(StringLookup.aav(1635239261)), ToolbarControl.IconKind.SPREADS_ICON);
+			Host.SetTitle(Localizer.Translate(StringLookup.Get(1635239261)), ToolbarControl.IconKind.SPREADS_ICON);
 			currentStep = 0;
 			ShowStep();
 			PanelStep1.Visibility = Visibility.Visible;

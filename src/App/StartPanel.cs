@@ -32,45 +32,45 @@ namespace App
         public StartPanel()
         {
             this.InitializeComponent();
-            int num = Convert.ToInt32(SettingsStore.GetValue(StringLookup.aav(1635237926), StringLookup.aav(1635231128)));
+            int num = Convert.ToInt32(SettingsStore.GetValue(StringLookup.Get(1635237926), StringLookup.Get(1635231128)));
             this.viewMode = (ViewMode)num;
             this.viewModeCombo.SelectedIndex = (int)this.viewMode;
-            this.infoButton.SetValue(clsButtonProperties.ImageProperty, this.FindResource(StringLookup.aav(1635193747)) as DrawingImage);
-            if (Operators.CompareString(Convert.ToString(SettingsStore.GetValue(StringLookup.aav(1635193734), StringLookup.aav(1635227605))), StringLookup.aav(1635227585), false) == 0)
+            this.infoButton.SetValue(clsButtonProperties.ImageProperty, this.FindResource(StringLookup.Get(1635193747)) as DrawingImage);
+            if (Operators.CompareString(Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635193734), StringLookup.Get(1635227605))), StringLookup.Get(1635227585), false) == 0)
             {
-                this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635227303))));
+                this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635227303))));
             }
             else
             {
-                this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635193783))));
+                this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635193783))));
             }
-            this.reportButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635193834))));
-            this.printButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635193664))));
-            this.saveButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194039))));
-            this.exitButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194093))));
-            this.removeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635193925))));
-            this.moveUpButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194297))));
-            this.moveDownButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194345))));
-            this.browseButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194201))));
-            this.exportButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194510))));
-            this.deleteButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194623))));
-            this.refreshButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194415))));
-            this.aboutButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194756))));
-            this.updateButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194877))));
-            this.checkButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635194710))));
-            this.configButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635195022))));
-            this.diagnoseButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635226415))));
-            this.syncButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635195104))));
-            this.layoutButton.SetValue(clsButtonProperties.ImageProperty, this.FindResource(StringLookup.aav(1635194965)) as DrawingImage);
-            BitmapImage bitmap = WpfInteropHelper.ToBitmapImage(AppHelper.dbi.GetResourceImage(StringLookup.aav(1635239248)));
+            this.reportButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635193834))));
+            this.printButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635193664))));
+            this.saveButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635194039))));
+            this.exitButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635194093))));
+            this.removeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635193925))));
+            this.moveUpButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635194297))));
+            this.moveDownButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635194345))));
+            this.browseButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635194201))));
+            this.exportButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635194510))));
+            this.deleteButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635194623))));
+            this.refreshButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635194415))));
+            this.aboutButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635194756))));
+            this.updateButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635194877))));
+            this.checkButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635194710))));
+            this.configButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635195022))));
+            this.diagnoseButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635226415))));
+            this.syncButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635195104))));
+            this.layoutButton.SetValue(clsButtonProperties.ImageProperty, this.FindResource(StringLookup.Get(1635194965)) as DrawingImage);
+            BitmapImage bitmap = WpfInteropHelper.ToBitmapImage(AppHelper.MainWindow.GetResourceImage(StringLookup.Get(1635239248)));
             this.openFolderButton.SetValue(clsButtonProperties.ImageProperty, bitmap);
-            BitmapImage bitmap2 = WpfInteropHelper.ToBitmapImage(AppHelper.dbi.GetResourceImage(StringLookup.aav(1635239261)));
+            BitmapImage bitmap2 = WpfInteropHelper.ToBitmapImage(AppHelper.MainWindow.GetResourceImage(StringLookup.Get(1635239261)));
             this.copyButton.SetValue(clsButtonProperties.ImageProperty, bitmap2);
-            BitmapImage bitmap3 = WpfInteropHelper.ToBitmapImage(AppHelper.dbi.GetResourceImage(StringLookup.aav(1635194949)));
+            BitmapImage bitmap3 = WpfInteropHelper.ToBitmapImage(AppHelper.MainWindow.GetResourceImage(StringLookup.Get(1635194949)));
             this.imageButton.SetValue(clsButtonProperties.ImageProperty, bitmap3);
             if (!AppHelper.IsFullVersion())
             {
-                this.allowedItems = AppHelper.dbi.GetAllowedDecks(string.Empty);
+                this.allowedItems = AppHelper.MainWindow.GetAllowedDecks(string.Empty);
             }
             this.ApplyLocalizedText();
             this.LoadRecentFiles();
@@ -82,7 +82,7 @@ namespace App
         {
             try
             {
-                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.aav(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
                 this.toolsBorder.BorderBrush = new SolidColorBrush(color);
                 this.folderBorder.BorderBrush = new SolidColorBrush(color);
                 this.recentBorder.BorderBrush = new SolidColorBrush(color);
@@ -105,13 +105,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.ShowAbout();
+                AppHelper.MainWindow.ShowAbout();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -137,17 +137,17 @@ namespace App
             {
                 this.GetHostWindow().Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 System.Windows.Forms.Application.DoEvents();
-                AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.Windows7);
-                AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.Windows11);
-                AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.Windows8);
-                AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.Windows10);
-                AppHelper.dbi.OnChildFormClosed(MainForm.CloseReason2.Windows2025);
+                AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.Windows7);
+                AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.Windows11);
+                AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.Windows8);
+                AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.Windows10);
+                AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.Windows2025);
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
             finally
@@ -160,13 +160,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.ShowScreenImage();
+                AppHelper.MainWindow.ShowScreenImage();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -175,13 +175,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.ShowOptions();
+                AppHelper.MainWindow.ShowOptions();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -196,7 +196,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -214,7 +214,7 @@ namespace App
                     break;
                 }
                 MenuItem menuItem = new MenuItem();
-                menuItem.Name = StringLookup.aav(1635194997) + border.Name.Substring(3);
+                menuItem.Name = StringLookup.Get(1635194997) + border.Name.Substring(3);
                 menuItem.Header = Localizer.Translate(border.Name);
                 menuItem.IsChecked = border.Visibility == Visibility.Visible;
                 menuItem.Click += this.GroupMenuItem_Click;
@@ -236,9 +236,9 @@ namespace App
             Border[] array = new Border[] { this.toolsBorder, this.folderBorder, this.recentBorder, this.progressBorder, this.listBorder, this.tipsBorder, this.privacyBorder, this.reportBorder, this.secondaryBorder };
             foreach (Border border in array)
             {
-                if (Operators.CompareString(StringLookup.aav(1635194997) + border.Name.Substring(3), menuItem.Name, false) == 0)
+                if (Operators.CompareString(StringLookup.Get(1635194997) + border.Name.Substring(3), menuItem.Name, false) == 0)
                 {
-                    SettingsStore.SetValue(border.Name + StringLookup.aav(1635194985), menuItem.IsChecked ? StringLookup.aav(1635250218) : StringLookup.aav(1635196046));
+                    SettingsStore.SetValue(border.Name + StringLookup.Get(1635194985), menuItem.IsChecked ? StringLookup.Get(1635250218) : StringLookup.Get(1635196046));
                 }
             }
             this.LayoutToolbar();
@@ -248,13 +248,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.api();
+                AppHelper.MainWindow.api();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -263,13 +263,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.aps();
+                AppHelper.MainWindow.aps();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -278,13 +278,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.RemoveReadingCard();
+                AppHelper.MainWindow.RemoveReadingCard();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -306,13 +306,13 @@ namespace App
 
         private void ThemeButton_Click(object sender, RoutedEventArgs e)
         {
-            if (AppHelper.dbi.ToggleTheme())
+            if (AppHelper.MainWindow.ToggleTheme())
             {
-                this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635227303))));
+                this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635227303))));
             }
             else
             {
-                this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.aav(1635193783))));
+                this.themeButton.SetValue(clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635193783))));
             }
         }
 
@@ -324,14 +324,14 @@ namespace App
                 treeForm.ShowDialog();
                 if (Operators.CompareString(treeForm.GetSelectedPath(), string.Empty, false) != 0)
                 {
-                    AppHelper.dbi.OpenDeck(treeForm.GetSelectedPath());
+                    AppHelper.MainWindow.OpenDeck(treeForm.GetSelectedPath());
                 }
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -346,7 +346,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -366,7 +366,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -381,7 +381,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -396,7 +396,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -405,13 +405,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.SyncWith(AppHelper.dbi);
+                AppHelper.MainWindow.SyncWith(AppHelper.MainWindow);
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -420,7 +420,7 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.ShowDeckInfo();
+                AppHelper.MainWindow.ShowDeckInfo();
             }
             catch (Exception ex)
             {
@@ -434,10 +434,10 @@ namespace App
         private void ViewModeCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             this.viewMode = (ViewMode)this.viewModeCombo.SelectedIndex;
-            SettingsStore.SetValue(StringLookup.aav(1635237926), Convert.ToString((int)this.viewMode));
-            if (AppHelper.dbi.GetSettings() != null)
+            SettingsStore.SetValue(StringLookup.Get(1635237926), Convert.ToString((int)this.viewMode));
+            if (AppHelper.MainWindow.GetSettings() != null)
             {
-                AppHelper.dbi.GetSettings().GetSettingsPanel().GetViewModeCombo().SelectedIndex = this.viewModeCombo.SelectedIndex;
+                AppHelper.MainWindow.GetSettings().GetSettingsPanel().GetViewModeCombo().SelectedIndex = this.viewModeCombo.SelectedIndex;
             }
         }
 
@@ -475,13 +475,13 @@ namespace App
         {
             try
             {
-                AppHelper.dbi.CheckForUpdates();
+                AppHelper.MainWindow.CheckForUpdates();
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                AppHelper.ShowError(AppHelper.dbi, ex2.Message);
+                AppHelper.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -505,9 +505,9 @@ namespace App
                     num = 2;
                     break;
             }
-            SettingsStore.SetValue(StringLookup.aav(1635195319), num);
-            AppHelper.dbi.SetProfile(flag);
-            AppHelper.dbi.GetSettings().RaiseRefresh();
+            SettingsStore.SetValue(StringLookup.Get(1635195319), num);
+            AppHelper.MainWindow.SetProfile(flag);
+            AppHelper.MainWindow.GetSettings().RaiseRefresh();
             ComboBoxItem comboBoxItem = (ComboBoxItem)this.privacyCombo.SelectedItem;
             this.privacyCombo.Background = comboBoxItem.Background;
         }
@@ -517,12 +517,12 @@ namespace App
             HwndSource hwndSource = PresentationSource.FromVisual(this) as HwndSource;
             if (hwndSource == null)
             {
-                return AppHelper.dbi.GetSpreadForm();
+                return AppHelper.MainWindow.GetSpreadForm();
             }
             ElementHost elementHost = System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) as ElementHost;
             if (elementHost == null)
             {
-                return AppHelper.dbi.GetSpreadForm();
+                return AppHelper.MainWindow.GetSpreadForm();
             }
             return elementHost.FindForm();
         }
@@ -532,7 +532,7 @@ namespace App
             if (this.recentList.SelectedItem != null)
             {
                 string text = Convert.ToString((this.recentList.SelectedItem as TextBlock).Tag);
-                AppHelper.dbi.OpenDeck(text);
+                AppHelper.MainWindow.OpenDeck(text);
             }
         }
 
@@ -540,7 +540,7 @@ namespace App
         {
             this.recentList.Items.Clear();
             RecentItemList recentItems = new RecentItemList();
-            string listFile = AppHelper.GetDataFolder() + Conversions.ToString(Path.DirectorySeparatorChar) + StringLookup.aav(1635195303);
+            string listFile = AppHelper.GetDataFolder() + Conversions.ToString(Path.DirectorySeparatorChar) + StringLookup.Get(1635195303);
             if (!File.Exists(listFile))
             {
                 return;
@@ -549,7 +549,7 @@ namespace App
             DataView dataView = recentItems.GetView();
             for (int i = 0; i < dataView.Count; i++)
             {
-                string text = Convert.ToString(dataView[i][StringLookup.aav(1635247212)]);
+                string text = Convert.ToString(dataView[i][StringLookup.Get(1635247212)]);
                 if (Operators.CompareString(text, string.Empty, false) != 0 && (AppHelper.IsFullVersion() || this.allowedItems.Contains(text)))
                 {
                     TextBlock textBlock = new TextBlock();
@@ -597,60 +597,60 @@ namespace App
 
         internal void ApplyLocalizedText()
         {
-            this.summaryFormat = Localizer.Translate(StringLookup.aav(1635195353));
-            this.infoButton.ToolTip = Localizer.Translate(StringLookup.aav(1635240496));
-            this.themeButton.Content = Localizer.Translate(StringLookup.aav(1635193734));
-            this.reportButton.Content = Localizer.Translate(StringLookup.aav(1635241145));
-            this.printButton.Content = Localizer.Translate(StringLookup.aav(1635239533));
-            this.saveButton.Content = Localizer.Translate(StringLookup.aav(1635195336));
-            this.exitButton.Content = Localizer.Translate(StringLookup.aav(1635195383));
-            this.syncButton.Content = Localizer.Translate(StringLookup.aav(1635195365));
-            this.titleText.Text = Localizer.Translate(StringLookup.aav(1635195157));
-            this.browseButton.Content = Localizer.Translate(StringLookup.aav(1635195145));
-            this.nameText.Text = Localizer.Translate(StringLookup.aav(1635195198));
-            this.moveUpButton.Content = Localizer.Translate(StringLookup.aav(1635195180));
-            this.moveDownButton.Content = Localizer.Translate(StringLookup.aav(1635195227));
-            this.removeButton.Content = Localizer.Translate(StringLookup.aav(1635195208));
-            this.openFolderButton.Content = Localizer.Translate(StringLookup.aav(1635195256));
-            this.deleteButton.Content = Localizer.Translate(StringLookup.aav(1635195241));
-            this.copyButton.Content = Localizer.Translate(StringLookup.aav(1635195551));
-            this.exportButton.Content = Localizer.Translate(StringLookup.aav(1635195532));
-            this.refreshButton.Content = Localizer.Translate(StringLookup.aav(1635222957));
-            this.aboutButton.Content = Localizer.Translate(StringLookup.aav(1635195558));
-            this.updateButton.Content = Localizer.Translate(StringLookup.aav(1635195605));
-            this.checkButton.Content = Localizer.Translate(StringLookup.aav(1635195584));
-            this.configButton.Content = Localizer.Translate(StringLookup.aav(1635195638));
-            this.lwbItem.Content = Localizer.Translate(StringLookup.aav(1635195626));
-            this.personalItem.Content = Localizer.Translate(StringLookup.aav(1635195422));
-            this.universalItem.Content = Localizer.Translate(StringLookup.aav(1635195447));
-            this.suppressItem.Content = Localizer.Translate(StringLookup.aav(1635195437));
-            this.diagnoseButton.Content = Localizer.Translate(StringLookup.aav(1635195462));
-            this.labelText.Text = Localizer.Translate(StringLookup.aav(1635195198));
-            this.infoText.Text = Localizer.Translate(StringLookup.aav(1635222507));
-            this.noteText.Text = Localizer.Translate(StringLookup.aav(1635195509));
-            this.imageButton.Content = Localizer.Translate(StringLookup.aav(1635194949));
-            this.layoutButton.ToolTip = Localizer.Translate(StringLookup.aav(1635195493));
-            this.statusText.Text = Localizer.Translate(StringLookup.aav(1635195792));
-            this.createdLabel.Text = Localizer.Translate(StringLookup.aav(1635195783));
-            this.hintText.Text = Localizer.Translate(StringLookup.aav(1635241437));
-            this.gridViewItem.Content = Localizer.Translate(StringLookup.aav(1635250218));
-            this.listViewItem.Content = Localizer.Translate(StringLookup.aav(1635250260));
-            this.detailViewItem.Content = Localizer.Translate(StringLookup.aav(1635250247));
-            this.columnsButton.Content = Localizer.Translate(StringLookup.aav(1635195832));
-            this.closeWindowButton.Content = Localizer.Translate(StringLookup.aav(1635195816));
-            this.footerText.Text = Localizer.Translate(StringLookup.aav(1635241871));
-            this.opacitySlider.ToolTip = Localizer.Translate(StringLookup.aav(1635241871));
+            this.summaryFormat = Localizer.Translate(StringLookup.Get(1635195353));
+            this.infoButton.ToolTip = Localizer.Translate(StringLookup.Get(1635240496));
+            this.themeButton.Content = Localizer.Translate(StringLookup.Get(1635193734));
+            this.reportButton.Content = Localizer.Translate(StringLookup.Get(1635241145));
+            this.printButton.Content = Localizer.Translate(StringLookup.Get(1635239533));
+            this.saveButton.Content = Localizer.Translate(StringLookup.Get(1635195336));
+            this.exitButton.Content = Localizer.Translate(StringLookup.Get(1635195383));
+            this.syncButton.Content = Localizer.Translate(StringLookup.Get(1635195365));
+            this.titleText.Text = Localizer.Translate(StringLookup.Get(1635195157));
+            this.browseButton.Content = Localizer.Translate(StringLookup.Get(1635195145));
+            this.nameText.Text = Localizer.Translate(StringLookup.Get(1635195198));
+            this.moveUpButton.Content = Localizer.Translate(StringLookup.Get(1635195180));
+            this.moveDownButton.Content = Localizer.Translate(StringLookup.Get(1635195227));
+            this.removeButton.Content = Localizer.Translate(StringLookup.Get(1635195208));
+            this.openFolderButton.Content = Localizer.Translate(StringLookup.Get(1635195256));
+            this.deleteButton.Content = Localizer.Translate(StringLookup.Get(1635195241));
+            this.copyButton.Content = Localizer.Translate(StringLookup.Get(1635195551));
+            this.exportButton.Content = Localizer.Translate(StringLookup.Get(1635195532));
+            this.refreshButton.Content = Localizer.Translate(StringLookup.Get(1635222957));
+            this.aboutButton.Content = Localizer.Translate(StringLookup.Get(1635195558));
+            this.updateButton.Content = Localizer.Translate(StringLookup.Get(1635195605));
+            this.checkButton.Content = Localizer.Translate(StringLookup.Get(1635195584));
+            this.configButton.Content = Localizer.Translate(StringLookup.Get(1635195638));
+            this.lwbItem.Content = Localizer.Translate(StringLookup.Get(1635195626));
+            this.personalItem.Content = Localizer.Translate(StringLookup.Get(1635195422));
+            this.universalItem.Content = Localizer.Translate(StringLookup.Get(1635195447));
+            this.suppressItem.Content = Localizer.Translate(StringLookup.Get(1635195437));
+            this.diagnoseButton.Content = Localizer.Translate(StringLookup.Get(1635195462));
+            this.labelText.Text = Localizer.Translate(StringLookup.Get(1635195198));
+            this.infoText.Text = Localizer.Translate(StringLookup.Get(1635222507));
+            this.noteText.Text = Localizer.Translate(StringLookup.Get(1635195509));
+            this.imageButton.Content = Localizer.Translate(StringLookup.Get(1635194949));
+            this.layoutButton.ToolTip = Localizer.Translate(StringLookup.Get(1635195493));
+            this.statusText.Text = Localizer.Translate(StringLookup.Get(1635195792));
+            this.createdLabel.Text = Localizer.Translate(StringLookup.Get(1635195783));
+            this.hintText.Text = Localizer.Translate(StringLookup.Get(1635241437));
+            this.gridViewItem.Content = Localizer.Translate(StringLookup.Get(1635250218));
+            this.listViewItem.Content = Localizer.Translate(StringLookup.Get(1635250260));
+            this.detailViewItem.Content = Localizer.Translate(StringLookup.Get(1635250247));
+            this.columnsButton.Content = Localizer.Translate(StringLookup.Get(1635195832));
+            this.closeWindowButton.Content = Localizer.Translate(StringLookup.Get(1635195816));
+            this.footerText.Text = Localizer.Translate(StringLookup.Get(1635241871));
+            this.opacitySlider.ToolTip = Localizer.Translate(StringLookup.Get(1635241871));
             this.LoadOpacity();
-            StartPanel.AddShortcutToolTip(this.infoButton, StringLookup.aav(1635195863));
-            StartPanel.AddShortcutToolTip(this.reportButton, StringLookup.aav(1635195844));
-            StartPanel.AddShortcutToolTip(this.syncButton, StringLookup.aav(1635195903));
-            StartPanel.AddShortcutToolTip(this.moveUpButton, StringLookup.aav(1635195665));
-            StartPanel.AddShortcutToolTip(this.moveDownButton, StringLookup.aav(1635195652));
-            StartPanel.AddShortcutToolTip(this.removeButton, StringLookup.aav(1635195705));
-            StartPanel.AddShortcutToolTip(this.aboutButton, StringLookup.aav(1635195730));
-            StartPanel.AddShortcutToolTip(this.updateButton, StringLookup.aav(1635195716));
-            StartPanel.AddShortcutToolTip(this.checkButton, StringLookup.aav(1635195771));
-            StartPanel.AddShortcutToolTip(this.configButton, StringLookup.aav(1635196049));
+            StartPanel.AddShortcutToolTip(this.infoButton, StringLookup.Get(1635195863));
+            StartPanel.AddShortcutToolTip(this.reportButton, StringLookup.Get(1635195844));
+            StartPanel.AddShortcutToolTip(this.syncButton, StringLookup.Get(1635195903));
+            StartPanel.AddShortcutToolTip(this.moveUpButton, StringLookup.Get(1635195665));
+            StartPanel.AddShortcutToolTip(this.moveDownButton, StringLookup.Get(1635195652));
+            StartPanel.AddShortcutToolTip(this.removeButton, StringLookup.Get(1635195705));
+            StartPanel.AddShortcutToolTip(this.aboutButton, StringLookup.Get(1635195730));
+            StartPanel.AddShortcutToolTip(this.updateButton, StringLookup.Get(1635195716));
+            StartPanel.AddShortcutToolTip(this.checkButton, StringLookup.Get(1635195771));
+            StartPanel.AddShortcutToolTip(this.configButton, StringLookup.Get(1635196049));
             this.LayoutToolbar();
             if (Operators.CompareString(this.alertMessage, string.Empty, false) != 0)
             {
@@ -661,7 +661,7 @@ namespace App
         internal void SetProgress(int percent)
         {
             this.progressBar.Value = percent;
-            this.progressLabel.Text = Conversions.ToString(percent) + StringLookup.aav(1635236589);
+            this.progressLabel.Text = Conversions.ToString(percent) + StringLookup.Get(1635236589);
         }
 
         internal void SetCounts(int recentCount, int totalCount)
@@ -674,7 +674,7 @@ namespace App
         {
             this.fileNameText.Text = fileName;
             this.filePathText.Text = filePath;
-            this.summaryText.Text = this.summaryFormat.Replace(StringLookup.aav(1635226022), summary);
+            this.summaryText.Text = this.summaryFormat.Replace(StringLookup.Get(1635226022), summary);
             if (mainForm.DeckExists())
             {
                 this.statusText.Foreground = Brushes.LightGreen;
@@ -727,7 +727,7 @@ namespace App
                 bool flag = false;
                 foreach (Border border in array)
                 {
-                    if (Operators.CompareString(Convert.ToString(SettingsStore.GetValue(border.Name + StringLookup.aav(1635194985), StringLookup.aav(1635250218))), StringLookup.aav(1635196046), false) == 0 || flag)
+                    if (Operators.CompareString(Convert.ToString(SettingsStore.GetValue(border.Name + StringLookup.Get(1635194985), StringLookup.Get(1635250218))), StringLookup.Get(1635196046), false) == 0 || flag)
                     {
                         border.Visibility = Visibility.Collapsed;
                     }
@@ -750,7 +750,7 @@ namespace App
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                ErrorReporter.LogError(StringLookup.aav(1635196094) + ex.Message);
+                ErrorReporter.LogError(StringLookup.Get(1635196094) + ex.Message);
                 ProjectData.ClearProjectError();
             }
             finally
@@ -764,11 +764,11 @@ namespace App
             if (message != string.Empty)
             {
                 this.warningText.Visibility = Visibility.Visible;
-                this.warningText.Text = Localizer.Translate(StringLookup.aav(1635239261)) + StringLookup.aav(1635228204) + message;
+                this.warningText.Text = Localizer.Translate(StringLookup.Get(1635239261)) + StringLookup.Get(1635228204) + message;
                 return;
             }
             this.warningText.Visibility = Visibility.Collapsed;
-            this.warningText.Text = Localizer.Translate(StringLookup.aav(1635239261)) + StringLookup.aav(1635228204);
+            this.warningText.Text = Localizer.Translate(StringLookup.Get(1635239261)) + StringLookup.Get(1635228204);
         }
 
         internal void ShowDates(string size, string owner, DateTime modified)
@@ -779,18 +779,18 @@ namespace App
                 this.sizeLabel.Visibility = Visibility.Visible;
                 this.ownerLabel.Visibility = Visibility.Visible;
                 this.modifiedLabel.Visibility = Visibility.Visible;
-                this.sizeLabel.Text = Localizer.Translate(StringLookup.aav(1635223377)) + StringLookup.aav(1635228204) + size;
-                this.ownerLabel.Text = Localizer.Translate(StringLookup.aav(1635223362)) + StringLookup.aav(1635228204) + owner;
-                this.modifiedLabel.Text = Localizer.Translate(StringLookup.aav(1635223421)) + StringLookup.aav(1635228204) + modified.ToShortDateString();
+                this.sizeLabel.Text = Localizer.Translate(StringLookup.Get(1635223377)) + StringLookup.Get(1635228204) + size;
+                this.ownerLabel.Text = Localizer.Translate(StringLookup.Get(1635223362)) + StringLookup.Get(1635228204) + owner;
+                this.modifiedLabel.Text = Localizer.Translate(StringLookup.Get(1635223421)) + StringLookup.Get(1635228204) + modified.ToShortDateString();
                 return;
             }
             this.createdLabel.Visibility = Visibility.Collapsed;
             this.sizeLabel.Visibility = Visibility.Collapsed;
             this.ownerLabel.Visibility = Visibility.Collapsed;
             this.modifiedLabel.Visibility = Visibility.Collapsed;
-            this.sizeLabel.Text = Localizer.Translate(StringLookup.aav(1635223377)) + StringLookup.aav(1635228204);
-            this.ownerLabel.Text = Localizer.Translate(StringLookup.aav(1635223362)) + StringLookup.aav(1635228204);
-            this.modifiedLabel.Text = Localizer.Translate(StringLookup.aav(1635223421)) + StringLookup.aav(1635228204);
+            this.sizeLabel.Text = Localizer.Translate(StringLookup.Get(1635223377)) + StringLookup.Get(1635228204);
+            this.ownerLabel.Text = Localizer.Translate(StringLookup.Get(1635223362)) + StringLookup.Get(1635228204);
+            this.modifiedLabel.Text = Localizer.Translate(StringLookup.Get(1635223421)) + StringLookup.Get(1635228204);
         }
 
         internal void SetDimensions(int width, int height, int depth)
@@ -815,16 +815,16 @@ namespace App
                 this.alertText.MouseDown -= this.AlertText_MouseDown;
                 this.alertText.MouseDown += this.AlertText_MouseDown;
                 this.alertText.Cursor = System.Windows.Input.Cursors.Hand;
-                text = Localizer.Translate(StringLookup.aav(1635196118));
+                text = Localizer.Translate(StringLookup.Get(1635196118));
                 this.alertBorder.BorderBrush = Brushes.Black;
                 this.alertBorder.Background = Brushes.Yellow;
                 this.alertText.Background = Brushes.Yellow;
                 this.alertText.Foreground = Brushes.Black;
-                this.alertText.ToolTip = Localizer.Translate(StringLookup.aav(1635196105)).Replace(StringLookup.aav(1635226022), System.Windows.Forms.Application.ProductVersion).Replace(StringLookup.aav(1635227107), this.alertMessage);
+                this.alertText.ToolTip = Localizer.Translate(StringLookup.Get(1635196105)).Replace(StringLookup.Get(1635226022), System.Windows.Forms.Application.ProductVersion).Replace(StringLookup.Get(1635227107), this.alertMessage);
             }
             else
             {
-                text = Localizer.Translate(StringLookup.aav(1635196138)).Replace(StringLookup.aav(1635226022), this.alertMessage);
+                text = Localizer.Translate(StringLookup.Get(1635196138)).Replace(StringLookup.Get(1635226022), this.alertMessage);
                 this.alertBorder.BorderBrush = Brushes.LightBlue;
                 this.alertText.Background = Brushes.Black;
                 this.alertText.Foreground = Brushes.White;
@@ -851,10 +851,10 @@ namespace App
         {
             try
             {
-                string text = Localizer.Translate(StringLookup.aav(1635195935));
+                string text = Localizer.Translate(StringLookup.Get(1635195935));
                 if (AppHelper.AskYesNo(this.GetHostWindow(), text) == System.Windows.Forms.DialogResult.Yes)
                 {
-                    Process.Start(StringLookup.aav(1635226365));
+                    Process.Start(StringLookup.Get(1635226365));
                     System.Windows.Forms.Application.Exit();
                 }
             }
@@ -862,14 +862,14 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                ErrorReporter.ShowError(AppHelper.dbi, ex2.Message);
+                ErrorReporter.ShowError(AppHelper.MainWindow, ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
 
         internal void SyncPrivacyCombo()
         {
-            ColorProfile flag = (ColorProfile)Convert.ToInt32(SettingsStore.GetValue(StringLookup.aav(1635195319), StringLookup.aav(1635229709)));
+            ColorProfile flag = (ColorProfile)Convert.ToInt32(SettingsStore.GetValue(StringLookup.Get(1635195319), StringLookup.Get(1635229709)));
             switch (flag)
             {
                 case ColorProfile.Lwb:
@@ -911,7 +911,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                ErrorReporter.LogError(StringLookup.aav(1635195957) + ex2.Message);
+                ErrorReporter.LogError(StringLookup.Get(1635195957) + ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -925,18 +925,18 @@ namespace App
                     return;
                 }
                 int num = (int)this.opacitySlider.Value;
-                SettingsStore.SetValue(StringLookup.aav(1635195984), Conversions.ToString(num));
+                SettingsStore.SetValue(StringLookup.Get(1635195984), Conversions.ToString(num));
                 this.ApplyOpacity(num);
-                if (AppHelper.dbi != null && AppHelper.dbi.GetSpreadForm() != null)
+                if (AppHelper.MainWindow != null && AppHelper.MainWindow.GetSpreadForm() != null)
                 {
-                    AppHelper.dbi.GetSpreadForm().CapturePreviewRegion();
+                    AppHelper.MainWindow.GetSpreadForm().CapturePreviewRegion();
                 }
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                ErrorReporter.LogError(StringLookup.aav(1635195972) + ex2.Message);
+                ErrorReporter.LogError(StringLookup.Get(1635195972) + ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -950,7 +950,7 @@ namespace App
         {
             try
             {
-                int num = AppHelper.ToInt(SettingsStore.GetValue(StringLookup.aav(1635195984), 100.ToString()));
+                int num = AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635195984), 100.ToString()));
                 if (num < this.opacitySlider.Minimum || num > this.opacitySlider.Maximum)
                 {
                     num = 100;
@@ -962,7 +962,7 @@ namespace App
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                ErrorReporter.LogError(StringLookup.aav(1635196014) + ex2.Message);
+                ErrorReporter.LogError(StringLookup.Get(1635196014) + ex2.Message);
                 ProjectData.ClearProjectError();
             }
             finally
@@ -975,11 +975,11 @@ namespace App
         {
             try
             {
-                if (element == null || AppHelper.dbi == null)
+                if (element == null || AppHelper.MainWindow == null)
                 {
                     return;
                 }
-                string text = AppHelper.dbi.GetShortcutText(resourceName);
+                string text = AppHelper.MainWindow.GetShortcutText(resourceName);
                 if (Operators.CompareString(text, string.Empty, false) == 0)
                 {
                     return;
@@ -1000,14 +1000,14 @@ namespace App
                 }
                 else
                 {
-                    element.ToolTip = str + StringLookup.aav(1635250987) + text + StringLookup.aav(1635251024);
+                    element.ToolTip = str + StringLookup.Get(1635250987) + text + StringLookup.Get(1635251024);
                 }
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
-                ErrorReporter.LogError(StringLookup.aav(1635196292) + ex2.Message);
+                ErrorReporter.LogError(StringLookup.Get(1635196292) + ex2.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -1024,15 +1024,15 @@ namespace App
 
         private void HostKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            MainForm dbi = AppHelper.dbi;
+            MainForm mainWindow = AppHelper.MainWindow;
             if (e.KeyCode == System.Windows.Forms.Keys.Space)
             {
-                dbi.DrawCard();
-                dbi.Focus();
+                mainWindow.DrawCard();
+                mainWindow.Focus();
             }
             else
             {
-                AppHelper.HandleKeyDown(dbi, this.GetHostWindow(), e, true);
+                AppHelper.HandleKeyDown(mainWindow, this.GetHostWindow(), e, true);
             }
         }
 

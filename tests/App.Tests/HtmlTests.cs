@@ -11,10 +11,10 @@ namespace App.Tests
 	{
 		// Tag names as the program's tables hold them: two kinds of container, an inline kind, an empty element,
 		// a list item (closes on the next one), the style element; and the entity name for '&'.
-		static readonly string Div = StringLookup.aav(1635232953), Li = StringLookup.aav(1635231307);
-		static readonly string Span = StringLookup.aav(1635232684), Br = StringLookup.aav(1635232857);
-		static readonly string Style = StringLookup.aav(1635228314), Amp = StringLookup.aav(1635233291);
-		static readonly string Color = StringLookup.aav(1635237391), Back = StringLookup.aav(1635237489);
+		static readonly string Div = StringLookup.Get(1635232953), Li = StringLookup.Get(1635231307);
+		static readonly string Span = StringLookup.Get(1635232684), Br = StringLookup.Get(1635232857);
+		static readonly string Style = StringLookup.Get(1635228314), Amp = StringLookup.Get(1635233291);
+		static readonly string Color = StringLookup.Get(1635237391), Back = StringLookup.Get(1635237489);
 
 		// The tree as name[attributes](children), comments as !text.
 		static string Show(XmlNode node)

@@ -155,7 +155,7 @@ namespace App.Tests
 		[Fact]
 		public void QuestionBoxOpensWhereItWasLastMovedAndClosingOnlyHidesIt()
 		{
-			string key = StringLookup.aav(1635158449);
+			string key = StringLookup.Get(1635158449);
 			SettingsStore.SetValue(key, "120X80");
 			using (InputDialog box = new InputDialog(null))
 			{
@@ -184,13 +184,13 @@ namespace App.Tests
 			using (PrioritySelectorForm chooser = new PrioritySelectorForm(null))
 			using (Form plain = new Form())
 			{
-				Assert.Equal(StringLookup.aav(1635202732), page.Invoke(null, new object[] { chooser }));
-				Assert.Equal(StringLookup.aav(1635192739), page.Invoke(null, new object[] { plain }));
-				Assert.Equal(StringLookup.aav(1635192739), page.Invoke(null, new object[] { null }));
+				Assert.Equal(StringLookup.Get(1635202732), page.Invoke(null, new object[] { chooser }));
+				Assert.Equal(StringLookup.Get(1635192739), page.Invoke(null, new object[] { plain }));
+				Assert.Equal(StringLookup.Get(1635192739), page.Invoke(null, new object[] { null }));
 				main.ReadingNotesFile = string.Empty;
-				Assert.Equal(StringLookup.aav(1635192739), page.Invoke(null, new object[] { main }));
+				Assert.Equal(StringLookup.Get(1635192739), page.Invoke(null, new object[] { main }));
 				main.ReadingNotesFile = "notes.xml";
-				Assert.Equal(StringLookup.aav(1635201352), page.Invoke(null, new object[] { main }));
+				Assert.Equal(StringLookup.Get(1635201352), page.Invoke(null, new object[] { main }));
 			}
 		}
 

@@ -47,15 +47,15 @@ namespace App.Tests
 
 			DataLoadedEventArgs2 listed = Await<DataLoadedEventArgs2>(h => client.AddGetSharedDecks2016Completed(new GetSharedDecks2016CompletedEventHandler(h)), () => client.GetSharedDecks2016Async(7, "seven", Guid.NewGuid().ToString()));
 			DataRow deck = listed.cxj().Tables[0].Rows[0];
-			Assert.Equal(new object[] { fileId, "Major Arcana", 4 }, new object[] { deck[StringLookup.aav(1635159321)], deck[StringLookup.aav(1635200623)], deck[StringLookup.aav(1635159383)] });
+			Assert.Equal(new object[] { fileId, "Major Arcana", 4 }, new object[] { deck[StringLookup.Get(1635159321)], deck[StringLookup.Get(1635200623)], deck[StringLookup.Get(1635159383)] });
 
 			AsyncCompletedEventArgs commented = Await<AsyncCompletedEventArgs>(h => client.AddInsertCommentCompleted(new InsertCommentCompletedEventHandler(h)), () => client.InsertCommentAsync(8, "eight", fileId, "Lovely cards", Guid.NewGuid().ToString()));
 			Assert.Null(commented.Error);
 			DataSetLoadCompletedEventArgs comments = Await<DataSetLoadCompletedEventArgs>(h => client.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler2(h)), () => client.GetCommentsAsync(fileId, Guid.NewGuid().ToString()));
 			Assert.Equal(new object[] { "eight", "Lovely cards" }, new object[] { comments.GetDataSet().Tables[0].Rows[0][0], comments.GetDataSet().Tables[0].Rows[0][1] });
 
-			StringCompletedEventArgs3 deleted = Await<StringCompletedEventArgs3>(h => client.AddDeleteDeckCompleted(new DeleteDeckCompletedEventHandler(h)), () => client.DeleteDeckAsync(7, "seven", "Major Arcana", "guid" + StringLookup.aav(1635159366) + "Major Arcana"));
-			Assert.Equal(StringLookup.aav(1635200541), deleted.ResultText());
+			StringCompletedEventArgs3 deleted = Await<StringCompletedEventArgs3>(h => client.AddDeleteDeckCompleted(new DeleteDeckCompletedEventHandler(h)), () => client.DeleteDeckAsync(7, "seven", "Major Arcana", "guid" + StringLookup.Get(1635159366) + "Major Arcana"));
+			Assert.Equal(StringLookup.Get(1635200541), deleted.ResultText());
 		}
 
 		[Fact]
