@@ -430,7 +430,7 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 			}
 			finally
 			{
-				((System.IDisposable)graphics)?.Dispose();
+				graphics?.Dispose();
 			}
 			this.pictureBox.Refresh();
 		}
@@ -440,7 +440,7 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 		}
 		finally
 		{
-			((System.IDisposable)background)?.Dispose();
+			background?.Dispose();
 		}
 		try
 		{
@@ -558,7 +558,7 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 				}
 				finally
 				{
-					((System.IDisposable)bitmap)?.Dispose();
+					bitmap?.Dispose();
 				}
 				this.selectionRect = Rectangle.Empty;
 				this.Refresh();
@@ -592,7 +592,7 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 			}
 			finally
 			{
-				((System.IDisposable)pen)?.Dispose();
+				pen?.Dispose();
 			}
 		}
 	}
@@ -829,13 +829,13 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 							}
 							finally
 							{
-								((System.IDisposable)graphics)?.Dispose();
+								graphics?.Dispose();
 							}
 							bitmap.Save(fileName, imgFmt);
 						}
 						finally
 						{
-							((System.IDisposable)bitmap)?.Dispose();
+							bitmap?.Dispose();
 						}
 						// The folder is remembered for the next save only after the write
 						// succeeds.
@@ -936,17 +936,17 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 							}
 							finally
 							{
-								((System.IDisposable)cornerPath)?.Dispose();
+								cornerPath?.Dispose();
 							}
 						}
 						finally
 						{
-							((System.IDisposable)roundedPath)?.Dispose();
+							roundedPath?.Dispose();
 						}
 					}
 					finally
 					{
-						((System.IDisposable)graphics)?.Dispose();
+						graphics?.Dispose();
 					}
 				}
 				// FitImageToPanel copies the image, so the loaded image is disposed afterwards.
@@ -954,7 +954,7 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 			}
 			finally
 			{
-				((System.IDisposable)image)?.Dispose();
+				image?.Dispose();
 			}
 		}
 		catch (System.Exception ex)

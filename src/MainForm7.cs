@@ -732,7 +732,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             string filename;
             string iD = string.Empty;
             string filename2 = string.Empty;
-            var helperType = (ColorProfile)System.Convert.ToInt32(SettingsStore.GetValue(StringLookup.Get(1635195319), (object)StringLookup.Get(1635229709)));
+            var helperType = (ColorProfile)System.Convert.ToInt32(SettingsStore.GetValue(StringLookup.Get(1635195319), StringLookup.Get(1635229709)));
             this.cardImageToolTip.ClearNote();
             for (int i = 0; i < this._layoutImageRectangles.Count; i++)
             {
@@ -748,7 +748,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     this.Cursor = Cursors.Hand;
                     // The setting is compared with the value also passed as its fallback. When
                     // they are equal, notes are not shown.
-                    if (!flag || System.Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635227579), (object)StringLookup.Get(1635227605))) == StringLookup.Get(1635227605))
+                    if (!flag || System.Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635227579), StringLookup.Get(1635227605))) == StringLookup.Get(1635227605))
                     {
                         break;
                     }
@@ -1324,7 +1324,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             // "Maximize" command
             if (msg.WParam == (System.IntPtr)61488 || msg.WParam == (System.IntPtr)61490)
             {
-                if (System.Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635193734), (object)StringLookup.Get(1635227605))) == StringLookup.Get(1635227585))
+                if (System.Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635193734), StringLookup.Get(1635227605))) == StringLookup.Get(1635227585))
                 {
                     System.Windows.Forms.Screen screen = System.Windows.Forms.Screen.FromControl(this);
                     this.SetBounds(screen.Bounds.X, screen.Bounds.Y, screen.Bounds.Width, screen.Bounds.Height, System.Windows.Forms.BoundsSpecified.All);

@@ -232,7 +232,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 					}
 					finally
 					{
-						((System.IDisposable)path).Dispose();
+						path.Dispose();
 					}
 				}
 			}

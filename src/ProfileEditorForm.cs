@@ -193,7 +193,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
             }
             finally
             {
-                ((IDisposable)openFileDialog).Dispose();
+                openFileDialog.Dispose();
             }
         }
         catch (Exception exception)
@@ -247,7 +247,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
     /// </summary>
     private void ResultsGrid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
     {
-        if (e.ColumnIndex == ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635163673)].Index || e.ColumnIndex == ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635163656)].Index || e.ColumnIndex == ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635196398)].Index)
+        if (e.ColumnIndex == resultsGrid.Columns[StringLookup.Get(1635163673)].Index || e.ColumnIndex == resultsGrid.Columns[StringLookup.Get(1635163656)].Index || e.ColumnIndex == resultsGrid.Columns[StringLookup.Get(1635196398)].Index)
         {
             if (e.Value != null && e.Value != DBNull.Value)
             {
@@ -259,7 +259,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
                 SD.Rectangle sourceRectangle = new SD.Rectangle(0, 0, 18, 18);
                 if (Convert.ToBoolean(e.Value))
                 {
-                    Image icon = columnImageList.Images[((DataGridViewColumnCollection)resultsGrid.Columns)[e.ColumnIndex].Name];
+                    Image icon = columnImageList.Images[resultsGrid.Columns[e.ColumnIndex].Name];
                     graphics.DrawImage(icon, targetRectangle, sourceRectangle, GraphicsUnit.Pixel);
                 }
             }
@@ -268,10 +268,10 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
             e.Handled = true;
             return;
         }
-        if (e.ColumnIndex == ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635163702)].Index)
+        if (e.ColumnIndex == resultsGrid.Columns[StringLookup.Get(1635163702)].Index)
         {
             Graphics graphics = e.Graphics;
-            string userName = Convert.ToString(((DataGridViewRowCollection)resultsGrid.Rows)[e.RowIndex].Cells[e.ColumnIndex].Value);
+            string userName = Convert.ToString(resultsGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
             StringFormat stringFormat = StringFormat.GenericDefault;
             SizeF textSize = graphics.MeasureString(userName, e.CellStyle.Font);
             SD.Rectangle cellBounds = e.CellBounds;
@@ -295,7 +295,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
             }
             finally
             {
-                ((IDisposable)solidBrush).Dispose();
+                solidBrush.Dispose();
             }
             e.Handled = true;
         }
@@ -494,14 +494,14 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
     private void BindUsersGrid(DataSet dataSet)
     {
         resultsGrid.DataSource = dataSet.Tables[0];
-        ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635190104)].Width = 220;
-        ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635163747)].Width = 23;
-        ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635163656)].Width = 23;
-        ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635196398)].Width = 23;
-        ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635190104)].HeaderText = Localizer.Translate(StringLookup.Get(1635163702));
-        ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635163747)].HeaderText = string.Empty;
-        ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635163656)].HeaderText = string.Empty;
-        ((DataGridViewColumnCollection)resultsGrid.Columns)[StringLookup.Get(1635196398)].HeaderText = string.Empty;
+        resultsGrid.Columns[StringLookup.Get(1635190104)].Width = 220;
+        resultsGrid.Columns[StringLookup.Get(1635163747)].Width = 23;
+        resultsGrid.Columns[StringLookup.Get(1635163656)].Width = 23;
+        resultsGrid.Columns[StringLookup.Get(1635196398)].Width = 23;
+        resultsGrid.Columns[StringLookup.Get(1635190104)].HeaderText = Localizer.Translate(StringLookup.Get(1635163702));
+        resultsGrid.Columns[StringLookup.Get(1635163747)].HeaderText = string.Empty;
+        resultsGrid.Columns[StringLookup.Get(1635163656)].HeaderText = string.Empty;
+        resultsGrid.Columns[StringLookup.Get(1635196398)].HeaderText = string.Empty;
     }
 
     protected override bool ProcessCmdKey(ref Message message, Keys keys)
@@ -555,7 +555,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
                     {
                         if (image != null)
                         {
-                            ((IDisposable)image).Dispose();
+                            image.Dispose();
                         }
                     }
                 }
@@ -762,7 +762,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
     {
         if (disposing && components != null)
         {
-            ((IDisposable)components).Dispose();
+            components.Dispose();
         }
         base.Dispose(disposing);
     }

@@ -692,7 +692,7 @@ namespace App
             CheckableItem<string> checkableItem = new CheckableItem<string>();
             checkableItem.Item = text;
             checkableItem.Index = index;
-            this.ItemList.Items.Add((object)checkableItem);
+            this.ItemList.Items.Add(checkableItem);
         }
 
         private void SetRangeChoices(params string[] keys)
@@ -735,11 +735,11 @@ namespace App
                 ConfigDataStore configDataStore = new ConfigDataStore();
                 configDataStore.Load(path);
                 // A non-numeric stored value throws here, and this method has no catch of its own.
-                cornerPercent = Convert.ToInt16(configDataStore.GetValue(StringLookup.Get(1635229030), (object)StringLookup.Get(1635229709))) / 100f;
+                cornerPercent = Convert.ToInt16(configDataStore.GetValue(StringLookup.Get(1635229030), StringLookup.Get(1635229709))) / 100f;
             }
             // A matching setting turns rounding off even when the deck folder's file gives a
             // percent.
-            bool skipRounding = Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635229300), (object)StringLookup.Get(1635227605))) == StringLookup.Get(1635227585);
+            bool skipRounding = Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635229300), StringLookup.Get(1635227605))) == StringLookup.Get(1635227585);
             if (cornerPercent != 0f && !skipRounding)
             {
                 using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(img))
