@@ -12,7 +12,7 @@ using System.Linq;
 namespace App
 {
     /// <summary>
-    /// Interaction logic for aud.xaml
+    /// Interaction logic for OptionsPanel.xaml
     /// </summary>
     public sealed partial class OptionsPanel : UserControl
     {

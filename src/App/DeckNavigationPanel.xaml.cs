@@ -7,7 +7,7 @@ using TarotNamespace;
 namespace App
 {
     /// <summary>
-    /// Interaction logic for axb.xaml
+    /// Interaction logic for DeckNavigationPanel.xaml
     /// </summary>
     public sealed partial class DeckNavigationPanel : UserControl
     {

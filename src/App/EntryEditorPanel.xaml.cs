@@ -11,7 +11,7 @@ using TarotNamespace;
 namespace App
 {
     /// <summary>
-    /// Interaction logic for axa.xaml
+    /// Interaction logic for EntryEditorPanel.xaml
     /// </summary>
     public sealed partial class EntryEditorPanel : UserControl
     {
