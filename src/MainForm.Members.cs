@@ -1341,8 +1341,6 @@ internal sealed partial class MainForm
 	internal int HostNoteBorderPercent() => this.GetCardOpacity();
 	internal void closeCurrentForm(CloseReason2 reason) => this.OnChildFormClosed(reason);
 	internal void SaveStateWhenActivated(CloseReason2 reason) => this.OnChildFormClosed(reason);
-	internal void api() => this.MoveReadingCard(-1);
-	internal void aps() => this.MoveReadingCard(1);
 	internal MainForm GetCardViewer() => this;
 	internal MainForm GetActiveDeck() => this;
 	internal MainForm GetDocumentCollection() => this;

@@ -248,7 +248,7 @@ namespace App
         {
             try
             {
-                AppHelper.MainWindow.api();
+                AppHelper.MainWindow.MoveReadingCard(-1);
             }
             catch (Exception ex)
             {
@@ -263,7 +263,7 @@ namespace App
         {
             try
             {
-                AppHelper.MainWindow.aps();
+                AppHelper.MainWindow.MoveReadingCard(1);
             }
             catch (Exception ex)
             {
