@@ -124,7 +124,7 @@ public sealed class BrowserDialog : RoundedBackgroundForm {
     }
 
     protected override bool ProcessCmdKey(ref System.Windows.Forms.Message m, System.Windows.Forms.Keys keyData) {
-        // 256 and 260 are WM_KEYDOWN and WM_SYSKEYDOWN. Keys go to AppHelper.dbm, and base
+        // 256 and 260 are WM_KEYDOWN and WM_SYSKEYDOWN. Keys go to AppHelper.HandleKeyDown, and base
         // processing runs either way.
         if (((m.Msg == 256) 
                     || (m.Msg == 260))) {

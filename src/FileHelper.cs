@@ -55,8 +55,8 @@ internal sealed class FileHelper {
                 }
             }
             if ((name == string.Empty)) {
-                // Extensions are tried in ggj order. For each one the first base name wins over
-                // the second, and the first hit ends the search.
+                // Extensions are tried in GetImageExtensions order. For each one the first base
+                // name wins over the second, and the first hit ends the search.
                 for (ii = 0; (ii < exts.Length); ii = (ii + 1)) {
                     ff = (dir + (System.IO.Path.DirectorySeparatorChar + (StringLookup.Get(1635196813) + exts[ii])));
                     f = (dir + (System.IO.Path.DirectorySeparatorChar + (StringLookup.Get(1635229709) + exts[ii])));

@@ -1,6 +1,6 @@
 /// <summary>
 /// With the parameterless constructor themeNames stays null, so a submit throws inside its try and
-/// the message goes to AppHelper.ght.
+/// the message goes to AppHelper.ShowError.
 /// </summary>
 internal sealed class InputDialog : RoundedBackgroundForm {
     
@@ -138,7 +138,7 @@ internal sealed class InputDialog : RoundedBackgroundForm {
     }
 
     /// <summary>
-    /// OK button handler. The dialog hides and pumps messages before anp runs, so it is gone from
+    /// OK button handler. The dialog hides and pumps messages before SetQuestion runs, so it is gone from
     /// the screen first. The later Close then passes the FormClosing check because Visible is
     /// false.
     /// </summary>
@@ -168,7 +168,7 @@ internal sealed class InputDialog : RoundedBackgroundForm {
 
     /// <summary>
     /// Ctrl alone with C, X or V, and the plus and minus keys, stay with the text box. Ctrl+Shift+V
-    /// does not match. Every other key goes to AppHelper.dbm.
+    /// does not match. Every other key goes to AppHelper.HandleKeyDown.
     /// </summary>
     private void CancelClick(object sender, System.Windows.Forms.KeyEventArgs e) {
         System.Windows.Forms.Keys mk = System.Windows.Forms.Control.ModifierKeys;

@@ -64,8 +64,8 @@ public sealed class MainForm5
 
         if (AppHelper.MainWindow != null && AppHelper.MainWindow.GetSpreadForm() != null)
         {
-            // A new delegate for the same method and target compares equal to the one given to awp
-            // in Load, so this call pairs with that one.
+            // A new delegate for the same method and target compares equal to the one given to
+            // AddLanguageChanged in Load, so this call pairs with that one.
             AppHelper.MainWindow.GetSpreadForm().RemoveLanguageChanged(new EventHandler(OnRefreshRequested));
         }
     }

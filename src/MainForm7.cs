@@ -78,8 +78,8 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         {
             if(this._app != null && this._app.GetSpreadForm() != null)
             {
-                // This pairs with the awp call in OnFirstLoad. A new delegate over the same method
-                // and target compares equal to the one that was added.
+                // This pairs with the AddLanguageChanged call in OnFirstLoad. A new delegate over
+                // the same method and target compares equal to the one that was added.
                 this._app.GetSpreadForm().RemoveLanguageChanged(new EventHandler(this.OnDataChanged));
             }
 
@@ -380,7 +380,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         try
         {
             // Before the first layout _layoutCards is null, and the resulting exception is
-            // reported through ght. The paths are the tree paths of the drawn cells, in grid
+            // reported through ShowError. The paths are the tree paths of the drawn cells, in grid
             // order.
             var array = new string[this._layoutCards.Count];
             for (int i = 0; i < this._layoutCards.Count; i++)
@@ -567,7 +567,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 dataSet.Load(text);
                 System.Data.DataTable dataTable = dataSet.GetDataSet().Tables[0];
                 var dataView = new System.Data.DataView(dataTable);
-                // Rows whose folder no longer exists under dbn() are skipped.
+                // Rows whose folder no longer exists under GetDecksFolder() are skipped.
                 for (int i = dataView.Count - 1; i >= 0; i--)
                 {
                     text = System.Convert.ToString(dataView[i][StringLookup.Get(1635196583)]);
@@ -757,7 +757,8 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                     System.Drawing.Rectangle boundsRectangle = new System.Drawing.Rectangle(this.PointToScreen(location2), a.Size);
                     filename = AppHelper.GetDecksParentFolder() + this.statusArea.GetResult() + System.IO.Path.DirectorySeparatorChar;
                     // Here 0 and Personal read a notes file inside the deck folder. Every other
-                    // profile reads one shared file under dbn(), where the card-text editor keeps it.
+                    // profile reads one shared file under GetDecksFolder(), where the card-text
+                    // editor keeps it.
                     if (helperType == 0)
                         filename += StringLookup.Get(1635226753);
                     else if (helperType == ColorProfile.Personal)
@@ -840,7 +841,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             dirs.Add(subDirectory);
         }
         dirs.Sort(clsGenericSorting);
-        // Plain folders are listed and recursed only when ghf() is true. Otherwise only decks at
+        // Plain folders are listed and recursed only when IsFullVersion() is true. Otherwise only decks at
         // this level appear.
         if(AppHelper.IsFullVersion())
         {
@@ -873,7 +874,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         for(j = 0; j < dirs.Count; j++)
         {
             deckDirectory = (System.IO.DirectoryInfo)dirs[j];
-            // A deck needs files, no subfolders and a passing dbn check. One whose name starts
+            // A deck needs files, no subfolders and a passing IsDeckFolder check. One whose name starts
             // with the excluded prefix appears nowhere in the tree.
             if(deckDirectory.GetFiles().Length != 0 && deckDirectory.GetDirectories().Length == 0 && AppHelper.IsDeckFolder(deckDirectory) && deckDirectory.Name.Substring(0, 1) != StringLookup.Get(1635210773))
             {
@@ -881,7 +882,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 treeNode.Nodes.Add(treeNode2);
                 ++k;
             }
-            // Without ghf(), at most three decks are listed.
+            // Without IsFullVersion(), at most three decks are listed.
             if(!AppHelper.IsFullVersion() && k == 3)
             {
                 return;
@@ -897,11 +898,12 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             this.treeCategories.BeginUpdate();
             this.treeCategories.Nodes.Clear();
             // The root is created with folder images, so every walk treats it as a folder and
-            // recurses into it. Paths are rebuilt elsewhere as dbo() + FullPath, and FullPath
-            // starts with this root's name. CheckSelectedDeckNodes compares that with dbn() +
-            // separator + relative path, so the two agree only when dbo() + this name equals
-            // dbn(). FullPath joins with the TreeView's PathSeparator, which is a backslash by
-            // default, matching DirectorySeparatorChar on Windows.
+            // recurses into it. Paths are rebuilt elsewhere as GetDecksParentFolder() + FullPath,
+            // and FullPath starts with this root's name. CheckSelectedDeckNodes compares that with
+            // GetDecksFolder() + separator + relative path, so the two agree only when
+            // GetDecksParentFolder() + this name equals GetDecksFolder(). FullPath joins with the
+            // TreeView's PathSeparator, which is a backslash by default, matching
+            // DirectorySeparatorChar on Windows.
             TreeNode treeNode = new TreeNode(new System.IO.DirectoryInfo(AppHelper.GetDecksFolder()).Name, OpenFolderImage, ClosedFolderImage);
             this.treeCategories.Nodes.Add(treeNode);
             LoadFolderNode(treeNode);
@@ -1301,7 +1303,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         if (AppHelper.IsDeckFolder(new System.IO.DirectoryInfo(path2 + directorySeparatorChar.ToString() + path)))
         {
             this.deckLayout.SetCaption(e.Node.Text, e.Node.FullPath);
-            // Only folders that pass the dbn check update the spread preview.
+            // Only folders that pass the IsDeckFolder check update the spread preview.
             this.deckLayout.RenderPreview();
         }
     }

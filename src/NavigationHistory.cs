@@ -76,7 +76,7 @@ internal sealed class NavigationHistory
 	}
 
 	/// <summary>
-	/// This mutates the stack. Top entries whose folder no longer exists under AppHelper.dbn() are
+	/// This mutates the stack. Top entries whose folder no longer exists under AppHelper.GetDecksFolder() are
 	/// popped until one exists or the stack is empty, which returns empty.
 	/// </summary>
 	internal string GetBackLocation()

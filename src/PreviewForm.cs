@@ -115,14 +115,14 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
     private void PreviewForm_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
         try
         {
-            // Only a visible form touches the main form; ank gets None and then WebView, in that
-            // order.
+            // Only a visible form touches the main form; OnChildFormClosed gets None and then
+            // WebView, in that order.
             if (this.Visible) {
                 string rootFolder = AppHelper.GetDecksFolder();
                 char separator = System.IO.Path.DirectorySeparatorChar;
                 
-                // Checks the folder formed by the root, one separator and fxx(); apv runs only
-                // when it is missing.
+                // Checks the folder formed by the root, one separator and GetDeckFolderName();
+                // ReloadDefaultDeck runs only when it is missing.
                 if (!System.IO.Directory.Exists((rootFolder + (separator + this.mainForm.GetDeckFolderName())))) {
                     this.mainForm.ReloadDefaultDeck();
                 }

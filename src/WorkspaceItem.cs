@@ -28,8 +28,8 @@ public sealed class WorkspaceItem
 	public void SetFolderPath(string path)
 	{
 		this.folderPath = path;
-		// The AppHelper.dcn() folder gets size 32767 and a localized name, and is never looked up
-		// on disk.
+		// The AppHelper.GetDefaultDeckFolder() folder gets size 32767 and a localized name, and is
+		// never looked up on disk.
 		if (this.folderPath == AppHelper.GetDefaultDeckFolder())
 		{
 			this.itemSize = 32767;
@@ -37,8 +37,8 @@ public sealed class WorkspaceItem
 		}
 		else
 		{
-			// Other folders resolve under AppHelper.dbn(). A missing directory still yields its
-			// name, and the size comes from gfx.
+			// Other folders resolve under AppHelper.GetDecksFolder(). A missing directory still yields its
+			// name, and the size comes from GetCardCount.
 			DirectoryInfo directoryInfo = new DirectoryInfo(AppHelper.GetDecksFolder() + Path.DirectorySeparatorChar + this.GetFolderPath());
 			this.itemSize = AppHelper.GetCardCount(directoryInfo);
 			this.displayName = directoryInfo.Name;
@@ -103,7 +103,7 @@ public sealed class WorkspaceItem
 
 	public bool IsFolder()
 	{
-		// True only when no file is set and the folder is not the dcn() folder.
+		// True only when no file is set and the folder is not the GetDefaultDeckFolder() folder.
 		return this.folderPath != AppHelper.GetDefaultDeckFolder() && this.filePath == string.Empty;
 	}
 

@@ -417,7 +417,7 @@ namespace App
             }
             try
             {
-                // The calls run in this order: bli() first, then one call per ticked index in list
+                // The calls run in this order: Clear() first, then one call per ticked index in list
                 // order, then the path, then the count and kind.
                 file.Clear();
                 for (int index = 0; index < this.ItemList.Items.Count; ++index)
@@ -472,7 +472,7 @@ namespace App
             {
                 this._EventsOn = true;
                 // The first three entries are localised labels, and the fourth is the deck name
-                // from fxx(). RefreshLabels relies on this layout.
+                // from GetDeckFolderName(). RefreshLabels relies on this layout.
                 this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.Get(1635228144)));
                 this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.Get(1635228156)));
                 this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.Get(1635193257)));

@@ -126,8 +126,8 @@ public sealed partial class MessageBoxControl : UserControl
     }
 
     /// <summary>
-    /// When the control is not hosted through an ElementHost, AppHelper.MainWindow.fvq() is used as the form
-    /// to close, and AppHelper.MainWindow must then be non-null.
+    /// When the control is not hosted through an ElementHost, AppHelper.MainWindow.GetSpreadForm()
+    /// is used as the form to close, and AppHelper.MainWindow must then be non-null.
     /// </summary>
     internal Form FindHostForm()
     {

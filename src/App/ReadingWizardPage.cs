@@ -90,12 +90,12 @@ namespace App
 				{
 					string selected = dialog.GetSelectedPath();
 					DeckLoader loader = new DeckLoader();
-					// The selected deck file is resolved relative to dcb().
+					// The selected deck file is resolved relative to GetStacksFolder().
 					string deckFile = AppHelper.GetStacksFolder() + Path.DirectorySeparatorChar + selected;
 					loader.Load(deckFile);
 					loader.GetSourceKind();
 					string deckName = loader.GetDeckFolder();
-					// A deck file that names a deck whose folder does not exist under dbn() is
+					// A deck file that names a deck whose folder does not exist under GetDecksFolder() is
 					// rejected, and the earlier selection is kept. A file whose deck name is empty
 					// is accepted.
 					if (deckName != string.Empty)
@@ -373,7 +373,7 @@ namespace App
 					foreach (WorkspaceItem item in cardItems)
 					{
 						// A card that uses the default deck is recognised by its folder path being
-						// equal to dcn().
+						// equal to GetDefaultDeckFolder().
 						if (item.GetFolderPath() == AppHelper.GetDefaultDeckFolder())
 						{
 							summary.Append(Localizer.Translate(StringLookup.Get(1635192972)) + separator + Localizer.Translate(StringLookup.Get(1635226942)));
