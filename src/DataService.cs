@@ -1,6 +1,6 @@
 /// <summary>
 /// SOAP client of the online spread library (MainForm6): search, open, upload and delete spreads.
-/// Each Set*Listener adds a handler for one operation's completion. Its address is the
+/// Each Add*Completed adds a handler for one operation's completion. Its address is the
 /// DataServiceUrl setting of the program's config file.
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
@@ -16,36 +16,36 @@ public sealed class DataService : System.Web.Services.Protocols.SoapHttpClientPr
     
     private System.Threading.SendOrPostCallback DeleteSpReadingOperationCompleted;
     
-    private ProgressListener SearchSpCompleted;
+    private SearchSpCompletedEventHandler SearchSpCompleted;
     
-    private ErrorListener GetSearchSpResultsCompleted;
+    private GetSearchSpResultsCompletedEventHandler GetSearchSpResultsCompleted;
     
-    private CompletionListener UploadSpReadingCompleted;
+    private UploadSpReadingCompletedEventHandler UploadSpReadingCompleted;
     
-    private CancelListener DeleteSpReadingCompleted;
+    private DeleteSpReadingCompletedEventHandler DeleteSpReadingCompleted;
     
     public DataService() {
         this.Url = global::Tarot.Properties.Settings.Default.DataServiceUrl;
     }
     
     /// <summary>Adds a handler for SearchSp.</summary>
-    public void SetProgressListener(ProgressListener value) {
-        this.SearchSpCompleted = ((ProgressListener)(System.Delegate.Combine(this.SearchSpCompleted, value)));
+    public void AddSearchSpCompleted(SearchSpCompletedEventHandler value) {
+        this.SearchSpCompleted = ((SearchSpCompletedEventHandler)(System.Delegate.Combine(this.SearchSpCompleted, value)));
     }
     
     /// <summary>Adds a handler for GetSearchSpResults.</summary>
-    public void SetErrorListener(ErrorListener value) {
-        this.GetSearchSpResultsCompleted = ((ErrorListener)(System.Delegate.Combine(this.GetSearchSpResultsCompleted, value)));
+    public void AddGetSearchSpResultsCompleted(GetSearchSpResultsCompletedEventHandler value) {
+        this.GetSearchSpResultsCompleted = ((GetSearchSpResultsCompletedEventHandler)(System.Delegate.Combine(this.GetSearchSpResultsCompleted, value)));
     }
     
     /// <summary>Adds a handler for UploadSpReading.</summary>
-    public void SetCompletionListener(CompletionListener value) {
-        this.UploadSpReadingCompleted = ((CompletionListener)(System.Delegate.Combine(this.UploadSpReadingCompleted, value)));
+    public void AddUploadSpReadingCompleted(UploadSpReadingCompletedEventHandler value) {
+        this.UploadSpReadingCompleted = ((UploadSpReadingCompletedEventHandler)(System.Delegate.Combine(this.UploadSpReadingCompleted, value)));
     }
     
     /// <summary>Adds a handler for DeleteSpReading.</summary>
-    public void SetCancelListener(CancelListener value) {
-        this.DeleteSpReadingCompleted = ((CancelListener)(System.Delegate.Combine(this.DeleteSpReadingCompleted, value)));
+    public void AddDeleteSpReadingCompleted(DeleteSpReadingCompletedEventHandler value) {
+        this.DeleteSpReadingCompleted = ((DeleteSpReadingCompletedEventHandler)(System.Delegate.Combine(this.DeleteSpReadingCompleted, value)));
     }
     
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SearchSp", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -158,16 +158,16 @@ public sealed class DataService : System.Web.Services.Protocols.SoapHttpClientPr
 
 /// <summary>SearchSp completed.</summary>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
-public delegate void ProgressListener(object sender, ExportCompletedEventArgs e);
+public delegate void SearchSpCompletedEventHandler(object sender, ExportCompletedEventArgs e);
 
 /// <summary>GetSearchSpResults completed.</summary>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
-public delegate void ErrorListener(object sender, LegacyDataSetCompletedEventArgs e);
+public delegate void GetSearchSpResultsCompletedEventHandler(object sender, LegacyDataSetCompletedEventArgs e);
 
 /// <summary>UploadSpReading completed.</summary>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
-public delegate void CompletionListener(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+public delegate void UploadSpReadingCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
 
 /// <summary>DeleteSpReading completed.</summary>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
-public delegate void CancelListener(object sender, StringResultCompletedArgsAlt e);
+public delegate void DeleteSpReadingCompletedEventHandler(object sender, StringResultCompletedArgsAlt e);

@@ -83,10 +83,10 @@ public sealed class MainForm6 : RoundedBackgroundForm
         guia_p = new DataService();
         // All four listeners point at CompletedSpRequest. The compiler picks the overload whose
         // signature matches each listener delegate.
-        guia_p.SetProgressListener(new ProgressListener(CompletedSpRequest));
-        guia_p.SetErrorListener(new ErrorListener(CompletedSpRequest));
-        guia_p.SetCompletionListener(new CompletionListener(CompletedSpRequest));
-        guia_p.SetCancelListener(new CancelListener(CompletedSpRequest));
+        guia_p.AddSearchSpCompleted(new SearchSpCompletedEventHandler(CompletedSpRequest));
+        guia_p.AddGetSearchSpResultsCompleted(new GetSearchSpResultsCompletedEventHandler(CompletedSpRequest));
+        guia_p.AddUploadSpReadingCompleted(new UploadSpReadingCompletedEventHandler(CompletedSpRequest));
+        guia_p.AddDeleteSpReadingCompleted(new DeleteSpReadingCompletedEventHandler(CompletedSpRequest));
         txtQuestion.Focus();
         ResizeFormChanges();
         // The culture column is painted through this handler.

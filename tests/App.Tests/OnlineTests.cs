@@ -86,18 +86,18 @@ namespace App.Tests
 			cards.Rows.Add("en   ");
 			cards.Rows.Add("en   ");
 			cards.Rows.Add("en   ");
-			AsyncCompletedEventArgs uploaded = Await<AsyncCompletedEventArgs>(h => service.SetCompletionListener(new CompletionListener(h)), () => service.UploadSpReadingAsync("Celtic Cross", spread, 7, Guid.NewGuid().ToString()));
+			AsyncCompletedEventArgs uploaded = Await<AsyncCompletedEventArgs>(h => service.AddUploadSpReadingCompleted(new UploadSpReadingCompletedEventHandler(h)), () => service.UploadSpReadingAsync("Celtic Cross", spread, 7, Guid.NewGuid().ToString()));
 			Assert.Null(uploaded.Error);
 
-			ExportCompletedEventArgs found = Await<ExportCompletedEventArgs>(h => service.SetProgressListener(new ProgressListener(h)), () => service.SearchSpAsync(-1, "celtic", 1, 100, string.Empty, "en", 1, Guid.NewGuid().ToString()));
+			ExportCompletedEventArgs found = Await<ExportCompletedEventArgs>(h => service.AddSearchSpCompleted(new SearchSpCompletedEventHandler(h)), () => service.SearchSpAsync(-1, "celtic", 1, 100, string.Empty, "en", 1, Guid.NewGuid().ToString()));
 			DataRow row = found.GetDataSet().Tables[0].Rows[0];
 			Assert.Equal(new object[] { "Celtic Cross", 3, 7, "en" }, new object[] { row[strings.cPageName], row[strings.cCardsName], row[strings.cReadingUserID], row["culture"] });
 
 			int id = (int)row[strings.iSp_ID];
-			LegacyDataSetCompletedEventArgs opened = Await<LegacyDataSetCompletedEventArgs>(h => service.SetErrorListener(new ErrorListener(h)), () => service.GetSearchSpResultsAsync(id, Guid.NewGuid().ToString()));
+			LegacyDataSetCompletedEventArgs opened = Await<LegacyDataSetCompletedEventArgs>(h => service.AddGetSearchSpResultsCompleted(new GetSearchSpResultsCompletedEventHandler(h)), () => service.GetSearchSpResultsAsync(id, Guid.NewGuid().ToString()));
 			Assert.Equal(3, opened.GetDataSet().Tables["Cards"].Rows.Count);
 
-			StringResultCompletedArgsAlt deleted = Await<StringResultCompletedArgsAlt>(h => service.SetCancelListener(new CancelListener(h)), () => service.DeleteSpReadingAsync(id, 7, "machine", Guid.NewGuid().ToString()));
+			StringResultCompletedArgsAlt deleted = Await<StringResultCompletedArgsAlt>(h => service.AddDeleteSpReadingCompleted(new DeleteSpReadingCompletedEventHandler(h)), () => service.DeleteSpReadingAsync(id, 7, "machine", Guid.NewGuid().ToString()));
 			Assert.Equal(strings.DeleteOk, deleted.GetValue());
 		}
 
