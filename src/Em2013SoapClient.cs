@@ -24,7 +24,7 @@ public sealed class Em2013SoapClient : System.Web.Services.Protocols.SoapHttpCli
     
     private GetUserForUserWithThumbCompletedEventHandler GetUserForUserWithThumbCompleted;
     
-    private ProfileStatusHandler UpdateUserPlusWithImagesCompleted;
+    private UpdateUserPlusWithImagesCompletedEventHandler UpdateUserPlusWithImagesCompleted;
     
     private ChangeHandler ProgramRegistration11Completed;
     
@@ -44,8 +44,8 @@ public sealed class Em2013SoapClient : System.Web.Services.Protocols.SoapHttpCli
         this.GetUserForUserWithThumbCompleted = ((GetUserForUserWithThumbCompletedEventHandler)(System.Delegate.Combine(this.GetUserForUserWithThumbCompleted, value)));
     }
     
-    public void SubscribeUpdateUserPlusWithImagesCompleted(ProfileStatusHandler value) {
-        this.UpdateUserPlusWithImagesCompleted = ((ProfileStatusHandler)(System.Delegate.Combine(this.UpdateUserPlusWithImagesCompleted, value)));
+    public void SubscribeUpdateUserPlusWithImagesCompleted(UpdateUserPlusWithImagesCompletedEventHandler value) {
+        this.UpdateUserPlusWithImagesCompleted = ((UpdateUserPlusWithImagesCompletedEventHandler)(System.Delegate.Combine(this.UpdateUserPlusWithImagesCompleted, value)));
     }
     
     public void SubscribeProgramRegistration11Completed(ChangeHandler value) {
@@ -217,7 +217,7 @@ public delegate void GetUsersCompletedEventHandler(object sender, DataSetComplet
 public delegate void GetUserForUserWithThumbCompletedEventHandler(object sender, DataSetResultEventArgs2 e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-public delegate void ProfileStatusHandler(object sender, BoolCompletedEventArgs e);
+public delegate void UpdateUserPlusWithImagesCompletedEventHandler(object sender, BoolCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
 public delegate void ChangeHandler(object sender, DataSetCompletedEventArgs5 e);

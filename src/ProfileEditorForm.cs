@@ -397,7 +397,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
     {
         soapClient = AppHelper.CreateSoapClient();
         soapClient.SubscribeGetUserForUserWithThumbCompleted(new GetUserForUserWithThumbCompletedEventHandler(OnGetUserCompleted));
-        soapClient.SubscribeUpdateUserPlusWithImagesCompleted(new ProfileStatusHandler(OnUpdateUserCompleted));
+        soapClient.SubscribeUpdateUserPlusWithImagesCompleted(new UpdateUserPlusWithImagesCompletedEventHandler(OnUpdateUserCompleted));
         soapClient.SubscribeGetUsersCompleted(new GetUsersCompletedEventHandler(OnGetUsersCompleted));
         soapClient.GetUsersAsync(Guid.NewGuid().ToString());
     }

@@ -105,7 +105,7 @@ namespace App.Tests
 		public void MembersAreListedAndTheirProfileUpdated()
 		{
 			Em2013SoapClient client = new Em2013SoapClient();
-			BoolCompletedEventArgs updated = Await<BoolCompletedEventArgs>(h => client.SubscribeUpdateUserPlusWithImagesCompleted(new ProfileStatusHandler(h)), () => client.UpdateUserPlusWithImagesAsync(7, "seven", "Seven Sages", "Seven", "Reader", true, "White", "Black", "About me", false, new byte[] { 1, 2, 3 }, new byte[] { 1 }, true, Guid.NewGuid().ToString()));
+			BoolCompletedEventArgs updated = Await<BoolCompletedEventArgs>(h => client.SubscribeUpdateUserPlusWithImagesCompleted(new UpdateUserPlusWithImagesCompletedEventHandler(h)), () => client.UpdateUserPlusWithImagesAsync(7, "seven", "Seven Sages", "Seven", "Reader", true, "White", "Black", "About me", false, new byte[] { 1, 2, 3 }, new byte[] { 1 }, true, Guid.NewGuid().ToString()));
 			Assert.True(updated.GetBoolResult());
 
 			DataSetCompletedEventArgs4 members = Await<DataSetCompletedEventArgs4>(h => client.SubscribeGetUsersCompleted(new GetUsersCompletedEventHandler(h)), () => client.GetUsersAsync(Guid.NewGuid().ToString()));
