@@ -151,7 +151,7 @@ public sealed class DataService : System.Web.Services.Protocols.SoapHttpClientPr
     private void OnDeleteSpReadingOperationCompleted(object arg) {
         if ((this.DeleteSpReadingCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.DeleteSpReadingCompleted(this, new StringResultCompletedArgsAlt(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.DeleteSpReadingCompleted(this, new DeleteSpReadingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 }
@@ -170,4 +170,4 @@ public delegate void UploadSpReadingCompletedEventHandler(object sender, System.
 
 /// <summary>DeleteSpReading completed.</summary>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
-public delegate void DeleteSpReadingCompletedEventHandler(object sender, StringResultCompletedArgsAlt e);
+public delegate void DeleteSpReadingCompletedEventHandler(object sender, DeleteSpReadingCompletedEventArgs e);

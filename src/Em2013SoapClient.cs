@@ -94,7 +94,7 @@ public sealed class Em2013SoapClient : System.Web.Services.Protocols.SoapHttpCli
     private void OnGetUsersOperationCompleted(object arg) {
         if ((this.GetUsersCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.GetUsersCompleted(this, new DataSetCompletedEventArgs4(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetUsersCompleted(this, new GetUsersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -118,7 +118,7 @@ public sealed class Em2013SoapClient : System.Web.Services.Protocols.SoapHttpCli
     private void OnGetUserForUserWithThumbOperationCompleted(object arg) {
         if ((this.GetUserForUserWithThumbCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.GetUserForUserWithThumbCompleted(this, new DataSetResultEventArgs2(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetUserForUserWithThumbCompleted(this, new GetUserForUserWithThumbCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -211,10 +211,10 @@ public sealed class Em2013SoapClient : System.Web.Services.Protocols.SoapHttpCli
 public delegate void CompletedCallback(object sender, StringCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-public delegate void GetUsersCompletedEventHandler(object sender, DataSetCompletedEventArgs4 e);
+public delegate void GetUsersCompletedEventHandler(object sender, GetUsersCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-public delegate void GetUserForUserWithThumbCompletedEventHandler(object sender, DataSetResultEventArgs2 e);
+public delegate void GetUserForUserWithThumbCompletedEventHandler(object sender, GetUserForUserWithThumbCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
 public delegate void UpdateUserPlusWithImagesCompletedEventHandler(object sender, BoolCompletedEventArgs e);

@@ -151,7 +151,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         AppHelper.SaveWindowPosition(this);
     }
 
-    private void OnDeleteCompleted(object sender, StringCompletedEventArgs3 e) {
+    private void OnDeleteCompleted(object sender, DeleteDeckCompletedEventArgs e) {
         // Completion can arrive after the window closed, and touching a disposed form would throw.
         if (this == null || IsDisposed || Disposing || IsHandleCreated == false) {
             return;
@@ -191,7 +191,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
         }
     }
 
-    private void OnDataLoaded(object sender, DataLoadedEventArgs2 e) {
+    private void OnDataLoaded(object sender, GetSharedDecks2016CompletedEventArgs e) {
         try {
             DataSet dataSet = e.cxj();
             this.deckTable = dataSet.Tables[0];

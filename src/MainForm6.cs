@@ -485,7 +485,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
         }
     }
 
-    private void CompletedSpRequest(object xs, StringResultCompletedArgsAlt e)
+    private void CompletedSpRequest(object xs, DeleteSpReadingCompletedEventArgs e)
     {
         if (this == null || this.IsDisposed || this.Disposing || !this.IsHandleCreated) return;
         try

@@ -341,7 +341,7 @@ public sealed class PagePresenter : System.Web.Services.Protocols.SoapHttpClient
     private void OnGetCardDataForListWithPagesOperationCompleted(object arg) {
         if ((this.GetCardDataForListWithPagesCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.GetCardDataForListWithPagesCompleted(this, new DataSetCompletedEventArgs2(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetCardDataForListWithPagesCompleted(this, new GetCardDataForListWithPagesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 
@@ -394,7 +394,7 @@ public sealed class PagePresenter : System.Web.Services.Protocols.SoapHttpClient
     private void OnGetCardDataForListWithPagesAndLanguageOperationCompleted(object arg) {
         if ((this.GetCardDataForListWithPagesAndLanguageCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.GetCardDataForListWithPagesAndLanguageCompleted(this, new DataSetResultEventArgsV2(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.GetCardDataForListWithPagesAndLanguageCompleted(this, new GetCardDataForListWithPagesAndLanguageCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
 

@@ -11,10 +11,10 @@ public delegate void GetSingleCardDataCompletedEventHandler(object sender, DataS
 public delegate void GetCardDataForListCompletedEventHandler(object sender, GetDataSetCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
-public delegate void GetCardDataForListWithPagesCompletedEventHandler(object sender, DataSetCompletedEventArgs2 e);
+public delegate void GetCardDataForListWithPagesCompletedEventHandler(object sender, GetCardDataForListWithPagesCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
-public delegate void GetCardDataForListWithPagesAndLanguageCompletedEventHandler(object sender, DataSetResultEventArgsV2 e);
+public delegate void GetCardDataForListWithPagesAndLanguageCompletedEventHandler(object sender, GetCardDataForListWithPagesAndLanguageCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
 public delegate void GetCardDataForList2016CompletedEventHandler(object sender, FetchDataAltCompletedEventArgs e);

@@ -402,7 +402,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
         soapClient.GetUsersAsync(Guid.NewGuid().ToString());
     }
 
-    private void OnGetUserCompleted(object sender, DataSetResultEventArgs2 e)
+    private void OnGetUserCompleted(object sender, GetUserForUserWithThumbCompletedEventArgs e)
     {
         // Invoke on a disposed form throws, so callbacks that arrive during or after closing are
         // dropped.
@@ -456,7 +456,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
         }
     }
 
-    private void OnGetUsersCompleted(object sender, DataSetCompletedEventArgs4 e)
+    private void OnGetUsersCompleted(object sender, GetUsersCompletedEventArgs e)
     {
         if (this == null || base.IsDisposed || Disposing || isClosing)
         {

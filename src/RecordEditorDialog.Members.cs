@@ -177,7 +177,7 @@ public sealed partial class RecordEditorDialog
 		this.shareClient.UploadDeckAsync(AppHelper.GetUserId(), AppHelper.GetUserName(), fileBytes, thumbnailBytes, deckName, this.textBox1.Text, AppHelper.GetUserName(), this.comboBox1.SelectedIndex, this.checkBox1.Checked, fileBytes.Length, this.checkBox2.Checked, this.checkBox3.Checked, this.textBox2.Text, Guid.NewGuid().ToString());
 	}
 
-	private void OnUploadCompleted(object sender, StringCompletedEventArgs2 e)
+	private void OnUploadCompleted(object sender, UploadDeckCompletedEventArgs e)
 	{
 		if (this.IsDisposed || this.Disposing || !this.IsHandleCreated)
 		{

@@ -456,7 +456,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnGetAvailableDecks2016OperationCompleted(object arg) {
         if ((this.getAvailableDecks2016Completed != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.getAvailableDecks2016Completed(this, new DataSetCompletedEventArgs7(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.getAvailableDecks2016Completed(this, new GetAvailableDecks2016CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetAvailableDecks2016_B", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -512,7 +512,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnGetAvailableDecks2016BOperationCompleted(object arg) {
         if ((this.getAvailableDecks2016BCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.getAvailableDecks2016BCompleted(this, new DataSetResultEventArgs3(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.getAvailableDecks2016BCompleted(this, new GetAvailableDecks2016BCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetAvailableDecks2016_C", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -730,7 +730,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnGetSharedDecks2016OperationCompleted(object arg) {
         if ((this.getSharedDecks2016Completed != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.getSharedDecks2016Completed(this, new DataLoadedEventArgs2(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.getSharedDecks2016Completed(this, new GetSharedDecks2016CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetSharedFileCount", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -918,7 +918,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnDeleteDeckOperationCompleted(object arg) {
         if ((this.deleteDeckCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.deleteDeckCompleted(this, new StringCompletedEventArgs3(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.deleteDeckCompleted(this, new DeleteDeckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DeleteDeckAdministrative", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -962,7 +962,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnDeleteDeckAdministrativeOperationCompleted(object arg) {
         if ((this.deleteDeckAdministrativeCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.deleteDeckAdministrativeCompleted(this, new StringCompletedEventArgs4(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.deleteDeckAdministrativeCompleted(this, new DeleteDeckAdministrativeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UploadDeck", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -1033,7 +1033,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnUploadDeckOperationCompleted(object arg) {
         if ((this.uploadDeckCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.uploadDeckCompleted(this, new StringCompletedEventArgs2(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.uploadDeckCompleted(this, new UploadDeckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     

@@ -5,10 +5,10 @@
 public delegate void GetAvailableDecksCompletedEventHandler(object sender, DataSetCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-public delegate void GetAvailableDecks2016CompletedEventHandler(object sender, DataSetCompletedEventArgs7 e);
+public delegate void GetAvailableDecks2016CompletedEventHandler(object sender, GetAvailableDecks2016CompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-public delegate void GetAvailableDecks2016BCompletedEventHandler(object sender, DataSetResultEventArgs3 e);
+public delegate void GetAvailableDecks2016BCompletedEventHandler(object sender, GetAvailableDecks2016BCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
 public delegate void GetAvailableDecks2016CCompletedEventHandler(object sender, GetListCompletedEventArgs e);
@@ -23,7 +23,7 @@ public delegate void GetDeckCompletedEventHandler(object sender, ByteArrayComple
 public delegate void GetSharedDecksCompletedEventHandler(object sender, FetchDataCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-public delegate void GetSharedDecks2016CompletedEventHandler(object sender, DataLoadedEventArgs2 e);
+public delegate void GetSharedDecks2016CompletedEventHandler(object sender, GetSharedDecks2016CompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
 public delegate void GetSharedFileCountCompletedEventHandler(object sender, DataSetCompletedEventArgs3 e);
@@ -38,10 +38,10 @@ public delegate void InsertCommentCompletedEventHandler(object sender, System.Co
 public delegate void CheckDeckForDuplicatesCompletedEventHandler(object sender, IntResultCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-public delegate void DeleteDeckCompletedEventHandler(object sender, StringCompletedEventArgs3 e);
+public delegate void DeleteDeckCompletedEventHandler(object sender, DeleteDeckCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-public delegate void DeleteDeckAdministrativeCompletedEventHandler(object sender, StringCompletedEventArgs4 e);
+public delegate void DeleteDeckAdministrativeCompletedEventHandler(object sender, DeleteDeckAdministrativeCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-public delegate void UploadDeckCompletedEventHandler(object sender, StringCompletedEventArgs2 e);
+public delegate void UploadDeckCompletedEventHandler(object sender, UploadDeckCompletedEventArgs e);

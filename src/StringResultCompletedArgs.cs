@@ -22,11 +22,11 @@ public sealed class StringResultCompletedArgs : AsyncCompletedEventArgs
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
-public sealed class StringResultCompletedArgsAlt : AsyncCompletedEventArgs
+public sealed class DeleteSpReadingCompletedEventArgs : AsyncCompletedEventArgs
 {
 	private object[] results;
 
-	internal StringResultCompletedArgsAlt(object[] results, Exception exception, bool cancelled, object userState) :
+	internal DeleteSpReadingCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
 			base(exception, cancelled, userState)
 	{
 		this.results = results;

@@ -5,11 +5,11 @@ using System.Web.Services;
 using System.Xml.Serialization;
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
-public sealed class DataSetResultEventArgs3 : System.ComponentModel.AsyncCompletedEventArgs {
+public sealed class GetAvailableDecks2016BCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
     
     private object[] results;
     
-    internal DataSetResultEventArgs3(object[] results, System.Exception exception, bool cancelled, object userState) : 
+    internal GetAvailableDecks2016BCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
             base(exception, cancelled, userState) {
         this.results = results;
     }
@@ -21,11 +21,11 @@ public sealed class DataSetResultEventArgs3 : System.ComponentModel.AsyncComplet
 }
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
-public sealed class DataSetResultEventArgsV2 : System.ComponentModel.AsyncCompletedEventArgs {
+public sealed class GetCardDataForListWithPagesAndLanguageCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
     
     private object[] results;
     
-    internal DataSetResultEventArgsV2(object[] results, System.Exception exception, bool cancelled, object userState) : 
+    internal GetCardDataForListWithPagesAndLanguageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
             base(exception, cancelled, userState) {
         this.results = results;
     }

@@ -202,10 +202,10 @@ public sealed class HostForm2 : Form {
 
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
 [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-public sealed class StringCompletedEventArgs4 : System.ComponentModel.AsyncCompletedEventArgs {
+public sealed class DeleteDeckAdministrativeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
     private object[] results;
 
-    internal StringCompletedEventArgs4(object[] results, Exception exception, bool cancelled, object userState) :
+    internal DeleteDeckAdministrativeCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
         base(exception, cancelled, userState) {
         this.results = results;
     }

@@ -42,10 +42,10 @@ namespace App.Tests
 		public void SharedDecksAreSharedListedCommentedAndDeleted()
 		{
 			ShareHelperClient client = new ShareHelperClient();
-			StringCompletedEventArgs2 uploaded = Await<StringCompletedEventArgs2>(h => client.AddUploadDeckCompleted(new UploadDeckCompletedEventHandler(h)), () => client.UploadDeckAsync(7, "seven", new byte[] { 80, 75, 5, 6 }, null, "Major Arcana", "Me", "seven", 0, false, 4, false, true, "first", Guid.NewGuid().ToString()));
+			UploadDeckCompletedEventArgs uploaded = Await<UploadDeckCompletedEventArgs>(h => client.AddUploadDeckCompleted(new UploadDeckCompletedEventHandler(h)), () => client.UploadDeckAsync(7, "seven", new byte[] { 80, 75, 5, 6 }, null, "Major Arcana", "Me", "seven", 0, false, 4, false, true, "first", Guid.NewGuid().ToString()));
 			int fileId = int.Parse(uploaded.GetString());
 
-			DataLoadedEventArgs2 listed = Await<DataLoadedEventArgs2>(h => client.AddGetSharedDecks2016Completed(new GetSharedDecks2016CompletedEventHandler(h)), () => client.GetSharedDecks2016Async(7, "seven", Guid.NewGuid().ToString()));
+			GetSharedDecks2016CompletedEventArgs listed = Await<GetSharedDecks2016CompletedEventArgs>(h => client.AddGetSharedDecks2016Completed(new GetSharedDecks2016CompletedEventHandler(h)), () => client.GetSharedDecks2016Async(7, "seven", Guid.NewGuid().ToString()));
 			DataRow deck = listed.cxj().Tables[0].Rows[0];
 			Assert.Equal(new object[] { fileId, "Major Arcana", 4 }, new object[] { deck[StringLookup.Get(1635159321)], deck[StringLookup.Get(1635200623)], deck[StringLookup.Get(1635159383)] });
 
@@ -54,7 +54,7 @@ namespace App.Tests
 			DataSetLoadCompletedEventArgs comments = Await<DataSetLoadCompletedEventArgs>(h => client.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler2(h)), () => client.GetCommentsAsync(fileId, Guid.NewGuid().ToString()));
 			Assert.Equal(new object[] { "eight", "Lovely cards" }, new object[] { comments.GetDataSet().Tables[0].Rows[0][0], comments.GetDataSet().Tables[0].Rows[0][1] });
 
-			StringCompletedEventArgs3 deleted = Await<StringCompletedEventArgs3>(h => client.AddDeleteDeckCompleted(new DeleteDeckCompletedEventHandler(h)), () => client.DeleteDeckAsync(7, "seven", "Major Arcana", "guid" + StringLookup.Get(1635159366) + "Major Arcana"));
+			DeleteDeckCompletedEventArgs deleted = Await<DeleteDeckCompletedEventArgs>(h => client.AddDeleteDeckCompleted(new DeleteDeckCompletedEventHandler(h)), () => client.DeleteDeckAsync(7, "seven", "Major Arcana", "guid" + StringLookup.Get(1635159366) + "Major Arcana"));
 			Assert.Equal(StringLookup.Get(1635200541), deleted.ResultText());
 		}
 
@@ -97,7 +97,7 @@ namespace App.Tests
 			LegacyDataSetCompletedEventArgs opened = Await<LegacyDataSetCompletedEventArgs>(h => service.AddGetSearchSpResultsCompleted(new GetSearchSpResultsCompletedEventHandler(h)), () => service.GetSearchSpResultsAsync(id, Guid.NewGuid().ToString()));
 			Assert.Equal(3, opened.GetDataSet().Tables["Cards"].Rows.Count);
 
-			StringResultCompletedArgsAlt deleted = Await<StringResultCompletedArgsAlt>(h => service.AddDeleteSpReadingCompleted(new DeleteSpReadingCompletedEventHandler(h)), () => service.DeleteSpReadingAsync(id, 7, "machine", Guid.NewGuid().ToString()));
+			DeleteSpReadingCompletedEventArgs deleted = Await<DeleteSpReadingCompletedEventArgs>(h => service.AddDeleteSpReadingCompleted(new DeleteSpReadingCompletedEventHandler(h)), () => service.DeleteSpReadingAsync(id, 7, "machine", Guid.NewGuid().ToString()));
 			Assert.Equal(strings.DeleteOk, deleted.GetValue());
 		}
 
@@ -108,9 +108,9 @@ namespace App.Tests
 			BoolCompletedEventArgs updated = Await<BoolCompletedEventArgs>(h => client.SubscribeUpdateUserPlusWithImagesCompleted(new UpdateUserPlusWithImagesCompletedEventHandler(h)), () => client.UpdateUserPlusWithImagesAsync(7, "seven", "Seven Sages", "Seven", "Reader", true, "White", "Black", "About me", false, new byte[] { 1, 2, 3 }, new byte[] { 1 }, true, Guid.NewGuid().ToString()));
 			Assert.True(updated.GetBoolResult());
 
-			DataSetCompletedEventArgs4 members = Await<DataSetCompletedEventArgs4>(h => client.SubscribeGetUsersCompleted(new GetUsersCompletedEventHandler(h)), () => client.GetUsersAsync(Guid.NewGuid().ToString()));
+			GetUsersCompletedEventArgs members = Await<GetUsersCompletedEventArgs>(h => client.SubscribeGetUsersCompleted(new GetUsersCompletedEventHandler(h)), () => client.GetUsersAsync(Guid.NewGuid().ToString()));
 			Assert.Equal("seven", members.GetDataSet().Tables[0].Rows[0][StringLookup.Get(1635163702)]);
-			DataSetResultEventArgs2 own = Await<DataSetResultEventArgs2>(h => client.SubscribeGetUserForUserWithThumbCompleted(new GetUserForUserWithThumbCompletedEventHandler(h)), () => client.GetUserForUserWithThumbAsync("seven", 7, Guid.NewGuid().ToString()));
+			GetUserForUserWithThumbCompletedEventArgs own = Await<GetUserForUserWithThumbCompletedEventArgs>(h => client.SubscribeGetUserForUserWithThumbCompleted(new GetUserForUserWithThumbCompletedEventHandler(h)), () => client.GetUserForUserWithThumbAsync("seven", 7, Guid.NewGuid().ToString()));
 			DataRow profile = own.GetDataSet().Tables[0].Rows[0];
 			Assert.Equal(new object[] { "Seven", "Black", "About me" }, new object[] { profile[StringLookup.Get(1635190104)], profile[StringLookup.Get(1635164113)], profile[StringLookup.Get(1635164081)] });
 			Assert.Equal(new byte[] { 1, 2, 3 }, profile[StringLookup.Get(1635163938)]);

@@ -3,16 +3,14 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
-using System.Web.Services;
-using System.Web.Services.Protocols;
 
-[GeneratedCode("System.Web.Services", "4.8.9037.0")]
+[GeneratedCode("System.Web.Services", "4.8.9221.0")]
 [DebuggerStepThrough]
-public sealed class DataSetCompletedEventArgs2 : AsyncCompletedEventArgs
+public sealed class GetUserForUserWithThumbCompletedEventArgs : AsyncCompletedEventArgs
 {
 	private object[] results;
 
-	internal DataSetCompletedEventArgs2(object[] results, Exception exception, bool cancelled, object userState)
+	internal GetUserForUserWithThumbCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
 		: base(exception, cancelled, userState)
 	{
 		this.results = results;

@@ -1,10 +1,10 @@
 [System.CodeDom.Compiler.GeneratedCode("System.Web.Services", "4.8.9221.0")]
 [System.Diagnostics.DebuggerStepThrough()]
-public sealed class DataSetCompletedEventArgs7 : System.ComponentModel.AsyncCompletedEventArgs {
+public sealed class GetAvailableDecks2016CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
     
     private object[] results;
 
-    internal DataSetCompletedEventArgs7(object[] results, System.Exception exception, bool cancelled, object userState) : 
+    internal GetAvailableDecks2016CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
             base(exception, cancelled, userState) {
         this.results = results;
     }

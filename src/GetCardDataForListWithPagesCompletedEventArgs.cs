@@ -3,14 +3,16 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
+using System.Web.Services;
+using System.Web.Services.Protocols;
 
-[GeneratedCode("System.Web.Services", "4.8.9221.0")]
+[GeneratedCode("System.Web.Services", "4.8.9037.0")]
 [DebuggerStepThrough]
-public sealed class DataSetResultEventArgs2 : AsyncCompletedEventArgs
+public sealed class GetCardDataForListWithPagesCompletedEventArgs : AsyncCompletedEventArgs
 {
 	private object[] results;
 
-	internal DataSetResultEventArgs2(object[] results, Exception exception, bool cancelled, object userState)
+	internal GetCardDataForListWithPagesCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
 		: base(exception, cancelled, userState)
 	{
 		this.results = results;

@@ -7,11 +7,11 @@ using System.Web.Services.Protocols;
 
 [GeneratedCode("System.Web.Services", "4.8.9221.0")]
 [DebuggerStepThrough]
-public sealed class StringCompletedEventArgs2 : AsyncCompletedEventArgs
+public sealed class UploadDeckCompletedEventArgs : AsyncCompletedEventArgs
 {
 	private object[] results;
 
-	internal StringCompletedEventArgs2(object[] results, Exception exception, bool cancelled, object userState)
+	internal UploadDeckCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
 		: base(exception, cancelled, userState)
 	{
 		this.results = results;

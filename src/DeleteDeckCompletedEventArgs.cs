@@ -19,11 +19,11 @@ using System.Windows;
 /// </summary>
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
 [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-public sealed class StringCompletedEventArgs3 : System.ComponentModel.AsyncCompletedEventArgs
+public sealed class DeleteDeckCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
 {
 	private object[] results;
 
-	internal StringCompletedEventArgs3(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+	internal DeleteDeckCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
 	{
 		this.results = results;
 	}

@@ -1,8 +1,8 @@
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
 [System.Diagnostics.DebuggerStepThroughAttribute]
-public sealed class DataLoadedEventArgs2 : System.ComponentModel.AsyncCompletedEventArgs {
+public sealed class GetSharedDecks2016CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
     private object[] results;
-    internal DataLoadedEventArgs2(object[] results, System.Exception exception, bool cancelled, object userState) : 
+    internal GetSharedDecks2016CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
             base(exception, cancelled, userState) {
         this.results = results;
     }

@@ -1,8 +1,8 @@
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
 [System.Diagnostics.DebuggerStepThroughAttribute]
-public sealed class DataSetCompletedEventArgs4 : System.ComponentModel.AsyncCompletedEventArgs {
+public sealed class GetUsersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
     private object[] results;
-    internal DataSetCompletedEventArgs4(object[] results, System.Exception exception, bool cancelled, object userState) : 
+    internal GetUsersCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
             base(exception, cancelled, userState) {
         this.results = results;
     }
