@@ -36,7 +36,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private GetAvailableDecks2016CompletedEventHandler getAvailableDecks2016Completed;
     private GetAvailableDecks2016BCompletedEventHandler getAvailableDecks2016BCompleted;
     private GetAvailableDecks2016CCompletedEventHandler getAvailableDecks2016CCompleted;
-    private GetCommentsCompletedEventHandler2 getCommentsCompleted;
+    private GetCommentsCompletedEventHandler getCommentsCompleted;
     private GetDeckCompletedEventHandler getDeckCompleted;
     private GetSharedDecksCompletedEventHandler getSharedDecksCompleted;
     private GetSharedDecks2016CompletedEventHandler getSharedDecks2016Completed;
@@ -153,20 +153,20 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
-    public void AddGetCommentsCompleted(GetCommentsCompletedEventHandler2 handler) {
-        GetCommentsCompletedEventHandler2 previous, current;
+    public void AddGetCommentsCompleted(GetCommentsCompletedEventHandler handler) {
+        GetCommentsCompletedEventHandler previous, current;
         do {
             current = this.getCommentsCompleted;
-            previous = System.Threading.Interlocked.CompareExchange(ref this.getCommentsCompleted, ((GetCommentsCompletedEventHandler2)(System.Delegate.Combine(current, handler))), current);
+            previous = System.Threading.Interlocked.CompareExchange(ref this.getCommentsCompleted, ((GetCommentsCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
-    public void RemoveGetCommentsCompleted(GetCommentsCompletedEventHandler2 handler) {
-        GetCommentsCompletedEventHandler2 previous, current;
+    public void RemoveGetCommentsCompleted(GetCommentsCompletedEventHandler handler) {
+        GetCommentsCompletedEventHandler previous, current;
         do {
             current = this.getCommentsCompleted;
-            previous = System.Threading.Interlocked.CompareExchange(ref this.getCommentsCompleted, ((GetCommentsCompletedEventHandler2)(System.Delegate.Remove(current, handler))), current);
+            previous = System.Threading.Interlocked.CompareExchange(ref this.getCommentsCompleted, ((GetCommentsCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }

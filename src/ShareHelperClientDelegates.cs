@@ -14,7 +14,7 @@ public delegate void GetAvailableDecks2016BCompletedEventHandler(object sender, 
 public delegate void GetAvailableDecks2016CCompletedEventHandler(object sender, GetListCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-public delegate void GetCommentsCompletedEventHandler2(object sender, DataSetLoadCompletedEventArgs e);
+public delegate void GetCommentsCompletedEventHandler(object sender, DataSetLoadCompletedEventArgs e);
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
 public delegate void GetDeckCompletedEventHandler(object sender, ByteArrayCompletedEventArgs e);

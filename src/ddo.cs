@@ -171,7 +171,7 @@ public sealed partial class DocumentForm : RoundedBackgroundForm
 		this.itemOpener = itemOpener;
 		this.InitializeState();
 		this.shareClient = new ShareHelperClient();
-		this.shareClient.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler2(this.changecard));
+		this.shareClient.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler(this.changecard));
 		this.shareClient.AddInsertCommentCompleted(new InsertCommentCompletedEventHandler(this.changecard));
 		this.commentTextBox.Enabled = false;
 		this.sendCommentButton.Enabled = false;

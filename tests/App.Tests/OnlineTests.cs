@@ -51,7 +51,7 @@ namespace App.Tests
 
 			AsyncCompletedEventArgs commented = Await<AsyncCompletedEventArgs>(h => client.AddInsertCommentCompleted(new InsertCommentCompletedEventHandler(h)), () => client.InsertCommentAsync(8, "eight", fileId, "Lovely cards", Guid.NewGuid().ToString()));
 			Assert.Null(commented.Error);
-			DataSetLoadCompletedEventArgs comments = Await<DataSetLoadCompletedEventArgs>(h => client.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler2(h)), () => client.GetCommentsAsync(fileId, Guid.NewGuid().ToString()));
+			DataSetLoadCompletedEventArgs comments = Await<DataSetLoadCompletedEventArgs>(h => client.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler(h)), () => client.GetCommentsAsync(fileId, Guid.NewGuid().ToString()));
 			Assert.Equal(new object[] { "eight", "Lovely cards" }, new object[] { comments.GetDataSet().Tables[0].Rows[0][0], comments.GetDataSet().Tables[0].Rows[0][1] });
 
 			DeleteDeckCompletedEventArgs deleted = Await<DeleteDeckCompletedEventArgs>(h => client.AddDeleteDeckCompleted(new DeleteDeckCompletedEventHandler(h)), () => client.DeleteDeckAsync(7, "seven", "Major Arcana", "guid" + StringLookup.Get(1635159366) + "Major Arcana"));
