@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// The rest of DocumentForm (ddo.cs): one shared deck of the library with its details, its comments
-/// and a box to add one. Both service replies arrive in changecard.
+/// and a box to add one. Both service replies arrive in OnCommentServiceCompleted.
 /// </summary>
 public sealed partial class DocumentForm
 {
@@ -32,7 +32,7 @@ public sealed partial class DocumentForm
 	/// GetComments replies with the comments; InsertComment replies with nothing, and the list is
 	/// asked for again. Replies after the window closed are dropped.
 	/// </summary>
-	private void changecard(object sender, AsyncCompletedEventArgs e)
+	private void OnCommentServiceCompleted(object sender, AsyncCompletedEventArgs e)
 	{
 		if (this.IsDisposed || this.Disposing || !this.IsHandleCreated)
 		{
@@ -118,7 +118,7 @@ public sealed partial class DocumentForm
 		}
 	}
 
-	private void initializeComponent()
+	private void InitializeComponent()
 	{
 		this.components = new Container();
 		this.panel1 = new Panel();

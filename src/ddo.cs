@@ -162,17 +162,17 @@ public sealed partial class DocumentForm : RoundedBackgroundForm
 {
 	public DocumentForm()
 	{
-		this.initializeComponent();
+		this.InitializeComponent();
 	}
 
 	public DocumentForm(IItemOpener itemOpener)
 	{
-		this.initializeComponent();
+		this.InitializeComponent();
 		this.itemOpener = itemOpener;
 		this.InitializeState();
 		this.shareClient = new ShareHelperClient();
-		this.shareClient.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler(this.changecard));
-		this.shareClient.AddInsertCommentCompleted(new InsertCommentCompletedEventHandler(this.changecard));
+		this.shareClient.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler(this.OnCommentServiceCompleted));
+		this.shareClient.AddInsertCommentCompleted(new InsertCommentCompletedEventHandler(this.OnCommentServiceCompleted));
 		this.commentTextBox.Enabled = false;
 		this.sendCommentButton.Enabled = false;
 	}
