@@ -163,12 +163,12 @@ internal sealed class ConfigDataStore : CachedDataSetBase {
     }
 }
 
-public sealed class HostForm2 : Form {
+public sealed class ContentPaneForm : Form {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Integration.ElementHost elementHost;
     private App.ContentPane contentPane;
 
-    public HostForm2() {
+    public ContentPaneForm() {
         InitializeComponent();
     }
 
