@@ -48,7 +48,7 @@ public sealed class CollectionForm : RoundedBackgroundForm
     {
         if(this.Visible)
         {
-            mainForm.OnChildFormClosed(MainForm.CloseReason2.LEFT_SIDE_CLOSE_NODES);
+            mainForm.OnChildFormClosed(MainForm.ChildFormReason.LEFT_SIDE_CLOSE_NODES);
         }
     }
 

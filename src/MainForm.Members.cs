@@ -15,7 +15,7 @@ using System.Windows.Forms;
 internal sealed partial class MainForm
 {
 	/// <summary>Why a child window or the tool strip calls back: a window closed, or a list must be reloaded.</summary>
-	internal enum CloseReason2
+	internal enum ChildFormReason
 	{
 		None,
 		FormClosed,
@@ -685,9 +685,9 @@ internal sealed partial class MainForm
 	/// A child window closed, or the tool strip asked for the lists to be reloaded: the windows
 	/// that list decks reload them.
 	/// </summary>
-	internal void OnChildFormClosed(CloseReason2 reason)
+	internal void OnChildFormClosed(ChildFormReason reason)
 	{
-		if (reason >= CloseReason2.DeckListChanged)
+		if (reason >= ChildFormReason.DeckListChanged)
 		{
 			this.Raise(this.eventHandler5);
 		}
@@ -753,7 +753,7 @@ internal sealed partial class MainForm
 
 	internal void ReloadLibrary()
 	{
-		this.OnChildFormClosed(CloseReason2.DeckListChanged);
+		this.OnChildFormClosed(ChildFormReason.DeckListChanged);
 	}
 
 	/// <summary>
@@ -1309,7 +1309,7 @@ internal sealed partial class MainForm
 	internal void ImportPreset(string path)
 	{
 		File.Copy(path, AppHelper.GetSpreadsFolder() + Path.DirectorySeparatorChar + Path.GetFileName(path), true);
-		this.OnChildFormClosed(CloseReason2.DeckListChanged);
+		this.OnChildFormClosed(ChildFormReason.DeckListChanged);
 	}
 
 	/// <summary>The options window, on this window's deck.</summary>
@@ -1339,8 +1339,8 @@ internal sealed partial class MainForm
 	internal ArrayList GetItems(string folder) => this.GetAllowedDecks(folder);
 	internal Image GetImage(string key) => this.GetResourceImage(key);
 	internal int HostNoteBorderPercent() => this.GetCardOpacity();
-	internal void closeCurrentForm(CloseReason2 reason) => this.OnChildFormClosed(reason);
-	internal void SaveStateWhenActivated(CloseReason2 reason) => this.OnChildFormClosed(reason);
+	internal void closeCurrentForm(ChildFormReason reason) => this.OnChildFormClosed(reason);
+	internal void SaveStateWhenActivated(ChildFormReason reason) => this.OnChildFormClosed(reason);
 	internal MainForm GetCardViewer() => this;
 	internal MainForm GetActiveDeck() => this;
 	internal MainForm GetDocumentCollection() => this;

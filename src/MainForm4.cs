@@ -35,7 +35,7 @@ public sealed class MainForm4 : Form
 	{
 		// This notification runs before the editor can veto the close. It fires even when the
 		// close ends up cancelled.
-		AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.ReadingWindow);
+		AppHelper.MainWindow.OnChildFormClosed(MainForm.ChildFormReason.ReadingWindow);
 		// Only user-initiated closes can be vetoed, when the editor's ConfirmClose returns Cancel. Every
 		// other close reason goes through.
 		if (e.CloseReason == CloseReason.UserClosing && this.editor.ConfirmClose() == DialogResult.Cancel)

@@ -127,8 +127,8 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
                     this.mainForm.ReloadDefaultDeck();
                 }
                 
-                this.mainForm.OnChildFormClosed(MainForm.CloseReason2.None);
-                this.mainForm.OnChildFormClosed(MainForm.CloseReason2.WebView);
+                this.mainForm.OnChildFormClosed(MainForm.ChildFormReason.None);
+                this.mainForm.OnChildFormClosed(MainForm.ChildFormReason.WebView);
             }
         }
         catch (System.Exception ex)

@@ -103,7 +103,7 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
   // hidden sends nothing.
   if (Visible)
 	  {
-		  mainForm.OnChildFormClosed(MainForm.CloseReason2.Spreads);
+		  mainForm.OnChildFormClosed(MainForm.ChildFormReason.Spreads);
 	  }
  }
 

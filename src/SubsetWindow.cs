@@ -42,7 +42,7 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 			// A close is reported to the main form only while the window is visible.
 			if (Visible)
 			{
-				mainForm.OnChildFormClosed(MainForm.CloseReason2.Subset);
+				mainForm.OnChildFormClosed(MainForm.ChildFormReason.Subset);
 			}
 		}
 		

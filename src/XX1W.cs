@@ -262,7 +262,7 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 	{
 		if (this.Visible)
 		{
-			mainForm.closeCurrentForm(MainForm.CloseReason2.FormClosed);
+			mainForm.closeCurrentForm(MainForm.ChildFormReason.FormClosed);
 		}
 	}
 

@@ -366,7 +366,7 @@ namespace App
             deckLoader.Create(fileNameToSave);
             if (this.SaveCurrentFile(deckLoader))
             {
-                AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.DeckListChanged);
+                AppHelper.MainWindow.OnChildFormClosed(MainForm.ChildFormReason.DeckListChanged);
                 // _CurrentFile moves to the new name only once the save succeeds. A cancelled
                 // dialog returns false and leaves it unchanged.
                 this._CurrentFile = fileNameToSave;

@@ -137,11 +137,11 @@ namespace App
             {
                 this.GetHostWindow().Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 System.Windows.Forms.Application.DoEvents();
-                AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.Windows7);
-                AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.Windows11);
-                AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.Windows8);
-                AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.Windows10);
-                AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.Windows2025);
+                AppHelper.MainWindow.OnChildFormClosed(MainForm.ChildFormReason.Windows7);
+                AppHelper.MainWindow.OnChildFormClosed(MainForm.ChildFormReason.Windows11);
+                AppHelper.MainWindow.OnChildFormClosed(MainForm.ChildFormReason.Windows8);
+                AppHelper.MainWindow.OnChildFormClosed(MainForm.ChildFormReason.Windows10);
+                AppHelper.MainWindow.OnChildFormClosed(MainForm.ChildFormReason.Windows2025);
             }
             catch (Exception ex)
             {
