@@ -14,7 +14,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
     private const int WM_SYSKEYDOWN = 0x104;
 
     MainForm mainWindow;
-    DataService guia_p;
+    DataService spreadService;
     private string strResultado_sp = string.Empty;
     private string strResultado_e = string.Empty;
 
@@ -80,13 +80,12 @@ public sealed class MainForm6 : RoundedBackgroundForm
         this.Text = Localizer.Translate(strings.OpenReadSpreads);
         toolbar.SetTitle(Text, App.ToolbarControl.IconKind.SPREADS_ICON);
         pbSearch.Image = Program.ThemeIcons.GetIdleImage();
-        guia_p = new DataService();
-        // All four listeners point at CompletedSpRequest. The compiler picks the overload whose
-        // signature matches each listener delegate.
-        guia_p.AddSearchSpCompleted(new SearchSpCompletedEventHandler(CompletedSpRequest));
-        guia_p.AddGetSearchSpResultsCompleted(new GetSearchSpResultsCompletedEventHandler(CompletedSpRequest));
-        guia_p.AddUploadSpReadingCompleted(new UploadSpReadingCompletedEventHandler(CompletedSpRequest));
-        guia_p.AddDeleteSpReadingCompleted(new DeleteSpReadingCompletedEventHandler(CompletedSpRequest));
+        spreadService = new DataService();
+        // Each of the four operations reports its completion to its own handler below.
+        spreadService.AddSearchSpCompleted(new SearchSpCompletedEventHandler(OnSearchSpCompleted));
+        spreadService.AddGetSearchSpResultsCompleted(new GetSearchSpResultsCompletedEventHandler(OnGetSearchSpResultsCompleted));
+        spreadService.AddUploadSpReadingCompleted(new UploadSpReadingCompletedEventHandler(OnUploadSpReadingCompleted));
+        spreadService.AddDeleteSpReadingCompleted(new DeleteSpReadingCompletedEventHandler(OnDeleteSpReadingCompleted));
         txtQuestion.Focus();
         ResizeFormChanges();
         // The culture column is painted through this handler.
@@ -118,7 +117,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
                 pbSearch.Image = Program.ThemeIcons.GetBusyImage();
                 Cursor = Cursors.WaitCursor;
                 // Each request carries a new GUID.
-                guia_p.DeleteSpReadingAsync(id, AppHelper.GetCurrentUserId(), AppHelper.GetHardwareId(), Guid.NewGuid().ToString());
+                spreadService.DeleteSpReadingAsync(id, AppHelper.GetCurrentUserId(), AppHelper.GetHardwareId(), Guid.NewGuid().ToString());
             }
         }
         catch (Exception ex) { AppHelper.ShowError(this, ex.Message); }
@@ -219,7 +218,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
                     string spName = Path.GetFileNameWithoutExtension(fileName);
                     Cursor = Cursors.WaitCursor;
                     pbSearch.Image = Program.ThemeIcons.GetBusyImage();
-                    guia_p.UploadSpReadingAsync(spName, data, AppHelper.GetCurrentUserId(), Guid.NewGuid().ToString());
+                    spreadService.UploadSpReadingAsync(spName, data, AppHelper.GetCurrentUserId(), Guid.NewGuid().ToString());
                     Cursor = Cursors.WaitCursor;
                 }
             }
@@ -362,20 +361,20 @@ public sealed class MainForm6 : RoundedBackgroundForm
             // A new search starts again at page 1. Paging passes false to keep intBotonMenu.
             if (x) { intBotonMenu = 1; }
             string sp = !chkQuestion.Checked ? string.Empty : Convert.ToString(txtQuestion.Text);
-            string de = !chkDescription.Checked ? string.Empty : Convert.ToString(txtDescription.Text);
-            string la = string.Empty;
+            string description = !chkDescription.Checked ? string.Empty : Convert.ToString(txtDescription.Text);
+            string language = string.Empty;
             if (chkDataCulture.Checked)
             {
                 // The filter reads cboLanguage. Because of the shared binding, this is the same
                 // row cboDataCulture shows.
-                la = Convert.ToString(((DataRowView)cboLanguage.SelectedItem)["culture"]);
+                language = Convert.ToString(((DataRowView)cboLanguage.SelectedItem)["culture"]);
             }
             int rx;
             // -1 is sent when the card-count filter is off.
             if (chkRows.Checked) { rx = (int)numRows.Value; } else { rx = -1; }
             // The order index is sent 1-based: the first option sends 1.
             int so = cboOrder.SelectedIndex + 1;
-            guia_p.SearchSpAsync(rx, sp, intBotonMenu, 100, de, la, so, Guid.NewGuid().ToString());
+            spreadService.SearchSpAsync(rx, sp, intBotonMenu, 100, description, language, so, Guid.NewGuid().ToString());
         }
         catch (Exception e)
         {
@@ -383,7 +382,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
         }
     }
 
-    private void CompletedSpRequest(object xs, AsyncCompletedEventArgs e)
+    private void OnUploadSpReadingCompleted(object sender, AsyncCompletedEventArgs e)
     {
         // These handlers are called off the UI thread and marshal through Invoke. Invoke needs a
         // live window handle, so a reply that arrives after the form closes is dropped here.
@@ -414,7 +413,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
         }
     }
 
-    private void CompletedSpRequest(object xs, LegacyDataSetCompletedEventArgs e)
+    private void OnGetSearchSpResultsCompleted(object sender, LegacyDataSetCompletedEventArgs e)
     {
         if (this == null || this.IsDisposed || this.Disposing || !this.IsHandleCreated) return;
         try
@@ -438,7 +437,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
         }
     }
 
-    private void CompletedSpRequest(object sender, ExportCompletedEventArgs e)
+    private void OnSearchSpCompleted(object sender, ExportCompletedEventArgs e)
     {
         if (this == null || this.IsDisposed || this.Disposing || !this.IsHandleCreated) return;
         try
@@ -485,7 +484,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
         }
     }
 
-    private void CompletedSpRequest(object xs, DeleteSpReadingCompletedEventArgs e)
+    private void OnDeleteSpReadingCompleted(object sender, DeleteSpReadingCompletedEventArgs e)
     {
         if (this == null || this.IsDisposed || this.Disposing || !this.IsHandleCreated) return;
         try
@@ -531,9 +530,9 @@ public sealed class MainForm6 : RoundedBackgroundForm
             try
             {
                 // The viewer is owned by the main MDI form, so it outlives this window.
-                ResultViewerForm frmDes = new ResultViewerForm(x, txtDescription.Text);
-                mainWindow.GetAppMdi().AddOwnedForm(frmDes);
-                frmDes.Show();
+                ResultViewerForm resultViewer = new ResultViewerForm(x, txtDescription.Text);
+                mainWindow.GetAppMdi().AddOwnedForm(resultViewer);
+                resultViewer.Show();
             }
             catch { }
         }
@@ -600,7 +599,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
         int intId_sp = Convert.ToInt32(gridSpReadings.SelectedRows[0].Cells[strings.iSp_ID].Value);
         Cursor = Cursors.WaitCursor;
         pbSearch.Image = Program.ThemeIcons.GetBusyImage();
-        guia_p.GetSearchSpResultsAsync(intId_sp, Guid.NewGuid().ToString());
+        spreadService.GetSearchSpResultsAsync(intId_sp, Guid.NewGuid().ToString());
     }
 
     void UpdateButtonGroup()
@@ -686,7 +685,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
             dt.Columns.Add("culture", typeof(string));
             dt.Columns.Add(strings.csLanguage, typeof(string));
             object[] x = new object[2];
-            int intDP = 0; int intDPT = 0;
+            int selectedIndex = 0; int index = 0;
             DataRow dr;
             // With no saved preference, the default is the first two letters of the current
             // culture name. "es-ES" gives "es".
@@ -695,19 +694,19 @@ public sealed class MainForm6 : RoundedBackgroundForm
             foreach (System.Globalization.CultureInfo c in _cultures)
             {
                 x[0] = c.Name; x[1] = c.DisplayName;
-                // If no neutral culture matches, intDP stays 0 and the first entry is selected.
-                if (c.Name == lang) { intDP = intDPT; }
+                // If no neutral culture matches, selectedIndex stays 0 and the first entry is selected.
+                if (c.Name == lang) { selectedIndex = index; }
                 dr = dt.NewRow();
                 dr.ItemArray = x;
                 dt.Rows.Add(dr);
-                intDPT++;
+                index++;
             }
             cboDataCulture.DataSource = dt;
             cboDataCulture.DisplayMember = strings.csLanguage;
-            cboDataCulture.SelectedIndex = intDP;
+            cboDataCulture.SelectedIndex = selectedIndex;
             cboLanguage.DataSource = dt;
             cboLanguage.DisplayMember = strings.csLanguage;
-            cboLanguage.SelectedIndex = intDP;
+            cboLanguage.SelectedIndex = selectedIndex;
         }
         catch (Exception ex)
         {
