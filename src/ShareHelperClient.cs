@@ -36,7 +36,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private GetAvailableDecks2016CompletedEventHandler getAvailableDecks2016Completed;
     private GetAvailableDecks2016BCompletedEventHandler getAvailableDecks2016BCompleted;
     private GetAvailableDecks2016CCompletedEventHandler getAvailableDecks2016CCompleted;
-    private GetCommentsCompletedEventHandler2 getCommentsCompleted;
+    private GetCommentsCompletedEventHandler getCommentsCompleted;
     private GetDeckCompletedEventHandler getDeckCompleted;
     private GetSharedDecksCompletedEventHandler getSharedDecksCompleted;
     private GetSharedDecks2016CompletedEventHandler getSharedDecks2016Completed;
@@ -153,20 +153,20 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
-    public void AddGetCommentsCompleted(GetCommentsCompletedEventHandler2 handler) {
-        GetCommentsCompletedEventHandler2 previous, current;
+    public void AddGetCommentsCompleted(GetCommentsCompletedEventHandler handler) {
+        GetCommentsCompletedEventHandler previous, current;
         do {
             current = this.getCommentsCompleted;
-            previous = System.Threading.Interlocked.CompareExchange(ref this.getCommentsCompleted, ((GetCommentsCompletedEventHandler2)(System.Delegate.Combine(current, handler))), current);
+            previous = System.Threading.Interlocked.CompareExchange(ref this.getCommentsCompleted, ((GetCommentsCompletedEventHandler)(System.Delegate.Combine(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
     
-    public void RemoveGetCommentsCompleted(GetCommentsCompletedEventHandler2 handler) {
-        GetCommentsCompletedEventHandler2 previous, current;
+    public void RemoveGetCommentsCompleted(GetCommentsCompletedEventHandler handler) {
+        GetCommentsCompletedEventHandler previous, current;
         do {
             current = this.getCommentsCompleted;
-            previous = System.Threading.Interlocked.CompareExchange(ref this.getCommentsCompleted, ((GetCommentsCompletedEventHandler2)(System.Delegate.Remove(current, handler))), current);
+            previous = System.Threading.Interlocked.CompareExchange(ref this.getCommentsCompleted, ((GetCommentsCompletedEventHandler)(System.Delegate.Remove(current, handler))), current);
         }
         while ((object.ReferenceEquals(previous, current) == false));
     }
@@ -456,7 +456,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnGetAvailableDecks2016OperationCompleted(object arg) {
         if ((this.getAvailableDecks2016Completed != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.getAvailableDecks2016Completed(this, new DataSetCompletedEventArgs7(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.getAvailableDecks2016Completed(this, new GetAvailableDecks2016CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetAvailableDecks2016_B", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -512,7 +512,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnGetAvailableDecks2016BOperationCompleted(object arg) {
         if ((this.getAvailableDecks2016BCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.getAvailableDecks2016BCompleted(this, new DataSetResultEventArgs3(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.getAvailableDecks2016BCompleted(this, new GetAvailableDecks2016BCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetAvailableDecks2016_C", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -730,7 +730,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnGetSharedDecks2016OperationCompleted(object arg) {
         if ((this.getSharedDecks2016Completed != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.getSharedDecks2016Completed(this, new DataLoadedEventArgs2(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.getSharedDecks2016Completed(this, new GetSharedDecks2016CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetSharedFileCount", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -918,7 +918,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnDeleteDeckOperationCompleted(object arg) {
         if ((this.deleteDeckCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.deleteDeckCompleted(this, new StringCompletedEventArgs3(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.deleteDeckCompleted(this, new DeleteDeckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DeleteDeckAdministrative", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -962,7 +962,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnDeleteDeckAdministrativeOperationCompleted(object arg) {
         if ((this.deleteDeckAdministrativeCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.deleteDeckAdministrativeCompleted(this, new StringCompletedEventArgs4(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.deleteDeckAdministrativeCompleted(this, new DeleteDeckAdministrativeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UploadDeck", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -1033,7 +1033,7 @@ public sealed class ShareHelperClient : System.Web.Services.Protocols.SoapHttpCl
     private void OnUploadDeckOperationCompleted(object arg) {
         if ((this.uploadDeckCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.uploadDeckCompleted(this, new StringCompletedEventArgs2(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.uploadDeckCompleted(this, new UploadDeckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
