@@ -19,8 +19,8 @@ namespace App
         /// Copy built by LoadRecord and null until then, so GetRecord must not be called first.
         /// GetRecord writes edits into this same instance and returns it every time.
         /// </summary>
-        private FileRecord orTestPattern;
-        private bool bltxComboChanged;
+        private FileRecord record;
+        private bool isModified;
 
         public EntryEditorPanel()
         {
@@ -30,9 +30,9 @@ namespace App
             initLabel();
 
             // Typing in the pickers' inner text boxes also marks the record modified.
-            ThirdPicker.GetTextBox().TextChanged += cbxEventHandler;
-            FirstPicker.GetTextBox().TextChanged += tbxEventHandler;
-            SecondPicker.GetTextBox().TextChanged += tbxEventHandler;
+            ThirdPicker.GetTextBox().TextChanged += OnThirdPickerTextChanged;
+            FirstPicker.GetTextBox().TextChanged += OnPickerTextChanged;
+            SecondPicker.GetTextBox().TextChanged += OnPickerTextChanged;
 
             CancelButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringLookup.Get(1635229488))));
             OkButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringLookup.Get(1635229542))));
@@ -109,42 +109,42 @@ namespace App
             // With the date cleared, the date loaded by LoadRecord is kept.
             if (DateInput.SelectedDate.HasValue)
             {
-                orTestPattern.CreatedAt = DateInput.SelectedDate.Value;
+                record.CreatedAt = DateInput.SelectedDate.Value;
             }
 
-            orTestPattern.Location = SecondValueBox.Text;
-            orTestPattern.Reference = FirstValueBox.Text;
-            orTestPattern.Tag = ThirdValueBox.Text;
+            record.Location = SecondValueBox.Text;
+            record.Reference = FirstValueBox.Text;
+            record.Tag = ThirdValueBox.Text;
                                    
-            orTestPattern.Subject = FirstPicker.GetSelectedText();
-            orTestPattern.Notes = SecondPicker.GetSelectedText();
-            orTestPattern.Status = ThirdPicker.GetSelectedText();
-            return orTestPattern;
+            record.Subject = FirstPicker.GetSelectedText();
+            record.Notes = SecondPicker.GetSelectedText();
+            record.Status = ThirdPicker.GetSelectedText();
+            return record;
         }
 
         internal bool IsModified()
         {
-            return bltxComboChanged;
+            return isModified;
         }
 
         internal void SetModified(bool data)
         {
-            bltxComboChanged = data;
+            isModified = data;
         }
 
-        private void tbxEventHandler(object x, System.EventArgs y)
+        private void OnPickerTextChanged(object x, System.EventArgs y)
         {
-            bltxComboChanged = true;
+            isModified = true;
         }
 
-        private void cbxEventHandler(object x, System.EventArgs y)
+        private void OnThirdPickerTextChanged(object x, System.EventArgs y)
         {
-            bltxComboChanged = true;
+            isModified = true;
         }
 
         private void tbx_changedEventHandler(object x, TextChangedEventArgs y)
         {
-            bltxComboChanged = true;
+            isModified = true;
         }
 
         private void initLabel()
@@ -162,22 +162,22 @@ namespace App
         {
             // A new record is filled, so edits never touch the caller's object. Fields without an
             // editor control (Source, Description, Category, Title) pass through unchanged.
-            orTestPattern = new FileRecord();
+            record = new FileRecord();
 
-            orTestPattern.Source = input.Source;
-            orTestPattern.Reference = input.Reference;
-            orTestPattern.Tag = input.Tag;
-            orTestPattern.Location = input.Location;
-            orTestPattern.CreatedAt = input.CreatedAt;
+            record.Source = input.Source;
+            record.Reference = input.Reference;
+            record.Tag = input.Tag;
+            record.Location = input.Location;
+            record.CreatedAt = input.CreatedAt;
 
-            orTestPattern.Status = input.Status;
-            orTestPattern.Notes = input.Notes;
-            orTestPattern.Subject = input.Subject;
+            record.Status = input.Status;
+            record.Notes = input.Notes;
+            record.Subject = input.Subject;
 
-            orTestPattern.Description = input.Description;
-            orTestPattern.Category = input.Category;
-            orTestPattern.Title = input.Title;
-            orTestPattern.Description = input.Description;
+            record.Description = input.Description;
+            record.Category = input.Category;
+            record.Title = input.Title;
+            record.Description = input.Description;
 
             
             //zugeordnete Listenfelder
@@ -194,7 +194,7 @@ namespace App
 
             // Reset last, because filling the text boxes above raises TextChanged. Without this a
             // freshly loaded record would be marked as modified.
-            bltxComboChanged = false;
+            isModified = false;
         }
 
 
