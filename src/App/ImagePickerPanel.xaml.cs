@@ -151,9 +151,9 @@ namespace App
                 if (_IsForTable)
                 {
                     mConfigFile.SetValue(StringLookup.Get(1635248493), string.Empty);
-                    mMagikeyMngr.SetValue(StringLookup.Get(1635248831), StringLookup.Get(1635248857));
+                    mDeckConfig.SetValue(StringLookup.Get(1635248831), StringLookup.Get(1635248857));
                     mConfigFile.SetValue(StringLookup.Get(1635248842), string.Empty);
-                    mMagikeyMngr.SetValue(StringLookup.Get(1635248887), System.Drawing.Color.Black.ToArgb().ToString());
+                    mDeckConfig.SetValue(StringLookup.Get(1635248887), System.Drawing.Color.Black.ToArgb().ToString());
                     string message, sourcePath, targetPath;
                     string[] exts = AppHelper.GetImageExtensions();
                     string deckDir = string.Concat(AppHelper.GetUserDataRoot(), Path.DirectorySeparatorChar.ToString(), _CurrDataDirName, Path.DirectorySeparatorChar.ToString());
@@ -238,11 +238,11 @@ namespace App
                 // null check skips. The cast assumes the combo only ever holds ChoiceItem entries.
                 if (modeComboBox.SelectedItem != null && !_IgnoreComboIndexChanged)
                 {
-                    ChoiceItem sip = (ChoiceItem)modeComboBox.SelectedItem;
+                    ChoiceItem mode = (ChoiceItem)modeComboBox.SelectedItem;
                     if (_IsForTable)
-                        mMagikeyMngr.SetValue(StringLookup.Get(1635248831), sip.GetEnumString());
+                        mDeckConfig.SetValue(StringLookup.Get(1635248831), mode.GetEnumString());
                     else
-                        SettingsStore.SetValue(StringLookup.Get(1635249025), sip.GetEnumString());
+                        SettingsStore.SetValue(StringLookup.Get(1635249025), mode.GetEnumString());
                     SetBackColorImageSizeDesc();
                 }
             }
@@ -350,21 +350,21 @@ namespace App
             // "#FF000000". This relies on backgroundBorder.Background always being a
             // SolidColorBrush, as every assignment in this class makes it.
             System.Drawing.Color ColorNow = WpfInteropHelper.ToDrawingColor((System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(backgroundBorder.Background.ToString()));
-            System.Nullable<System.Drawing.Color> drc = AppHelper.PromptForColor(GetOwnerWindow(), ColorNow);
+            System.Nullable<System.Drawing.Color> pickedColor = AppHelper.PromptForColor(GetOwnerWindow(), ColorNow);
             // A null result means the colour prompt was dismissed, so nothing changes.
-            if (drc != null)
+            if (pickedColor != null)
             {
-                int newColorVal = drc.Value.ToArgb();
+                int newColorVal = pickedColor.Value.ToArgb();
                 if (_IsForTable)
                 {
                     // For a deck, a refused store leaves the swatch and preview untouched.
-                    if (!mMagikeyMngr.SetValue(StringLookup.Get(1635248887), newColorVal))
+                    if (!mDeckConfig.SetValue(StringLookup.Get(1635248887), newColorVal))
                         return;
                 }
                 else
                     SettingsStore.SetValue(StringLookup.Get(1635249057), newColorVal);
-                System.Windows.Media.Color mdc = WpfInteropHelper.ToDrawingColor(drc.Value);
-                backgroundBorder.Background = new SolidColorBrush(mdc);
+                System.Windows.Media.Color mediaColor = WpfInteropHelper.ToDrawingColor(pickedColor.Value);
+                backgroundBorder.Background = new SolidColorBrush(mediaColor);
                 SetBackColorImageSizeDesc();
             }
         }
@@ -453,9 +453,9 @@ namespace App
                     if (cur != null)
                     {
                         System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(16, 16);
-                        System.Drawing.Graphics gh = System.Drawing.Graphics.FromImage(bmp);
-                        gh.Clear(System.Drawing.SystemColors.Control);
-                        cur.Draw(gh, new System.Drawing.Rectangle(System.Drawing.Point.Empty, cur.Size));
+                        System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bmp);
+                        graphics.Clear(System.Drawing.SystemColors.Control);
+                        cur.Draw(graphics, new System.Drawing.Rectangle(System.Drawing.Point.Empty, cur.Size));
                         return bmp;
                     }
                 }
@@ -472,14 +472,14 @@ namespace App
         /// Null until LoadConfiguration runs. The deck paths below dereference it when _IsForTable
         /// is set.
         /// </summary>
-        private ConfigDataStore mMagikeyMngr = null;
+        private ConfigDataStore mDeckConfig = null;
         private ConfigFile mConfigFile = null;
         /// <summary>
         /// Set only while FillModeCombo selects the stored entry.
         /// </summary>
         private bool _IgnoreComboIndexChanged = false;
 
-        internal void LoadConfiguration(MainForm cwi, bool for_table, ConfigDataStore mgkmsr, ConfigFile cfgFile, bool CurrentGui)
+        internal void LoadConfiguration(MainForm deck, bool for_table, ConfigDataStore deckConfig, ConfigFile cfgFile, bool CurrentGui)
         {
             string BakName, cardName;
             int BakColor;
@@ -490,7 +490,7 @@ namespace App
                 // The flags and deck name are set first, because SetBackColorImageSizeDesc and
                 // FillModeCombo read them.
                 _IsForTable = for_table;
-                _CurrDataDirName = cwi.GetDataDirName();
+                _CurrDataDirName = deck.GetDataDirName();
                 this.IsEnabled = _IsCurrentGui;
                 browseButton.IsEnabled = _IsCurrentGui;
                 resetButton.IsEnabled = _IsCurrentGui;
@@ -501,13 +501,13 @@ namespace App
                 BakName = string.Empty;
                 BakColor = 0;
                 cardName = string.Empty;
-                mMagikeyMngr = mgkmsr;
+                mDeckConfig = deckConfig;
                 mConfigFile = cfgFile;
                 if (CurrentGui)
                 {
                     if (for_table)
                     {
-                        BakColor = AppHelper.ParseColor(Convert.ToString(mMagikeyMngr.GetValue(StringLookup.Get(1635248887), AppHelper.GetDefaultColorText())));
+                        BakColor = AppHelper.ParseColor(Convert.ToString(mDeckConfig.GetValue(StringLookup.Get(1635248887), AppHelper.GetDefaultColorText())));
                         cardName = Convert.ToString(mConfigFile.GetValue(StringLookup.Get(1635248842), string.Empty));
                         BakName = Convert.ToString(mConfigFile.GetValue(StringLookup.Get(1635248493), string.Empty));
                         // When the configured path is empty or missing, the first image in the
@@ -519,7 +519,7 @@ namespace App
                             string candidate = string.Empty;
                             for (int i = 0; i < exts.Length; i++)
                             {
-                                candidate = string.Concat(AppHelper.GetUserDataRoot(), Path.DirectorySeparatorChar.ToString(), cwi.GetDataDirName(), Path.DirectorySeparatorChar.ToString(), StringLookup.Get(1635248877), exts[i]);
+                                candidate = string.Concat(AppHelper.GetUserDataRoot(), Path.DirectorySeparatorChar.ToString(), deck.GetDataDirName(), Path.DirectorySeparatorChar.ToString(), StringLookup.Get(1635248877), exts[i]);
                                 if (System.IO.File.Exists(candidate))
                                 {
                                     found = candidate;
@@ -563,8 +563,8 @@ namespace App
                 // name was found.
                 modeComboBox.IsEnabled = _IsCurrentGui && BakName != string.Empty;
 
-                System.Windows.Media.Color mediaEPcolor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(BakColor));
-                backgroundBorder.Background = new SolidColorBrush(mediaEPcolor);
+                System.Windows.Media.Color mediaColor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(BakColor));
+                backgroundBorder.Background = new SolidColorBrush(mediaColor);
                 cardImage.Tag = cardName;
             }
             catch (Exception ex)
@@ -601,7 +601,7 @@ namespace App
 
             // When nothing is stored, the mode falls back to the same key used by the third entry.
             if (_IsForTable)
-                WhatIExpected = Convert.ToString(mMagikeyMngr.GetValue(StringLookup.Get(1635248831), StringLookup.Get(1635248857)));
+                WhatIExpected = Convert.ToString(mDeckConfig.GetValue(StringLookup.Get(1635248831), StringLookup.Get(1635248857)));
             else
                 WhatIExpected = Convert.ToString(SettingsStore.GetValue(StringLookup.Get(1635249025), StringLookup.Get(1635248857)));
 
@@ -614,12 +614,12 @@ namespace App
             // 4 is the number of entries added above.
             for (int i = 0; i < 4; i++)
             {
-                ChoiceItem ks = (ChoiceItem)modeComboBox.Items[i];
+                ChoiceItem item = (ChoiceItem)modeComboBox.Items[i];
                 // Selecting the stored mode with this flag set keeps the handler from writing the
                 // value straight back. The finally block clears the flag even if selection throws.
                 // With no match the combo stays at index -1, and a later browse then picks index
                 // 2.
-                if (ks.GetEnumString() == WhatIExpected)
+                if (item.GetEnumString() == WhatIExpected)
                 {
                     try
                     {
