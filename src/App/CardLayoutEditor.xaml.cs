@@ -843,20 +843,20 @@ namespace App
         if (e.Data.GetDataPresent(StringLookup.Get(1635252499)))
         {
           System.Console.WriteLine(StringLookup.Get(1635252482));
-          ChoicePage promptWizArg = e.Data.GetData(StringLookup.Get(1635252499)) as ChoicePage;
+          ChoicePage draggedPage = e.Data.GetData(StringLookup.Get(1635252499)) as ChoicePage;
           ChoicePage target_item;
 
-          System.Windows.Media.HitTestResult htr = System.Windows.Media.VisualTreeHelper.HitTest(ItemList, e.GetPosition(ItemList));
+          System.Windows.Media.HitTestResult hit = System.Windows.Media.VisualTreeHelper.HitTest(ItemList, e.GetPosition(ItemList));
           // A drop that does not land on a list item is ignored.
-          if (htr == null) { return; }
-          target_item = FindAnchestor(htr.VisualHit);
+          if (hit == null) { return; }
+          target_item = FindAncestor(hit.VisualHit);
           if (target_item == null) { return; }
 
-          if (target_item != null && promptWizArg != null)
+          if (target_item != null && draggedPage != null)
           {
             // Equal states mean the page was dropped on itself. Returning here also guarantees
-            // that sin and din differ below. The finally block still clears the wait cursor.
-            if (promptWizArg.GetState() == target_item.GetState())
+            // that sourceIndex and targetIndex differ below. The finally block still clears the wait cursor.
+            if (draggedPage.GetState() == target_item.GetState())
             {
               return;
             }
@@ -866,9 +866,9 @@ namespace App
             int pIndex = -1;
             int cIndex = -1;
 
-            int sin = -1, din = -1;
+            int sourceIndex = -1, targetIndex = -1;
             // This assumes exactly four pages, one per state. Any state other than the first three
-            // counts as the Outcome page. din is recorded only for the target's state, never for
+            // counts as the Outcome page. targetIndex is recorded only for the target's state, never for
             // the dragged one.
             for (int ii = 0; ii < 4; ii++)
             {
@@ -890,37 +890,37 @@ namespace App
                 cIndex = ii;
               }
 
-              if (promptWiz.GetState() == promptWizArg.GetState())
+              if (promptWiz.GetState() == draggedPage.GetState())
               {
-                sin = ii;
+                sourceIndex = ii;
               }
               else if (promptWiz.GetState() == target_item.GetState())
               {
-                din = ii;
+                targetIndex = ii;
               }
             }
 
-            _items.Remove(promptWizArg);
+            _items.Remove(draggedPage);
 
             System.Windows.Point tPt = e.GetPosition(target_item);
-            int vis = 0;
+            int insertAfter = 0;
             // A drop below the vertical middle of the target places the page after it; a drop
             // above the middle places it before.
-            if (tPt.Y > target_item.ActualHeight / 2) { vis = 1; }
+            if (tPt.Y > target_item.ActualHeight / 2) { insertAfter = 1; }
 
             // Removing the source first shifts every later index down by one, so when the source
-            // sat before the target, the target's old index is one too high. vis then moves the
+            // sat before the target, the target's old index is one too high. insertAfter then moves the
             // insert after the target when the drop lands in its lower half. With pages A,B,C,D:
             // dragging A onto the lower half of C removes A (leaving B,C,D) and inserts at
             // 2-1+1=2, giving B,C,A,D. Dragging D onto the upper half of B inserts at 1, giving
             // A,D,B,C.
-            if (sin < din)
+            if (sourceIndex < targetIndex)
             {
-              _items.Insert(din - 1 + vis, promptWizArg);
+              _items.Insert(targetIndex - 1 + insertAfter, draggedPage);
             }
             else
             {
-              _items.Insert(din + vis, promptWizArg);
+              _items.Insert(targetIndex + insertAfter, draggedPage);
             }
 
             // Positions are read again after the move so the bounds passed on reflect the new
@@ -1019,7 +1019,7 @@ namespace App
         return;
       }
 
-      ChoicePage page = FindAnchestor(e.OriginalSource as DependencyObject);
+      ChoicePage page = FindAncestor(e.OriginalSource as DependencyObject);
       if (page == null) { return; }
       DragDrop.DoDragDrop(ItemList, new DataObject(StringLookup.Get(1635252499), page), DragDropEffects.Move);
     }
@@ -1027,7 +1027,7 @@ namespace App
     /// <summary>
     /// The page that holds the element, or null when the element is in none.
     /// </summary>
-    private static ChoicePage FindAnchestor(DependencyObject current)
+    private static ChoicePage FindAncestor(DependencyObject current)
     {
       while (current != null)
       {
