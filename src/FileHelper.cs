@@ -89,13 +89,13 @@ internal sealed class FileHelper {
         string f;
         int i;
         ICSharpCode.SharpZipLib.Zip.ZipEntry entry;
-        byte[] bff;
+        byte[] fileBytes;
         ICSharpCode.SharpZipLib.Checksum.Crc32 c = new ICSharpCode.SharpZipLib.Checksum.Crc32();
         fontIncluded = false;
         System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(dir);
         string zipFileName = (System.IO.Path.GetTempPath() + (nam + StringLookup.Get(1635189115)));
         exts = AppHelper.GetImageExtensions();
-        ICSharpCode.SharpZipLib.Zip.ZipOutputStream zos = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create(zipFileName));
+        ICSharpCode.SharpZipLib.Zip.ZipOutputStream zipStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create(zipFileName));
         try {
             System.IO.FileInfo[] fs = di.GetFiles();
             foreach (System.IO.FileInfo fi in fs) {
@@ -134,35 +134,35 @@ internal sealed class FileHelper {
                 if ((allow == true)) {
                     // Each file is read whole into memory so that size and CRC are set before the
                     // entry is written.
-                    bff = System.IO.File.ReadAllBytes(file);
+                    fileBytes = System.IO.File.ReadAllBytes(file);
                     entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(fi.Name);
                     entry.DateTime = System.DateTime.Now;
-                    entry.Size = bff.Length;
+                    entry.Size = fileBytes.Length;
                     c.Reset();
-                    c.Update(bff);
+                    c.Update(fileBytes);
                     entry.Crc = c.Value;
-                    zos.PutNextEntry(entry);
-                    zos.Write(bff, 0, bff.Length);
+                    zipStream.PutNextEntry(entry);
+                    zipStream.Write(fileBytes, 0, fileBytes.Length);
                 }
             }
             // An empty name adds no card. The entry keeps the card file's own extension.
             if ((cardFileName != string.Empty)) {
                 System.IO.FileInfo ff = new System.IO.FileInfo(cardFileName);
-                bff = System.IO.File.ReadAllBytes(cardFileName);
+                fileBytes = System.IO.File.ReadAllBytes(cardFileName);
                 entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry((StringLookup.Get(1635248877) + System.IO.Path.GetExtension(ff.FullName)));
                 entry.DateTime = System.DateTime.Now;
-                entry.Size = bff.Length;
+                entry.Size = fileBytes.Length;
                 c.Reset();
-                c.Update(bff);
+                c.Update(fileBytes);
                 entry.Crc = c.Value;
-                zos.PutNextEntry(entry);
-                zos.Write(bff, 0, bff.Length);
+                zipStream.PutNextEntry(entry);
+                zipStream.Write(fileBytes, 0, fileBytes.Length);
             }
             // Finish writes the zip directory before the stream is disposed.
-            zos.Finish();
+            zipStream.Finish();
         }
         finally {
-            zos.Dispose();
+            zipStream.Dispose();
         }
         return zipFileName;
     }
