@@ -5,7 +5,7 @@ public sealed class ConfirmCloseForm : Form
 {
 	private System.ComponentModel.Container components = null;
 	private System.Windows.Forms.Integration.ElementHost elementHost_1;
-	private EntryEditor dlgEnterQueryName_3;
+	private EntryEditor entryEditor;
 
 	public ConfirmCloseForm()
 	{
@@ -20,12 +20,12 @@ public sealed class ConfirmCloseForm : Form
 	/// </summary>
 	internal FileRecord GetCardSet()
 	{
-		return this.dlgEnterQueryName_3.BuildRecord();
+		return this.entryEditor.BuildRecord();
 	}
 
 	internal void SetCardSet(FileRecord query)
 	{
-		this.dlgEnterQueryName_3.LoadRecord(query);
+		this.entryEditor.LoadRecord(query);
 	}
 
 	/// <summary>
@@ -34,7 +34,7 @@ public sealed class ConfirmCloseForm : Form
 	/// </summary>
 	private void ConfirmCloseForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e) 
 	{
-		if (this.dlgEnterQueryName_3.WasConfirmed() == false && this.dlgEnterQueryName_3.IsTextEdited() == true)
+		if (this.entryEditor.WasConfirmed() == false && this.entryEditor.IsTextEdited() == true)
 		{
 			string msg = Localizer.Translate(StringLookup.Get(1635221718));
 			// Button1 makes Yes the default answer.
@@ -88,7 +88,7 @@ public sealed class ConfirmCloseForm : Form
 	private void InitializeComponent()
 	{
 		this.elementHost_1 = new System.Windows.Forms.Integration.ElementHost();
-		this.dlgEnterQueryName_3 = new App.EntryEditor();
+		this.entryEditor = new App.EntryEditor();
 		this.SuspendLayout();
 		// 
 		// elementHost_1
@@ -101,7 +101,7 @@ public sealed class ConfirmCloseForm : Form
 		this.elementHost_1.Size = new System.Drawing.Size(663, 616);
 		this.elementHost_1.TabIndex = 0;
 		this.elementHost_1.Text = StringLookup.Get(1635197600);
-		this.elementHost_1.Child = this.dlgEnterQueryName_3;
+		this.elementHost_1.Child = this.entryEditor;
 		// 
 		// ConfirmCloseForm
 		// 

@@ -6,7 +6,7 @@ public sealed class ReadingDialog : Form
 {
 	private System.ComponentModel.Container components = null;
 	private System.Windows.Forms.Integration.ElementHost elementHost_1;
-	private ExportDialog dlgEnterQueryName_3;
+	private ExportDialog exportDialog;
 
 	public ReadingDialog()
 	{
@@ -17,8 +17,8 @@ public sealed class ReadingDialog : Form
 
 		// Each hosted-dialog event closes this modal form by setting DialogResult: the confirmed
 		// event yields Cancel and the exported event yields OK.
-		this.dlgEnterQueryName_3.AddConfirmed(new EventHandler(this.dlgEnterQueryName_3_CancelEvt));
-		this.dlgEnterQueryName_3.AddExported(new EventHandler(this.dlgEnterQueryName_3_OkEvt));
+		this.exportDialog.AddConfirmed(new EventHandler(this.exportDialog_CancelEvt));
+		this.exportDialog.AddExported(new EventHandler(this.exportDialog_OkEvt));
 
 		this.Text = Localizer.Translate(StringLookup.Get(1635219471));
 	}
@@ -38,12 +38,12 @@ public sealed class ReadingDialog : Form
 		return base.ProcessCmdKey(ref msg, keyData);
 	}
 
-	private void dlgEnterQueryName_3_OkEvt(object sender, System.EventArgs e)
+	private void exportDialog_OkEvt(object sender, System.EventArgs e)
 	{
 		DialogResult =	System.Windows.Forms.DialogResult.OK;
 	}
 
-	private void dlgEnterQueryName_3_CancelEvt(object sender, System.EventArgs e)
+	private void exportDialog_CancelEvt(object sender, System.EventArgs e)
 	{
 		DialogResult =	System.Windows.Forms.DialogResult.Cancel;
 	}
@@ -53,7 +53,7 @@ public sealed class ReadingDialog : Form
 	/// </summary>
 	internal FileRecord GetCardSet()
 	{
-		return this.dlgEnterQueryName_3.Record;
+		return this.exportDialog.Record;
 	}
 
 	/// <summary>
@@ -80,7 +80,7 @@ public sealed class ReadingDialog : Form
 	{
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ReadingDialog));
 		this.elementHost_1 = new System.Windows.Forms.Integration.ElementHost();
-		this.dlgEnterQueryName_3 = new App.ExportDialog();
+		this.exportDialog = new App.ExportDialog();
 		this.SuspendLayout();
 		// 
 		// elementHost_1
@@ -93,7 +93,7 @@ public sealed class ReadingDialog : Form
 		this.elementHost_1.Size = new System.Drawing.Size(583, 411);
 		this.elementHost_1.TabIndex = 0;
 		this.elementHost_1.Text = StringLookup.Get(1635197600);
-		this.elementHost_1.Child = this.dlgEnterQueryName_3;
+		this.elementHost_1.Child = this.exportDialog;
 		// 
 		// ReadingDialog
 		// 
