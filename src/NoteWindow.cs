@@ -25,7 +25,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 	private Cursor crsDefault;
 	private Cursor crsNewCursor;
 
-	private StartupForm m_winNoteInfo;
+	private StartupForm m_notePopup;
 	/// <summary>
 	/// -1 until the first activation sets it to 0.
 	/// </summary>
@@ -185,8 +185,8 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 		myNote.FormOverNote += new System.EventHandler(this.myNote_OnFormOverNote);
 
 		// The detail window comes from the host's note set and starts hidden.
-		m_winNoteInfo = myNote.get_NoteSet().get_NoteReminder();
-		m_winNoteInfo.Visible = false;
+		m_notePopup = myNote.get_NoteSet().get_NoteReminder();
+		m_notePopup.Visible = false;
 
 		System.IO.MemoryStream clipStream = new System.IO.MemoryStream(IconProvider.GetResourceByteArray());
 		crsNewCursor = new Cursor(clipStream);
@@ -499,7 +499,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 					throw new Exception(StringLookup.Get(1635198236) + myNote.GetNoteType().ToString());
 			}
 		}
-		m_winNoteInfo.ShowNote(GetDisplayImage(), note, m_strChrName, noteType, this);
+		m_notePopup.ShowNote(GetDisplayImage(), note, m_strChrName, noteType, this);
 	}
 
 	private void frmNoteImageGeneric_OnCursorChanged(object sender, System.EventArgs e)
@@ -623,8 +623,8 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 	{
 		try
 		{
-			if (m_winNoteInfo.Visible)
-				m_winNoteInfo.ReadingNoteMouseWheel(e.Delta);
+			if (m_notePopup.Visible)
+				m_notePopup.ReadingNoteMouseWheel(e.Delta);
 		}
 		catch (Exception Exc)
 		{
@@ -817,7 +817,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 	{
 		try
 		{
-			if (m_winNoteInfo == null) return;
+			if (m_notePopup == null) return;
 
 			string strNote;
 			if (bolShowNoteText)
@@ -836,13 +836,13 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 				{
 					if (m_strPersonalNote == string.Empty && strNote == string.Empty)
 					{
-						m_winNoteInfo.Visible = false;
+						m_notePopup.Visible = false;
 						return;
 					}
 				}
 				else if (m_strReadingNote == string.Empty)
 				{
-					m_winNoteInfo.Visible = false;
+					m_notePopup.Visible = false;
 					return;
 				}
 
@@ -852,7 +852,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 					// was.
 					if (!XamlTextHelper.HasVisibleText(m_strReadingNote))
 						return;
-					m_winNoteInfo.ShowNote(GetDisplayImage(), m_strReadingNote, m_strChrName, NoteFolder.ReadingNotesRuntime, this);
+					m_notePopup.ShowNote(GetDisplayImage(), m_strReadingNote, m_strChrName, NoteFolder.ReadingNotesRuntime, this);
 				}
 				else
 				{
@@ -886,14 +886,14 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 						noteType = NoteFolder.PersonalNotes;
 					else
 						noteType = NoteFolder.UniversalNotes;
-					m_winNoteInfo.ShowNote(GetDisplayImage(), note, note1, noteType, this);
+					m_notePopup.ShowNote(GetDisplayImage(), note, note1, noteType, this);
 				}
-				m_winNoteInfo.ShowWindow(new System.Drawing.Rectangle(Location, Size));
-				m_winNoteInfo.BringToFront();
-				m_winNoteInfo.CenterMeWithNote();
+				m_notePopup.ShowWindow(new System.Drawing.Rectangle(Location, Size));
+				m_notePopup.BringToFront();
+				m_notePopup.CenterMeWithNote();
 			}
 			else
-				m_winNoteInfo.HideMe();
+				m_notePopup.HideMe();
 		}
 		catch (Exception Exc)
 		{
