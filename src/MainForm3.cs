@@ -5,9 +5,9 @@ using App;
 
 public sealed partial class MainForm3 : Form
 {
-	private FileRecord mPdfDoc;
-	private List<WorkspaceItem> mPdfPages;
-	private string mPdfDocPath;
+	private FileRecord mRecord;
+	private List<WorkspaceItem> mPages;
+	private string mRecordPath;
 	private EditorView mVisualizationWindow;
 
 	public MainForm3()
@@ -35,18 +35,18 @@ public sealed partial class MainForm3 : Form
 		AppHelper.MainUserInterface.SaveStateWhenActivated(MainForm.CloseReason2.CopyCat);
 	}
 
-	internal void LoadDocument(FileRecord pdfDoc, List<WorkspaceItem> pdfPages)
+	internal void LoadDocument(FileRecord record, List<WorkspaceItem> pages)
 	{
-		mPdfDoc = pdfDoc;
-		mPdfPages = pdfPages;
-		mVisualizationWindow.Initialize(mPdfDoc, mPdfPages);
+		mRecord = record;
+		mPages = pages;
+		mVisualizationWindow.Initialize(mRecord, mPages);
 	}
 
-	internal void SetTitle(string pdfDocPath)
+	internal void SetTitle(string recordPath)
 	{
-		mPdfDocPath = pdfDocPath;
+		mRecordPath = recordPath;
 		// This initializes the view from the path, not just the caption.
-		mVisualizationWindow.Initialize(mPdfDocPath);
+		mVisualizationWindow.Initialize(mRecordPath);
 	}
 
 	private void AnalyzeCopyForm_Load(object sender, System.EventArgs e)
