@@ -175,10 +175,10 @@ internal sealed class MarkupTreeBuilder
 					obP.NextChar();
 					if (obP.CurrentToken == TokenKind.Name)
 					{
-						string sclosingTagName = obP.CurrentValue.ToLower();
+						string closingTagName = obP.CurrentValue.ToLower();
 						obP.NextChar();
 
-						CloseCurrentElement(sclosingTagName);
+						CloseCurrentElement(closingTagName);
 					}
 					break;
 				case TokenKind.Text:
@@ -209,17 +209,17 @@ internal sealed class MarkupTreeBuilder
 	}
 
 	// Return a new tag with the name and attributes of the given tag
-	private XmlElement CloneTagWithSameName(XmlElement tcGiven)
+	private XmlElement CloneTagWithSameName(XmlElement element)
 	{
 		// Clone the tag with the name supplied
 		// but don't duplicate its content
-		XmlElement xReturn = xDoc.CreateElement(tcGiven.LocalName, "http://www.w3.org/1999/xhtml");
+		XmlElement xReturn = xDoc.CreateElement(element.LocalName, "http://www.w3.org/1999/xhtml");
 
 		// Set attributes on the tag
-		for (int i = 0; i < tcGiven.Attributes.Count; i++)
+		for (int i = 0; i < element.Attributes.Count; i++)
 		{
-			XmlAttribute obXa = tcGiven.Attributes[i];
-			xReturn.SetAttribute(obXa.Name, obXa.Value);
+			XmlAttribute attribute = element.Attributes[i];
+			xReturn.SetAttribute(attribute.Name, attribute.Value);
 		}
 
 		// Return the new tag (an exact replica except for children)
@@ -227,12 +227,12 @@ internal sealed class MarkupTreeBuilder
 	}
 
 	// Close the current element
-	private void CloseCurrentElement(string sclosingTagName)
+	private void CloseCurrentElement(string closingTagName)
 	{
 		TrueException(childNodesStack.Count > 0, "CloseElement failed due to no element being present");
 
 		// A waiting element with this name is placed where it stands
-		if (selfClosingNodesStack.Count > 0 && selfClosingNodesStack.Peek().LocalName == sclosingTagName)
+		if (selfClosingNodesStack.Count > 0 && selfClosingNodesStack.Peek().LocalName == closingTagName)
 		{
 			XmlElement xWaiting = selfClosingNodesStack.Pop();
 			TrueException(childNodesStack.Count > 0, "CloseElement failed due to no element being present");
@@ -241,14 +241,14 @@ internal sealed class MarkupTreeBuilder
 		}
 
 		// If the node exists in the current tag context
-		if (HasOpenElementInContext(sclosingTagName))
+		if (HasOpenElementInContext(closingTagName))
 		{
 			// Pop elements until the closed one is found; block
 			// elements closed on the way are reopened later
 			while (childNodesStack.Count > 1)
 			{
 				XmlElement xInCurrentTag = childNodesStack.Pop();
-				if (xInCurrentTag.LocalName == sclosingTagName)
+				if (xInCurrentTag.LocalName == closingTagName)
 				{
 					break;
 				}
