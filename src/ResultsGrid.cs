@@ -328,15 +328,15 @@ public sealed class ResultsGrid
             else if (e.Value.GetType() == typeof(DateTime))
             {
                 //in case it's a datetime value, rely on its format or use shortdatestring property otherwise
-                DateTime dtm = Convert.ToDateTime(e.Value);
+                DateTime date = Convert.ToDateTime(e.Value);
 
                 if (e.CellStyle.Format == String.Empty)
                 {
-                    text = dtm.ToShortDateString();
+                    text = date.ToShortDateString();
                 }
                 else
                 {
-                    text = dtm.ToString(e.CellStyle.Format);
+                    text = date.ToString(e.CellStyle.Format);
                 }
             }
             else if (e.Value.GetType() == typeof(String))
@@ -368,18 +368,18 @@ public sealed class ResultsGrid
                 }
 
                 SizeF sizefTextHeight = graphics.MeasureString(text, e.CellStyle.Font);
-                StringFormat sfm = StringFormat.GenericDefault;
+                StringFormat format = StringFormat.GenericDefault;
 
                 // Only MiddleCenter centers the text. Every other alignment is drawn left-aligned.
                 if (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter)
                 {
                     //centered
-                    sfm.Alignment = StringAlignment.Center;
+                    format.Alignment = StringAlignment.Center;
                 }
                 else
                 {
                     //left aligned
-                    sfm.Alignment = StringAlignment.Near;
+                    format.Alignment = StringAlignment.Near;
                 }
 
                 Rectangle location = e.CellBounds;
@@ -388,7 +388,7 @@ public sealed class ResultsGrid
                 RectangleF rect = new RectangleF(location.X + 2, (Single)location.Y + (Single)(location.Height / 2) - (sizefTextHeight.Height) / 2, location.Width, location.Height);
 
                 //text print
-                graphics.DrawString(text, e.CellStyle.Font, brush, rect, sfm);
+                graphics.DrawString(text, e.CellStyle.Font, brush, rect, format);
             }
         }
 
