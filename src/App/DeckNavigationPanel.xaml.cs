@@ -72,9 +72,9 @@ namespace App
                 // Seeded with the current millisecond, so only 1000 seeds exist and two clicks in
                 // the same millisecond give the same number. Next(n) returns 0 to n-1, e.g. 0 to
                 // 77 for 78 pages, and throws for a negative count.
-                System.Random Zufall = new System.Random(System.DateTime.Now.Millisecond);
-                int Bildnummer = Zufall.Next(m.GetPageCount());
-                m.SetCurrentPage(Bildnummer);
+                System.Random random = new System.Random(System.DateTime.Now.Millisecond);
+                int pageIndex = random.Next(m.GetPageCount());
+                m.SetCurrentPage(pageIndex);
                 m.RefreshPreviewPages();
             }
         }
