@@ -34,13 +34,13 @@ namespace App
             // The border colour is re-applied whenever new defaults load, and applied once now for
             // the current settings.
             if (AppHelper.MainWindow != null)
-                AppHelper.MainWindow.GetSpreadForm().AddThemeChanged(new EventHandler(this.Event_NewDefaultsForStacksLoaded));
-            this.Event_NewDefaultsForStacksLoaded();
+                AppHelper.MainWindow.GetSpreadForm().AddThemeChanged(new EventHandler(this.OnThemeChanged));
+            this.ApplyBorderColor();
         }
 
-        private void Event_NewDefaultsForStacksLoaded(object x, EventArgs y) => this.Event_NewDefaultsForStacksLoaded();
+        private void OnThemeChanged(object x, EventArgs y) => this.ApplyBorderColor();
 
-        private void Event_NewDefaultsForStacksLoaded()
+        private void ApplyBorderColor()
         {
             try
             {
@@ -466,7 +466,7 @@ namespace App
             return saveFileDialog.ShowDialog((Forms.IWin32Window)this.GetHostForm()) == Forms.DialogResult.Cancel ? string.Empty : saveFileDialog.FileName;
         }
 
-        internal void LoadItemSource(MainForm MyListOfPics, string FileName)
+        internal void LoadItemSource(MainForm deck, string FileName)
         {
             try
             {
@@ -476,15 +476,15 @@ namespace App
                 this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.Get(1635228144)));
                 this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.Get(1635228156)));
                 this.SourceCombo.Items.Add((object)Localizer.Translate(StringLookup.Get(1635193257)));
-                this.SourceCombo.Items.Add((object)MyListOfPics.GetDeckFolderName());
+                this.SourceCombo.Items.Add((object)deck.GetDeckFolderName());
                 this.SourceCombo.SelectedIndex = 0;
                 // An empty FileName opens a new stack on the current deck. A name that does not
                 // exist puts the panel into failed, which disables OK, Save and Browse.
                 if (FileName == string.Empty)
                 {
                     this._OpenPage = ImageSelectionPanel.SourceState.new_;
-                    this.PathText.Text = MyListOfPics.GetDeckFolderName();
-                    this.PathText.Tag = (object)MyListOfPics.GetDeckFolderName();
+                    this.PathText.Text = deck.GetDeckFolderName();
+                    this.PathText.Tag = (object)deck.GetDeckFolderName();
                     this.FillItemList();
                 }
                 else if (File.Exists(FileName))
@@ -497,7 +497,7 @@ namespace App
                     this._OpenPage = ImageSelectionPanel.SourceState.failed;
                 // This is the fallback deck name for previews when PathText.Tag is null, as in the
                 // failed state.
-                this.PreviewImage.Tag = (object)MyListOfPics.GetDeckFolderName();
+                this.PreviewImage.Tag = (object)deck.GetDeckFolderName();
                 this.Event_OpenPageInit(this._OpenPage);
                 this.Event_LocalisePage();
             }
