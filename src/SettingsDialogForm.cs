@@ -10,7 +10,7 @@ internal sealed class SettingsDialogForm : RoundedBackgroundForm
 	private Button btnOK;
 	private Timer tmrDebounce;
 	private System.ComponentModel.IContainer components;
-	private WebBrowser wbr;
+	private WebBrowser webBrowser;
 
 	internal SettingsDialogForm()
 	{
@@ -21,8 +21,8 @@ internal sealed class SettingsDialogForm : RoundedBackgroundForm
 		ApplyLanguage();
 
 		// FB 1786 - Disable keyboard shortcuts block key "F5" 
-		wbr.WebBrowserShortcutsEnabled = false;
-		wbr.PreviewKeyDown += new PreviewKeyDownEventHandler(Shared_PreviewKeyDown);
+		webBrowser.WebBrowserShortcutsEnabled = false;
+		webBrowser.PreviewKeyDown += new PreviewKeyDownEventHandler(Shared_PreviewKeyDown);
 	}
 
 	/// <summary>
@@ -49,7 +49,7 @@ internal sealed class SettingsDialogForm : RoundedBackgroundForm
 		this.chkDontShow = new System.Windows.Forms.CheckBox();
 		this.btnOK = new System.Windows.Forms.Button();
 		this.tmrDebounce = new System.Windows.Forms.Timer(this.components);
-		this.wbr = new System.Windows.Forms.WebBrowser();
+		this.webBrowser = new System.Windows.Forms.WebBrowser();
 		this.SuspendLayout();
 		// 
 		// chkDontShow
@@ -80,22 +80,22 @@ internal sealed class SettingsDialogForm : RoundedBackgroundForm
 		// 
 		// wbr
 		// 
-		this.wbr.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+		this.webBrowser.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-		this.wbr.Location = new System.Drawing.Point(30, 30);
-		this.wbr.MinimumSize = new System.Drawing.Size(20, 20);
-		this.wbr.Name = "wbr";
-		this.wbr.Size = new System.Drawing.Size(557, 411);
-		this.wbr.TabIndex = 2;
-		this.wbr.Navigating += new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.wbr_Navigating);
+		this.webBrowser.Location = new System.Drawing.Point(30, 30);
+		this.webBrowser.MinimumSize = new System.Drawing.Size(20, 20);
+		this.webBrowser.Name = "wbr";
+		this.webBrowser.Size = new System.Drawing.Size(557, 411);
+		this.webBrowser.TabIndex = 2;
+		this.webBrowser.Navigating += new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.wbr_Navigating);
 		// 
 		// SettingsDialogForm
 		// 
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 		this.BackColor = System.Drawing.Color.WhiteSmoke;
 		this.ClientSize = new System.Drawing.Size(617, 501);
-		this.Controls.Add(this.wbr);
+		this.Controls.Add(this.webBrowser);
 		this.Controls.Add(this.btnOK);
 		this.Controls.Add(this.chkDontShow);
 		this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -172,12 +172,12 @@ internal sealed class SettingsDialogForm : RoundedBackgroundForm
 	private void PromptBrowserHost_Activated(object sender, EventArgs e)
 	{
 		// Focus goes to the browser on load, so key presses pass through Shared_PreviewKeyDown.
-		wbr.Focus();
+		webBrowser.Focus();
 	}
 
 	internal void SetHtml(string sText)
 	{
-		wbr.DocumentText = sText;
+		webBrowser.DocumentText = sText;
 	}
 
 	internal void SetAcknowledgeVisible(bool Show)
