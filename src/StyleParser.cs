@@ -317,10 +317,10 @@ internal static class StyleParser {
     };
     // Combines the style-sheet declarations for the tag with the element's own style attribute
     // and stores every recognised property into properties.
-    internal static void ParseElementStyles(XmlElement element, string tagName, ep styleSheet, Hashtable properties, List<XmlElement> ancestors) {
+    internal static void ParseElementStyles(XmlElement element, string tagName, CssStylesheet styleSheet, Hashtable properties, List<XmlElement> ancestors) {
         string sheetStyle = styleSheet.GetDeclarations(tagName, ancestors);
         string name, value, styles;
-        string inlineStyle = ok.GetAttribute(element, StringLookup.Get(1635228314));
+        string inlineStyle = HtmlAttributes.GetAttribute(element, StringLookup.Get(1635228314));
         styles = sheetStyle;
         if (inlineStyle != null) {
             // Sheet declarations come first and inline ones after. When both set the same
@@ -340,7 +340,7 @@ internal static class StyleParser {
                     name = parts[0].Trim().ToLower();
                     // Lowering here is what lets the case-sensitive keyword tables match any
                     // casing in the markup.
-                    value = ok.Unquote(parts[1].Trim()).ToLower();
+                    value = HtmlAttributes.Unquote(parts[1].Trim()).ToLower();
                     // Each parser starts at the beginning of the value, and text left after what
                     // it recognises is ignored.
                     int index = 0;

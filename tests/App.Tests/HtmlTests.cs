@@ -61,7 +61,7 @@ namespace App.Tests
 			// Sheet and inline text are joined by a hidden string (a number under the stand-in): the ';' on both
 			// sides of it keeps it out of the declarations.
 			XmlElement root = MarkupTreeBuilder.Parse(html);
-			ep sheet = new ep(root);
+			CssStylesheet sheet = new CssStylesheet(root);
 			XmlElement span = (XmlElement)root.GetElementsByTagName(Span, "http://www.w3.org/1999/xhtml")[0];
 			Hashtable properties = new Hashtable();
 			StyleParser.ParseElementStyles(span, Span, sheet, properties, new List<XmlElement> { root, (XmlElement)span.ParentNode });

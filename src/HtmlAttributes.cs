@@ -4,7 +4,7 @@ using System.Xml;
 /// <summary>
 /// The attribute and value helpers StyleParser uses on the tree MarkupTreeBuilder builds.
 /// </summary>
-internal static class ok
+internal static class HtmlAttributes
 {
 	// The value of the element's attribute of that name (compared without case, as HTML names are), or null
 	// when the element has no such attribute.

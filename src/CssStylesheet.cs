@@ -7,12 +7,12 @@ using System.Xml;
 /// The style sheet of a parsed HTML tree: the rules of its style elements, in sheet order. A selector is an
 /// element name, or a descendant chain of element names ("a b"); other selectors match nothing.
 /// </summary>
-internal sealed class ep
+internal sealed class CssStylesheet
 {
 	private List<KeyValuePair<string, string>> rules;	// Selector and its declarations
 
 	// Reads the rules of every style element under htmlRoot (their text and comment content).
-	internal ep(XmlElement htmlRoot)
+	internal CssStylesheet(XmlElement htmlRoot)
 	{
 		this.rules = new List<KeyValuePair<string, string>>();
 		StringBuilder sheet = new StringBuilder();
