@@ -1324,11 +1324,7 @@ internal sealed partial class MainForm
 
 	// Names the other files call these members by.
 	internal SpreadForm GetShell() => this.GetSpreadForm();
-	internal SpreadForm GetAppMdi() => this.GetSpreadForm();
 	internal SpreadForm GetMainForm() => this.GetSpreadForm();
-	internal SpreadForm GetForm() => this.GetSpreadForm();
-	internal SpreadForm GetLanguageNotifier() => this.GetSpreadForm();
-	internal SpreadForm actionRemoteControlInterfaceChanged() => this.GetSpreadForm();
 	internal SplashOverlay IFoundationCommandExecutor_Settings() => this.GetSettings();
 	internal string GetDataDirName() => this.GetDeckFolderName();
 	internal string GetFolderName() => this.GetDeckFolderName();

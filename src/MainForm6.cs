@@ -532,7 +532,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
             {
                 // The viewer is owned by the main MDI form, so it outlives this window.
                 ResultViewerForm frmDes = new ResultViewerForm(x, txtDescription.Text);
-                mainWindow.GetAppMdi().AddOwnedForm(frmDes);
+                mainWindow.GetSpreadForm().AddOwnedForm(frmDes);
                 frmDes.Show();
             }
             catch { }

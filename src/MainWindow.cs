@@ -24,7 +24,7 @@ public sealed class MainWindow : Form
 
 		// Subscribed here and removed on FormClosed, so a closed window stops reacting to language
 		// changes.
-		AppHelper.MainObject.GetLanguageNotifier().AddLanguageChanged(new EventHandler(LanguageChanged));
+		AppHelper.MainObject.GetSpreadForm().AddLanguageChanged(new EventHandler(LanguageChanged));
 		FormClosed += new FormClosedEventHandler(MainWindow_FormClosed);
 	}
 
@@ -35,9 +35,9 @@ public sealed class MainWindow : Form
 
 	private void MainWindow_FormClosed(object sender, FormClosedEventArgs e)
 	{
-		if (AppHelper.MainObject != null && AppHelper.MainObject.GetLanguageNotifier() != null)
+		if (AppHelper.MainObject != null && AppHelper.MainObject.GetSpreadForm() != null)
 		{
-			AppHelper.MainObject.GetLanguageNotifier().RemoveLanguageChanged(new EventHandler(LanguageChanged));
+			AppHelper.MainObject.GetSpreadForm().RemoveLanguageChanged(new EventHandler(LanguageChanged));
 		}
 	}
 

@@ -160,7 +160,7 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 		this.ResizeRedraw = true;
 		InitializeComponent();
 		mainForm = AppHelper.MainWindow;
-		mainForm.actionRemoteControlInterfaceChanged().addHandler(new EventHandler(OnInterfaceChanged));
+		mainForm.GetSpreadForm().addHandler(new EventHandler(OnInterfaceChanged));
 		mainForm.IFoundationCommandExecutor_Settings().CoordinatingFormSettingsChange().addHandler(new EventHandler(OnSettingsChanged));
 	}
 

@@ -94,7 +94,7 @@ namespace App
       {
         // EventHandler binds to the (object, EventArgs) overload of ParagraphCallback, which only
         // refreshes the border colour, not to the bool overload that writes preview text.
-        AppHelper.Instance.GetMainForm().AddSettingsChangedHandler(new EventHandler(ParagraphCallback));
+        AppHelper.Instance.GetSpreadForm().AddSettingsChangedHandler(new EventHandler(ParagraphCallback));
       }
 
       LoadEditorColors();
@@ -367,12 +367,12 @@ namespace App
       HwndSource src = PresentationSource.FromVisual(this) as HwndSource;
       if (src == null)
       {
-        return AppHelper.Instance.GetMainForm();
+        return AppHelper.Instance.GetSpreadForm();
       }
       var host = System.Windows.Forms.Control.FromChildHandle(src.Handle) as System.Windows.Forms.Integration.ElementHost;
       if (host == null)
       {
-        return AppHelper.Instance.GetMainForm();
+        return AppHelper.Instance.GetSpreadForm();
       }
       return host.FindForm();
     }

@@ -32,7 +32,7 @@ namespace App
            
                     if (AppHelper.Host != null)
                     {
-                        AppHelper.Host.GetMainForm().AttachRefreshHandler(new System.EventHandler(control_BackGround_UI));
+                        AppHelper.Host.GetSpreadForm().AttachRefreshHandler(new System.EventHandler(control_BackGround_UI));
                     }
                 
              
@@ -76,14 +76,14 @@ namespace App
             System.Windows.Interop.HwndSource hwnd_source = System.Windows.PresentationSource.FromVisual(this) as System.Windows.Interop.HwndSource;
             if (hwnd_source == null)
             {
-                return AppHelper.Host.GetMainForm();
+                return AppHelper.Host.GetSpreadForm();
             }
 
             System.Windows.Forms.Integration.ElementHost host = System.Windows.Forms.Control.FromChildHandle(hwnd_source.Handle) as System.Windows.Forms.Integration.ElementHost;
             
             if (host == null)
             {
-                return AppHelper.Host.GetMainForm();
+                return AppHelper.Host.GetSpreadForm();
             }
          
             return host.FindForm();

@@ -85,13 +85,13 @@ namespace App
             System.Windows.Interop.HwndSource hwndSource = System.Windows.PresentationSource.FromVisual(this) as System.Windows.Interop.HwndSource;
             if (hwndSource == null)
             {
-                return AppHelper.Host.GetMainForm();
+                return AppHelper.Host.GetSpreadForm();
 
             }
             System.Windows.Forms.Integration.ElementHost host = System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) as System.Windows.Forms.Integration.ElementHost;
             if (host == null)
             {
-                return AppHelper.Host.GetMainForm();
+                return AppHelper.Host.GetSpreadForm();
 
             }
            

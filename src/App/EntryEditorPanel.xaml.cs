@@ -40,7 +40,7 @@ namespace App
             {
                 // The border follows later colour changes in the host. The call below applies the
                 // current colour once at start.
-                AppHelper.Host.GetMainForm().AddColorChangedHandler(new System.EventHandler(loadClientColor));
+                AppHelper.Host.GetSpreadForm().AddColorChangedHandler(new System.EventHandler(loadClientColor));
             }
             loadClientColor();
         }
@@ -94,12 +94,12 @@ namespace App
             HwndSource source = PresentationSource.FromVisual(this) as HwndSource;
             if (source == null)
             {
-                return AppHelper.Host.GetMainForm();
+                return AppHelper.Host.GetSpreadForm();
             }
             ElementHost host = System.Windows.Forms.Control.FromChildHandle(source.Handle) as ElementHost;
             if (host == null)
             {
-                return AppHelper.Host.GetMainForm();
+                return AppHelper.Host.GetSpreadForm();
             }
             return host.FindForm();
         }

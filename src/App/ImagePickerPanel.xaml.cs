@@ -418,10 +418,10 @@ namespace App
             // yet shown or not hosted, the main window's form is used instead.
             var hwnd = PresentationSource.FromVisual(this) as System.Windows.Interop.HwndSource;
             if (hwnd == null)
-                return AppHelper.MainWindow.GetForm();
+                return AppHelper.MainWindow.GetSpreadForm();
             var host = System.Windows.Forms.Control.FromChildHandle(hwnd.Handle) as System.Windows.Forms.Integration.ElementHost;
             if (host == null)
-                return AppHelper.MainWindow.GetForm();
+                return AppHelper.MainWindow.GetSpreadForm();
             return host.FindForm();
         }
 

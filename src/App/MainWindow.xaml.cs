@@ -20,7 +20,7 @@ namespace App
 			Source.GetTextBox().TextChanged += OnValueChanged;
 			if (AppHelper.Current != null)
 			{
-				AppHelper.Current.GetMainForm().AddThemeChanged(OnThemeChanged);
+				AppHelper.Current.GetSpreadForm().AddThemeChanged(OnThemeChanged);
 			}
 			ApplyTheme();
 		}
@@ -62,11 +62,11 @@ namespace App
 			// no HWND source or no ElementHost, the main form is used instead.
 			if (!(PresentationSource.FromVisual(this) is System.Windows.Interop.HwndSource hwndSource))
 			{
-				return AppHelper.Current.GetMainForm();
+				return AppHelper.Current.GetSpreadForm();
 			}
 			if (!(System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) is System.Windows.Forms.Integration.ElementHost elementHost))
 			{
-				return AppHelper.Current.GetMainForm();
+				return AppHelper.Current.GetSpreadForm();
 			}
 			return elementHost.FindForm();
 		}
@@ -136,7 +136,7 @@ namespace App
 			ExportButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringLookup.Get(1635229542))));
 			if (AppHelper.Current != null)
 			{
-				AppHelper.Current.GetMainForm().AddThemeChanged(OnThemeChanged);
+				AppHelper.Current.GetSpreadForm().AddThemeChanged(OnThemeChanged);
 			}
 			ApplyTheme();
 		}
@@ -309,11 +309,11 @@ namespace App
 		{
 			if (!(PresentationSource.FromVisual(this) is System.Windows.Interop.HwndSource hwndSource))
 			{
-				return AppHelper.Current.GetMainForm();
+				return AppHelper.Current.GetSpreadForm();
 			}
 			if (!(System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) is System.Windows.Forms.Integration.ElementHost elementHost))
 			{
-				return AppHelper.Current.GetMainForm();
+				return AppHelper.Current.GetSpreadForm();
 			}
 			return elementHost.FindForm();
 		}

@@ -226,12 +226,12 @@ namespace App
             HwndSource source = PresentationSource.FromVisual(this) as HwndSource;
             if (source == null)
             {
-                return AppHelper.Host.GetMainForm();
+                return AppHelper.Host.GetSpreadForm();
             }
             ElementHost host = System.Windows.Forms.Control.FromChildHandle(source.Handle) as ElementHost;
             if (host == null)
             {
-                return AppHelper.Host.GetMainForm();
+                return AppHelper.Host.GetSpreadForm();
             }
             return host.FindForm();
         }

@@ -172,13 +172,13 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 		// Inside an ElementHost the owner is that host's form. Otherwise it is the main form.
 		if (!(PresentationSource.FromVisual((Visual)this) is System.Windows.Interop.HwndSource hwndSource))
 		{
-			return AppHelper.Main.GetForm();
+			return AppHelper.Main.GetSpreadForm();
 		}
 		if (System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) is System.Windows.Forms.Integration.ElementHost elementHost)
 		{
 			return elementHost.FindForm();
 		}
-		return AppHelper.Main.GetForm();
+		return AppHelper.Main.GetSpreadForm();
 	}
 
 	internal int OffsetX()
@@ -262,7 +262,7 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 		{
 			if (notesPopup == null)
 			{
-				notesPopup = new StartupForm(AppHelper.Main.GetForm());
+				notesPopup = new StartupForm(AppHelper.Main.GetSpreadForm());
 			}
 			// notesPath holds the text built by BuildNotesText. With nothing visible the popup is
 			// hidden whether show is true or false.
