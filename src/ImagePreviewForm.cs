@@ -74,7 +74,7 @@ internal sealed class ImagePreviewForm : RoundedBackgroundForm
 		m_app = app;
 		// Registers for config changes so the labels and layout direction are refreshed through
 		// UpdateUI.
-		m_app.GetDocumentCollection().ConfigValueChanged(ConfigValueChangedCallback);
+		m_app.GetDocumentCollection().AddLanguageChangedHandler(ConfigValueChangedCallback);
 		InitializeComponent();
 		UpdateUI();
 		ResizeRedraw = true;

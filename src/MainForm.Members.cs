@@ -854,8 +854,8 @@ internal sealed partial class MainForm
 		this.eventHandler6 = (EventHandler)Delegate.Combine(this.eventHandler6, handler);
 	}
 
-	/// <summary>The language changed: the window relabels itself.</summary>
-	internal void ConfigValueChanged(EventHandler handler)
+	/// <summary>Adds a handler the shell calls when the language changes (the window relabels itself).</summary>
+	internal void AddLanguageChangedHandler(EventHandler handler)
 	{
 		this.spreadForm.AddLanguageChanged(handler);
 	}
@@ -1325,18 +1325,13 @@ internal sealed partial class MainForm
 	// Names the other files call these members by.
 	internal SpreadForm GetShell() => this.GetSpreadForm();
 	internal SpreadForm GetMainForm() => this.GetSpreadForm();
-	internal SplashOverlay IFoundationCommandExecutor_Settings() => this.GetSettings();
 	internal string GetDataDirName() => this.GetDeckFolderName();
 	internal string GetFolderName() => this.GetDeckFolderName();
 	internal string GetDeckName() => this.GetDeckFolderName();
 	internal void OpenItem(string folder) => this.OpenDeck(folder);
-	internal void viewOpenReferenceFilePath(string folder) => this.OpenDeck(folder);
 	internal ArrayList GetAllowedItems(string folder) => this.GetAllowedDecks(folder);
 	internal ArrayList GetItems(string folder) => this.GetAllowedDecks(folder);
 	internal Image GetImage(string key) => this.GetResourceImage(key);
-	internal int HostNoteBorderPercent() => this.GetCardOpacity();
-	internal void closeCurrentForm(CloseReason2 reason) => this.OnChildFormClosed(reason);
-	internal void SaveStateWhenActivated(CloseReason2 reason) => this.OnChildFormClosed(reason);
 	internal MainForm GetCardViewer() => this;
 	internal MainForm GetActiveDeck() => this;
 	internal MainForm GetDocumentCollection() => this;

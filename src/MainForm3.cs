@@ -32,7 +32,7 @@ public sealed partial class MainForm3 : Form
 			return;
 		}
 
-		AppHelper.MainUserInterface.SaveStateWhenActivated(MainForm.CloseReason2.CopyCat);
+		AppHelper.MainUserInterface.OnChildFormClosed(MainForm.CloseReason2.CopyCat);
 	}
 
 	internal void LoadDocument(FileRecord pdfDoc, List<WorkspaceItem> pdfPages)

@@ -210,11 +210,11 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 			// Shape errors are swallowed, leaving the previous region.
 			try
 			{
-				if (myNote.HostNoteBorderPercent() > 0)
+				if (myNote.GetCardOpacity() > 0)
 				{
 					// The border scales with width: a 300-pixel-wide window at 10 percent passes
 					// 30 to the path factory.
-					float fPercent = myNote.HostNoteBorderPercent() / 100f;
+					float fPercent = myNote.GetCardOpacity() / 100f;
 					using (System.Drawing.Drawing2D.GraphicsPath clip = RoundedPathFactory.GetInflatedRoundedRectanglePath(
 						new RectangleF(0, 0, this.Width, this.Height), this.Width * fPercent))
 					{

@@ -140,7 +140,4 @@ internal sealed class SplashOverlay : Form
 	{
 		return this.GetSettingsPanel().GetSelectedGlobalTabIndex();
 	}
-
-	internal SplashOverlay CoordinatingFormSettingsChange() => this;
-	internal void addHandler(EventHandler handler) => this.AddConfigChangedHandler(handler);
 }

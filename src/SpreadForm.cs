@@ -222,7 +222,6 @@ internal sealed class SpreadForm : Form
 		this.GetStartPanel().SetBackgroundImage(AppHelper.CaptureScreen(this.Bounds, false));
 	}
 
-	internal void addHandler(EventHandler handler) => this.AddLanguageChanged(handler);
 	internal void AddColorChangedHandler(EventHandler handler) => this.AddThemeChanged(handler);
 	internal void AttachRefreshHandler(EventHandler handler) => this.AddThemeChanged(handler);
 	internal void AddSettingsChangedHandler(EventHandler handler) => this.AddThemeChanged(handler);

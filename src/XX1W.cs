@@ -160,8 +160,8 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 		this.ResizeRedraw = true;
 		InitializeComponent();
 		mainForm = AppHelper.MainWindow;
-		mainForm.GetSpreadForm().addHandler(new EventHandler(OnInterfaceChanged));
-		mainForm.IFoundationCommandExecutor_Settings().CoordinatingFormSettingsChange().addHandler(new EventHandler(OnSettingsChanged));
+		mainForm.GetSpreadForm().AddLanguageChanged(new EventHandler(OnInterfaceChanged));
+		mainForm.GetSettings().AddConfigChangedHandler(new EventHandler(OnSettingsChanged));
 	}
 
 	private void InitializeComponent()
@@ -228,7 +228,7 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 	{
 		if (trvGnosis_XPF_Tarot_Topics.GetSelectedPath() != string.Empty)
 		{
-			mainForm.viewOpenReferenceFilePath(trvGnosis_XPF_Tarot_Topics.GetSelectedPath());
+			mainForm.OpenDeck(trvGnosis_XPF_Tarot_Topics.GetSelectedPath());
 		}
 	}
 
@@ -262,7 +262,7 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 	{
 		if (this.Visible)
 		{
-			mainForm.closeCurrentForm(MainForm.CloseReason2.FormClosed);
+			mainForm.OnChildFormClosed(MainForm.CloseReason2.FormClosed);
 		}
 	}
 
