@@ -340,8 +340,8 @@ internal sealed partial class MainForm
 	{
 		this.LoadMembership(folder);
 		RecentItemsForm.RegisterConfigEntry(folder, this);
-		this.Raise(this.eventHandler6);
-		this.Raise(this.eventHandler2);
+		this.Raise(this.recentChangedHandler);
+		this.Raise(this.sessionChangedHandler);
 	}
 
 	/// <summary>
@@ -415,8 +415,8 @@ internal sealed partial class MainForm
 		}
 		this.selectedCard = Math.Max(0, Math.Min(this.cardCount - 1, index));
 		this.RedrawDeck();
-		this.Raise(this.eventHandler3);
-		this.Raise(this.eventHandler4);
+		this.Raise(this.selectionChangedHandler);
+		this.Raise(this.cardChangedHandler);
 	}
 
 	/// <summary>Draws a card into the reading: a random one not drawn yet.</summary>
@@ -689,7 +689,7 @@ internal sealed partial class MainForm
 	{
 		if (reason >= CloseReason2.DeckListChanged)
 		{
-			this.Raise(this.eventHandler5);
+			this.Raise(this.decksChangedHandler);
 		}
 		this.UpdateMenus();
 		this.Activate();
@@ -826,32 +826,32 @@ internal sealed partial class MainForm
 
 	internal void AddSavingHandler(EventHandler handler)
 	{
-		this.eventHandler1 = (EventHandler)Delegate.Combine(this.eventHandler1, handler);
+		this.savingHandler = (EventHandler)Delegate.Combine(this.savingHandler, handler);
 	}
 
 	internal void AddSessionChangedHandler(EventHandler handler)
 	{
-		this.eventHandler2 = (EventHandler)Delegate.Combine(this.eventHandler2, handler);
+		this.sessionChangedHandler = (EventHandler)Delegate.Combine(this.sessionChangedHandler, handler);
 	}
 
 	internal void AddSelectionChangedHandler(EventHandler handler)
 	{
-		this.eventHandler3 = (EventHandler)Delegate.Combine(this.eventHandler3, handler);
+		this.selectionChangedHandler = (EventHandler)Delegate.Combine(this.selectionChangedHandler, handler);
 	}
 
 	internal void AddCardChangedHandler(EventHandler handler)
 	{
-		this.eventHandler4 = (EventHandler)Delegate.Combine(this.eventHandler4, handler);
+		this.cardChangedHandler = (EventHandler)Delegate.Combine(this.cardChangedHandler, handler);
 	}
 
 	internal void AddDecksChangedHandler(EventHandler handler)
 	{
-		this.eventHandler5 = (EventHandler)Delegate.Combine(this.eventHandler5, handler);
+		this.decksChangedHandler = (EventHandler)Delegate.Combine(this.decksChangedHandler, handler);
 	}
 
 	internal void AddRecentChangedHandler(EventHandler handler)
 	{
-		this.eventHandler6 = (EventHandler)Delegate.Combine(this.eventHandler6, handler);
+		this.recentChangedHandler = (EventHandler)Delegate.Combine(this.recentChangedHandler, handler);
 	}
 
 	/// <summary>Adds a handler the shell calls when the language changes (the window relabels itself).</summary>
@@ -880,7 +880,7 @@ internal sealed partial class MainForm
 	/// <summary>Saves the reading open in this window; the windows that edit it commit first.</summary>
 	internal void Save()
 	{
-		this.Raise(this.eventHandler1);
+		this.Raise(this.savingHandler);
 		if (!this.preventSave && this.configNode != null)
 		{
 			this.configNode.Save();

@@ -249,17 +249,17 @@ internal sealed partial class MainForm : Form
 
 	private ConfigStore configStore;
 
-	private EventHandler eventHandler1;
+	private EventHandler savingHandler;
 
-	private EventHandler eventHandler2;
+	private EventHandler sessionChangedHandler;
 
-	private EventHandler eventHandler3;
+	private EventHandler selectionChangedHandler;
 
-	private EventHandler eventHandler4;
+	private EventHandler cardChangedHandler;
 
-	private EventHandler eventHandler5;
+	private EventHandler decksChangedHandler;
 
-	private EventHandler eventHandler6;
+	private EventHandler recentChangedHandler;
 
 	private EventHandler eventHandler7;
 

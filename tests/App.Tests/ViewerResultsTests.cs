@@ -128,7 +128,7 @@ namespace App.Tests
 
 				// The main window turns to card 0: the viewer shows it, fitted to the panel.
 				SetField(main, "selectedCard", 0);
-				Field<EventHandler>(main, "eventHandler4")(main, EventArgs.Empty);
+				Field<EventHandler>(main, "cardChangedHandler")(main, EventArgs.Empty);
 				Rectangle card = Field<Rectangle>(viewer, "imageBounds");
 				Assert.Equal(Color.Red.ToArgb(), Pixel(viewer, 0.25f).ToArgb());
 
@@ -158,7 +158,7 @@ namespace App.Tests
 				// The main window turns to a card of a deck the list lacks: the viewer keeps its card.
 				SetField(main, "deckFolder", "Unused");
 				SetField(main, "selectedCard", 5);
-				Field<EventHandler>(main, "eventHandler3")(main, EventArgs.Empty);
+				Field<EventHandler>(main, "selectionChangedHandler")(main, EventArgs.Empty);
 				Assert.Equal(CardCatalog.GetStandardNames()[0], cards.SelectedItem);
 
 				// Closing by the user only hides the viewer; an application exit closes it.
