@@ -28,8 +28,6 @@ internal abstract class CachedDataSetBase
 		get { return this.dataSet; }
 	}
 
-	protected DataSet axj => this.Store;
-
 	protected DataSet _dataset => this.Store;
 
 	/// <summary>

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// The shared-deck library window. It opens the list of the user's own shared decks
-/// (ItemBrowserForm), the library options (SettingsForm) and, through bhi, one shared deck with its
+/// (ItemBrowserForm), the library options (SettingsForm) and, through ShowDeck, one shared deck with its
 /// comments (DocumentForm). Each of those windows is given this one to call back into.
 /// </summary>
 public sealed class IItemOpener : RoundedBackgroundForm {
@@ -22,7 +22,7 @@ public sealed class IItemOpener : RoundedBackgroundForm {
     /// <summary>
     /// Takes the page size the options window stores.
     /// </summary>
-    internal void bhi(int pageSize) {
+    internal void SetPageSize(int pageSize) {
         this.pageSize = pageSize;
     }
 
@@ -30,7 +30,7 @@ public sealed class IItemOpener : RoundedBackgroundForm {
     /// Opens a shared deck in a window owned by this one: its details, its comments and the box to
     /// add one.
     /// </summary>
-    internal void bhi(int deckId, string deckName, string deckDetail, int deckValue, int deckCount, long deckSize) {
+    internal void ShowDeck(int deckId, string deckName, string deckDetail, int deckValue, int deckCount, long deckSize) {
         DocumentForm documentForm = new DocumentForm(this);
         AddOwnedForm(documentForm);
         documentForm.Show();

@@ -69,7 +69,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
             if (localNames.Count != 0) {
                 deckName = Convert.ToString(localNames[0]);
             }
-            this.itemOpener.bhi(deckId, deckName, deckDetail, deckValue, deckCount, deckSize);
+            this.itemOpener.ShowDeck(deckId, deckName, deckDetail, deckValue, deckCount, deckSize);
         } catch(Exception ex) {
             AppHelper.ShowError(this, ex.Message);
         }
@@ -193,7 +193,7 @@ public sealed class ItemBrowserForm : RoundedBackgroundForm {
 
     private void OnDataLoaded(object sender, DataLoadedEventArgs2 e) {
         try {
-            DataSet dataSet = e.cxj();
+            DataSet dataSet = e.GetDataSet();
             this.deckTable = dataSet.Tables[0];
             // Completion may run off the UI thread, so binding is posted with BeginInvoke.
             BeginInvoke(new BindGridCallback(this.BindGrid));

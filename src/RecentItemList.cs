@@ -13,7 +13,7 @@ internal sealed class RecentItemList : CachedDataSetBase {
         return dataSet;
     }
     internal DataView GetView() {
-        return new System.Data.DataView(axj.Tables[StringLookup.Get(1635222287)]);
+        return new System.Data.DataView(Store.Tables[StringLookup.Get(1635222287)]);
     }
     /// <summary>
     /// Moves item to the front of a ten-slot list. Any earlier copy of item is dropped, the other
@@ -25,7 +25,7 @@ internal sealed class RecentItemList : CachedDataSetBase {
         System.Data.DataTable table;
         int index;
         string[] previousItems = new string[10];
-        table = axj.Tables[StringLookup.Get(1635222287)];
+        table = Store.Tables[StringLookup.Get(1635222287)];
         System.Data.DataRow row = null;
         int count = 0;
         for (index = 0; index < 10; index++) {

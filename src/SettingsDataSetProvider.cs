@@ -41,7 +41,7 @@ internal sealed class SettingsDataSetProvider : CachedDataSetBase {
     /// The view is live over the settings table, so later writes show through it.
     /// </summary>
     internal System.Data.DataView CreateView() {
-        return new System.Data.DataView(this.axj.Tables[StringLookup.Get(1635203724)]);
+        return new System.Data.DataView(this.Store.Tables[StringLookup.Get(1635203724)]);
     }
 
     /// <summary>
@@ -50,7 +50,7 @@ internal sealed class SettingsDataSetProvider : CachedDataSetBase {
     /// number2 and number3 go to the fourth, eighth and twelfth.
     /// </summary>
     internal void SetBounds(int number4, int number1, int number2, int number3) {
-        System.Data.DataTable data = this.axj.Tables[StringLookup.Get(1635203724)];
+        System.Data.DataTable data = this.Store.Tables[StringLookup.Get(1635203724)];
         if ((data.Rows.Count == 1)) {
             data.Rows[0][StringLookup.Get(1635228550)] = (object)number1;
             data.Rows[0][StringLookup.Get(1635228608)] = (object)number2;
@@ -66,7 +66,7 @@ internal sealed class SettingsDataSetProvider : CachedDataSetBase {
     /// </summary>
     internal void SaveRecord(string text1, string text2, int number1, string text3, bool flag1, bool flag2, int number2, string text4, bool flag3, bool flag4, int number3, string text5, bool flag5, bool flag6, int number4, string text6, string text7, bool 
             flag7) {
-        System.Data.DataTable data = this.axj.Tables[StringLookup.Get(1635203724)];
+        System.Data.DataTable data = this.Store.Tables[StringLookup.Get(1635203724)];
         if ((data.Rows.Count == 0)) {
             // Values are in column order. The first column is always 1 and the last always false
             // on insert.

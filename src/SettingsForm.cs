@@ -126,7 +126,7 @@ public sealed class SettingsForm : RoundedBackgroundForm
 	private void countUpDown_ValueChanged(object sender, EventArgs e)
 	{
 		SettingsStore.SetValue(StringLookup.Get(1635169271), Convert.ToString(this.countUpDown.Value));
-		this.itemOpener.bhi((int)this.countUpDown.Value);
+		this.itemOpener.SetPageSize((int)this.countUpDown.Value);
 	}
 
 	protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

@@ -36,7 +36,7 @@ internal sealed class TableStore : CachedDataSetBase
  internal void LoadData(string source)
  {
   this.Create(source);
-  table = axj.Tables[0];
+  table = Store.Tables[0];
  }
 
  internal void DeleteRow(int id)
@@ -55,7 +55,7 @@ internal sealed class TableStore : CachedDataSetBase
  internal void ReplaceData(string source)
  {
   Load(source);
-  table = axj.Tables[0];
+  table = Store.Tables[0];
  }
 
  internal void UpsertRow(int id, int[] values)

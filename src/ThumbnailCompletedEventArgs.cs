@@ -6,7 +6,7 @@ public sealed class DataLoadedEventArgs2 : System.ComponentModel.AsyncCompletedE
             base(exception, cancelled, userState) {
         this.results = results;
     }
-    public System.Data.DataSet cxj() {
+    public System.Data.DataSet GetDataSet() {
         this.RaiseExceptionIfNecessary();
         return ((System.Data.DataSet)(this.results[0]));
     }

@@ -46,7 +46,7 @@ namespace App.Tests
 			int fileId = int.Parse(uploaded.GetString());
 
 			DataLoadedEventArgs2 listed = Await<DataLoadedEventArgs2>(h => client.AddGetSharedDecks2016Completed(new GetSharedDecks2016CompletedEventHandler(h)), () => client.GetSharedDecks2016Async(7, "seven", Guid.NewGuid().ToString()));
-			DataRow deck = listed.cxj().Tables[0].Rows[0];
+			DataRow deck = listed.GetDataSet().Tables[0].Rows[0];
 			Assert.Equal(new object[] { fileId, "Major Arcana", 4 }, new object[] { deck[StringLookup.Get(1635159321)], deck[StringLookup.Get(1635200623)], deck[StringLookup.Get(1635159383)] });
 
 			AsyncCompletedEventArgs commented = Await<AsyncCompletedEventArgs>(h => client.AddInsertCommentCompleted(new InsertCommentCompletedEventHandler(h)), () => client.InsertCommentAsync(8, "eight", fileId, "Lovely cards", Guid.NewGuid().ToString()));
