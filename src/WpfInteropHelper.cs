@@ -75,13 +75,13 @@ internal sealed class WpfInteropHelper {
         }
     }
 
-    internal static System.Windows.Media.Color ToDrawingColor(System.Drawing.Color color) {
+    internal static System.Windows.Media.Color ToMediaColor(System.Drawing.Color color) {
         return System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B);
     }
 
-    /// <summary>
-    /// Both overloads share a name. The argument type picks the direction of the colour conversion.
-    /// </summary>
+    // The name the registration panel (LoginPanel, left as it is) calls ToMediaColor by.
+    internal static System.Windows.Media.Color ToDrawingColor(System.Drawing.Color color) => ToMediaColor(color);
+
     internal static System.Drawing.Color ToDrawingColor(System.Windows.Media.Color color) {
         return System.Drawing.Color.FromArgb(((int)(color.A)), ((int)(color.R)), ((int)(color.G)), ((int)(color.B)));
     }

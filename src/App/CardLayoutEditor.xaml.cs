@@ -83,9 +83,9 @@ namespace App
       System.Drawing.Color liteWizColor = System.Drawing.Color.FromArgb(0xA0, 0xFF, 0xA0);
       System.Drawing.Color wizColor = System.Drawing.Color.FromArgb(0x80, 0xFF, 0x80);
 
-      AccentBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(liteWizColor));
-      LeftBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(wizColor));
-      AccentBorder.Background = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(darkWizColor));
+      AccentBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToMediaColor(liteWizColor));
+      LeftBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToMediaColor(wizColor));
+      AccentBorder.Background = new SolidColorBrush(WpfInteropHelper.ToMediaColor(darkWizColor));
 
       ReloadButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635229542))));
       // This must run before the populate methods in OnLoaded, which read the fields it fills.
@@ -176,7 +176,7 @@ namespace App
     {
       try
       {
-        Color clr = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ParseInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+        Color clr = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(AppHelper.ParseInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
         ContainerBorder.BorderBrush = new SolidColorBrush(clr);
       }
       catch { }

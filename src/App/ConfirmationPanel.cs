@@ -48,7 +48,7 @@ namespace App
         {
             try
             {
-                System.Windows.Media.Color background_color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+                System.Windows.Media.Color background_color = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
                 this.FrameBorder.BorderBrush = new System.Windows.Media.SolidColorBrush(background_color);
             }
             catch

@@ -100,10 +100,10 @@ namespace App
 
         internal void ApplyColors(System.Drawing.Color background_color, System.Drawing.Color border_color, System.Drawing.Color toolbar_border_color)
         {
-            this.RootGrid.Background = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(background_color));
-            this.ContentBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(border_color));
-            this.ToolbarBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(toolbar_border_color));
-            this.DocumentView.Background = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(background_color));
+            this.RootGrid.Background = new SolidColorBrush(WpfInteropHelper.ToMediaColor(background_color));
+            this.ContentBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToMediaColor(border_color));
+            this.ToolbarBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToMediaColor(toolbar_border_color));
+            this.DocumentView.Background = new SolidColorBrush(WpfInteropHelper.ToMediaColor(background_color));
         }
 
         internal void SetSidebarVisible(bool visible)

@@ -59,7 +59,7 @@ namespace App
             {
                 // load color
                 System.Drawing.Color clientCol = System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString())));
-                System.Windows.Media.Color col = WpfInteropHelper.ToDrawingColor(clientCol);
+                System.Windows.Media.Color col = WpfInteropHelper.ToMediaColor(clientCol);
 
                 ColorBorder.BorderBrush = new System.Windows.Media.SolidColorBrush(col);
                

@@ -363,7 +363,7 @@ namespace App
                 }
                 else
                     SettingsStore.SetValue(StringLookup.Get(1635249057), newColorVal);
-                System.Windows.Media.Color mdc = WpfInteropHelper.ToDrawingColor(drc.Value);
+                System.Windows.Media.Color mdc = WpfInteropHelper.ToMediaColor(drc.Value);
                 backgroundBorder.Background = new SolidColorBrush(mdc);
                 SetBackColorImageSizeDesc();
             }
@@ -563,7 +563,7 @@ namespace App
                 // name was found.
                 modeComboBox.IsEnabled = _IsCurrentGui && BakName != string.Empty;
 
-                System.Windows.Media.Color mediaEPcolor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(BakColor));
+                System.Windows.Media.Color mediaEPcolor = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(BakColor));
                 backgroundBorder.Background = new SolidColorBrush(mediaEPcolor);
                 cardImage.Tag = cardName;
             }

@@ -46,7 +46,7 @@ namespace App
             {
                 // The setting holds an ARGB integer as text and defaults to DarkSlateGray. Any
                 // failure is ignored and the border keeps its XAML colour.
-                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), (object)System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+                Color color = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), (object)System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
                 this.PreviewBorder.BorderBrush = (Brush)new SolidColorBrush(color);
             }
             catch
@@ -67,7 +67,7 @@ namespace App
                     string str1 = treeForm.GetSelectedPath();
                     this.PathText.Tag = (object)str1;
                     this.PathText.Text = str1;
-                    this.PathText.Foreground = (Brush)new SolidColorBrush(WpfInteropHelper.ToDrawingColor(System.Drawing.SystemColors.ControlText));
+                    this.PathText.Foreground = (Brush)new SolidColorBrush(WpfInteropHelper.ToMediaColor(System.Drawing.SystemColors.ControlText));
                     try
                     {
                         this._EventsOn = true;
@@ -533,7 +533,7 @@ namespace App
                     {
                         this.PathText.Tag = (object)str1;
                         this.PathText.Text = str1;
-                        this.PathText.Foreground = (Brush)new SolidColorBrush(WpfInteropHelper.ToDrawingColor(System.Drawing.SystemColors.WindowText));
+                        this.PathText.Foreground = (Brush)new SolidColorBrush(WpfInteropHelper.ToMediaColor(System.Drawing.SystemColors.WindowText));
                         this.SourceCombo.Items[3] = (object)str1;
                     }
                     else

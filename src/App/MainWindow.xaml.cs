@@ -36,7 +36,7 @@ namespace App
 			{
 				// The colour setting holds an ARGB integer as text, defaulting to DarkSlateGray;
 				// any failure leaves the current border brush unchanged.
-				System.Windows.Media.Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt32(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+				System.Windows.Media.Color color = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(AppHelper.ToInt32(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
 				FrameBorder.BorderBrush = new System.Windows.Media.SolidColorBrush(color);
 			}
 			catch
@@ -204,7 +204,7 @@ namespace App
 		{
 			try
 			{
-				System.Windows.Media.Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt32(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+				System.Windows.Media.Color color = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(AppHelper.ToInt32(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
 				FrameBorder.BorderBrush = new System.Windows.Media.SolidColorBrush(color);
 			}
 			catch

@@ -67,7 +67,7 @@ public sealed partial class MessageBoxControl : UserControl
         // Any failure reading or converting the setting leaves the border brush as it was.
         try
         {
-            global::System.Windows.Media.Color borderColor = WpfInteropHelper.ToDrawingColor(global::System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), global::System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+            global::System.Windows.Media.Color borderColor = WpfInteropHelper.ToMediaColor(global::System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), global::System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
             frameBorder.BorderBrush = new SolidColorBrush(borderColor);
         }
         catch

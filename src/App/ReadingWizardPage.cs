@@ -44,7 +44,7 @@ namespace App
 				// The colour setting is stored as an ARGB integer in text form, and DarkSlateGray
 				// is the value used when nothing is stored.
 				string defaultColor = System.Drawing.Color.DarkSlateGray.ToArgb().ToString();
-				Color borderColor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), defaultColor))));
+				Color borderColor = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), defaultColor))));
 				FrameBorder.BorderBrush = new SolidColorBrush(borderColor);
 			}
 			catch

@@ -87,7 +87,7 @@ namespace App
             cboButtonLayout.SelectedIndex = intButtonLayout;
 
             // get background color... convert from String -> Drawing.Color -> Windows.Color
-            System.Windows.Media.Color objColor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ParseInt(SettingsStore.GetValue(StringLookup.GetString(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+            System.Windows.Media.Color objColor = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(AppHelper.ParseInt(SettingsStore.GetValue(StringLookup.GetString(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
 
             // set background color
             bdrSelectedTarotDeck.BorderBrush = new System.Windows.Media.SolidColorBrush(objColor);
@@ -506,7 +506,7 @@ namespace App
                     // The setting is written before the shell is asked to apply the background
                     // colour. The panel border is then set to the same colour.
                     SettingsStore.SetValue(StringLookup.GetString(1635225788), objNew.Value.ToArgb());
-                    objColor = WpfInteropHelper.ToDrawingColor(objNew.Value);
+                    objColor = WpfInteropHelper.ToMediaColor(objNew.Value);
                     this.bdrBackgroundColor.Background = new System.Windows.Media.SolidColorBrush(objColor);
                     AppHelper.HostForm.GetShell().ApplyBackgroundColor();
                     this.bdrSelectedTarotDeck.BorderBrush = new System.Windows.Media.SolidColorBrush(objColor);
@@ -1169,14 +1169,14 @@ namespace App
             if (this.chkDefaultTransparency.IsChecked.GetValueOrDefault())
             {
                 this.sldDefaultTransparency.IsEnabled = true;
-                this.sldDefaultTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToDrawingColor(System.Drawing.SystemColors.Window));
+                this.sldDefaultTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToMediaColor(System.Drawing.SystemColors.Window));
                 if (!this.mblnInitializing)
                     SettingsStore.SetValue(StringLookup.GetString(1635240196), StringLookup.GetString(1635227585));
             }
             else
             {
                 this.sldDefaultTransparency.IsEnabled = false;
-                this.sldDefaultTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToDrawingColor(System.Drawing.SystemColors.Control));
+                this.sldDefaultTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToMediaColor(System.Drawing.SystemColors.Control));
                 if (!this.mblnInitializing)
                     SettingsStore.SetValue(StringLookup.GetString(1635240196), StringLookup.GetString(1635227605));
             }
@@ -1192,12 +1192,12 @@ namespace App
             if (this.chkUseTransparency.IsChecked.GetValueOrDefault())
             {
                 this.sldTransparency.IsEnabled = true;
-                this.sldTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToDrawingColor(System.Drawing.SystemColors.Window));
+                this.sldTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToMediaColor(System.Drawing.SystemColors.Window));
             }
             else
             {
                 this.sldTransparency.IsEnabled = false;
-                this.sldTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToDrawingColor(System.Drawing.SystemColors.Control));
+                this.sldTransparency.Background = new System.Windows.Media.SolidColorBrush(WpfInteropHelper.ToMediaColor(System.Drawing.SystemColors.Control));
             }
 
             if (!this.mblnInitializing && ucOptions_Validate_Is_Different_From(StringLookup.GetString(1635240196), this.chkUseTransparency.IsChecked))

@@ -82,7 +82,7 @@ namespace App
         {
             try
             {
-                Color color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+                Color color = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
                 this.toolsBorder.BorderBrush = new SolidColorBrush(color);
                 this.folderBorder.BorderBrush = new SolidColorBrush(color);
                 this.recentBorder.BorderBrush = new SolidColorBrush(color);
