@@ -32,16 +32,8 @@ internal static class AppHelper
 	internal static MainForm MainWindow { get; set; }
 
 	internal static MainForm MainForm => MainWindow;
-	internal static MainForm MainObject => MainWindow;
-	internal static MainForm MainUserInterface => MainWindow;
 	internal static MainForm Host => MainWindow;
 	internal static MainForm HostForm => MainWindow;
-	internal static MainForm Main => MainWindow;
-	internal static MainForm Current => MainWindow;
-	internal static MainForm Instance => MainWindow;
-
-	/// <summary>The deck window whose page is current: the main window is the only one kept here.</summary>
-	internal static MainForm CurrentPage => MainWindow;
 
 	#endregion
 

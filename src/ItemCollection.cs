@@ -12,7 +12,7 @@ internal sealed class ItemCollection : CollectionBase
 		// An out-of-range index shows a message and returns without throwing, unlike GetItem.
 		if (index > Count - 1 || index < 0)
 		{
-			MessageDialog.Show(AppHelper.MainObject, StringLookup.Get(1635196568));
+			MessageDialog.Show(AppHelper.MainWindow, StringLookup.Get(1635196568));
 			return;
 		}
 		List.RemoveAt(index);

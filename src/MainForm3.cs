@@ -32,7 +32,7 @@ public sealed partial class MainForm3 : Form
 			return;
 		}
 
-		AppHelper.MainUserInterface.OnChildFormClosed(MainForm.CloseReason2.CopyCat);
+		AppHelper.MainWindow.OnChildFormClosed(MainForm.CloseReason2.CopyCat);
 	}
 
 	internal void LoadDocument(FileRecord pdfDoc, List<WorkspaceItem> pdfPages)
@@ -75,7 +75,7 @@ public sealed partial class MainForm3 : Form
 			KeyEventArgs args = new KeyEventArgs(keys);
 			// Key presses are forwarded to the main window's handler, but its outcome is ignored
 			// and base processing always runs afterwards.
-			AppHelper.MainForm_KeyDown(AppHelper.MainUserInterface, this, args, true);
+			AppHelper.MainForm_KeyDown(AppHelper.MainWindow, this, args, true);
 		}
 
 		return base.ProcessCmdKey(ref message, keys);

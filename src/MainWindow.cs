@@ -24,7 +24,7 @@ public sealed class MainWindow : Form
 
 		// Subscribed here and removed on FormClosed, so a closed window stops reacting to language
 		// changes.
-		AppHelper.MainObject.GetSpreadForm().AddLanguageChanged(new EventHandler(LanguageChanged));
+		AppHelper.MainWindow.GetSpreadForm().AddLanguageChanged(new EventHandler(LanguageChanged));
 		FormClosed += new FormClosedEventHandler(MainWindow_FormClosed);
 	}
 
@@ -35,9 +35,9 @@ public sealed class MainWindow : Form
 
 	private void MainWindow_FormClosed(object sender, FormClosedEventArgs e)
 	{
-		if (AppHelper.MainObject != null && AppHelper.MainObject.GetSpreadForm() != null)
+		if (AppHelper.MainWindow != null && AppHelper.MainWindow.GetSpreadForm() != null)
 		{
-			AppHelper.MainObject.GetSpreadForm().RemoveLanguageChanged(new EventHandler(LanguageChanged));
+			AppHelper.MainWindow.GetSpreadForm().RemoveLanguageChanged(new EventHandler(LanguageChanged));
 		}
 	}
 
@@ -73,7 +73,7 @@ public sealed class MainWindow : Form
 		if (msg.Msg == WM_KEYDOWN || msg.Msg == WM_SYSKEYDOWN)
 		{
 			KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-			AppHelper.ProcessKeyDown(AppHelper.MainObject, this, keyArgs, true);
+			AppHelper.ProcessKeyDown(AppHelper.MainWindow, this, keyArgs, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}

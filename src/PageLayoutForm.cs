@@ -440,7 +440,7 @@ internal sealed class PageLayoutForm : Form
 
 				if (previewWindow == null)
 				{
-					previewWindow = new StartupForm(AppHelper.CurrentPage.GetHost());
+					previewWindow = new StartupForm(AppHelper.MainWindow.GetHost());
 				}
 
 				if (!XamlTextHelper.HasVisibleText(text))

@@ -161,7 +161,7 @@ internal sealed class SettingsDialogForm : RoundedBackgroundForm
 
 	private void Shared_PreviewKeyDown(object Obj, PreviewKeyDownEventArgs e)
 	{
-		AppHelper.ProcessKeyDown(AppHelper.MainObject, this, e.KeyCode, e.Shift, e.Alt, e.Control);
+		AppHelper.ProcessKeyDown(AppHelper.MainWindow, this, e.KeyCode, e.Shift, e.Alt, e.Control);
 	}
 
 	private void PromptBrowser_Closing(object sender, System.ComponentModel.CancelEventArgs e)

@@ -90,11 +90,11 @@ namespace App
       ReloadButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635229542))));
       // This must run before the populate methods in OnLoaded, which read the fields it fills.
       ApplyLocalizedText();
-      if (AppHelper.Instance != null)
+      if (AppHelper.MainWindow != null)
       {
         // EventHandler binds to the (object, EventArgs) overload of ParagraphCallback, which only
         // refreshes the border colour, not to the bool overload that writes preview text.
-        AppHelper.Instance.GetSpreadForm().AddSettingsChangedHandler(new EventHandler(ParagraphCallback));
+        AppHelper.MainWindow.GetSpreadForm().AddSettingsChangedHandler(new EventHandler(ParagraphCallback));
       }
 
       LoadEditorColors();
@@ -367,12 +367,12 @@ namespace App
       HwndSource src = PresentationSource.FromVisual(this) as HwndSource;
       if (src == null)
       {
-        return AppHelper.Instance.GetSpreadForm();
+        return AppHelper.MainWindow.GetSpreadForm();
       }
       var host = System.Windows.Forms.Control.FromChildHandle(src.Handle) as System.Windows.Forms.Integration.ElementHost;
       if (host == null)
       {
-        return AppHelper.Instance.GetSpreadForm();
+        return AppHelper.MainWindow.GetSpreadForm();
       }
       return host.FindForm();
     }

@@ -18,9 +18,9 @@ namespace App
 			// Edits in the content pane's inner text box also count as edits, not only the name
 			// and value boxes.
 			Source.GetTextBox().TextChanged += OnValueChanged;
-			if (AppHelper.Current != null)
+			if (AppHelper.MainWindow != null)
 			{
-				AppHelper.Current.GetSpreadForm().AddThemeChanged(OnThemeChanged);
+				AppHelper.MainWindow.GetSpreadForm().AddThemeChanged(OnThemeChanged);
 			}
 			ApplyTheme();
 		}
@@ -62,11 +62,11 @@ namespace App
 			// no HWND source or no ElementHost, the main form is used instead.
 			if (!(PresentationSource.FromVisual(this) is System.Windows.Interop.HwndSource hwndSource))
 			{
-				return AppHelper.Current.GetSpreadForm();
+				return AppHelper.MainWindow.GetSpreadForm();
 			}
 			if (!(System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) is System.Windows.Forms.Integration.ElementHost elementHost))
 			{
-				return AppHelper.Current.GetSpreadForm();
+				return AppHelper.MainWindow.GetSpreadForm();
 			}
 			return elementHost.FindForm();
 		}
@@ -134,9 +134,9 @@ namespace App
 			DataObject.AddPastingHandler(FileNameBox, OnFileNamePasting);
 			ConfirmButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringLookup.Get(1635229488))));
 			ExportButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new System.Windows.Media.Imaging.BitmapImage(new Uri(StringLookup.Get(1635229542))));
-			if (AppHelper.Current != null)
+			if (AppHelper.MainWindow != null)
 			{
-				AppHelper.Current.GetSpreadForm().AddThemeChanged(OnThemeChanged);
+				AppHelper.MainWindow.GetSpreadForm().AddThemeChanged(OnThemeChanged);
 			}
 			ApplyTheme();
 		}
@@ -309,11 +309,11 @@ namespace App
 		{
 			if (!(PresentationSource.FromVisual(this) is System.Windows.Interop.HwndSource hwndSource))
 			{
-				return AppHelper.Current.GetSpreadForm();
+				return AppHelper.MainWindow.GetSpreadForm();
 			}
 			if (!(System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) is System.Windows.Forms.Integration.ElementHost elementHost))
 			{
-				return AppHelper.Current.GetSpreadForm();
+				return AppHelper.MainWindow.GetSpreadForm();
 			}
 			return elementHost.FindForm();
 		}

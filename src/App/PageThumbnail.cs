@@ -172,13 +172,13 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 		// Inside an ElementHost the owner is that host's form. Otherwise it is the main form.
 		if (!(PresentationSource.FromVisual((Visual)this) is System.Windows.Interop.HwndSource hwndSource))
 		{
-			return AppHelper.Main.GetSpreadForm();
+			return AppHelper.MainWindow.GetSpreadForm();
 		}
 		if (System.Windows.Forms.Control.FromChildHandle(hwndSource.Handle) is System.Windows.Forms.Integration.ElementHost elementHost)
 		{
 			return elementHost.FindForm();
 		}
-		return AppHelper.Main.GetSpreadForm();
+		return AppHelper.MainWindow.GetSpreadForm();
 	}
 
 	internal int OffsetX()
@@ -262,7 +262,7 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 		{
 			if (notesPopup == null)
 			{
-				notesPopup = new StartupForm(AppHelper.Main.GetSpreadForm());
+				notesPopup = new StartupForm(AppHelper.MainWindow.GetSpreadForm());
 			}
 			// notesPath holds the text built by BuildNotesText. With nothing visible the popup is
 			// hidden whether show is true or false.
