@@ -84,15 +84,10 @@ internal static class AppHelper
 		HandleKeyDown(main, form, new KeyEventArgs(keyData), false);
 	}
 
-	internal static void ProcessKeyDown(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
-	internal static void MainForm_KeyDown(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void KeyEvent(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
-	internal static void HandleShortcut(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void HandleKey(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void HandleFormKeyDown(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
-	internal static void HandleShortcutKey(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
 	internal static void DefaultKeyDownHandler(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
-	internal static void KeyAction(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
 
 	#endregion
 
@@ -169,10 +164,7 @@ internal static class AppHelper
 		return "WindowPosition." + form.GetType().Name;
 	}
 
-	internal static void windowSizePositionPlacement(Form form) => RestoreWindowPosition(form);
 	internal static void LoadFormPosition(Form form) => RestoreWindowPosition(form);
-	internal static void SaveStateWhenMovedOrResized(Form form) => SaveWindowPosition(form);
-	internal static void SaveWindowPlacement(Form form) => SaveWindowPosition(form);
 	internal static void SaveFormPosition(Form form) => SaveWindowPosition(form);
 
 	#endregion

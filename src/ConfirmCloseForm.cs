@@ -59,7 +59,7 @@ public sealed class ConfirmCloseForm : Form
 		if (msg.Msg == 0x100/*WM_KEYDOWN*/ || msg.Msg == 0x104 /*WM_SYSKEYDOWN*/)
 		{
 			KeyEventArgs e = new KeyEventArgs(keyData);
-			AppHelper.HandleShortcut(AppHelper.MainWindow, this, e, true);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
 		}
 
 		return base.ProcessCmdKey(ref msg, keyData);

@@ -300,7 +300,7 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 			this.ShowSelectedCard();
 			return;
 		}
-		AppHelper.HandleShortcutKey(this.mainForm, this, e);
+		AppHelper.HandleKeyDown(this.mainForm, this, e);
 	}
 
 	private void ImageViewerForm_Move(object sender, System.EventArgs e)

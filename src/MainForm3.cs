@@ -63,7 +63,7 @@ public sealed partial class MainForm3 : Form
 	/// </summary>
 	private void AnalyzeCopyForm_Move(object sender, System.EventArgs e)
 	{
-		AppHelper.SaveStateWhenMovedOrResized(this);
+		AppHelper.SaveWindowPosition(this);
 	}
 
 	protected override bool ProcessCmdKey(ref Message message, Keys keys)
@@ -75,7 +75,7 @@ public sealed partial class MainForm3 : Form
 			KeyEventArgs args = new KeyEventArgs(keys);
 			// Key presses are forwarded to the main window's handler, but its outcome is ignored
 			// and base processing always runs afterwards.
-			AppHelper.MainForm_KeyDown(AppHelper.MainWindow, this, args, true);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, args, true);
 		}
 
 		return base.ProcessCmdKey(ref message, keys);

@@ -73,7 +73,7 @@ public sealed class MainWindow : Form
 		if (msg.Msg == WM_KEYDOWN || msg.Msg == WM_SYSKEYDOWN)
 		{
 			KeyEventArgs keyArgs = new KeyEventArgs(keyData);
-			AppHelper.ProcessKeyDown(AppHelper.MainWindow, this, keyArgs, true);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, keyArgs, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}

@@ -326,7 +326,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 	{
 		try
 		{
-			// Arrow keys move the window and still go on to KeyAction. Space opens the host menu
+			// Arrow keys move the window and still go on to HandleKeyDown. Space opens the host menu
 			// and stops there.
 			MoveWithArrowKeys(e);
 			if (e.KeyCode == Keys.Space)
@@ -335,7 +335,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 					myNote.ShowMenuManually();
 				return;
 			}
-			AppHelper.KeyAction(myNote, this, e);
+			AppHelper.HandleKeyDown(myNote, this, e);
 		}
 		catch (Exception Exc)
 		{

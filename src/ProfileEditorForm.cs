@@ -511,7 +511,7 @@ public sealed class ProfileEditorForm : RoundedBackgroundForm
         if (message.Msg == 256 || message.Msg == 260)
         {
             KeyEventArgs keyEventArgs = new KeyEventArgs(keys);
-            AppHelper.HandleShortcut(AppHelper.MainWindow, this, keyEventArgs, true);
+            AppHelper.HandleKeyDown(AppHelper.MainWindow, this, keyEventArgs, true);
         }
         return base.ProcessCmdKey(ref message, keys);
     }

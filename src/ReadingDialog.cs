@@ -25,14 +25,14 @@ public sealed class ReadingDialog : Form
 
 	/// <summary>
 	/// Shortcuts are offered on key-down and system key-down (Alt combinations) only. The base call
-	/// still runs afterwards, so normal key handling goes on whatever HandleShortcut does.
+	/// still runs afterwards, so normal key handling goes on whatever HandleKeyDown does.
 	/// </summary>
 	protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 	{
 		if (msg.Msg == 0x100/*WM_KEYDOWN*/ || msg.Msg == 0x104 /*WM_SYSKEYDOWN*/)
 		{
 			KeyEventArgs e = new KeyEventArgs(keyData);
-			AppHelper.HandleShortcut(AppHelper.MainWindow, this, e, true);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
 		}
 
 		return base.ProcessCmdKey(ref msg, keyData);

@@ -241,7 +241,7 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 	{
 		try
 		{
-			AppHelper.windowSizePositionPlacement(this);
+			AppHelper.RestoreWindowPosition(this);
 			RefreshInterface();
 			trvGnosis_XPF_Tarot_Topics.SetDoubleClickHandler(new EventHandler(OpenSelectedPath));
 			trvGnosis_XPF_Tarot_Topics.SetDragState(ExplorerControl.DragState.Enabled);
@@ -255,7 +255,7 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 
 	private void HandleMoveOrResize(object sender, EventArgs e)
 	{
-		AppHelper.SaveWindowPlacement(this);
+		AppHelper.SaveWindowPosition(this);
 	}
 
 	private void HandleClosing(object sender, CancelEventArgs e)
