@@ -1036,7 +1036,6 @@ internal static class AppHelper
 	internal static Font GetCurrentFont() => GetCardFont();
 	internal static int ParseInt(object value) => ToInt(value);
 	internal static int ToInt32(object value) => ToInt(value);
-	internal static string DecodeText(object value) => ToText(value);
 
 	#endregion
 }

@@ -449,7 +449,7 @@ namespace App
           // Only the first row of the settings view is read. An empty file makes this index throw,
           // which lands in the catch below and leaves every field not yet assigned at its previous
           // value.
-          _charPromptSequence = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635252316)]);
+          _charPromptSequence = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635252316)]);
           List<System.Windows.Documents.Block> charPromptBlocks = XamlTextHelper.ParseBlocks(_charPromptSequence);
           // Stored text with no content falls back to the resource default, so a blank stored text
           // shows the default instead.
@@ -463,7 +463,7 @@ namespace App
             LeftPane.SetDocument(XamlTextHelper.ToFlowDocument(charPromptBlocks));
           }
 
-          _contPromptSequence = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635252332)]);
+          _contPromptSequence = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635252332)]);
           List<System.Windows.Documents.Block> contPromptBlocks = XamlTextHelper.ParseBlocks(_contPromptSequence);
           if (XamlConverter.HasContent(contPromptBlocks))
           {
@@ -475,11 +475,11 @@ namespace App
             RightPane.SetDocument(XamlTextHelper.ToFlowDocument(contPromptBlocks));
           }
 
-          _qsPresFormat = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635228578)]);
-          _qsContFormat = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635228650)]);
-          _qsResFormat = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635228510)]);
-          _qsCharFormat = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635228851)]);
-          _resultPromptSequence = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635252668)]);
+          _qsPresFormat = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635228578)]);
+          _qsContFormat = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635228650)]);
+          _qsResFormat = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635228510)]);
+          _qsCharFormat = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635228851)]);
+          _resultPromptSequence = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635252668)]);
 
           _wizPres = AppHelper.ToInt(settingsDataView[0][StringLookup.Get(1635228550)], -1);
           _qsPresEnabled = BoolParser.Parse(settingsDataView[0][StringLookup.Get(1635228593)]);
