@@ -1064,7 +1064,7 @@ internal sealed partial class MainForm
 
 	internal void HideReadingNote()
 	{
-		this.spreadForm.GetOverlay().HideMe();
+		this.spreadForm.GetNotePopup().HideMe();
 	}
 
 	internal Rectangle GetRectangle()
@@ -1079,7 +1079,7 @@ internal sealed partial class MainForm
 
 	internal StartupForm get_NoteReminder()
 	{
-		return this.spreadForm.GetOverlay();
+		return this.spreadForm.GetNotePopup();
 	}
 
 	internal Bitmap get_Image()

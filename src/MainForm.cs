@@ -632,7 +632,7 @@ internal sealed partial class MainForm : Form
 		// Written only after CompleteStartup has returned.
 		SettingsStore.SetValue("AppLoad", SettingValues.No);
 
-		this.startupForm = this.spreadForm.GetOverlay();
+		this.startupForm = this.spreadForm.GetNotePopup();
 
 		this.picMain.MouseWheel += new MouseEventHandler(this.HandleMouseWheel);
 	}
@@ -755,7 +755,7 @@ internal sealed partial class MainForm : Form
 		{
 		}
 
-		this.startupForm = this.spreadForm.GetOverlay();
+		this.startupForm = this.spreadForm.GetNotePopup();
 
 		// This window hooks the form's MouseWheel, whereas the primary window hooks picMain's.
 		this.MouseWheel += new MouseEventHandler(this.HandleMouseWheel);

@@ -424,7 +424,7 @@ internal sealed class MainForm7 : RoundedBackgroundForm
         // Load to have run first.
         this.statusArea = new DeckNavigationPanel();
         this.elementHostStatusArea.Child = this.statusArea;
-        this.cardImageToolTip = AppHelper.MainWindow.GetSpreadForm().GetOverlay();
+        this.cardImageToolTip = AppHelper.MainWindow.GetSpreadForm().GetNotePopup();
         this._app.GetSpreadForm().AddLanguageChanged(new EventHandler(this.OnDataChanged));
         this.treeCategories.ImageList = this.imageListTree;
         this.ApplyLanguage();

@@ -84,7 +84,7 @@ internal sealed class SpreadForm : Form
 	}
 
 	/// <summary>The one note popup the deck windows share, made on first use.</summary>
-	internal StartupForm GetOverlay()
+	internal StartupForm GetNotePopup()
 	{
 		if (this.overlay == null || this.overlay.IsDisposed)
 		{
