@@ -189,13 +189,8 @@ internal sealed class StartupForm : Form
 	}
 
 	internal void ShowContent(Image image, string text, string title, NoteFolder noteFolder, NoteWindow noteWindow) => this.ShowNote(image, text, title, noteFolder, noteWindow);
-	internal void Apply(Image image, string text, string title, NoteFolder noteFolder, NoteWindow noteWindow) => this.ShowNote(image, text, title, noteFolder, noteWindow);
 	internal void PlaceNear(Rectangle bounds) => this.ShowWindow(bounds);
-	internal void Apply(Rectangle bounds) => this.ShowWindow(bounds);
 	internal void ShowPreview() => this.ShowNotes();
 	internal void HidePreview() => this.HideMe();
 	internal void HideNotes() => this.HideMe();
-	internal void Apply(int delta) => this.ReadingNoteMouseWheel(delta);
-	internal void Apply(PageThumbnail thumbnail) => this.SetSource(thumbnail);
-	internal void Apply(DeckStyle session) => this.SetSource(session);
 }

@@ -276,9 +276,9 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 				// to the spread wizard. Other layouts do nothing.
 				if (host.GetSpreadLayout() == DeckStyle.SpreadLayout.Double)
 				{
-					notesPopup.Apply(this);
-					notesPopup.Apply(host);
-					notesPopup.Apply(GetImage(), notesPath, notesTitle, NoteFolder.ReadingNotesWizard, Notes());
+					notesPopup.SetSource(this);
+					notesPopup.SetSource(host);
+					notesPopup.ShowNote(GetImage(), notesPath, notesTitle, NoteFolder.ReadingNotesWizard, Notes());
 					// The popup is anchored to this control's top-left in screen coordinates and
 					// sized to contentBorder, truncated to whole pixels.
 					System.Windows.Point point = PointToScreen(new System.Windows.Point(0.0, 0.0));
@@ -287,22 +287,22 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 					System.Drawing.Point location = new System.Drawing.Point((int)x2, (int)y);
 					System.Drawing.Size size = new System.Drawing.Size((int)contentBorder.ActualWidth, (int)contentBorder.ActualHeight);
 					System.Drawing.Rectangle gphiRect = new System.Drawing.Rectangle(location, size);
-					notesPopup.Apply(gphiRect);
+					notesPopup.ShowWindow(gphiRect);
 					notesPopup.BringToFront();
 					notesPopup.ShowNotes();
 				}
 				else if (host.GetSpreadLayout() == DeckStyle.SpreadLayout.Single)
 				{
-					notesPopup.Apply(this);
-					notesPopup.Apply(host);
-					notesPopup.Apply(GetImage(), notesPath, notesTitle, NoteFolder.SpreadNotesWizard, null);
+					notesPopup.SetSource(this);
+					notesPopup.SetSource(host);
+					notesPopup.ShowNote(GetImage(), notesPath, notesTitle, NoteFolder.SpreadNotesWizard, null);
 					System.Windows.Point point2 = PointToScreen(new System.Windows.Point(0.0, 0.0));
 					double x3 = point2.X;
 					double y2 = point2.Y;
 					System.Drawing.Point location2 = new System.Drawing.Point((int)x3, (int)y2);
 					System.Drawing.Size size2 = new System.Drawing.Size((int)contentBorder.ActualWidth, (int)contentBorder.ActualHeight);
 					System.Drawing.Rectangle gphiRect2 = new System.Drawing.Rectangle(location2, size2);
-					notesPopup.Apply(gphiRect2);
+					notesPopup.ShowWindow(gphiRect2);
 					notesPopup.BringToFront();
 					notesPopup.ShowNotes();
 				}
@@ -331,7 +331,7 @@ public sealed partial class PageThumbnail : System.Windows.Controls.UserControl,
 					// as a single notch.
 					num = ((e.Delta <= 0) ? (-1) : 1);
 				}
-				notesPopup.Apply(num);
+				notesPopup.ReadingNoteMouseWheel(num);
 			}
 		}
 		catch (System.Exception ex)
