@@ -150,9 +150,9 @@ internal sealed class Crc32Calculator
 internal sealed class MainWindow2 : RoundedBackgroundForm
 {
 	private System.ComponentModel.Container components = null;
-	private ExplorerControl trvGnosis_XPF_Tarot_Topics;
+	private ExplorerControl explorer;
 	private System.Windows.Forms.Integration.ElementHost elementHost;
-	private App.ToolbarControl TarotTopicView1;
+	private App.ToolbarControl toolbar;
 	private MainForm mainForm;
 
 	internal MainWindow2()
@@ -167,19 +167,19 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 	private void InitializeComponent()
 	{
 		var resources = new System.ComponentModel.ComponentResourceManager(typeof(MainWindow2));
-		this.trvGnosis_XPF_Tarot_Topics = new ExplorerControl();
+		this.explorer = new ExplorerControl();
 		this.elementHost = new System.Windows.Forms.Integration.ElementHost();
-		this.TarotTopicView1 = new App.ToolbarControl();
+		this.toolbar = new App.ToolbarControl();
 		this.SuspendLayout();
 		// 
 		// trvGnosis_XPF_Tarot_Topics
 		// 
-		this.trvGnosis_XPF_Tarot_Topics.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right;
-		this.trvGnosis_XPF_Tarot_Topics.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-		this.trvGnosis_XPF_Tarot_Topics.Location = new System.Drawing.Point(130, 22);
-		this.trvGnosis_XPF_Tarot_Topics.Name = "trvGnosis_XPF_Tarot_Topics";
-		this.trvGnosis_XPF_Tarot_Topics.Size = new System.Drawing.Size(731, 572);
-		this.trvGnosis_XPF_Tarot_Topics.TabIndex = 530;
+		this.explorer.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right;
+		this.explorer.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+		this.explorer.Location = new System.Drawing.Point(130, 22);
+		this.explorer.Name = "trvGnosis_XPF_Tarot_Topics";
+		this.explorer.Size = new System.Drawing.Size(731, 572);
+		this.explorer.TabIndex = 530;
 		// 
 		// TarotTopicView1
 		// 
@@ -189,13 +189,13 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 		this.elementHost.Size = new System.Drawing.Size(100, 572);
 		this.elementHost.TabIndex = 531;
 		this.elementHost.Text = "TarotTopicView1";
-		this.elementHost.Child = this.TarotTopicView1;
+		this.elementHost.Child = this.toolbar;
 		// 
 		// frmFilterListManual
 		// 
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 		this.ClientSize = new System.Drawing.Size(885, 617);
-		this.Controls.Add(this.trvGnosis_XPF_Tarot_Topics);
+		this.Controls.Add(this.explorer);
 		this.Controls.Add(this.elementHost);
 		this.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 		this.Icon = (System.Drawing.Icon) resources.GetObject("$this.Icon");
@@ -226,9 +226,9 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 
 	private void OpenSelectedPath(object sender, EventArgs e)
 	{
-		if (trvGnosis_XPF_Tarot_Topics.GetSelectedPath() != string.Empty)
+		if (explorer.GetSelectedPath() != string.Empty)
 		{
-			mainForm.OpenDeck(trvGnosis_XPF_Tarot_Topics.GetSelectedPath());
+			mainForm.OpenDeck(explorer.GetSelectedPath());
 		}
 	}
 
@@ -243,9 +243,9 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 		{
 			AppHelper.RestoreWindowPosition(this);
 			RefreshInterface();
-			trvGnosis_XPF_Tarot_Topics.SetDoubleClickHandler(new EventHandler(OpenSelectedPath));
-			trvGnosis_XPF_Tarot_Topics.SetDragState(ExplorerControl.DragState.Enabled);
-			trvGnosis_XPF_Tarot_Topics.LoadItems();
+			explorer.SetDoubleClickHandler(new EventHandler(OpenSelectedPath));
+			explorer.SetDragState(ExplorerControl.DragState.Enabled);
+			explorer.LoadItems();
 		}
 		catch (Exception x)
 		{
@@ -274,8 +274,8 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 
 	private void OnSettingsChanged(object sender, EventArgs e)
 	{
-		trvGnosis_XPF_Tarot_Topics.ApplySettings();
-		trvGnosis_XPF_Tarot_Topics.LoadItems();
+		explorer.ApplySettings();
+		explorer.LoadItems();
 	}
 
 	private void RefreshInterface()
@@ -290,8 +290,8 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 			this.RightToLeft = System.Windows.Forms.RightToLeft.No;
 		}
 		this.Text = Localizer.Translate(System.Windows.Forms.Application.ProductName);
-		this.TarotTopicView1.SetTitle(this.Text, App.ToolbarControl.IconKind.READING_ICON);
-		trvGnosis_XPF_Tarot_Topics.RefreshTexts();
+		this.toolbar.SetTitle(this.Text, App.ToolbarControl.IconKind.READING_ICON);
+		explorer.RefreshTexts();
 	}
 
 	protected override void WndProc(ref Message m)
