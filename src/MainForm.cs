@@ -790,10 +790,10 @@ internal sealed partial class MainForm : Form
 	}
 
 	/// <summary>
-	/// Sorts a reading by "cardid", descending when latintotarot is true and ascending otherwise,
+	/// Sorts a reading by "cardid", in descending order when descending is true and ascending otherwise,
 	/// then clears Inverted on every card. A null list is reported and left alone.
 	/// </summary>
-	private void Reorder(bool latintotarot, ArrayList rx)
+	private void Reorder(bool descending, ArrayList rx)
 	{
 		if (rx == null)
 		{
@@ -813,7 +813,7 @@ internal sealed partial class MainForm : Form
 		{
 			string sortstring;
 
-			if (latintotarot)
+			if (descending)
 			{
 				sortstring = "descending";
 			}
