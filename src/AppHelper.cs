@@ -32,16 +32,8 @@ internal static class AppHelper
 	internal static MainForm MainWindow { get; set; }
 
 	internal static MainForm MainForm => MainWindow;
-	internal static MainForm MainObject => MainWindow;
-	internal static MainForm MainUserInterface => MainWindow;
 	internal static MainForm Host => MainWindow;
 	internal static MainForm HostForm => MainWindow;
-	internal static MainForm Main => MainWindow;
-	internal static MainForm Current => MainWindow;
-	internal static MainForm Instance => MainWindow;
-
-	/// <summary>The deck window whose page is current: the main window is the only one kept here.</summary>
-	internal static MainForm CurrentPage => MainWindow;
 
 	#endregion
 
@@ -92,15 +84,10 @@ internal static class AppHelper
 		HandleKeyDown(main, form, new KeyEventArgs(keyData), false);
 	}
 
-	internal static void ProcessKeyDown(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
-	internal static void MainForm_KeyDown(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void KeyEvent(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
-	internal static void HandleShortcut(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void HandleKey(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void HandleFormKeyDown(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
-	internal static void HandleShortcutKey(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
 	internal static void DefaultKeyDownHandler(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
-	internal static void KeyAction(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
 
 	#endregion
 
@@ -177,10 +164,7 @@ internal static class AppHelper
 		return "WindowPosition." + form.GetType().Name;
 	}
 
-	internal static void windowSizePositionPlacement(Form form) => RestoreWindowPosition(form);
 	internal static void LoadFormPosition(Form form) => RestoreWindowPosition(form);
-	internal static void SaveStateWhenMovedOrResized(Form form) => SaveWindowPosition(form);
-	internal static void SaveWindowPlacement(Form form) => SaveWindowPosition(form);
 	internal static void SaveFormPosition(Form form) => SaveWindowPosition(form);
 
 	#endregion
@@ -1052,7 +1036,6 @@ internal static class AppHelper
 	internal static Font GetCurrentFont() => GetCardFont();
 	internal static int ParseInt(object value) => ToInt(value);
 	internal static int ToInt32(object value) => ToInt(value);
-	internal static string DecodeText(object value) => ToText(value);
 
 	#endregion
 }

@@ -6,7 +6,7 @@ public sealed class GetSharedDecks2016CompletedEventArgs : System.ComponentModel
             base(exception, cancelled, userState) {
         this.results = results;
     }
-    public System.Data.DataSet cxj() {
+    public System.Data.DataSet GetDataSet() {
         this.RaiseExceptionIfNecessary();
         return ((System.Data.DataSet)(this.results[0]));
     }

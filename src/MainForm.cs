@@ -249,17 +249,17 @@ internal sealed partial class MainForm : Form
 
 	private ConfigStore configStore;
 
-	private EventHandler eventHandler1;
+	private EventHandler savingHandler;
 
-	private EventHandler eventHandler2;
+	private EventHandler sessionChangedHandler;
 
-	private EventHandler eventHandler3;
+	private EventHandler selectionChangedHandler;
 
-	private EventHandler eventHandler4;
+	private EventHandler cardChangedHandler;
 
-	private EventHandler eventHandler5;
+	private EventHandler decksChangedHandler;
 
-	private EventHandler eventHandler6;
+	private EventHandler recentChangedHandler;
 
 	private EventHandler eventHandler7;
 
@@ -632,7 +632,7 @@ internal sealed partial class MainForm : Form
 		// Written only after CompleteStartup has returned.
 		SettingsStore.SetValue("AppLoad", SettingValues.No);
 
-		this.startupForm = this.spreadForm.GetOverlay();
+		this.startupForm = this.spreadForm.GetNotePopup();
 
 		this.picMain.MouseWheel += new MouseEventHandler(this.HandleMouseWheel);
 	}
@@ -755,7 +755,7 @@ internal sealed partial class MainForm : Form
 		{
 		}
 
-		this.startupForm = this.spreadForm.GetOverlay();
+		this.startupForm = this.spreadForm.GetNotePopup();
 
 		// This window hooks the form's MouseWheel, whereas the primary window hooks picMain's.
 		this.MouseWheel += new MouseEventHandler(this.HandleMouseWheel);
@@ -790,10 +790,10 @@ internal sealed partial class MainForm : Form
 	}
 
 	/// <summary>
-	/// Sorts a reading by "cardid", descending when latintotarot is true and ascending otherwise,
+	/// Sorts a reading by "cardid", in descending order when descending is true and ascending otherwise,
 	/// then clears Inverted on every card. A null list is reported and left alone.
 	/// </summary>
-	private void Reorder(bool latintotarot, ArrayList rx)
+	private void Reorder(bool descending, ArrayList rx)
 	{
 		if (rx == null)
 		{
@@ -813,7 +813,7 @@ internal sealed partial class MainForm : Form
 		{
 			string sortstring;
 
-			if (latintotarot)
+			if (descending)
 			{
 				sortstring = "descending";
 			}

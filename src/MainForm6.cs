@@ -531,7 +531,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
             {
                 // The viewer is owned by the main MDI form, so it outlives this window.
                 ResultViewerForm resultViewer = new ResultViewerForm(x, txtDescription.Text);
-                mainWindow.GetAppMdi().AddOwnedForm(resultViewer);
+                mainWindow.GetSpreadForm().AddOwnedForm(resultViewer);
                 resultViewer.Show();
             }
             catch { }

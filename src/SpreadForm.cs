@@ -84,7 +84,7 @@ internal sealed class SpreadForm : Form
 	}
 
 	/// <summary>The one note popup the deck windows share, made on first use.</summary>
-	internal StartupForm GetOverlay()
+	internal StartupForm GetNotePopup()
 	{
 		if (this.overlay == null || this.overlay.IsDisposed)
 		{
@@ -222,7 +222,6 @@ internal sealed class SpreadForm : Form
 		this.GetStartPanel().SetBackgroundImage(AppHelper.CaptureScreen(this.Bounds, false));
 	}
 
-	internal void addHandler(EventHandler handler) => this.AddLanguageChanged(handler);
 	internal void AddColorChangedHandler(EventHandler handler) => this.AddThemeChanged(handler);
 	internal void AttachRefreshHandler(EventHandler handler) => this.AddThemeChanged(handler);
 	internal void AddSettingsChangedHandler(EventHandler handler) => this.AddThemeChanged(handler);

@@ -83,18 +83,18 @@ namespace App
       System.Drawing.Color liteWizColor = System.Drawing.Color.FromArgb(0xA0, 0xFF, 0xA0);
       System.Drawing.Color wizColor = System.Drawing.Color.FromArgb(0x80, 0xFF, 0x80);
 
-      AccentBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(liteWizColor));
-      LeftBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(wizColor));
-      AccentBorder.Background = new SolidColorBrush(WpfInteropHelper.ToDrawingColor(darkWizColor));
+      AccentBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToMediaColor(liteWizColor));
+      LeftBorder.BorderBrush = new SolidColorBrush(WpfInteropHelper.ToMediaColor(wizColor));
+      AccentBorder.Background = new SolidColorBrush(WpfInteropHelper.ToMediaColor(darkWizColor));
 
       ReloadButton.SetValue(TarotNamespace.clsButtonProperties.ImageProperty, new BitmapImage(new Uri(StringLookup.Get(1635229542))));
       // This must run before the populate methods in OnLoaded, which read the fields it fills.
       ApplyLocalizedText();
-      if (AppHelper.Instance != null)
+      if (AppHelper.MainWindow != null)
       {
         // EventHandler binds to the (object, EventArgs) overload of ParagraphCallback, which only
         // refreshes the border colour, not to the bool overload that writes preview text.
-        AppHelper.Instance.GetMainForm().AddSettingsChangedHandler(new EventHandler(ParagraphCallback));
+        AppHelper.MainWindow.GetSpreadForm().AddSettingsChangedHandler(new EventHandler(ParagraphCallback));
       }
 
       LoadEditorColors();
@@ -176,7 +176,7 @@ namespace App
     {
       try
       {
-        Color clr = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ParseInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+        Color clr = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(AppHelper.ParseInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
         ContainerBorder.BorderBrush = new SolidColorBrush(clr);
       }
       catch { }
@@ -367,12 +367,12 @@ namespace App
       HwndSource src = PresentationSource.FromVisual(this) as HwndSource;
       if (src == null)
       {
-        return AppHelper.Instance.GetMainForm();
+        return AppHelper.MainWindow.GetSpreadForm();
       }
       var host = System.Windows.Forms.Control.FromChildHandle(src.Handle) as System.Windows.Forms.Integration.ElementHost;
       if (host == null)
       {
-        return AppHelper.Instance.GetMainForm();
+        return AppHelper.MainWindow.GetSpreadForm();
       }
       return host.FindForm();
     }
@@ -449,7 +449,7 @@ namespace App
           // Only the first row of the settings view is read. An empty file makes this index throw,
           // which lands in the catch below and leaves every field not yet assigned at its previous
           // value.
-          _charPromptSequence = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635252316)]);
+          _charPromptSequence = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635252316)]);
           List<System.Windows.Documents.Block> charPromptBlocks = XamlTextHelper.ParseBlocks(_charPromptSequence);
           // Stored text with no content falls back to the resource default, so a blank stored text
           // shows the default instead.
@@ -463,7 +463,7 @@ namespace App
             LeftPane.SetDocument(XamlTextHelper.ToFlowDocument(charPromptBlocks));
           }
 
-          _contPromptSequence = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635252332)]);
+          _contPromptSequence = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635252332)]);
           List<System.Windows.Documents.Block> contPromptBlocks = XamlTextHelper.ParseBlocks(_contPromptSequence);
           if (XamlConverter.HasContent(contPromptBlocks))
           {
@@ -475,11 +475,11 @@ namespace App
             RightPane.SetDocument(XamlTextHelper.ToFlowDocument(contPromptBlocks));
           }
 
-          _qsPresFormat = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635228578)]);
-          _qsContFormat = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635228650)]);
-          _qsResFormat = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635228510)]);
-          _qsCharFormat = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635228851)]);
-          _resultPromptSequence = AppHelper.DecodeText(settingsDataView[0][StringLookup.Get(1635252668)]);
+          _qsPresFormat = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635228578)]);
+          _qsContFormat = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635228650)]);
+          _qsResFormat = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635228510)]);
+          _qsCharFormat = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635228851)]);
+          _resultPromptSequence = AppHelper.ToText(settingsDataView[0][StringLookup.Get(1635252668)]);
 
           _wizPres = AppHelper.ToInt(settingsDataView[0][StringLookup.Get(1635228550)], -1);
           _qsPresEnabled = BoolParser.Parse(settingsDataView[0][StringLookup.Get(1635228593)]);

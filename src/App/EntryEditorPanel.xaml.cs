@@ -40,7 +40,7 @@ namespace App
             {
                 // The border follows later colour changes in the host. The call below applies the
                 // current colour once at start.
-                AppHelper.Host.GetMainForm().AddColorChangedHandler(new System.EventHandler(loadClientColor));
+                AppHelper.Host.GetSpreadForm().AddColorChangedHandler(new System.EventHandler(loadClientColor));
             }
             loadClientColor();
         }
@@ -59,7 +59,7 @@ namespace App
             {
                 // load color
                 System.Drawing.Color clientCol = System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString())));
-                System.Windows.Media.Color col = WpfInteropHelper.ToDrawingColor(clientCol);
+                System.Windows.Media.Color col = WpfInteropHelper.ToMediaColor(clientCol);
 
                 ColorBorder.BorderBrush = new System.Windows.Media.SolidColorBrush(col);
                
@@ -94,12 +94,12 @@ namespace App
             HwndSource source = PresentationSource.FromVisual(this) as HwndSource;
             if (source == null)
             {
-                return AppHelper.Host.GetMainForm();
+                return AppHelper.Host.GetSpreadForm();
             }
             ElementHost host = System.Windows.Forms.Control.FromChildHandle(source.Handle) as ElementHost;
             if (host == null)
             {
-                return AppHelper.Host.GetMainForm();
+                return AppHelper.Host.GetSpreadForm();
             }
             return host.FindForm();
         }

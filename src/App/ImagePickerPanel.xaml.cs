@@ -363,7 +363,7 @@ namespace App
                 }
                 else
                     SettingsStore.SetValue(StringLookup.Get(1635249057), newColorVal);
-                System.Windows.Media.Color mediaColor = WpfInteropHelper.ToDrawingColor(pickedColor.Value);
+                System.Windows.Media.Color mediaColor = WpfInteropHelper.ToMediaColor(pickedColor.Value);
                 backgroundBorder.Background = new SolidColorBrush(mediaColor);
                 SetBackColorImageSizeDesc();
             }
@@ -418,10 +418,10 @@ namespace App
             // yet shown or not hosted, the main window's form is used instead.
             var hwnd = PresentationSource.FromVisual(this) as System.Windows.Interop.HwndSource;
             if (hwnd == null)
-                return AppHelper.MainWindow.GetForm();
+                return AppHelper.MainWindow.GetSpreadForm();
             var host = System.Windows.Forms.Control.FromChildHandle(hwnd.Handle) as System.Windows.Forms.Integration.ElementHost;
             if (host == null)
-                return AppHelper.MainWindow.GetForm();
+                return AppHelper.MainWindow.GetSpreadForm();
             return host.FindForm();
         }
 
@@ -563,7 +563,7 @@ namespace App
                 // name was found.
                 modeComboBox.IsEnabled = _IsCurrentGui && BakName != string.Empty;
 
-                System.Windows.Media.Color mediaColor = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(BakColor));
+                System.Windows.Media.Color mediaColor = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(BakColor));
                 backgroundBorder.Background = new SolidColorBrush(mediaColor);
                 cardImage.Tag = cardName;
             }
