@@ -1,193 +1,187 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-/// <summary>
-/// The rest of DocumentForm (ddo.cs): one shared deck of the library with its details, its comments
-/// and a box to add one. Both service replies arrive in OnCommentServiceCompleted.
-/// </summary>
-public sealed partial class DocumentForm
+public sealed partial class DocumentForm : RoundedBackgroundForm
 {
-	/// <summary>
-	/// Shows a shared deck and asks the service for its comments. The comment box opens once they
-	/// are listed.
-	/// </summary>
-	internal void ShowDeck(int deckId, string deckName, string deckDetail, int deckValue, int deckCount, long deckSize)
+	public DocumentForm()
 	{
-		this.documentId = deckId;
-		this.Text = deckName;
-		this.titleLabel.Text = deckName;
-		this.label2.Text = string.Concat(deckDetail, Environment.NewLine, deckValue.ToString(), " / ", deckCount.ToString(), " / ", deckSize.ToString());
-		this.LoadComments();
+		this.InitializeComponent();
 	}
 
-	private void LoadComments()
+	public DocumentForm(IItemOpener itemOpener)
 	{
-		this.shareClient.GetCommentsAsync((int)this.documentId, Guid.NewGuid().ToString());
+		this.InitializeComponent();
+		this.itemOpener = itemOpener;
+		this.InitializeState();
+		this.shareClient = new ShareHelperClient();
+		this.shareClient.AddGetCommentsCompleted(new GetCommentsCompletedEventHandler(this.OnCommentServiceCompleted));
+		this.shareClient.AddInsertCommentCompleted(new InsertCommentCompletedEventHandler(this.OnCommentServiceCompleted));
+		this.commentTextBox.Enabled = false;
+		this.sendCommentButton.Enabled = false;
 	}
 
-	/// <summary>
-	/// GetComments replies with the comments; InsertComment replies with nothing, and the list is
-	/// asked for again. Replies after the window closed are dropped.
-	/// </summary>
-	private void OnCommentServiceCompleted(object sender, AsyncCompletedEventArgs e)
+	protected override bool ProcessCmdKey(ref Message msg, Keys key)
 	{
-		if (this.IsDisposed || this.Disposing || !this.IsHandleCreated)
+		if (msg.Msg == 256 || msg.Msg == 260)
 		{
-			return;
+			KeyEventArgs e = new KeyEventArgs(key);
+			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
 		}
-		try
-		{
-			DataSetLoadCompletedEventArgs comments = e as DataSetLoadCompletedEventArgs;
-			if (comments != null)
-			{
-				DataTable table = comments.GetDataSet().Tables[0];
-				this.BeginInvoke(new DocumentForm.TableCallback(this.FillComments), new object[] { table });
-				return;
-			}
-			if (e.Error != null)
-			{
-				throw e.Error;
-			}
-			this.BeginInvoke(new DocumentForm.LoadCallback(this.OnCommentSent));
-		}
-		catch (Exception ex)
-		{
-			this.BeginInvoke(new DocumentForm.TextCallback(this.ShowError), new object[] { ex.Message });
-		}
+		return base.ProcessCmdKey(ref msg, key);
 	}
 
-	/// <summary>
-	/// One paragraph per comment, one line per column.
-	/// </summary>
-	private void FillComments(DataTable table)
+	protected override void Dispose(bool disposing)
 	{
-		this.richTextBox.Clear();
-		foreach (DataRow row in table.Rows)
+		if (disposing && this.components != null)
 		{
-			foreach (object value in row.ItemArray)
-			{
-				this.richTextBox.AppendText(Convert.ToString(value) + Environment.NewLine);
-			}
-			this.richTextBox.AppendText(Environment.NewLine);
+			this.components.Dispose();
 		}
-		this.commentTextBox.Enabled = true;
-		this.sendCommentButton.Enabled = true;
+		base.Dispose(disposing);
 	}
 
-	private void OnCommentSent()
-	{
-		this.commentTextBox.Text = string.Empty;
-		this.LoadComments();
-	}
+	[DllImport("user32.dll", EntryPoint = "HideCaret")]
+	public static extern long HideCaret(IntPtr hWnd);
 
-	private void SendCommentButton_Click(object sender, EventArgs e)
+	private int currentIndex;
+
+	private int previousIndex;
+
+	private long documentId;
+
+	private IItemOpener itemOpener;
+
+	private int rowIndex;
+
+	private int columnIndex;
+
+	private int rowCount;
+
+	private int columnCount;
+
+	private ArrayList entries;
+
+	private int selectedPosition;
+
+	private int[] positions;
+
+	private Bitmap image;
+
+	private DataSet data;
+
+	private ConfigDataStore config;
+
+	private byte[] buffer;
+
+	private DocumentForm.LoadCallback callback;
+
+	private int retryCount;
+
+	private ResultsForm resultsForm;
+
+	private string currentText;
+
+	private ShareHelperClient shareClient;
+
+	private string text1 = string.Empty;
+
+	private string text2 = string.Empty;
+
+	private string text3 = string.Empty;
+
+	private string text4 = string.Empty;
+
+	private string text5 = string.Empty;
+
+	private string text6 = string.Empty;
+
+	private string text7 = string.Empty;
+
+	private string text8 = string.Empty;
+
+	private string text9 = string.Empty;
+
+	private string text10 = string.Empty;
+
+	private string text11 = string.Empty;
+
+	private string text12 = string.Empty;
+
+	private string text13 = string.Empty;
+
+	private string text14 = string.Empty;
+
+	private string text15 = string.Empty;
+
+	private string text16 = string.Empty;
+
+	private string text17 = string.Empty;
+
+	private string text18 = string.Empty;
+
+	private string text19 = string.Empty;
+
+	private string text20 = string.Empty;
+
+	private string text21 = string.Empty;
+
+	private DateTime lastUpdate = DateTime.MinValue;
+
+	private IContainer components;
+
+	private PictureBox pictureBox1;
+
+	private PictureBox pictureBox2;
+
+	private Timer timer;
+
+	private Panel panel1;
+
+	private Label titleLabel;
+
+	private KeyAwarePictureBox pictureBox3;
+
+	private Button button1;
+
+	private Button button2;
+
+	private RichTextBox richTextBox;
+
+	private TextBox commentTextBox;
+
+	private Button sendCommentButton;
+
+	private Panel panel2;
+
+	private Button button3;
+
+	private Label label2;
+
+	private sealed class NodeItem
 	{
-		try
+		internal string nodeText;
+
+		internal int nodeIndex;
+
+		internal bool isExpanded;
+
+		internal byte[] nodeData;
+
+		public NodeItem()
 		{
-			if (this.commentTextBox.Text.Trim() == string.Empty)
-			{
-				return;
-			}
-			this.sendCommentButton.Enabled = false;
-			this.shareClient.InsertCommentAsync(AppHelper.GetUserId(), AppHelper.GetUserName(), (int)this.documentId, this.commentTextBox.Text, Guid.NewGuid().ToString());
 		}
-		catch (Exception ex)
+
+		public override string ToString()
 		{
-			AppHelper.ShowError(this, ex.Message);
+			return this.nodeText;
 		}
 	}
 
-	private void ShowError(string message)
-	{
-		this.sendCommentButton.Enabled = this.commentTextBox.Enabled;
-		AppHelper.ShowError(this, message);
-	}
+	private delegate void TableCallback(DataTable table);
 
-	private void InitializeState()
-	{
-		if (Program.IsRightToLeftCulture())
-		{
-			this.RightToLeft = RightToLeft.Yes;
-		}
-		else
-		{
-			this.RightToLeft = RightToLeft.No;
-		}
-	}
-
-	private void InitializeComponent()
-	{
-		this.components = new Container();
-		this.panel1 = new Panel();
-		this.titleLabel = new Label();
-		this.label2 = new Label();
-		this.richTextBox = new RichTextBox();
-		this.panel2 = new Panel();
-		this.commentTextBox = new TextBox();
-		this.sendCommentButton = new Button();
-		this.panel1.SuspendLayout();
-		this.panel2.SuspendLayout();
-		this.SuspendLayout();
-		this.panel1.Controls.Add(this.label2);
-		this.panel1.Controls.Add(this.titleLabel);
-		this.panel1.Dock = DockStyle.Top;
-		this.panel1.Location = new Point(0, 0);
-		this.panel1.Name = "panel1";
-		this.panel1.Size = new Size(560, 64);
-		this.panel1.TabIndex = 0;
-		this.titleLabel.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold);
-		this.titleLabel.Location = new Point(12, 8);
-		this.titleLabel.Name = "titleLabel";
-		this.titleLabel.Size = new Size(536, 20);
-		this.titleLabel.TabIndex = 0;
-		this.label2.Location = new Point(12, 30);
-		this.label2.Name = "label2";
-		this.label2.Size = new Size(536, 30);
-		this.label2.TabIndex = 1;
-		this.richTextBox.Dock = DockStyle.Fill;
-		this.richTextBox.Location = new Point(0, 64);
-		this.richTextBox.Name = "richTextBox";
-		this.richTextBox.ReadOnly = true;
-		this.richTextBox.Size = new Size(560, 316);
-		this.richTextBox.TabIndex = 1;
-		this.richTextBox.Text = string.Empty;
-		this.panel2.Controls.Add(this.sendCommentButton);
-		this.panel2.Controls.Add(this.commentTextBox);
-		this.panel2.Dock = DockStyle.Bottom;
-		this.panel2.Location = new Point(0, 380);
-		this.panel2.Name = "panel2";
-		this.panel2.Size = new Size(560, 80);
-		this.panel2.TabIndex = 2;
-		this.commentTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-		this.commentTextBox.Location = new Point(12, 8);
-		this.commentTextBox.MaxLength = 2000;
-		this.commentTextBox.Multiline = true;
-		this.commentTextBox.Name = "commentTextBox";
-		this.commentTextBox.Size = new Size(420, 64);
-		this.commentTextBox.TabIndex = 0;
-		this.sendCommentButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-		this.sendCommentButton.Location = new Point(444, 8);
-		this.sendCommentButton.Name = "sendCommentButton";
-		this.sendCommentButton.Size = new Size(104, 30);
-		this.sendCommentButton.TabIndex = 1;
-		this.sendCommentButton.UseVisualStyleBackColor = true;
-		this.sendCommentButton.Click += new EventHandler(this.SendCommentButton_Click);
-		this.AutoScaleMode = AutoScaleMode.None;
-		this.ClientSize = new Size(560, 460);
-		this.Controls.Add(this.richTextBox);
-		this.Controls.Add(this.panel2);
-		this.Controls.Add(this.panel1);
-		this.MinimumSize = new Size(400, 300);
-		this.Name = "DocumentForm";
-		this.StartPosition = FormStartPosition.CenterParent;
-		this.panel1.ResumeLayout(false);
-		this.panel2.ResumeLayout(false);
-		this.panel2.PerformLayout();
-		this.ResumeLayout(false);
-	}
-
-	private delegate void LoadCallback();
+	private delegate void TextCallback(string text);
 }

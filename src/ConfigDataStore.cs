@@ -1,8 +1,5 @@
 using System;
 using System.Drawing;
-using System.Windows.Forms;
-using System.Windows.Controls;
-using App;
 
 /// <summary>
 /// Holds one settings row in a cached DataSet. Every accessor reads or writes row 0 of the same
@@ -160,67 +157,5 @@ internal sealed class ConfigDataStore : CachedDataSetBase {
         }
 
         throw new Exception(StringLookup.Get(1635203198));
-    }
-}
-
-public sealed class ContentPaneForm : Form {
-    private System.ComponentModel.IContainer components;
-    private System.Windows.Forms.Integration.ElementHost elementHost;
-    private App.ContentPane contentPane;
-
-    public ContentPaneForm() {
-        InitializeComponent();
-    }
-
-    protected override void Dispose(bool disposing) {
-        if (disposing && components != null) {
-            components.Dispose();
-        }
-
-        base.Dispose(disposing);
-    }
-
-    private void InitializeComponent() {
-        this.elementHost = new System.Windows.Forms.Integration.ElementHost();
-        this.contentPane = new ContentPane();
-        this.SuspendLayout();
-        this.elementHost.Location = new System.Drawing.Point(12, 12);
-        this.elementHost.Name = StringLookup.Get(1635197600);
-        this.elementHost.Size = new System.Drawing.Size(776, 426);
-        this.elementHost.TabIndex = 0;
-        this.elementHost.Text = StringLookup.Get(1635197600);
-        this.elementHost.Child = this.contentPane;
-        this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
-        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        this.ClientSize = new System.Drawing.Size(800, 450);
-        this.Controls.Add(this.elementHost);
-        this.Name = StringLookup.Get(1635165830);
-        this.Text = StringLookup.Get(1635165830);
-        this.ResumeLayout(false);
-    }
-}
-
-[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-[global::System.Diagnostics.DebuggerStepThroughAttribute()]
-public sealed class DeleteDeckAdministrativeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-    private object[] results;
-
-    internal DeleteDeckAdministrativeCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
-        base(exception, cancelled, userState) {
-        this.results = results;
-    }
-
-    public string GetResultText() {
-        // Throws if the call failed or was cancelled, before results is read.
-        this.RaiseExceptionIfNecessary();
-        return (string)this.results[0];
-    }
-}
-
-[AttributeUsage(AttributeTargets.Class | AttributeTargets.Method |
-              AttributeTargets.Field |
-              AttributeTargets.Parameter)]
-internal sealed class MarkerAttribute : Attribute {
-    public MarkerAttribute() {
     }
 }
