@@ -1,12 +1,6 @@
 using System;
-using System.Diagnostics;
-using System.ComponentModel;
-using System.Data;
-using System.IO;
 using System.Windows.Forms;
 using System.Globalization;
-using System.Xml.Serialization;
-using System.Web.Services;
 
 sealed class CultureSelectionForm : RoundedBackgroundForm
 {
@@ -289,23 +283,5 @@ sealed class CultureSelectionForm : RoundedBackgroundForm
       return(culturename_str);
     }
     return(((LabelPair)culture_list.SelectedItem).GetSecond());
-  }
-}
-
-/// <remarks/>
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-[System.Diagnostics.DebuggerStepThroughAttribute()]
-public sealed class DataSetCompletedEventArgs3 : System.ComponentModel.AsyncCompletedEventArgs {
-  private object[] results;
-
-  internal DataSetCompletedEventArgs3(object[] results, System.Exception exception, bool cancelled, object userState) :
-  base(exception, cancelled, userState) {
-    this.results = results;
-  }
-
-  /// <remarks/>
-  public System.Data.DataSet GetDataSet() {
-    this.RaiseExceptionIfNecessary();
-    return ((System.Data.DataSet)(this.results[0]));
   }
 }

@@ -1,0 +1,17 @@
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+public sealed class GetCardDataForListWithPagesAndLanguageCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+    
+    private object[] results;
+    
+    internal GetCardDataForListWithPagesAndLanguageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+            base(exception, cancelled, userState) {
+        this.results = results;
+    }
+    
+    public System.Data.DataSet GetDataSet() {
+        this.RaiseExceptionIfNecessary();
+        return ((System.Data.DataSet)(this.results[0]));
+    }
+}
