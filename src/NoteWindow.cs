@@ -200,7 +200,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 	{
 		// With this setting on and outside integral mode, the window keeps a plain rectangle. In
 		// integral mode RenderImage sets the region instead.
-		if ((string)SettingsStore.get_RegValue(StringLookup.Get(1635229300), "False") == StringLookup.Get(1635227585) && !myNote.IntegralMode())
+		if ((string)SettingsStore.GetValue(StringLookup.Get(1635229300), "False") == StringLookup.Get(1635227585) && !myNote.IntegralMode())
 		{
 			this.Region = null;
 			return;
@@ -585,8 +585,8 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 	{
 		// The info window opens only when background mode is not 2 and either the alt view is
 		// shown or UseCursor is anything but "False".
-		if (Convert.ToInt32(SettingsStore.get_RegValue("NoteOption_NoteBackgroundMode", StringLookup.Get(1635229709))) != 2)
-			if (!(!bolAltView && Convert.ToString(SettingsStore.get_RegValue("UseCursor", "False")) == "False"))
+		if (Convert.ToInt32(SettingsStore.GetValue("NoteOption_NoteBackgroundMode", StringLookup.Get(1635229709))) != 2)
+			if (!(!bolAltView && Convert.ToString(SettingsStore.GetValue("UseCursor", "False")) == "False"))
 				ShowNoteInfoWindow(true);
 	}
 

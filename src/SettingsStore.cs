@@ -39,11 +39,6 @@ internal static class SettingsStore
 		return GetValue(key, def);
 	}
 
-	internal static object get_RegValue(string key, object def)
-	{
-		return GetValue(key, def);
-	}
-
 	internal static void SetValue(string key, object value)
 	{
 		lock (values)
