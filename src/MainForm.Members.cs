@@ -651,7 +651,7 @@ internal sealed partial class MainForm
 		return this.GetEditor().GetPageText(index, notes, profile, out title);
 	}
 
-	internal string get_NoteCollectionText(int index, bool secondary, out string title)
+	internal string GetNoteCollectionText(int index, bool secondary, out string title)
 	{
 		return this.GetCardText(index, secondary, this.dimmerSetting, out title);
 	}
@@ -1010,18 +1010,18 @@ internal sealed partial class MainForm
 	}
 
 	/// <summary>A card window was brought to the front: its card becomes the selected one.</summary>
-	internal void set_TimeActivated(int index)
+	internal void SetTimeActivated(int index)
 	{
 		this.SelectCard(index);
 	}
 
-	internal void set_TimeActivated(NoteWindow note)
+	internal void SetTimeActivated(NoteWindow note)
 	{
 		this.noteWindow = note;
 	}
 
 	/// <summary>A card window is closing: the page forgets it.</summary>
-	internal void set_FormIndex(NoteWindow note)
+	internal void SetFormIndex(NoteWindow note)
 	{
 		for (int i = 0; i < this.notes.Count; i++)
 		{
@@ -1052,7 +1052,7 @@ internal sealed partial class MainForm
 		return this.mainContextMenu.Visible;
 	}
 
-	internal ContextMenuStrip get_MenuVisible()
+	internal ContextMenuStrip GetVisibleMenu()
 	{
 		return this.mainContextMenu.Visible ? this.mainContextMenu : null;
 	}
@@ -1072,17 +1072,17 @@ internal sealed partial class MainForm
 		return this.Bounds;
 	}
 
-	internal Rectangle get_NoteBounds(bool screen)
+	internal Rectangle GetNoteBounds(bool screen)
 	{
 		return this.Bounds;
 	}
 
-	internal StartupForm get_NoteReminder()
+	internal StartupForm GetNotePopup()
 	{
 		return this.spreadForm.GetNotePopup();
 	}
 
-	internal Bitmap get_Image()
+	internal Bitmap GetPicture()
 	{
 		return this.cards.GetPicture();
 	}
@@ -1111,7 +1111,7 @@ internal sealed partial class MainForm
 	}
 
 	/// <summary>The name of the spread dealt last while a reading file is open; empty while none is.</summary>
-	internal string get_SpreadID()
+	internal string GetSpreadID()
 	{
 		return this.GetReadingFileName() == string.Empty ? string.Empty : this.lastLayout ?? string.Empty;
 	}
@@ -1338,7 +1338,7 @@ internal sealed partial class MainForm
 	internal MainForm GetNotes() => this;
 	internal MainForm GetDeck() => this;
 	internal MainForm GetLayout() => this;
-	internal MainForm get_NoteSet() => this;
+	internal MainForm GetNoteSet() => this;
 	internal void Reload() => this.LoadMembership(this.deckFolder);
 	internal string GetNoteText(int index, bool notes, ColorProfile profile, out string title) => this.GetCardText(index, notes, profile, out title);
 	internal ColorProfile GetNoteType() => this.GetProfile();

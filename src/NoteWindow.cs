@@ -185,7 +185,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 		myNote.FormOverNote += new System.EventHandler(this.myNote_OnFormOverNote);
 
 		// The detail window comes from the host's note set and starts hidden.
-		m_notePopup = myNote.get_NoteSet().get_NoteReminder();
+		m_notePopup = myNote.GetNoteSet().GetNotePopup();
 		m_notePopup.Visible = false;
 
 		System.IO.MemoryStream clipStream = new System.IO.MemoryStream(IconProvider.GetResourceByteArray());
@@ -287,9 +287,9 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 
 	private void frmNoteImage_Activated(object sender, System.EventArgs e)
 	{
-		myNote.set_TimeActivated(GetNoteIndex());
+		myNote.SetTimeActivated(GetNoteIndex());
 		m_intZIndex = 0;
-		myNote.set_TimeActivated(this);
+		myNote.SetTimeActivated(this);
 		m_dtmTimeActivated = System.DateTime.Now;
 	}
 
@@ -355,7 +355,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 			// The bounds checks run in the full view, or while the host reports a menu shown with
 			// no menu form.
 			if ((!bolAltView) ||
-				(myNote.HasMenuVisible() && myNote.get_MenuVisible() == null))
+				(myNote.HasMenuVisible() && myNote.GetVisibleMenu() == null))
 			{
 				if (myNote.Visible)
 				{
@@ -372,7 +372,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 						if (AppHelper.AreRectanglesInvalid(rctThisForm, rctNoteBounds) == true)
 						{
 							// Close this form.
-							myNote.set_FormIndex(this);
+							myNote.SetFormIndex(this);
 							Close();
 						}
 					}
@@ -382,11 +382,11 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 					System.Drawing.Rectangle thisFormBounds = new System.Drawing.Rectangle(this.Left, this.Top, this.Width, this.Height);
 					// While the host is hidden, the window closes when its bounds and the note
 					// set's bounds contain one another in either direction.
-					System.Drawing.Rectangle setBounds = myNote.get_NoteSet().get_NoteBounds(true);
+					System.Drawing.Rectangle setBounds = myNote.GetNoteSet().GetNoteBounds(true);
 					if (setBounds.Contains(thisFormBounds) || thisFormBounds.Contains(setBounds))
 					{
 						// Close this form.
-						myNote.set_FormIndex(this);
+						myNote.SetFormIndex(this);
 						Close();
 					}
 				}
@@ -699,8 +699,8 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 	{
 		// Both calls write m_strChrName, so the name kept is the one from the primary (false)
 		// call.
-		m_strNoteText2 = myNote.get_NoteCollectionText(_intNoteID, true, out m_strChrName);
-		m_strNoteText1 = myNote.get_NoteCollectionText(_intNoteID, false, out m_strChrName);
+		m_strNoteText2 = myNote.GetNoteCollectionText(_intNoteID, true, out m_strChrName);
+		m_strNoteText1 = myNote.GetNoteCollectionText(_intNoteID, false, out m_strChrName);
 	}
 
 	/// <summary>
@@ -775,7 +775,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 				if (fullbmp != null)
 					this.SetFullImage(fullbmp, true);
 				else
-					this.SetFullImage(myNote.get_Image(), false);
+					this.SetFullImage(myNote.GetPicture(), false);
 			}
 
 
@@ -878,7 +878,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 						return;
 					NoteFolder noteType;
 					// A non-empty spread ID on the desk overrides the note type.
-					if (AppHelper.MainWindow.get_SpreadID() != string.Empty)
+					if (AppHelper.MainWindow.GetSpreadID() != string.Empty)
 						noteType = NoteFolder.SpreadNotesRuntime;
 					else if (myNote.GetNoteType() == ColorProfile.Lwb)
 						noteType = NoteFolder.LwbNotes;

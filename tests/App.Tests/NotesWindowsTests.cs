@@ -201,9 +201,9 @@ namespace App.Tests
 			SetField(main, "lastLayout", "spread");
 			main.ReadingNotesFile = string.Empty;
 			main.currentFileName = string.Empty;
-			Assert.Equal(string.Empty, main.get_SpreadID());
+			Assert.Equal(string.Empty, main.GetSpreadID());
 			main.currentFileName = "reading.xml";
-			Assert.Equal("spread", main.get_SpreadID());
+			Assert.Equal("spread", main.GetSpreadID());
 			Assert.False(main.IsReading());
 		}
 	}
