@@ -31,6 +31,7 @@ internal static class AppHelper
 	/// <summary>The main deck window; MainForm's constructor sets it.</summary>
 	internal static MainForm MainWindow { get; set; }
 
+	internal static MainForm dbi => MainWindow;
 	internal static MainForm MainForm => MainWindow;
 	internal static MainForm Host => MainWindow;
 	internal static MainForm HostForm => MainWindow;
@@ -84,6 +85,7 @@ internal static class AppHelper
 		HandleKeyDown(main, form, new KeyEventArgs(keyData), false);
 	}
 
+	internal static void dbm(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void KeyEvent(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void HandleKey(MainForm main, Form form, KeyEventArgs e, bool fromCommandKey) => HandleKeyDown(main, form, e, fromCommandKey);
 	internal static void HandleFormKeyDown(MainForm main, Form form, KeyEventArgs e) => HandleKeyDown(main, form, e);
@@ -222,6 +224,8 @@ internal static class AppHelper
 	}
 
 	internal static string ProductName() => GetAppTitle();
+	internal static void ght(IWin32Window owner, string text) => ShowError(owner, text);
+	internal static void dbo(IWin32Window owner, string text) => ShowInfo(owner, text);
 	internal static void ShowErrorMessage(IWin32Window owner, string text) => ShowError(owner, text);
 	internal static void ShowMessage(IWin32Window owner, string text) => ShowInfo(owner, text);
 	internal static DialogResult ShowQuestion(IWin32Window owner, string text) => AskYesNo(owner, text);
@@ -339,6 +343,7 @@ internal static class AppHelper
 		return new Em2013SoapClient();
 	}
 
+	internal static bool ghf() => IsFullVersion();
 	internal static bool IsSingleUser() => IsFullVersion();
 	internal static bool IsFeatureEnabled() => IsFullVersion();
 	internal static bool IsEditorAvailable() => IsFullVersion();

@@ -31,23 +31,23 @@ public sealed class EntryDialog : RoundedBackgroundForm
 		try
 		{
 			// Text without the marker substring is rejected before the service is contacted.
-			if (entryTextBox.Text.IndexOf(StringLookup.Get(1635254129)) == -1)
+			if (entryTextBox.Text.IndexOf(StringLookup.aav(1635254129)) == -1)
 			{
-				string message = Localizer.Translate(StringLookup.Get(1635254137));
-				AppHelper.ShowError(this, message);
+				string message = Localizer.afp(StringLookup.aav(1635254137));
+				AppHelper.ght(this, message);
 				return;
 			}
 			string culture = string.Empty;
 			string setting = string.Empty;
 			culture = System.Globalization.CultureInfo.CurrentCulture.ToString();
-			setting = SettingsStore.GetValue(StringLookup.Get(1635251618), culture).ToString();
+			setting = SettingsStore.bkb(StringLookup.aav(1635251618), culture).ToString();
 			// Every click sends a new Guid, so each request carries its own id.
 			string requestId = Guid.NewGuid().ToString();
 			client.RequestUnlockCodeAsync(setting, entryTextBox.Text, 0, requestId);
 		}
 		catch (Exception ex)
 		{
-			AppHelper.ShowError(this, ex.Message);
+			AppHelper.ght(this, ex.Message);
 		}
 	}
 
@@ -59,11 +59,11 @@ public sealed class EntryDialog : RoundedBackgroundForm
 		{
 			if (e.Error != null)
 			{
-				AppHelper.ShowError(this, e.Error.Message);
+				AppHelper.ght(this, e.Error.Message);
 			}
 			else
 			{
-				AppHelper.ShowInfo(this, e.GetString());
+				AppHelper.dbo(this, e.GetString());
 			}
 		}
 	}
@@ -75,7 +75,7 @@ public sealed class EntryDialog : RoundedBackgroundForm
 		if (msg.Msg == 256 || msg.Msg == 260)
 		{
 			KeyEventArgs e = new KeyEventArgs(keyData);
-			AppHelper.HandleKeyDown(AppHelper.MainWindow, this, e, true);
+			AppHelper.dbm(AppHelper.dbi, this, e, true);
 		}
 		return base.ProcessCmdKey(ref msg, keyData);
 	}
@@ -90,9 +90,9 @@ public sealed class EntryDialog : RoundedBackgroundForm
 		{
 			RightToLeft = RightToLeft.No;
 		}
-		promptLabel.Text = Localizer.Translate(StringLookup.Get(1635247239));
-		submitButton.Text = Localizer.Translate(StringLookup.Get(1635162339));
-		Text = Localizer.Translate(StringLookup.Get(1635162129));
+		promptLabel.Text = Localizer.afp(StringLookup.aav(1635247239));
+		submitButton.Text = Localizer.afp(StringLookup.aav(1635162339));
+		Text = Localizer.afp(StringLookup.aav(1635162129));
 	}
 
 	protected override void Dispose(bool disposing)
@@ -114,29 +114,29 @@ public sealed class EntryDialog : RoundedBackgroundForm
 		entryGroupBox.SuspendLayout();
 		SuspendLayout();
 		entryTextBox.Location = new Point(15, 67);
-		entryTextBox.Name = StringLookup.Get(1635162162);
+		entryTextBox.Name = StringLookup.aav(1635162162);
 		entryTextBox.Size = new Size(234, 20);
 		entryTextBox.TabIndex = 0;
 		promptLabel.Location = new Point(14, 41);
-		promptLabel.Name = StringLookup.Get(1635162173);
+		promptLabel.Name = StringLookup.aav(1635162173);
 		promptLabel.Size = new Size(235, 22);
 		promptLabel.TabIndex = 1;
-		promptLabel.Text = StringLookup.Get(1635162156);
+		promptLabel.Text = StringLookup.aav(1635162156);
 		promptLabel.TextAlign = ContentAlignment.BottomLeft;
-		submitButton.Image = (Image)componentResourceManager.GetObject(StringLookup.Get(1635162176));
+		submitButton.Image = (Image)componentResourceManager.GetObject(StringLookup.aav(1635162176));
 		submitButton.ImageAlign = ContentAlignment.MiddleLeft;
 		submitButton.Location = new Point(52, 112);
-		submitButton.Name = StringLookup.Get(1635162228);
+		submitButton.Name = StringLookup.aav(1635162228);
 		submitButton.Size = new Size(147, 25);
 		submitButton.TabIndex = 2;
-		submitButton.Text = StringLookup.Get(1635162214);
+		submitButton.Text = StringLookup.aav(1635162214);
 		submitButton.UseVisualStyleBackColor = true;
 		submitButton.Click += new EventHandler(SubmitButton_Click);
 		entryGroupBox.Controls.Add(submitButton);
 		entryGroupBox.Controls.Add(promptLabel);
 		entryGroupBox.Controls.Add(entryTextBox);
 		entryGroupBox.Location = new Point(27, 21);
-		entryGroupBox.Name = StringLookup.Get(1635211036);
+		entryGroupBox.Name = StringLookup.aav(1635211036);
 		entryGroupBox.Size = new Size(267, 179);
 		entryGroupBox.TabIndex = 3;
 		entryGroupBox.TabStop = false;
@@ -144,12 +144,12 @@ public sealed class EntryDialog : RoundedBackgroundForm
 		ClientSize = new Size(321, 224);
 		Controls.Add(entryGroupBox);
 		FormBorderStyle = FormBorderStyle.FixedSingle;
-		Icon = (Icon)componentResourceManager.GetObject(StringLookup.Get(1635197655));
+		Icon = (Icon)componentResourceManager.GetObject(StringLookup.aav(1635197655));
 		MaximizeBox = false;
 		MinimizeBox = false;
-		Name = StringLookup.Get(1635162517);
+		Name = StringLookup.aav(1635162517);
 		StartPosition = FormStartPosition.CenterScreen;
-		Text = StringLookup.Get(1635208938);
+		Text = StringLookup.aav(1635208938);
 		entryGroupBox.ResumeLayout(false);
 		entryGroupBox.PerformLayout();
 		ResumeLayout(false);

@@ -61,6 +61,11 @@ internal static class ErrorReporter
 		LogError(text);
 	}
 
+	internal static void bih(string text)
+	{
+		LogError(text);
+	}
+
 	internal static void ShowError(IWin32Window owner, string text)
 	{
 		LogError(text);

@@ -23,6 +23,11 @@ internal static class Localizer
 		return GetTable(CultureInfo.CurrentUICulture).TryGetValue(text, out translation) ? translation : text;
 	}
 
+	internal static string afp(string text)
+	{
+		return Translate(text);
+	}
+
 	internal static string GetString(string text)
 	{
 		return Translate(text);

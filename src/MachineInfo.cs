@@ -18,13 +18,13 @@ internal sealed partial class MachineInfo
 	{
 		Thread thread = new Thread(worker);
 		thread.IsBackground = true;
-		thread.Name = StringLookup.Get(1635203806) + name;
+		thread.Name = StringLookup.aav(1635203806) + name;
 		thread.Start();
 		if (thread.Join(timeout))
 		{
 			return true;
 		}
-		ErrorReporter.LogError(StringLookup.Get(1635203780) + name + StringLookup.Get(1635203839) + timeout + StringLookup.Get(1635203586));
+		ErrorReporter.bih(StringLookup.aav(1635203780) + name + StringLookup.aav(1635203839) + timeout + StringLookup.aav(1635203586));
 		return false;
 	}
 
@@ -32,7 +32,7 @@ internal sealed partial class MachineInfo
 	{
 		StringResultHolder holder = new StringResultHolder();
 		holder.Value = string.Empty;
-		if (MachineInfo.RunWithTimeout(holder.ReadMachineKey, 15000, StringLookup.Get(1635203616)))
+		if (MachineInfo.RunWithTimeout(holder.cvt, 15000, StringLookup.aav(1635203616)))
 		{
 			key = holder.Value;
 			return;
@@ -46,25 +46,25 @@ internal sealed partial class MachineInfo
 		TwoStringResultHolder holder = new TwoStringResultHolder();
 		holder.First = string.Empty;
 		holder.Second = string.Empty;
-		MachineInfo.RunWithTimeout(holder.ReadKeyPair, 15000, StringLookup.Get(1635203673));
+		MachineInfo.RunWithTimeout(holder.cvw, 15000, StringLookup.aav(1635203673));
 		first = holder.First;
 		second = holder.Second;
 	}
 
 	internal static string GetHardwareId()
 	{
-		string text = MachineInfo.QueryWmiProperty(StringLookup.Get(1635203697), StringLookup.Get(1635203691));
+		string text = MachineInfo.QueryWmiProperty(StringLookup.aav(1635203697), StringLookup.aav(1635203691));
 		if (text == string.Empty)
 		{
-			text = MachineInfo.QueryWmiProperty(StringLookup.Get(1635203697), StringLookup.Get(1635203994));
+			text = MachineInfo.QueryWmiProperty(StringLookup.aav(1635203697), StringLookup.aav(1635203994));
 			if (text == string.Empty)
 			{
-				text = MachineInfo.QueryWmiProperty(StringLookup.Get(1635203697), StringLookup.Get(1635247212));
+				text = MachineInfo.QueryWmiProperty(StringLookup.aav(1635203697), StringLookup.aav(1635247212));
 				if (text == string.Empty)
 				{
-					text = MachineInfo.QueryWmiProperty(StringLookup.Get(1635203697), StringLookup.Get(1635203976));
+					text = MachineInfo.QueryWmiProperty(StringLookup.aav(1635203697), StringLookup.aav(1635203976));
 				}
-				text += MachineInfo.QueryWmiProperty(StringLookup.Get(1635203697), StringLookup.Get(1635204031));
+				text += MachineInfo.QueryWmiProperty(StringLookup.aav(1635203697), StringLookup.aav(1635204031));
 			}
 		}
 		return text;
@@ -72,9 +72,9 @@ internal sealed partial class MachineInfo
 
 	internal static string CombineText(string first, string second) => first + second;
 
-	internal static string GetBoardInfo() => (string.Empty + MachineInfo.QueryWmiProperty(StringLookup.Get(1635204051), StringLookup.Get(1635204037)).Trim() + MachineInfo.QueryWmiProperty(StringLookup.Get(1635204051), StringLookup.Get(1635203976)).Trim() + MachineInfo.QueryWmiProperty(StringLookup.Get(1635204051), StringLookup.Get(1635204081)).Trim() + MachineInfo.QueryWmiProperty(StringLookup.Get(1635204051), StringLookup.Get(1635204065)).Trim());
+	internal static string GetBoardInfo() => (string.Empty + MachineInfo.QueryWmiProperty(StringLookup.aav(1635204051), StringLookup.aav(1635204037)).Trim() + MachineInfo.QueryWmiProperty(StringLookup.aav(1635204051), StringLookup.aav(1635203976)).Trim() + MachineInfo.QueryWmiProperty(StringLookup.aav(1635204051), StringLookup.aav(1635204081)).Trim() + MachineInfo.QueryWmiProperty(StringLookup.aav(1635204051), StringLookup.aav(1635204065)).Trim());
 
-	internal static string GetProcessorInfo() => (string.Empty + MachineInfo.QueryWmiProperty(StringLookup.Get(1635203862), StringLookup.Get(1635204037)) + MachineInfo.QueryWmiProperty(StringLookup.Get(1635203862), StringLookup.Get(1635203976)) + MachineInfo.QueryWmiProperty(StringLookup.Get(1635203862), StringLookup.Get(1635247212)) + MachineInfo.QueryWmiProperty(StringLookup.Get(1635203862), StringLookup.Get(1635203848)));
+	internal static string GetProcessorInfo() => (string.Empty + MachineInfo.QueryWmiProperty(StringLookup.aav(1635203862), StringLookup.aav(1635204037)) + MachineInfo.QueryWmiProperty(StringLookup.aav(1635203862), StringLookup.aav(1635203976)) + MachineInfo.QueryWmiProperty(StringLookup.aav(1635203862), StringLookup.aav(1635247212)) + MachineInfo.QueryWmiProperty(StringLookup.aav(1635203862), StringLookup.aav(1635203848)));
 
 	private static string QueryWmiProperty(string className, string propertyName)
 	{

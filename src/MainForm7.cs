@@ -841,9 +841,9 @@ internal sealed class MainForm7 : RoundedBackgroundForm
             dirs.Add(subDirectory);
         }
         dirs.Sort(clsGenericSorting);
-        // Plain folders are listed and recursed only when IsFullVersion() is true. Otherwise only decks at
+        // Plain folders are listed and recursed only when ghf() is true. Otherwise only decks at
         // this level appear.
-        if(AppHelper.IsFullVersion())
+        if(AppHelper.ghf())
         {
             // Display the folders that are not decks, including empty folders.
             for(i = 0; i<dirs.Count; i++)
@@ -882,8 +882,8 @@ internal sealed class MainForm7 : RoundedBackgroundForm
                 treeNode.Nodes.Add(treeNode2);
                 ++k;
             }
-            // Without IsFullVersion(), at most three decks are listed.
-            if(!AppHelper.IsFullVersion() && k == 3)
+            // Without ghf(), at most three decks are listed.
+            if(!AppHelper.ghf() && k == 3)
             {
                 return;
             }

@@ -872,7 +872,7 @@ internal sealed class MainForm8 : RoundedBackgroundForm
 		{
 			// When this check fails, the browser dialog opens instead. If the check itself throws,
 			// the record editor still opens below.
-			if (!AppHelper.IsFullVersion())
+			if (!AppHelper.ghf())
 			{
 				BrowserDialog browser = new BrowserDialog();
 				AddOwnedForm(browser);

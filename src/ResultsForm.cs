@@ -100,7 +100,7 @@ public sealed class ResultsForm : RoundedBackgroundForm
 
 	private void saveButton_Click(object sender, EventArgs e)
 	{
-		if (!AppHelper.IsFullVersion())
+		if (!AppHelper.ghf())
 		{
 			BrowserDialog browserDialog = new BrowserDialog();
 			this.AddOwnedForm(browserDialog);

@@ -34,6 +34,11 @@ internal static class SettingsStore
 		return Convert.ToString(GetValue(key, string.Empty), CultureInfo.InvariantCulture);
 	}
 
+	internal static object bkb(string key, object def)
+	{
+		return GetValue(key, def);
+	}
+
 	internal static object Read(string key, object def)
 	{
 		return GetValue(key, def);

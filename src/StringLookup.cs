@@ -10,6 +10,11 @@ internal static class StringLookup
 		return id.ToString(CultureInfo.InvariantCulture);
 	}
 
+	internal static string aav(int id)
+	{
+		return Get(id);
+	}
+
 	internal static string GetString(int id)
 	{
 		return Get(id);

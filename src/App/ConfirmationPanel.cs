@@ -32,7 +32,7 @@ namespace App
            
                     if (AppHelper.Host != null)
                     {
-                        AppHelper.Host.GetSpreadForm().AttachRefreshHandler(new System.EventHandler(control_BackGround_UI));
+                        AppHelper.Host.GetMainForm().AttachRefreshHandler(new System.EventHandler(control_BackGround_UI));
                     }
                 
              
@@ -48,7 +48,7 @@ namespace App
         {
             try
             {
-                System.Windows.Media.Color background_color = WpfInteropHelper.ToMediaColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
+                System.Windows.Media.Color background_color = WpfInteropHelper.ToDrawingColor(System.Drawing.Color.FromArgb(AppHelper.ToInt(SettingsStore.GetValue(StringLookup.Get(1635225788), System.Drawing.Color.DarkSlateGray.ToArgb().ToString()))));
                 this.FrameBorder.BorderBrush = new System.Windows.Media.SolidColorBrush(background_color);
             }
             catch
@@ -76,14 +76,14 @@ namespace App
             System.Windows.Interop.HwndSource hwnd_source = System.Windows.PresentationSource.FromVisual(this) as System.Windows.Interop.HwndSource;
             if (hwnd_source == null)
             {
-                return AppHelper.Host.GetSpreadForm();
+                return AppHelper.Host.GetMainForm();
             }
 
             System.Windows.Forms.Integration.ElementHost host = System.Windows.Forms.Control.FromChildHandle(hwnd_source.Handle) as System.Windows.Forms.Integration.ElementHost;
             
             if (host == null)
             {
-                return AppHelper.Host.GetSpreadForm();
+                return AppHelper.Host.GetMainForm();
             }
          
             return host.FindForm();

@@ -68,7 +68,7 @@ namespace App
             this.copyButton.SetValue(clsButtonProperties.ImageProperty, bitmap2);
             BitmapImage bitmap3 = WpfInteropHelper.ToBitmapImage(AppHelper.MainWindow.GetResourceImage(StringLookup.Get(1635194949)));
             this.imageButton.SetValue(clsButtonProperties.ImageProperty, bitmap3);
-            if (!AppHelper.IsFullVersion())
+            if (!AppHelper.ghf())
             {
                 this.allowedItems = AppHelper.MainWindow.GetAllowedDecks(string.Empty);
             }
@@ -550,7 +550,7 @@ namespace App
             for (int i = 0; i < dataView.Count; i++)
             {
                 string text = Convert.ToString(dataView[i][StringLookup.Get(1635247212)]);
-                if (Operators.CompareString(text, string.Empty, false) != 0 && (AppHelper.IsFullVersion() || this.allowedItems.Contains(text)))
+                if (Operators.CompareString(text, string.Empty, false) != 0 && (AppHelper.ghf() || this.allowedItems.Contains(text)))
                 {
                     TextBlock textBlock = new TextBlock();
                     textBlock.Tag = text;
