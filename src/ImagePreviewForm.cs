@@ -72,7 +72,7 @@ internal sealed class ImagePreviewForm : RoundedBackgroundForm
 	internal ImagePreviewForm(MainForm app)
 	{
 		m_app = app;
-		// Registers for config changes so the labels and layout direction are refreshed through
+		// Registers for language changes so the labels and layout direction are refreshed through
 		// UpdateUI.
 		m_app.GetDocumentCollection().AddLanguageChangedHandler(ConfigValueChangedCallback);
 		InitializeComponent();

@@ -1009,19 +1009,13 @@ internal sealed partial class MainForm
 		}
 	}
 
-	/// <summary>A card window was brought to the front: its card becomes the selected one.</summary>
-	internal void SetTimeActivated(int index)
-	{
-		this.SelectCard(index);
-	}
-
-	internal void SetTimeActivated(NoteWindow note)
+	internal void SetActiveNote(NoteWindow note)
 	{
 		this.noteWindow = note;
 	}
 
 	/// <summary>A card window is closing: the page forgets it.</summary>
-	internal void SetFormIndex(NoteWindow note)
+	internal void RemoveNote(NoteWindow note)
 	{
 		for (int i = 0; i < this.notes.Count; i++)
 		{
@@ -1111,7 +1105,7 @@ internal sealed partial class MainForm
 	}
 
 	/// <summary>The name of the spread dealt last while a reading file is open; empty while none is.</summary>
-	internal string GetSpreadID()
+	internal string GetLastSpreadName()
 	{
 		return this.GetReadingFileName() == string.Empty ? string.Empty : this.lastLayout ?? string.Empty;
 	}

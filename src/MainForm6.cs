@@ -529,7 +529,7 @@ public sealed class MainForm6 : RoundedBackgroundForm
         {
             try
             {
-                // The viewer is owned by the main MDI form, so it outlives this window.
+                // The viewer is owned by the main window's shell, so it outlives this window.
                 ResultViewerForm resultViewer = new ResultViewerForm(x, txtDescription.Text);
                 mainWindow.GetSpreadForm().AddOwnedForm(resultViewer);
                 resultViewer.Show();

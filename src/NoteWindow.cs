@@ -287,9 +287,9 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 
 	private void frmNoteImage_Activated(object sender, System.EventArgs e)
 	{
-		myNote.SetTimeActivated(GetNoteIndex());
+		myNote.SelectCard(GetNoteIndex());
 		m_intZIndex = 0;
-		myNote.SetTimeActivated(this);
+		myNote.SetActiveNote(this);
 		m_dtmTimeActivated = System.DateTime.Now;
 	}
 
@@ -372,7 +372,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 						if (AppHelper.AreRectanglesInvalid(rctThisForm, rctNoteBounds) == true)
 						{
 							// Close this form.
-							myNote.SetFormIndex(this);
+							myNote.RemoveNote(this);
 							Close();
 						}
 					}
@@ -386,7 +386,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 					if (setBounds.Contains(thisFormBounds) || thisFormBounds.Contains(setBounds))
 					{
 						// Close this form.
-						myNote.SetFormIndex(this);
+						myNote.RemoveNote(this);
 						Close();
 					}
 				}
@@ -878,7 +878,7 @@ internal sealed class NoteWindow : System.Windows.Forms.Form
 						return;
 					NoteFolder noteType;
 					// A non-empty spread ID on the desk overrides the note type.
-					if (AppHelper.MainWindow.GetSpreadID() != string.Empty)
+					if (AppHelper.MainWindow.GetLastSpreadName() != string.Empty)
 						noteType = NoteFolder.SpreadNotesRuntime;
 					else if (myNote.GetNoteType() == ColorProfile.Lwb)
 						noteType = NoteFolder.LwbNotes;

@@ -31,7 +31,7 @@ namespace App
         public ImageSelectionPanel()
         {
             this.InitializeComponent();
-            // The border colour is re-applied whenever new defaults load, and applied once now for
+            // The border colour is re-applied whenever the theme changes, and applied once now for
             // the current settings.
             if (AppHelper.MainWindow != null)
                 AppHelper.MainWindow.GetSpreadForm().AddThemeChanged(new EventHandler(this.OnThemeChanged));

@@ -239,8 +239,8 @@ namespace App
 
 		internal System.Windows.Forms.Form GetHostForm()
 		{
-			// Outside an ElementHost, or before the page has a window, AppHelper.MainWindow is
-			// used as the dialog owner.
+			// Outside an ElementHost, or before the page has a window, the shell window of
+			// AppHelper.MainWindow is used as the dialog owner.
 			HwndSource hwndSource = (PresentationSource.FromVisual(this) as HwndSource);
 			System.Windows.Forms.Form result;
 			if (hwndSource == null)

@@ -201,9 +201,9 @@ namespace App.Tests
 			SetField(main, "lastLayout", "spread");
 			main.ReadingNotesFile = string.Empty;
 			main.currentFileName = string.Empty;
-			Assert.Equal(string.Empty, main.GetSpreadID());
+			Assert.Equal(string.Empty, main.GetLastSpreadName());
 			main.currentFileName = "reading.xml";
-			Assert.Equal("spread", main.GetSpreadID());
+			Assert.Equal("spread", main.GetLastSpreadName());
 			Assert.False(main.IsReading());
 		}
 	}
