@@ -1318,6 +1318,7 @@ internal sealed partial class MainForm
 
 	// Names the other files call these members by.
 	internal SpreadForm GetShell() => this.GetSpreadForm();
+	// The name the registration panels (LoginPanel, ConfirmationPanel, left as they are) call GetSpreadForm by.
 	internal SpreadForm GetMainForm() => this.GetSpreadForm();
 	internal string GetDataDirName() => this.GetDeckFolderName();
 	internal string GetFolderName() => this.GetDeckFolderName();

@@ -79,7 +79,7 @@ internal sealed class WpfInteropHelper {
         return System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B);
     }
 
-    // The name the registration panel (LoginPanel, left as it is) calls ToMediaColor by.
+    // The name the registration panels (LoginPanel, ConfirmationPanel, left as they are) call ToMediaColor by.
     internal static System.Windows.Media.Color ToDrawingColor(System.Drawing.Color color) => ToMediaColor(color);
 
     internal static System.Drawing.Color ToDrawingColor(System.Windows.Media.Color color) {

@@ -903,24 +903,24 @@ namespace App
             _items.Remove(draggedPage);
 
             System.Windows.Point tPt = e.GetPosition(target_item);
-            int insertAfter = 0;
+            int afterOffset = 0;
             // A drop below the vertical middle of the target places the page after it; a drop
             // above the middle places it before.
-            if (tPt.Y > target_item.ActualHeight / 2) { insertAfter = 1; }
+            if (tPt.Y > target_item.ActualHeight / 2) { afterOffset = 1; }
 
             // Removing the source first shifts every later index down by one, so when the source
-            // sat before the target, the target's old index is one too high. insertAfter then moves the
+            // sat before the target, the target's old index is one too high. afterOffset then moves the
             // insert after the target when the drop lands in its lower half. With pages A,B,C,D:
             // dragging A onto the lower half of C removes A (leaving B,C,D) and inserts at
             // 2-1+1=2, giving B,C,A,D. Dragging D onto the upper half of B inserts at 1, giving
             // A,D,B,C.
             if (sourceIndex < targetIndex)
             {
-              _items.Insert(targetIndex - 1 + insertAfter, draggedPage);
+              _items.Insert(targetIndex - 1 + afterOffset, draggedPage);
             }
             else
             {
-              _items.Insert(targetIndex + insertAfter, draggedPage);
+              _items.Insert(targetIndex + afterOffset, draggedPage);
             }
 
             // Positions are read again after the move so the bounds passed on reflect the new
