@@ -217,11 +217,7 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 	{
 		this.imageUpToDate = false;
 		this.SelectCurrentDeck();
-		int cardIndex = this.mainForm.GetCardViewer().GetActiveDeck().GetSelectedCardIndex();
-		if (cardIndex < this.cardListBox.Items.Count)
-		{
-			this.cardListBox.SelectedIndex = cardIndex;
-		}
+		this.SelectMainCard();
 	}
 
 	private void MainForm_CardChanged(object sender, System.EventArgs e)
@@ -241,6 +237,15 @@ internal sealed class ImageViewerForm : RoundedBackgroundForm
 	{
 		this.LoadDecks();
 		this.SelectCurrentDeck();
+		this.SelectMainCard();
+	}
+
+	/// <summary>
+	/// Selects the main window's card, unless the list is too short for it (the active deck is not
+	/// listed): then the selection stays.
+	/// </summary>
+	private void SelectMainCard()
+	{
 		int cardIndex = this.mainForm.GetCardViewer().GetActiveDeck().GetSelectedCardIndex();
 		if (cardIndex < this.cardListBox.Items.Count)
 		{
