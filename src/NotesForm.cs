@@ -242,10 +242,12 @@ public sealed class NotesForm : Form
                 else
                 {
                     // Without a reading file, the folder kind selects the settings subfolder,
-                    // mirroring SaveCardClick.
+                    // mirroring SaveCardClick; a spread note then shows the card's note of the
+                    // host's profile, so it is saved as that profile's note.
                     DataStore store = new DataStore();
+                    NoteFolder kind = folder != NoteFolder.SpreadNotesRuntime ? folder : (note.GetHost().GetProfile() == ColorProfile.Lwb ? NoteFolder.LwbNotes : (note.GetHost().GetProfile() == ColorProfile.Personal ? NoteFolder.PersonalNotes : NoteFolder.UniversalNotes));
 
-                    if (folder == NoteFolder.LwbNotes)
+                    if (kind == NoteFolder.LwbNotes)
                     {
                         directoryName = AppHelper.GetSettingsFolder() +
                                         Path.DirectorySeparatorChar +
@@ -253,7 +255,7 @@ public sealed class NotesForm : Form
                                         Path.DirectorySeparatorChar +
                                         StringLookup.Get(1635226753);
                     }
-                    else if (folder == NoteFolder.PersonalNotes)
+                    else if (kind == NoteFolder.PersonalNotes)
                     {
                         directoryName = AppHelper.GetSettingsFolder() +
                                         Path.DirectorySeparatorChar +
@@ -261,7 +263,7 @@ public sealed class NotesForm : Form
                                         Path.DirectorySeparatorChar +
                                         StringLookup.Get(1635199914);
                     }
-                    else if (folder == NoteFolder.UniversalNotes)
+                    else if (kind == NoteFolder.UniversalNotes)
                     {
                         directoryName = AppHelper.GetSettingsFolder() +
                                         Path.DirectorySeparatorChar +
@@ -287,15 +289,15 @@ public sealed class NotesForm : Form
 
                     NoteWindow owner = note;
 
-                    if (folder == NoteFolder.LwbNotes)
+                    if (kind == NoteFolder.LwbNotes)
                     {
                         owner.GetHost().GetSettings().SetProfile(ColorProfile.Lwb);
                     }
-                    else if (folder == NoteFolder.PersonalNotes)
+                    else if (kind == NoteFolder.PersonalNotes)
                     {
                         owner.GetHost().GetSettings().SetProfile(ColorProfile.Personal);
                     }
-                    else if (folder == NoteFolder.UniversalNotes)
+                    else if (kind == NoteFolder.UniversalNotes)
                     {
                         owner.GetHost().GetSettings().SetProfile(ColorProfile.Universal);
                     }
