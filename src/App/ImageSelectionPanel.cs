@@ -330,7 +330,7 @@ namespace App
                         {
                             case 0:
                                 first = 0;
-                                last = 53;
+                                last = this.ItemList.Items.Count - 1;
                                 break;
                             case 1:
                                 first = 0;
