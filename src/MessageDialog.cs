@@ -45,6 +45,7 @@ internal sealed class MessageDialog
 				try
 				{
 					MessageDialogForm dialog = new MessageDialogForm();
+					dialog.Text = caption;
 					dialog.SetMessage(text);
 					dialog.SetDefaultButton(defaultButton);
 					dialog.SetIcon(icon);

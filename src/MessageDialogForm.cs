@@ -50,7 +50,8 @@ internal sealed class MessageDialogForm : Form
 		// 
 		this.ClientSize = new System.Drawing.Size(420, 200);
 		this.Controls.Add(this.elementHost);
-		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+		this.ControlBox = false;
+		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 		this.Name = "MessageDialogForm";
 		this.ShowInTaskbar = false;
 		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
