@@ -29,6 +29,16 @@ public class RoundedBackgroundForm : Form
   }
  }
 
+ private void OnFormClosed(object sender, FormClosedEventArgs e)
+ {
+  // Pairs with the AddThemeChanged call in OnFormLoad, so the main window's event no longer
+  // holds this closed form.
+  if (AppHelper.MainWindow != null)
+  {
+   AppHelper.MainWindow.GetSpreadForm().RemoveThemeChanged(new EventHandler(OnThemeChanged));
+  }
+ }
+
  private void OnFormPaint(object sender, PaintEventArgs e)
  {
   if (background != null)
@@ -130,6 +140,7 @@ public class RoundedBackgroundForm : Form
   this.SizeGripStyle = SizeGripStyle.Show;
   this.Text = "";
   this.Load += new EventHandler(OnFormLoad);
+  this.FormClosed += new FormClosedEventHandler(OnFormClosed);
   this.Shown += new EventHandler(OnFormShown);
   this.Paint += new PaintEventHandler(OnFormPaint);
   this.Resize += new EventHandler(OnFormResize);

@@ -120,6 +120,11 @@ internal sealed class SpreadForm : Form
 		this.themeChanged = (EventHandler)Delegate.Combine(this.themeChanged, handler);
 	}
 
+	internal void RemoveThemeChanged(EventHandler handler)
+	{
+		this.themeChanged = (EventHandler)Delegate.Remove(this.themeChanged, handler);
+	}
+
 	internal void AddNotifiedHandler(EventHandler handler)
 	{
 		this.notified = (EventHandler)Delegate.Combine(this.notified, handler);

@@ -170,6 +170,12 @@ namespace App.Tests
 				FormClosingEventArgs exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
 				viewer.GetType().GetMethod("ImageViewerForm_FormClosing", Hidden).Invoke(viewer, new object[] { viewer, exit });
 				Assert.False(exit.Cancel);
+
+				// Once closed, the main window's theme event no longer holds the viewer.
+				EventHandler theme = Field<EventHandler>(Field<SpreadForm>(main, "spreadForm"), "themeChanged");
+				Assert.NotNull(theme);
+				viewer.GetType().GetMethod("OnFormClosed", Hidden).Invoke(viewer, new object[] { new FormClosedEventArgs(CloseReason.ApplicationExitCall) });
+				Assert.Null(Field<EventHandler>(Field<SpreadForm>(main, "spreadForm"), "themeChanged"));
 			}
 		}
 
