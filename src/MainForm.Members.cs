@@ -854,6 +854,11 @@ internal sealed partial class MainForm
 		this.recentChangedHandler = (EventHandler)Delegate.Combine(this.recentChangedHandler, handler);
 	}
 
+	internal void RemoveRecentChangedHandler(EventHandler handler)
+	{
+		this.recentChangedHandler = (EventHandler)Delegate.Remove(this.recentChangedHandler, handler);
+	}
+
 	/// <summary>Adds a handler the shell calls when the language changes (the window relabels itself).</summary>
 	internal void AddLanguageChangedHandler(EventHandler handler)
 	{

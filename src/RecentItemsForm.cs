@@ -105,6 +105,7 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 		base.ShowInTaskbar = false;
 		this.Text = "Choose Values to Program";
 		base.Load += this.RecentItemsForm_Load;
+		base.FormClosed += this.RecentItemsForm_FormClosed;
 		this.KeyDown += this.RecentItemsForm_KeyDown;
 		this.ResumeLayout(false);
 	}
@@ -122,6 +123,16 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 		{
 			AppHelper.ShowError(this, ex.Message);
 		}
+	}
+
+	/// <summary>
+	/// Removes the handlers the constructor added, so the main window and its settings no longer
+	/// hold this closed form.
+	/// </summary>
+	private void RecentItemsForm_FormClosed(object sender, FormClosedEventArgs e)
+	{
+		this.mainForm.GetSettings().RemoveConfigChangedHandler(new EventHandler(this.OnConfigChanged));
+		this.mainForm.RemoveRecentChangedHandler(new EventHandler(this.OnRecentChanged));
 	}
 
 	private void RecentItemsForm_KeyDown(object sender, KeyEventArgs e)

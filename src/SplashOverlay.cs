@@ -112,6 +112,11 @@ internal sealed class SplashOverlay : Form
 		this.GetSettingsPanel().OptionsChanged += handler;
 	}
 
+	internal void RemoveConfigChangedHandler(EventHandler handler)
+	{
+		this.GetSettingsPanel().OptionsChanged -= handler;
+	}
+
 	/// <summary>The notes of one profile were saved: each deck window's editor reads that profile's file again, and the deck windows show it.</summary>
 	internal void SetProfile(ColorProfile profile)
 	{
