@@ -50,6 +50,11 @@ public sealed class CollectionForm : RoundedBackgroundForm
         {
             mainForm.OnChildFormClosed(MainForm.ChildFormReason.LEFT_SIDE_CLOSE_NODES);
         }
+        // The handlers the constructor added go, so the closed window is no longer kept and
+        // reloaded.
+        mainForm.GetSpreadForm().RemoveLanguageChanged(OnLanguageChanged);
+        mainForm.GetSettings().GetSettingsPanel().RemoveCardFolderChangedHandler(OnDataChanged);
+        mainForm.RemoveDecksChangedHandler(OnDataChanged);
     }
 
 

@@ -849,6 +849,11 @@ internal sealed partial class MainForm
 		this.decksChangedHandler = (EventHandler)Delegate.Combine(this.decksChangedHandler, handler);
 	}
 
+	internal void RemoveDecksChangedHandler(EventHandler handler)
+	{
+		this.decksChangedHandler = (EventHandler)Delegate.Remove(this.decksChangedHandler, handler);
+	}
+
 	internal void AddRecentChangedHandler(EventHandler handler)
 	{
 		this.recentChangedHandler = (EventHandler)Delegate.Combine(this.recentChangedHandler, handler);

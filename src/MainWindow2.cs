@@ -119,6 +119,10 @@ internal sealed class MainWindow2 : RoundedBackgroundForm
 		{
 			mainForm.OnChildFormClosed(MainForm.ChildFormReason.FormClosed);
 		}
+		// The handlers the constructor added go, so the closed window is no longer kept and
+		// reloaded.
+		mainForm.GetSpreadForm().RemoveLanguageChanged(new EventHandler(OnInterfaceChanged));
+		mainForm.GetSettings().RemoveConfigChangedHandler(new EventHandler(OnSettingsChanged));
 	}
 
 	private void OnInterfaceChanged(object sender, EventArgs e)

@@ -130,6 +130,11 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
                 this.mainForm.OnChildFormClosed(MainForm.ChildFormReason.None);
                 this.mainForm.OnChildFormClosed(MainForm.ChildFormReason.WebView);
             }
+            // The handlers the constructor added go, so the closed window is no longer kept and
+            // reloaded.
+            this.mainForm.GetSpreadForm().RemoveLanguageChanged(new System.EventHandler(this.MainForm_LanguageChanged));
+            this.mainForm.GetSettings().GetSettingsPanel().RemovePreviewChangedHandler(new System.EventHandler(this.MainForm_ContentChanged));
+            this.mainForm.RemoveDecksChangedHandler(new System.EventHandler(this.MainForm_ContentChanged));
         }
         catch (System.Exception ex)
         {

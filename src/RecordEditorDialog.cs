@@ -111,6 +111,11 @@ public sealed partial class RecordEditorDialog : RoundedBackgroundForm
 			// Runs after the components are disposed and only on the disposing path, not from a
 			// finalizer.
 			this.AddClosedHandler(null);
+			// Pairs with the AddLanguageChanged call of the path-based constructor.
+			if (AppHelper.MainWindow != null)
+			{
+				AppHelper.MainWindow.GetSpreadForm().RemoveLanguageChanged(this.OnLanguageChanged);
+			}
 		}
 		base.Dispose(disposing);
 	}

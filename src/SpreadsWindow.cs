@@ -105,6 +105,10 @@ internal sealed class SpreadsWindow : RoundedBackgroundForm
 	  {
 		  mainForm.OnChildFormClosed(MainForm.ChildFormReason.Spreads);
 	  }
+  // The handlers the constructor added go, so the closed window is no longer kept and reloaded.
+  mainForm.GetSpreadForm().RemoveLanguageChanged(new EventHandler(OnLanguageChanged));
+  mainForm.GetSettings().GetSettingsPanel().RemoveOptionsChangedHandler(new EventHandler(OnDataChanged));
+  mainForm.RemoveDecksChangedHandler(new EventHandler(OnDataChanged));
  }
 
  private void OnFormKeyDown(object sender, KeyEventArgs e)

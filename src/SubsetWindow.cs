@@ -44,6 +44,11 @@ public sealed class SubsetWindow : RoundedBackgroundForm {
 			{
 				mainForm.OnChildFormClosed(MainForm.ChildFormReason.Subset);
 			}
+			// The handlers the constructor added go, so the closed window is no longer kept and
+			// reloaded.
+			mainForm.GetSpreadForm().RemoveLanguageChanged(new EventHandler(OnLanguageChanged));
+			mainForm.GetSettings().GetSettingsPanel().RemoveBackFolderChangedHandler(new EventHandler(OnDataChanged));
+			mainForm.RemoveDecksChangedHandler(new EventHandler(OnDataChanged));
 		}
 		
 		/// <summary>

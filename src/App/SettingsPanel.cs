@@ -1834,6 +1834,27 @@ namespace App
             this.BackFolderChanged += handler;
         }
 
+        // Each window removes its subscription when it closes.
+        internal void RemovePreviewChangedHandler(EventHandler handler)
+        {
+            this.PreviewChanged -= handler;
+        }
+
+        internal void RemoveOptionsChangedHandler(EventHandler handler)
+        {
+            this.OptionsChanged -= handler;
+        }
+
+        internal void RemoveCardFolderChangedHandler(EventHandler handler)
+        {
+            this.CardFolderChanged -= handler;
+        }
+
+        internal void RemoveBackFolderChangedHandler(EventHandler handler)
+        {
+            this.BackFolderChanged -= handler;
+        }
+
         /// <summary>
         /// Does nothing when the deck's folder does not exist under the data folder.
         /// </summary>
