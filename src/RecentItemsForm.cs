@@ -272,12 +272,12 @@ internal sealed class RecentItemsForm : RoundedBackgroundForm
 
 	internal void OnRecentChanged(object sender, EventArgs e)
 	{
-		this.LoadCollections();
+		this.LoadBackLights();
 	}
 
 	internal void OnConfigChanged(object sender, EventArgs e)
 	{
-		this.LoadBackLights();
+		this.LoadCollections();
 	}
 
 	private void ApplyLanguage()

@@ -262,6 +262,7 @@ namespace App.Tests
 		public void RecentItemsWindowListsTheDecksTheRecentListHolds()
 		{
 			this.MakeDeck("Deck", 1);
+			this.MakeDeck("Other", 1);
 			MainForm main = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
 			GC.SuppressFinalize(main);
 			// As a deck window adds the deck it opens (OpenDeck).
@@ -278,6 +279,12 @@ namespace App.Tests
 				FolderListBox.ListItem item = (FolderListBox.ListItem)Assert.Single(Field<FolderListBox>(form, "lstBackLight").Items);
 				Assert.Equal("Deck", item.FolderName);
 				Assert.True(item.Exists);
+
+				// A deck window opens another deck (OpenDeck): the list shows it too.
+				main.AddRecentChangedHandler(form.OnRecentChanged);
+				RecentItemsForm.RegisterConfigEntry("Other", main);
+				Field<EventHandler>(main, "recentChangedHandler")(main, EventArgs.Empty);
+				Assert.Equal(2, Field<FolderListBox>(form, "lstBackLight").Items.Count);
 			}
 		}
 
