@@ -430,7 +430,11 @@ namespace App
                 // file.
                 if (Convert.ToString(this.PathText.Tag) != string.Empty)
                     file.SetDeckFolder(Convert.ToString(this.PathText.Tag));
-                file.SaveSummary(num1, (SourceKind)this.SourceCombo.SelectedIndex);
+                if (!file.SaveSummary(num1, (SourceKind)this.SourceCombo.SelectedIndex))
+                {
+                    file.ReportSaveFailure(this.GetHostForm());
+                    return false;
+                }
                 // The change flag is cleared only after every write succeeded. A failure leaves it
                 // set, so closing still asks.
                 this._CurrentFileIsChanged = false;
