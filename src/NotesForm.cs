@@ -144,20 +144,28 @@ public sealed class NotesForm : Form
             }
 
             DataStore store = new DataStore();
-            // If opening or writing fails, the catch shows the message and the pane stays editable
-            // with cardChanged still set.
+            // If opening or writing fails, the message is shown and the pane stays editable with
+            // cardChanged still set.
             store.Open(directoryName);
 
             // showSecondaryText picks which of the two note slots at noteIndex receives the text.
             if (showSecondaryText)
             {
                 string fileContents = cardBox.GetXaml();
-                store.SaveSecondaryNote(noteIndex, fileContents);
+                if (!store.SaveSecondaryNote(noteIndex, fileContents))
+                {
+                    store.ReportSaveFailure(this);
+                    return;
+                }
             }
             else
             {
                 string fileContents = cardBox.GetXaml();
-                store.SaveNote(noteIndex, fileContents);
+                if (!store.SaveNote(noteIndex, fileContents))
+                {
+                    store.ReportSaveFailure(this);
+                    return;
+                }
             }
 
             cardChanged = false;
@@ -213,9 +221,9 @@ public sealed class NotesForm : Form
             {
                 string directoryName = string.Empty;
 
-                // With a reading file open, the note is saved into that reading's data file under
-                // the spread and parent index, not into the settings folders.
-                if (AppHelper.MainForm.GetReadingFileName() != string.Empty)
+                // A spread note loaded with a reading file open is saved into that reading's data
+                // file under the spread and parent index, not into the settings folders.
+                if (!string.IsNullOrEmpty(readingFileName))
                 {
                     // The note goes into the window's own copy of the reading, so the window's save
                     // that follows writes it too, not the copy it loaded at open.
@@ -233,7 +241,11 @@ public sealed class NotesForm : Form
                     reading.Open(directoryName);
 
                     string fileContents = notesBox.GetXaml();
-                    reading.SaveCardNote(spreadIndex, parentIndex, fileContents);
+                    if (!reading.SaveCardNote(spreadIndex, parentIndex, fileContents))
+                    {
+                        reading.ReportSaveFailure(this);
+                        return;
+                    }
 
                     NoteWindow owner = note;
                     owner.SetSpreadName(fileContents);
@@ -241,9 +253,9 @@ public sealed class NotesForm : Form
                 }
                 else
                 {
-                    // Without a reading file, the folder kind selects the settings subfolder,
-                    // mirroring SaveCardClick; a spread note then shows the card's note of the
-                    // host's profile, so it is saved as that profile's note.
+                    // Otherwise the folder kind selects the settings subfolder, mirroring
+                    // SaveCardClick; a spread note without a reading file shows the card's note of
+                    // the host's profile, so it is saved as that profile's note.
                     DataStore store = new DataStore();
                     NoteFolder kind = folder != NoteFolder.SpreadNotesRuntime ? folder : (note.GetHost().GetProfile() == ColorProfile.Lwb ? NoteFolder.LwbNotes : (note.GetHost().GetProfile() == ColorProfile.Personal ? NoteFolder.PersonalNotes : NoteFolder.UniversalNotes));
 
@@ -279,12 +291,20 @@ public sealed class NotesForm : Form
                     if (showSecondaryText)
                     {
                         string fileContents = notesBox.GetXaml();
-                        store.SaveSecondaryNote(noteIndex, fileContents);
+                        if (!store.SaveSecondaryNote(noteIndex, fileContents))
+                        {
+                            store.ReportSaveFailure(this);
+                            return;
+                        }
                     }
                     else
                     {
                         string fileContents = notesBox.GetXaml();
-                        store.SaveNote(noteIndex, fileContents);
+                        if (!store.SaveNote(noteIndex, fileContents))
+                        {
+                            store.ReportSaveFailure(this);
+                            return;
+                        }
                     }
 
                     NoteWindow owner = note;
@@ -306,8 +326,8 @@ public sealed class NotesForm : Form
                 }
             }
 
-            // Reached only when every write above succeeded; otherwise the catch keeps edit mode
-            // and the unsaved flag.
+            // Reached only when every write above succeeded; otherwise edit mode and the unsaved
+            // flag stay.
             notesChanged = false;
 
             SetNotesEditable(false);
@@ -456,6 +476,10 @@ public sealed class NotesForm : Form
                         cardHeaderLabel.Text = universalHeading;
                     }
                 }
+                else
+                {
+                    HideCardPanel(true);
+                }
                 break;
 
             case NoteFolder.LwbNotes:
@@ -545,7 +569,7 @@ public sealed class NotesForm : Form
             {
                 string path = string.Empty;
 
-                if (AppHelper.MainForm.GetReadingFileName() != string.Empty)
+                if (!string.IsNullOrEmpty(readingFileName))
                 {
                     ConfigNode reading = new ConfigNode();
 
@@ -585,9 +609,9 @@ public sealed class NotesForm : Form
                 Label titleLabel;
                 bool notesSide;
 
-                // With a reading file open, the owner's note text belongs on the card side;
-                // otherwise on the notes side.
-                if (AppHelper.MainForm.GetReadingFileName() != string.Empty)
+                // For a spread note loaded with a reading file open, the owner's note text belongs
+                // on the card side; otherwise on the notes side.
+                if (!string.IsNullOrEmpty(readingFileName))
                 {
                     titleLabel = cardSubtitleLabel;
                     notesSide = false;

@@ -274,7 +274,7 @@ internal sealed class PreviewForm : RoundedBackgroundForm {
     
     protected override void WndProc(ref System.Windows.Forms.Message m) {
         // 274 is WM_SYSCOMMAND; 61488 and 61490 are maximize commands. When the stored setting
-        // matches, the form is sized to the screen at 0,0 and the message is swallowed, so it does
+        // matches, the form is sized to cover its screen and the message is swallowed, so it does
         // not enter the maximized state.
         if ((m.Msg == 274)) {
             if ((((int)(m.WParam)) 
