@@ -172,10 +172,10 @@ namespace App.Tests
 				Assert.False(exit.Cancel);
 
 				// Once closed, the main window's theme event no longer holds the viewer.
-				EventHandler theme = Field<EventHandler>(Field<SpreadForm>(main, "spreadForm"), "themeChanged");
-				Assert.NotNull(theme);
+				SpreadForm shell = Field<SpreadForm>(main, "spreadForm");
+				Assert.NotNull(Field<EventHandler>(shell, "themeChanged"));
 				viewer.GetType().GetMethod("OnFormClosed", Hidden).Invoke(viewer, new object[] { new FormClosedEventArgs(CloseReason.ApplicationExitCall) });
-				Assert.Null(Field<EventHandler>(Field<SpreadForm>(main, "spreadForm"), "themeChanged"));
+				Assert.Null(Field<EventHandler>(shell, "themeChanged"));
 			}
 		}
 
